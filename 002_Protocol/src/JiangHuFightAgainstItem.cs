@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Common;
+
+/// <summary>
+/// 江湖战斗对战实例
+/// </summary>
+public class JiangHuFightAgainstItem : FightAgainstItem
+{
+    /// <summary>
+    /// 构造函数
+    /// </summary>
+    public JiangHuFightAgainstItem(FightRoleItem kLeftRoleItem, FightRoleItem kRightRoleItem, Random kRandom)
+        : base(kLeftRoleItem, kRightRoleItem, 1, null, kRandom)
+    {
+        
+    }
+
+    /// <summary>
+    /// 计算对战结果
+    /// </summary>
+    protected override void CalculationAgainstResult(int iRound, Dictionary<long, FightRoleItem> kRoleItemDict)
+    {
+        // Both roles take their end-of-round HP cost before the result is checked, so a loss on
+        // this round's cost counts right away.
+        this.m_bCalculateEnd = true;
+
+        this.m_kLeftRoleItem.AgainstEnd();
+        this.m_kRightRoleItem.AgainstEnd();
+
+        // Only a left-side loss sets a result; when the right side reaches zero, no result state
+        // is set here.
+        if (this.m_kLeftRoleItem.m_iCurrentHP == 0)
+        {
+            this.m_kLeftRoleItem.m_kResultState = FIGHT_RESULT_STATE.Lose;
+            this.m_kRightRoleItem.m_kResultState = FIGHT_RESULT_STATE.Win;
+        }
+
+        EventLib.Broadcast(FightEvent.FightRecord_ActionEnd, new object[] { m_kLeftRoleItem });
+        EventLib.Broadcast(FightEvent.FightRecord_ActionEnd, new object[] { m_kRightRoleItem });
+    }
+}

@@ -1,0 +1,47 @@
+using AutoGen;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using UtilsSupport;
+
+public class UIGuide_SellSkill : UIBase
+{
+    GameObject m_kButtonExit;
+    Toggle m_kToggle;
+
+    public override void Start(params object[] p)
+    {
+        base.Start(p);
+
+        m_kButtonExit = m_kRcScript.Get("Button_Exit");
+        m_kButtonExit.GetComponent<Button>().onClick.AddListener(onClickButtonExit);
+
+        m_kToggle = m_kRcScript.Get("Toggle").GetComponent<Toggle>();
+        m_kToggle.isOn = true;
+    }
+
+    public override void Update(float dt)
+    {
+        base.Update(dt);
+    }
+
+    /// <summary>
+    /// Here the toggle starts on, so closing without touching it reports the step.
+    /// </summary>
+    public override void End()
+    {
+        // 服务器保存
+        if(m_kToggle.isOn == true)
+        {
+            new Client2GameServer_ReqCompleteGuide_Sender().Send(NetHelper.GetGameServerSession() as Common.ASession);
+        }
+
+        m_kButtonExit.GetComponent<Button>().onClick.RemoveListener(onClickButtonExit);
+        base.End();
+    }
+
+    void onClickButtonExit()
+    {
+        this.End();
+    }
+}

@@ -1,0 +1,45 @@
+using Common;
+using UnityEngine;
+
+/// <summary>
+/// Fate record tab; only parents itself under the given root and toggles visibility, with nothing
+/// to refresh.
+/// </summary>
+public class UISubPlayerInformation_AllFateRecord : UISubBase
+{
+    private GameObject root;
+
+    public override void Start(params object[] p)
+    {
+        base.Start(p);
+        root = (GameObject)p[0];
+        m_kUIObject.transform.SetParent(root.transform, false);
+    }
+
+    public override void Update(float dt)
+    {
+        base.Update(dt);
+    }
+
+    public override void End()
+    {
+        base.End();
+    }
+
+    /// <summary>
+    /// Activating runs RefreshAll before the object is shown, matching the other profile tabs.
+    /// </summary>
+    public void SetUIActive(bool bActive)
+    {
+        if (bActive)
+        {
+            RefreshAll();
+        }
+        m_kUIObject.SetActive(bActive);
+    }
+
+    void RefreshAll()
+    {
+        
+    }
+}
