@@ -1,0 +1,146 @@
+// Not part of the engine's API: the small driver the host program and the other stand-ins use to run the engine
+// stand-in's frames and to act on its UI (dump the active tree, click, type).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        static string s_sDataFolder;
+
+        /// <summary>Root of persistentDataPath, streamingAssetsPath, dataPath and PlayerPrefs (default: "GameData" beside the program).</summary>
+        public static string DataFolder
+        {
+            get
+            {
+                if (s_sDataFolder == null) s_sDataFolder = Path.Combine(AppContext.BaseDirectory, "GameData");
+                return s_sDataFolder;
+            }
+            set
+            {
+                s_sDataFolder = value;
+                PlayerPrefs.Reload();
+            }
+        }
+
+        /// <summary>Raised once per frame after Update (and coroutines), with the scaled delta.</summary>
+        public static event Action<float> OnFrame;
+
+        internal static void RaiseFrame(float deltaTime)
+        {
+            Action<float> a = OnFrame;
+            if (a == null) return;
+            foreach (Action<float> h in a.GetInvocationList())
+            {
+                try { h(deltaTime); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+
+        /// <summary>One frame: Time, Start of new behaviours, Update, coroutines, engine components, LateUpdate, OnFrame, end-of-frame coroutines, pending Destroy.</summary>
+        public static void Frame(float deltaTime) { SceneRunner.Frame(deltaTime); }
+
+        /// <summary>The active scene tree, one line per active GameObject indented by depth, with each Text's text, InputField text, Toggle state.</summary>
+        public static string Dump()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (GameObject root in SceneRunner.Roots.ToArray()) DumpNode(root, 0, sb);
+            return sb.ToString();
+        }
+
+        static void DumpNode(GameObject go, int depth, StringBuilder sb)
+        {
+            if (go.m_bDestroyed || !go.m_bActiveSelf) return;
+            sb.Append(' ', depth * 2).Append(go.name);
+            foreach (Component c in go.m_kComponents)
+            {
+                if (c.m_bDestroyed) continue;
+                if (c is InputField) sb.Append(" [input \"").Append(Escape(((InputField)c).text)).Append("\"]");
+                else if (c is TMPro.TMP_InputField) sb.Append(" [input \"").Append(Escape(((TMPro.TMP_InputField)c).text)).Append("\"]");
+                else if (c is Text) sb.Append(" \"").Append(Escape(((Text)c).text)).Append('"');
+                else if (c is TMPro.TMP_Text) sb.Append(" \"").Append(Escape(((TMPro.TMP_Text)c).text)).Append('"');
+                else if (c is Toggle) sb.Append(((Toggle)c).isOn ? " [toggle on]" : " [toggle off]");
+                else if (c is Button) sb.Append(((Button)c).IsInteractable() ? " [button]" : " [button disabled]");
+                else if (c is Slider) sb.Append(" [slider ").Append(((Slider)c).value.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append(']');
+                else if (c is Dropdown) sb.Append(" [dropdown ").Append(((Dropdown)c).value).Append(']');
+            }
+            sb.Append('\n');
+            foreach (Transform child in go.transform.m_kChildren.ToArray()) DumpNode(child.m_kGameObject, depth + 1, sb);
+        }
+
+        static string Escape(string s)
+        {
+            if (s == null) return "";
+            return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "").Replace("\"", "\\\"");
+        }
+
+        /// <summary>Clicks the active GameObject at path ("A/B/C", root first): its Button's onClick, or its Toggle flips,
+        /// or its pointer-click handlers run. False if not found or nothing there is clickable.</summary>
+        public static bool Click(string path)
+        {
+            GameObject go = SceneRunner.FindByRootPath(path);
+            if (go == null || !go.activeInHierarchy) return false;
+            Button b = go.FindComponent(typeof(Button)) as Button;
+            if (b != null && b.isActiveAndEnabled)
+            {
+                if (!b.IsInteractable()) return false;
+                b.Press();
+                return true;
+            }
+            Toggle t = go.FindComponent(typeof(Toggle)) as Toggle;
+            if (t != null && t.isActiveAndEnabled)
+            {
+                if (!t.IsInteractable()) return false;
+                t.Press();
+                return true;
+            }
+            bool bDone = false;
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = go;
+            data.pointerCurrentRaycast = new RaycastResult { gameObject = go };
+            foreach (Component c in go.m_kComponents.ToArray())
+            {
+                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
+                if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(data);
+            }
+            foreach (Component c in go.m_kComponents.ToArray())
+            {
+                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
+                if (c is IPointerUpHandler) { ((IPointerUpHandler)c).OnPointerUp(data); bDone = true; }
+            }
+            foreach (Component c in go.m_kComponents.ToArray())
+            {
+                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
+                if (c is IPointerClickHandler) { ((IPointerClickHandler)c).OnPointerClick(data); bDone = true; }
+            }
+            return bDone;
+        }
+
+        /// <summary>Sets the text of the InputField (or TMP_InputField) at path, firing onValueChanged and onEndEdit.</summary>
+        public static bool Type(string path, string text)
+        {
+            GameObject go = SceneRunner.FindByRootPath(path);
+            if (go == null || !go.activeInHierarchy) return false;
+            InputField f = go.FindComponent(typeof(InputField)) as InputField;
+            if (f != null && f.isActiveAndEnabled)
+            {
+                if (!f.IsInteractable()) return false;
+                f.TypeText(text);
+                return true;
+            }
+            TMPro.TMP_InputField tf = go.FindComponent(typeof(TMPro.TMP_InputField)) as TMPro.TMP_InputField;
+            if (tf != null && tf.isActiveAndEnabled)
+            {
+                if (!tf.IsInteractable()) return false;
+                tf.TypeText(text);
+                return true;
+            }
+            return false;
+        }
+    }
+}
