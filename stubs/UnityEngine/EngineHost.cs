@@ -79,46 +79,41 @@ namespace UnityEngine
             return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "").Replace("\"", "\\\"");
         }
 
-        /// <summary>Clicks the active GameObject at path ("A/B/C", root first): its Button's onClick, or its Toggle flips,
-        /// or its pointer-click handlers run. False if not found or nothing there is clickable.</summary>
+        /// <summary>Clicks the active GameObject at path ("A/B/C", root first) as a pointer would: pointer down, up and
+        /// click go to the nearest object at or above it that handles them (a Button runs onClick, a Toggle flips).
+        /// False if not found, nothing there handles a click, or its Button/Toggle is not interactable.</summary>
         public static bool Click(string path)
         {
             GameObject go = SceneRunner.FindByRootPath(path);
             if (go == null || !go.activeInHierarchy) return false;
-            Button b = go.FindComponent(typeof(Button)) as Button;
-            if (b != null && b.isActiveAndEnabled)
+            GameObject down = ExecuteEvents.GetEventHandler<IPointerDownHandler>(go);
+            GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
+            if (down == null && click == null) return false;
+            if (click != null)
             {
-                if (!b.IsInteractable()) return false;
-                b.Press();
-                return true;
+                Selectable sel = click.FindComponent(typeof(Selectable)) as Selectable;
+                if (sel != null && sel.isActiveAndEnabled && sel is IPointerClickHandler && !sel.IsInteractable()) return false;
             }
-            Toggle t = go.FindComponent(typeof(Toggle)) as Toggle;
-            if (t != null && t.isActiveAndEnabled)
-            {
-                if (!t.IsInteractable()) return false;
-                t.Press();
-                return true;
-            }
-            bool bDone = false;
             PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = go;
+            data.position = Vector2.zero;
             data.pointerCurrentRaycast = new RaycastResult { gameObject = go };
-            foreach (Component c in go.m_kComponents.ToArray())
-            {
-                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
-                if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(data);
-            }
-            foreach (Component c in go.m_kComponents.ToArray())
-            {
-                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
-                if (c is IPointerUpHandler) { ((IPointerUpHandler)c).OnPointerUp(data); bDone = true; }
-            }
-            foreach (Component c in go.m_kComponents.ToArray())
-            {
-                if (c is Behaviour && !((Behaviour)c).isActiveAndEnabled) continue;
-                if (c is IPointerClickHandler) { ((IPointerClickHandler)c).OnPointerClick(data); bDone = true; }
-            }
-            return bDone;
+            data.pointerPressRaycast = data.pointerCurrentRaycast;
+            data.rawPointerPress = go;
+            data.eligibleForClick = true;
+            data.clickCount = 1;
+            data.clickTime = Time.unscaledTime;
+            data.pointerPress = down ?? click;
+            Send(down, data, ExecuteEvents.pointerDownHandler);
+            Send(down, data, ExecuteEvents.pointerUpHandler);
+            Send(click, data, ExecuteEvents.pointerClickHandler);
+            return true;
+        }
+
+        static void Send<T>(GameObject target, PointerEventData data, ExecuteEvents.EventFunction<T> f) where T : IEventSystemHandler
+        {
+            if (target == null) return;
+            try { ExecuteEvents.Execute(target, data, f); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         /// <summary>Sets the text of the InputField (or TMP_InputField) at path, firing onValueChanged and onEndEdit.</summary>

@@ -50,6 +50,7 @@ namespace UnityEngine
             if (m_kParent != null) m_kParent.m_kChildren.Remove(this);
             else SceneRunner.RemoveRoot(m_kGameObject);
             m_kParent = p;
+            if (p != null && !p.root.m_kGameObject.m_bAsset) m_kGameObject.m_bAsset = false;
             if (p != null) p.m_kChildren.Add(this);
             else SceneRunner.AddRoot(m_kGameObject);
             if (worldPositionStays)
