@@ -1,0 +1,91 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace Protocol {
+
+  /// <summary>
+  /// Reply to a skill draw: the pool and the number of draws.
+  /// </summary>
+  public sealed class MG_CG_RLT_LOTTERY_DRAW_SKILL : pb::IMessage {
+    private static readonly pb::MessageParser<MG_CG_RLT_LOTTERY_DRAW_SKILL> _parser = new pb::MessageParser<MG_CG_RLT_LOTTERY_DRAW_SKILL>(() => new MG_CG_RLT_LOTTERY_DRAW_SKILL());
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public static pb::MessageParser<MG_CG_RLT_LOTTERY_DRAW_SKILL> Parser { get { return _parser; } }
+
+    public MG_CG_RLT_LOTTERY_DRAW_SKILL() {
+    }
+
+    /// <summary>Field number for the "ConfigID" field.</summary>
+    public const int ConfigIDFieldNumber = 1;
+    private int configID_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public int ConfigID {
+      get { return configID_; }
+      set {
+        configID_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Count" field.</summary>
+    public const int CountFieldNumber = 2;
+    private int count_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public int Count {
+      get { return count_; }
+      set {
+        count_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public void WriteTo(pb::CodedOutputStream output) {
+      if (ConfigID != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(ConfigID);
+      }
+      if (Count != 0) {
+        output.WriteRawTag(16);
+        output.WriteInt32(Count);
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public int CalculateSize() {
+      int size = 0;
+      if (ConfigID != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(ConfigID);
+      }
+      if (Count != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(Count);
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public void MergeFrom(pb::CodedInputStream input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+        switch(tag) {
+          default:
+            input.SkipLastField();
+            break;
+          case 8: {
+            ConfigID = input.ReadInt32();
+            break;
+          }
+          case 16: {
+            Count = input.ReadInt32();
+            break;
+          }
+        }
+      }
+    }
+
+  }
+
+}
+
+#endregion Designer generated code
