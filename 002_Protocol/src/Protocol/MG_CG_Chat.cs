@@ -135,7 +135,7 @@ public sealed class MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE : pb::IMessage {
       output.WriteRawTag(18);
       output.WriteString(Content);
     }
-    if (OpearType != global::Protocol.PRIVATE_CHAT_OPEAR_TYPE.PrivateChatForbiddenNone) {
+    if (OpearType != global::Protocol.PRIVATE_CHAT_OPEAR_TYPE.PcotNone) {
       output.WriteRawTag(24);
       output.WriteEnum((int) OpearType);
     }
@@ -156,7 +156,7 @@ public sealed class MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE : pb::IMessage {
     if (Content.Length != 0) {
       size += 1 + pb::CodedOutputStream.ComputeStringSize(Content);
     }
-    if (OpearType != global::Protocol.PRIVATE_CHAT_OPEAR_TYPE.PrivateChatForbiddenNone) {
+    if (OpearType != global::Protocol.PRIVATE_CHAT_OPEAR_TYPE.PcotNone) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) OpearType);
     }
     if (IsIgnoreMask != false) {

@@ -125,7 +125,7 @@ namespace Protocol {
 
     /// <summary>玩家的类型</summary>
     public const int RoleTypeFieldNumber = 10;
-    private global::Protocol.FIGHT_ROLE_TYPE roleType_ = global::Protocol.FIGHT_ROLE_TYPE.REAL_PLAYER;
+    private global::Protocol.FIGHT_ROLE_TYPE roleType_ = global::Protocol.FIGHT_ROLE_TYPE.FrtFighter;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Protocol.FIGHT_ROLE_TYPE RoleType {
       get { return roleType_; }
@@ -217,10 +217,10 @@ namespace Protocol {
         output.WriteRawTag(72);
         output.WriteInt32(WuXing);
       }
-      // RoleType is omitted only when it is REAL_PLAYER, mirroring its field initializer. If one
+      // RoleType is omitted only when it is FrtFighter, mirroring its field initializer. If one
       // of these defaults changes without the other, an unsent RoleType reads back as a different
       // type than was set.
-      if (RoleType != global::Protocol.FIGHT_ROLE_TYPE.REAL_PLAYER) {
+      if (RoleType != global::Protocol.FIGHT_ROLE_TYPE.FrtFighter) {
         output.WriteRawTag(80);
         output.WriteEnum((int) RoleType);
       }
@@ -265,7 +265,7 @@ namespace Protocol {
       if (WuXing != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(WuXing);
       }
-      if (RoleType != global::Protocol.FIGHT_ROLE_TYPE.REAL_PLAYER) {
+      if (RoleType != global::Protocol.FIGHT_ROLE_TYPE.FrtFighter) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) RoleType);
       }
       size += fetchShopSkillList_.CalculateSize(_repeated_fetchShopSkillList_codec);
