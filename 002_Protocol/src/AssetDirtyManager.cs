@@ -199,7 +199,7 @@ public class AssetDirtyManager
     {
         this.m_iHaveJiangHuAccount = 0;
         RepeatedField<ST_JIANGHU_REPORT_ITEM> list = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList;
-        for (int i = 0; i < list.count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
             if (list[i].IsRead == false)
             {

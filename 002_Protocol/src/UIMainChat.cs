@@ -546,7 +546,7 @@ public class UIMainChat : UIBase
                 //为陌生人
                 return 0L;
             }
-            return p.Value.ContentList.count == 0 ? 1L : p.Value.ContentList[p.Value.ContentList.count - 1].TimeTick;
+            return p.Value.ContentList.Count == 0 ? 1L : p.Value.ContentList[p.Value.ContentList.Count - 1].TimeTick;
         }).ToDictionary(o => o.Key, p => p.Value);
 
         //清空当前ID

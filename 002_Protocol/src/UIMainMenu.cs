@@ -608,7 +608,7 @@ public class UIMainMenu : UIBase
         if (UserManager.Instance.m_kScoreRaceRoomCache != null)
         {
             var rolesSet = UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList;
-            m_kButton_ReturnTeam.SetActive(rolesSet.count > 1);
+            m_kButton_ReturnTeam.SetActive(rolesSet.Count > 1);
 
             int displayIndex = 0;
             for (int i = 0; i < rolesSet.Count; i++)
@@ -1058,7 +1058,7 @@ public class UIMainMenu : UIBase
                 var rolesSet = UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList;
                 // Leaving the team only makes sense when someone else is in the room. A room
                 // holding just this player hides the button.
-                m_kButton_ReturnTeam.SetActive(!(rolesSet.count == 1));
+                m_kButton_ReturnTeam.SetActive(!(rolesSet.Count == 1));
             }
             else
             {

@@ -223,7 +223,7 @@ public class UISubJianghuAccount_Item : UISubBase
             Config_PlayerCharacterSkin_Object kPlayerCharacterSkinObject = null;
 
             Transform kImage = m_kPanel_RoleTeamInfo_Left.transform.GetChild(Index).GetChild(0).GetChild(0);
-            if (Index < kMyTeamInfo.FightCharItemList.count)
+            if (Index < kMyTeamInfo.FightCharItemList.Count)
             {
                 int iSkinID = kMyTeamInfo.FightCharItemList[Index].CharSkinID;
                 kPlayerCharacterSkinObject = Config_PlayerCharacterSkin.Instance.Get(iSkinID);
@@ -239,7 +239,7 @@ public class UISubJianghuAccount_Item : UISubBase
             }
            
             kImage = m_kPanel_RoleTeamInfo_Right.transform.GetChild(Index).GetChild(0).GetChild(0);
-            if (Index < kOtherTeamInfo.FightCharItemList.count)
+            if (Index < kOtherTeamInfo.FightCharItemList.Count)
             {
                 int iSkinID = kOtherTeamInfo.FightCharItemList[Index].CharSkinID;
                 kPlayerCharacterSkinObject = Config_PlayerCharacterSkin.Instance.Get(iSkinID);

@@ -1,4 +1,5 @@
 using Protocol;
+using Google.Protobuf.Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -387,7 +387,7 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
         collector.Get("Text_Label4").GetComponent<Text>().text = "挑战职位胜率：";
         collector.Get("Text_TopThreeRate").GetComponent<Text>().text = (iJianghuWinCount1 == 0 ? (float)0 : ((float)iJianghuWinRank3 / (float)iJianghuWinCount1)).ToString("#0.##%");
         collector.Get("Text_Label5").GetComponent<Text>().text = "涉事江湖：";
-        collector.Get("Text_Days").GetComponent<Text>().text = $"{m_kRoleDetailedData.LoginDateList.count}天";
+        collector.Get("Text_Days").GetComponent<Text>().text = $"{m_kRoleDetailedData.LoginDateList.Count}天";
         collector.Get("Text_Label6").SetActive(true);
         collector.Get("Text_AllFightCount").SetActive(true);
         collector.Get("Text_Label6").GetComponent<Text>().text = "经历战斗：";
@@ -429,7 +429,7 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
         collector.Get("Text_AverageRank").GetComponent<Text>().text = (iRankAllCount == 0 ? 0 : (iRankAllSum / (float)iRankAllCount)).ToString("#0.#");
         collector.Get("Text_Label4").GetComponent<Text>().text = "前三率：";
         collector.Get("Text_TopThreeRate").GetComponent<Text>().text = (iRankAllCount == 0 ? (float)0 : ((float)iRank3CountSum / (float)iRankAllCount)).ToString("#0.##%");
-        collector.Get("Text_Days").GetComponent<Text>().text = $"{m_kRoleDetailedData.LoginDateList.count}天";
+        collector.Get("Text_Days").GetComponent<Text>().text = $"{m_kRoleDetailedData.LoginDateList.Count}天";
         // The first page hides the sixth row that the second page turns on, because pooled items
         // keep their previous state.
         collector.Get("Text_Label6").SetActive(false);

@@ -30,6 +30,20 @@ namespace Google.Protobuf.Collections
             m_kMap.Add(key, value);
         }
 
+        /// <summary>Adds every entry of another map; a key already present throws, as Add does.</summary>
+        public void Add(MapField<TKey, TValue> entries)
+        {
+            foreach (KeyValuePair<TKey, TValue> kPair in entries)
+            {
+                m_kMap.Add(kPair.Key, kPair.Value);
+            }
+        }
+
+        public bool Remove(TKey key)
+        {
+            return m_kMap.Remove(key);
+        }
+
         public bool ContainsKey(TKey key)
         {
             return m_kMap.ContainsKey(key);
