@@ -9,7 +9,7 @@ namespace Google.Protobuf
         private readonly gpb::Google.Protobuf.CodedInputStream m_kInner;
         private uint m_iLastTag;
 
-        public CodedInputStream(byte[] buffer, int offset, int length)
+        internal CodedInputStream(byte[] buffer, int offset, int length)
         {
             m_kInner = new gpb::Google.Protobuf.CodedInputStream(buffer, offset, length);
         }

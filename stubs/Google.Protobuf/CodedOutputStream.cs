@@ -8,7 +8,7 @@ namespace Google.Protobuf
     {
         private readonly gpb::Google.Protobuf.CodedOutputStream m_kInner;
 
-        public CodedOutputStream(byte[] flatArray)
+        internal CodedOutputStream(byte[] flatArray)
         {
             m_kInner = new gpb::Google.Protobuf.CodedOutputStream(flatArray);
         }

@@ -17,11 +17,6 @@ namespace Google.Protobuf
             return m_kFactory();
         }
 
-        public T ParseFrom(byte[] data)
-        {
-            return ParseFrom(data, 0, data.Length);
-        }
-
         public T ParseFrom(byte[] data, int offset, int length)
         {
             T kMessage = m_kFactory();
@@ -32,7 +27,8 @@ namespace Google.Protobuf
 
         public T ParseFrom(ByteString data)
         {
-            return ParseFrom(data.Inner.ToByteArray());
+            byte[] kBytes = data.Inner.ToByteArray();
+            return ParseFrom(kBytes, 0, kBytes.Length);
         }
     }
 }

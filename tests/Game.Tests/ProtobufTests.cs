@@ -41,13 +41,13 @@ public class ProtobufTests
         MG_CG_NOTIFY_FIGHT_START kStart = MakeFightStart();
         byte[] kBytes = kStart.ToByteArray();
         Assert.Equal(kStart.CalculateSize(), kBytes.Length);
-        AssertSameFightStart(MG_CG_NOTIFY_FIGHT_START.Parser.ParseFrom(kBytes));
+        AssertSameFightStart(MG_CG_NOTIFY_FIGHT_START.Parser.ParseFrom(kBytes, 0, kBytes.Length));
 
         // As FightInstance records it and GameStateFightLoading replays it: the message as bytes in
         // an ST_FIGHT_MESSAGE_ITEM, itself inside a role's message list.
         ST_FIGHT_ROLE_INFO kHolder = new ST_FIGHT_ROLE_INFO();
         kHolder.FightMessageList.Add(new ST_FIGHT_MESSAGE_ITEM { MessageType = FIGHT_MESSAGE_TYPE.FmtFightStart, FightMessage = kStart.ToByteString(), Round = 2 });
-        ST_FIGHT_MESSAGE_ITEM kItem = ST_FIGHT_ROLE_INFO.Parser.ParseFrom(kHolder.ToByteArray()).FightMessageList.Single();
+        ST_FIGHT_MESSAGE_ITEM kItem = ST_FIGHT_ROLE_INFO.Parser.ParseFrom(kHolder.ToByteString()).FightMessageList.Single();
         Assert.Equal(FIGHT_MESSAGE_TYPE.FmtFightStart, kItem.MessageType);
         Assert.Equal(2, kItem.Round);
         AssertSameFightStart(MG_CG_NOTIFY_FIGHT_START.Parser.ParseFrom(kItem.FightMessage));
