@@ -1,0 +1,6 @@
+// Stand-in for the TalkingData analytics SDK's account type.
+public enum AccountType
+{
+    ANONYMOUS,
+    REGISTERED,
+}
