@@ -94,9 +94,8 @@ namespace Common
             {
                 data.Add(Encoding.UTF8.GetBytes(BuildDefaultHeader ())); 
                 data.Add(Encoding.UTF8.GetBytes(BuildCustomHeader ())); 
-                // Environment.NewLine ends the header block; it is "\r\n" on Windows and "\n" on
-                // other platforms.
-                data.Add(Encoding.UTF8.GetBytes(System.Environment.NewLine)); 
+                // The blank line "\r\n" ends the header block.
+                data.Add(Encoding.UTF8.GetBytes("\r\n")); 
                 data.Add(Encoding.UTF8.GetBytes(kContent)); 
                 kSession.SendMessage(data);
             }
@@ -116,7 +115,7 @@ namespace Common
             {
                 data.Add(Encoding.UTF8.GetBytes(BuildDefaultHeader ())); 
                 data.Add(Encoding.UTF8.GetBytes(BuildCustomHeader ())); 
-                data.Add(Encoding.UTF8.GetBytes(System.Environment.NewLine)); 
+                data.Add(Encoding.UTF8.GetBytes("\r\n")); 
                 data.Add(kContent); 
                 kSession.SendMessage(data);
             }

@@ -33,7 +33,7 @@ namespace Common
             // IDs at or above short.MaxValue are logged and leave m_iMessgeID at 0.
             if (iMessgeID >= short.MaxValue)
             {
-                LoggerLib.Error(this, "Error!");
+                LoggerLib.Error(this + " Error!");
                 return;
             }       
             

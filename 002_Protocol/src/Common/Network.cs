@@ -298,7 +298,9 @@ namespace Common
 
             m_kAllSessions.Remove(id);
             --SessionCount;
-            session.Dispose();
+            // A session already disposed may be back from the pool under a new id: leave it be.
+            if (session.Id == id)
+                session.Dispose();
         }
 
         public Session Get(long id)

@@ -11,9 +11,7 @@ namespace Common
         {
             get
             {
-                // instance is never assigned, so each access builds a new, empty pool and a
-                // recycled object cannot be fetched back through Instance.
-                return instance  ?? new ObjectPool();
+                return instance  ?? (instance = new ObjectPool());
             }
         }
         private readonly Dictionary<Type, EQueue<Disposer>> dictionary = new Dictionary<Type, EQueue<Disposer>>();

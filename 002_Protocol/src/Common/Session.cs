@@ -64,6 +64,7 @@ namespace Common
 		public void Start(Network net, AChannel c, Func<Session, AppType, AppType, short, byte[], int, int, Task> OnReceive)
 		{
 			this.NetworkObject = net;
+			this.IsClosing = false;
 			this.channel = c;
 			this.StartTime = TimerManager.Instance.Tick;
 			
@@ -194,9 +195,8 @@ namespace Common
 				try
 				{
 					
-					// The payload starts at offset 2, right after the opcode, and Length is passed
-					// as count unchanged.
-					await this.RunDecompressedBytes(opcode, kPacket.Bytes, 2, kPacket.Length);
+					// The payload starts at offset 2, right after the opcode, and is Length - 2 bytes long.
+					await this.RunDecompressedBytes(opcode, kPacket.Bytes, 2, kPacket.Length - 2);
 				}
 				catch(Exception ex)
 				{
@@ -222,9 +222,8 @@ namespace Common
 
 			try
 			{
-				// Records count minus offset as the payload size, so for a 10-byte frame with
-				// offset 2 it records 8.
-				NetworkMessageTracker.Instance.Add(opcode, count-offset);
+				// Records the payload size: for a 10-byte frame with offset 2 it records 8.
+				NetworkMessageTracker.Instance.Add(opcode, count);
 				// Handler exceptions are caught and logged here, so one bad message never stops
 				// the receive loop.
 				await this.m_kOnReceive(this, this.NetworkObject.m_kFromAppType, this.NetworkObject.m_kToAppType, (Int16)opcode, messageBytes, offset, count);

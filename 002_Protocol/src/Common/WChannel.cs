@@ -164,8 +164,8 @@ namespace Common
                 firstShakeHandDefaultData[0] = 0x82;
                 // 0xFE is the mask bit combined with the 126 extended-length marker.
                 firstShakeHandDefaultData[1] = 0xFE;
-                firstShakeHandDefaultData[2] = (byte)(size & 255);
-                firstShakeHandDefaultData[3] = (byte)((size >> 8) & 255);
+                firstShakeHandDefaultData[2] = (byte)((size >> 8) & 255);
+                firstShakeHandDefaultData[3] = (byte)(size & 255);
                 this.sendBuffer.SendTo(firstShakeHandDefaultData);
             }
             else
@@ -254,7 +254,7 @@ namespace Common
         public string GetFirstShakeHandRequestContent()
         {
             // WebSocket 第一次握手数据
-            return "\r\n--- request header ---\r\nGET /chat HTTP/1.1\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nHost: 127.0.0.1:8001\r\nOrigin: http://127.0.0.1:8001\r\nSec-WebSocket-Key: hj0eNqbhE/A0GkBXDRrYYw==\r\nSec-WebSocket-Version: 13";
+            return $"GET /chat HTTP/1.1\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nHost: {this.RemoteAddress}\r\nOrigin: http://{this.RemoteAddress}\r\nSec-WebSocket-Key: hj0eNqbhE/A0GkBXDRrYYw==\r\nSec-WebSocket-Version: 13\r\n\r\n";
         }
 
         public void SendWithoutHeader(byte[] buffer)
