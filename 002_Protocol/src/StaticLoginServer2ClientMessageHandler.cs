@@ -3,7 +3,7 @@ using Common;
 
 /// <summary>
 /// Routes login-server messages by operation code to the generated handler of the same name. It
-/// mirrors the game-server router, with its own enum and its own singleton.
+/// mirrors the game-server router, with its own MessageID members and its own singleton.
 /// </summary>
 public class StaticLoginServer2ClientMessageHandler
 {
@@ -27,10 +27,10 @@ public class StaticLoginServer2ClientMessageHandler
         // Same conversion as the game-server router: count arrives as an end position and leaves
         // as a length from offset. For example, offset 2 and count 10 give 8 bytes.
         count -= offset;
-        switch ((AutoGen.LoginServer2ClientRpcMsg.eType)kOpCode)
+        switch ((AutoGen.MessageID)kOpCode)
         {
             //通知登录服务器错误
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_NotifyLoginServerError:
+            case AutoGen.MessageID.LoginServer_2_Client_NotifyLoginServerError:
                 {
                     await new AutoGen.LoginServer2Client_NotifyLoginServerError().OnReceive(kSession, messageBytes, offset, count);
                 }
@@ -38,51 +38,51 @@ public class StaticLoginServer2ClientMessageHandler
                 // case ends once its handler has finished.
                 break;
                 // 连接登录服务器成功
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltConnect:
+            case AutoGen.MessageID.LoginServer_2_Client_RltConnect:
                 {
                     await new AutoGen.LoginServer2Client_RltConnect().OnReceive(kSession, messageBytes, offset, count);
                     break;
                 }
             //登录
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltLogin:
+            case AutoGen.MessageID.LoginServer_2_Client_RltLogin:
                 {
                     await new AutoGen.LoginServer2Client_RltLogin().OnReceive(kSession, messageBytes, offset, count);
                 }
                 break;
                 
                 // 注册
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltRegister:
+            case AutoGen.MessageID.LoginServer_2_Client_RltRegister:
                 {
                     await new AutoGen.LoginServer2Client_RltRegister().OnReceive(kSession, messageBytes, offset, count);
                 }
                 break;
                 // 绑定账号
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltBind:
+            case AutoGen.MessageID.LoginServer_2_Client_RltBind:
                 {
                     await new AutoGen.LoginServer2Client_RltBind().OnReceive(kSession, messageBytes, offset, count);
                 }
                 break;
             // 获取游戏服务器
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltEnterGameServer:
+            case AutoGen.MessageID.LoginServer_2_Client_RltEnterGameServer:
                 {
                     await new AutoGen.LoginServer2Client_RltEnterGameServer().OnReceive(kSession, messageBytes, offset, count);
                     break;
                 }
                 // 通知改变游戏网关
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_NotifyGameGatewayChange:
+            case AutoGen.MessageID.LoginServer_2_Client_NotifyGameGatewayChange:
                 {
                     await new AutoGen.LoginServer2Client_NotifyGameGatewayChange().OnReceive(kSession, messageBytes, offset, count);
                     break;
                 }
                 // 心跳请求
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltHeartBeat:
+            case AutoGen.MessageID.LoginServer_2_Client_RltHeartBeat:
                 {
                     await new AutoGen.LoginServer2Client_RltHeartBeat().OnReceive(kSession, messageBytes, offset, count);
                     break;
                 }
 
                 // 实名认证
-            case AutoGen.LoginServer2ClientRpcMsg.eType.S2C_RltRealNameAuthentication:
+            case AutoGen.MessageID.LoginServer_2_Client_RltRealNameAuthentication:
                 {
                     await new AutoGen.LoginServer2Client_RltRealNameAuthentication().OnReceive(kSession, messageBytes, offset, count);
                     break;

@@ -10,7 +10,7 @@ namespace AutoGen
     /// Handles a player joining the ranked team room the client is in. It adds that player to the
     /// cached room and tells listeners.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyJoinScoreRaceRoom)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyJoinScoreRaceRoom)]
     public class GameServer2Client_NotifyJoinScoreRaceRoom : IMessageHandler
     {
         /// <summary>
@@ -60,7 +60,7 @@ namespace AutoGen
     /// Handles a kick from the ranked team room. It covers both this client being kicked and
     /// another member being kicked.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyKickScoreRaceRoom)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyKickScoreRaceRoom)]
     public class GameServer2Client_NotifyKickScoreRaceRoom : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -115,7 +115,7 @@ namespace AutoGen
     /// Handles the server's answer to this client's own exit request. The message body is never
     /// parsed.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McRltExitScoreRaceRoom)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_RltExitScoreRaceRoom)]
     public class GameServer2Client_RltExitScoreRaceRoom : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -141,7 +141,7 @@ namespace AutoGen
     /// Handles another member leaving the room. Ownership may pass to someone else at the same
     /// time.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyExitScoreRaceRoom)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom)]
     public class GameServer2Client_NotifyExitScoreRaceRoom : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -187,7 +187,7 @@ namespace AutoGen
     /// <summary>
     /// Moves the room into the matching state and keeps the tick at which matching began.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyMatchingScorerace)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyMatchingScoreRace)]
     public class GameServer2Client_NotifyMatchingScoreRace : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -221,7 +221,7 @@ namespace AutoGen
     /// Leaving matchmaking only resets the state to idle. The stored start tick is not cleared
     /// here.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyExitMatchingScorerace)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace)]
     public class GameServer2Client_NotifyExitMatchingScoreRace : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -252,7 +252,7 @@ namespace AutoGen
     /// First full sync of the player's assets. It sets up local state and then asks the server for
     /// every add or unlock the local checks allow.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyRoleAsset)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyRoleAsset)]
     public class GameServer2Client_NotifyRoleAsset : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -430,7 +430,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyFightStart)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyFightStart)]
     public class GameServer2Client_NotifyFightStart : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -479,7 +479,7 @@ namespace AutoGen
     /// Fight phase change. This handler and the shop, exp, skill, lock, wuxing and pause handlers
     /// below only forward to the current game state, so they rely on one being set.
     /// </summary>
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyEnterNextFightState)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyEnterNextFightState)]
     public class GameServer2Client_NotifyEnterNextFightState : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -504,7 +504,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyUpdateShopList)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyUpdateShopList)]
     public class GameServer2Client_NotifyUpdateShopList : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -529,7 +529,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyEnhanceRoleExp)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyEnhanceExp)]
     public class GameServer2Client_NotifyEnhanceExp : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -554,7 +554,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyPaySkillItem)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyPaySkillItem)]
     public class GameServer2Client_NotifyPaySkillItem : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -579,7 +579,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyUpdateSkillPos)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyUpdateSkillPos)]
     public class GameServer2Client_NotifyUpdateSkillPos : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -604,7 +604,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifySellSkill)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifySellSkill)]
     public class GameServer2Client_NotifySellSkill : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -629,7 +629,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifySwitchLockShop)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifySwitchLockShop)]
     public class GameServer2Client_NotifySwitchLockShop : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -654,7 +654,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifySwitchWuxing)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifySwitchWuXing)]
     public class GameServer2Client_NotifySwitchWuXing : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -679,7 +679,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyExtiFightSend_BigEmoji)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyExitFightSendBigEmoji)]
     public class GameServer2Client_NotifyExitFightSendBigEmoji : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -705,7 +705,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McRltPauseFight)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_RltPauseFight)]
     public class GameServer2Client_RltPauseFight : IMessageHandler
     {
         async Task run(ASession kSession)
@@ -730,7 +730,7 @@ namespace AutoGen
 
 namespace AutoGen
 {
-    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::Protocol.MESSAGE_CODE.McNotifyFightQuiz)]
+    [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyFightQuiz)]
     public class GameServer2Client_NotifyFightQuiz : IMessageHandler
     {
         async Task run(ASession kSession)

@@ -10,7 +10,7 @@ namespace AutoGen
     /// Handles the server's answer to a reconnect request. It either hands a successful reply to
     /// listeners or forgets the stale fight.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_CS_RLT_RECONNECT_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltReconnectFight)]
     public class GameServer2Client_RltReconnectFight : IMessageHandler
     {
         Protocol.MG_CG_RLT_RECONNECT_FIGHT m_kMessage = new Protocol.MG_CG_RLT_RECONNECT_FIGHT();
@@ -53,7 +53,7 @@ namespace AutoGen
     /// Handles the reply to this player's own request to leave a fight. This reply carries no body,
     /// so nothing is parsed.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_EXIT_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltExitFight)]
     public class GameServer2Client_RltExitFight : IMessageHandler
     {
 /////////////////////////////////PUBLIC/////////////////////////////////
@@ -91,7 +91,7 @@ namespace AutoGen
     /// Handles the server ending the fight for this client. It has no body, and spectators and
     /// players take different paths.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_NOTIFY_EXIT_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyExitFight)]
     public class GameServer2Client_NotifyExitFight : IMessageHandler
     {
         public async override Task OnReceive(Common.ASession kSession, byte[] messageBytes, int offset, int count)
@@ -129,7 +129,7 @@ namespace AutoGen
     /// Handles another player leaving the fight. It forwards the message to the current game state,
     /// which must be able to accept it.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_NOTIFY_USER_EXIT_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyUserExitFight)]
     public class GameServer2Client_NotifyUserExitFight : IMessageHandler
     {
         Protocol.MG_CG_NOTIFY_USER_EXIT_FIGHT m_kMessage = new Protocol.MG_CG_NOTIFY_USER_EXIT_FIGHT();
@@ -155,7 +155,7 @@ namespace AutoGen
     /// <summary>
     /// Handles a fight restart by reloading through the fight-loading state.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_NOTIFY_FIGHT_RE_START)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyFightReStart)]
     public class GameServer2Client_NotifyFightReStart : IMessageHandler
     {
         Protocol.MG_CG_NOTIFY_FIGHT_RE_START m_kMessage = new Protocol.MG_CG_NOTIFY_FIGHT_RE_START();
@@ -191,7 +191,7 @@ namespace AutoGen
     /// <summary>
     /// Caches one fight record, keyed by its fight logic ID, through an event.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_FIGHT_RECORD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltFightRecord)]
     public class GameServer2Client_RltFightRecord : IMessageHandler
     {
         Protocol.MG_CG_RLT_FIGHT_RECORD m_kMessage = new Protocol.MG_CG_RLT_FIGHT_RECORD();
@@ -219,7 +219,7 @@ namespace AutoGen
     /// <summary>
     /// Handles the rename reply and triggers the first-rename guide step once.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_ROLE_NAME)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeRoleName)]
     public class GameServer2Client_RltChangeRoleName : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_ROLE_NAME m_kMessage = new Protocol.MG_CG_RLT_CHANGE_ROLE_NAME();
@@ -260,7 +260,7 @@ namespace AutoGen
             }
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_CHARACTER_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeCharacterID)]
     public class GameServer2Client_RltChangeCharacterID : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_CHARACTER_ID m_kMessage = new Protocol.MG_CG_RLT_CHANGE_CHARACTER_ID();
@@ -288,7 +288,7 @@ namespace AutoGen
     /// <summary>
     /// Handles an avatar unlock by updating the user asset and then notifying the store UI.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_CHARACTER_HEADICON_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockCharacterHeadIconID)]
     public class GameServer2Client_RltUnLockCharacterHeadIconID : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_CHARACTER_HEADICON_ID m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_CHARACTER_HEADICON_ID();
@@ -315,7 +315,7 @@ namespace AutoGen
         }
     }
 
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_CHARACTER_HEADICON_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeCharacterHeadIconID)]
     public class GameServer2Client_RltChangeCharacterHeadIconID : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_CHARACTER_HEADICON_ID m_kMessage = new Protocol.MG_CG_RLT_CHANGE_CHARACTER_HEADICON_ID();
@@ -339,7 +339,7 @@ namespace AutoGen
             UserHelper.ExcuteCharacterHeadIconID(UserManager.Instance.m_kUserAsset, m_kMessage.CharacterHeadIconID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_CHARACTER_FRAME_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockCharacterFrameID)]
     public class GameServer2Client_RltUnLockCharacterFrameID : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_CHARACTER_FRAME_ID m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_CHARACTER_FRAME_ID();
@@ -366,7 +366,7 @@ namespace AutoGen
         }
     }
 
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_CHARACTER_FRAME_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeCharacterFrameID)]
     public class GameServer2Client_RltChangeCharacterFrameID : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_CHARACTER_FRAME_ID m_kMessage = new Protocol.MG_CG_RLT_CHANGE_CHARACTER_FRAME_ID();
@@ -389,7 +389,7 @@ namespace AutoGen
             UserHelper.ExcuteCharacterFrameID(UserManager.Instance.m_kUserAsset, m_kMessage.CharacterFrameID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_SHOWACHIEVE_ID)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeShowAchieveID)]
     public class GameServer2Client_RltChangeShowAchieveID : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_SHOWACHIEVE_ID m_kMessage = new Protocol.MG_CG_RLT_CHANGE_SHOWACHIEVE_ID();
@@ -414,7 +414,7 @@ namespace AutoGen
         }
     }
 
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_ADD_CHARACTER)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAddCharacter)]
     public class GameServer2Client_RltAddCharacter : IMessageHandler
     {
         Protocol.MG_CG_RLT_ADD_CHARACTER m_kMessage = new Protocol.MG_CG_RLT_ADD_CHARACTER();
@@ -438,7 +438,7 @@ namespace AutoGen
             UserHelper.ExecuteAddCharacter(UserManager.Instance.m_kUserAsset, m_kMessage.ConfigID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_CHARACTER)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockCharacter)]
     public class GameServer2Client_RltUnLockCharacter : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_CHARACTER m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_CHARACTER();
@@ -464,7 +464,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UIMainStore_Event.RltUnLockCharacter, m_kMessage.ConfigID, m_kMessage.AssetID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_CHARACTER_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockCharacterSkin)]
     public class GameServer2Client_RltUnLockCharacterSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_CHARACTER_SKIN m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_CHARACTER_SKIN();
@@ -490,7 +490,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UIMainStore_Event.RltUnLockCharacterSkin, m_kMessage.SkinID, m_kMessage.AssetID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_CHARACTER_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeCharacterSkin)]
     public class GameServer2Client_RltChangeCharacterSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_CHARACTER_SKIN m_kMessage = new Protocol.MG_CG_RLT_CHANGE_CHARACTER_SKIN();
@@ -517,7 +517,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UserHelper_Event.RltChangeCharacterSkin, m_kMessage.SkinID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_BATTLEFIELD_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockBattleFieldSkin)]
     public class GameServer2Client_RltUnLockBattleFieldSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_BATTLEFIELD_SKIN m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_BATTLEFIELD_SKIN();
@@ -542,7 +542,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UIMainStore_Event.RltUnLockBattleFieldSkin, m_kMessage.SkinID, m_kMessage.AssetID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_BATTLEFIELD_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeBattleFieldSkin)]
     public class GameServer2Client_RltChangeBattleFieldSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_BATTLEFIELD_SKIN m_kMessage = new Protocol.MG_CG_RLT_CHANGE_BATTLEFIELD_SKIN();
@@ -568,7 +568,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UIMainStore_Event.RltChangeBattleFieldSkin, m_kMessage.SkinID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_UNLOCK_MAINSCENE_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockMainSceneSkin)]
     public class GameServer2Client_RltUnLockMainSceneSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_MAINSCENE_SKIN m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_MAINSCENE_SKIN();
@@ -593,7 +593,7 @@ namespace AutoGen
             Common.EventLib.Broadcast(UIMainStore_Event.RltUnLockMainSceneSkin, m_kMessage.SkinID, m_kMessage.AssetID);
         }
     }
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_CHANGE_MAINSCENE_SKIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeMainSceneSkin)]
     public class GameServer2Client_RltChangeMainSceneSkin : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_MAINSCENE_SKIN m_kMessage = new Protocol.MG_CG_RLT_CHANGE_MAINSCENE_SKIN();
@@ -623,7 +623,7 @@ namespace AutoGen
     /// <summary>
     /// Handles the server confirming that a guide step is complete.
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MM.MSG_GC_RLT_COMPLETE_GUIDE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltCompleteGuide)]
     public class GameServer2Client_RltCompleteGuide : IMessageHandler
     {
         Protocol.MG_CG_RLT_COMPLETE_GUIDE m_kMessage = new Protocol.MG_CG_RLT_COMPLETE_GUIDE();

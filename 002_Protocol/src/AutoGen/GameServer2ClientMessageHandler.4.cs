@@ -8,7 +8,7 @@ using Protocol;
 
 namespace AutoGen
 {
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_AUTO_LINEUP)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltAutoLineUp)]
 public class GameServer2Client_RltAutoLineUp : IMessageHandler
 {
     /// <summary>
@@ -58,7 +58,7 @@ public class GameServer2Client_RltAutoLineUp : IMessageHandler
 
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_AUTO_OPEN_REPORT)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltAutoOpenReport)]
 public class GameServer2Client_RltAutoOpenReport : IMessageHandler
 {
     private MG_CG_RLT_AUTO_OPEN_REPORT m_kMessage = new MG_CG_RLT_AUTO_OPEN_REPORT();
@@ -83,7 +83,7 @@ public class GameServer2Client_RltAutoOpenReport : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_SCORE_RACE_RANK)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltScoreRaceRank)]
 public class GameServer2Client_RltScoreRaceRank : IMessageHandler
 {
     private MG_CG_RLT_SCORE_RACE_RANK m_kMessage = new MG_CG_RLT_SCORE_RACE_RANK();
@@ -110,7 +110,7 @@ public class GameServer2Client_RltScoreRaceRank : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_WINNINGSTREAK_RANK)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltWinningStreakRank)]
 public class GameServer2Client_RltWinningStreakRank : IMessageHandler
 {
     private MG_CG_RLT_WINNINGSTREAK_RANK m_kMessage = new MG_CG_RLT_WINNINGSTREAK_RANK();
@@ -135,7 +135,7 @@ public class GameServer2Client_RltWinningStreakRank : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_WINFIRST_RANK)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltWinFirstRank)]
 public class GameServer2Client_RltWinFirstRank : IMessageHandler
 {
     private MG_CG_RLT_WINFIRST_RANK m_kMessage = new MG_CG_RLT_WINFIRST_RANK();
@@ -160,7 +160,7 @@ public class GameServer2Client_RltWinFirstRank : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_JIANGHULORD_SCORE_RANK)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltJiangHuLordScoreRank)]
 public class GameServer2Client_RltJiangHuLordScoreRank : IMessageHandler
 {
     private MG_CG_RLT_JIANGHULORD_SCORE_RANK m_kMessage = new MG_CG_RLT_JIANGHULORD_SCORE_RANK();
@@ -185,7 +185,7 @@ public class GameServer2Client_RltJiangHuLordScoreRank : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_JIANGHUOCCUPY_SCORE_RANK)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltJiangHuOccupyScoreRank)]
 public class GameServer2Client_RltJiangHuOccupyScoreRank : IMessageHandler
 {
     private MG_CG_RLT_JIANGHUOCCUPY_SCORE_RANK m_kMessage = new MG_CG_RLT_JIANGHUOCCUPY_SCORE_RANK();
@@ -210,7 +210,7 @@ public class GameServer2Client_RltJiangHuOccupyScoreRank : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_UPDATE_SKILL_EXP)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltUpdateSkillExp)]
 public class GameServer2Client_RltUpdateSkillExp : IMessageHandler
 {
     private MG_CG_RLT_UPDATE_SKILL_EXP m_kMessage = new MG_CG_RLT_UPDATE_SKILL_EXP();
@@ -235,7 +235,7 @@ public class GameServer2Client_RltUpdateSkillExp : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_UPDATE_SKILL_LEVEL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltUpdateSkillLevel)]
 public class GameServer2Client_RltUpdateSkillLevel : IMessageHandler
 {
     private MG_CG_RLT_UPDATE_SKILL_LEVEL m_kMessage = new MG_CG_RLT_UPDATE_SKILL_LEVEL();
@@ -260,7 +260,7 @@ public class GameServer2Client_RltUpdateSkillLevel : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_UPDATE_SKILL_STAGE)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltUpdateSKillStage)]
 public class GameServer2Client_RltUpdateSKillStage : IMessageHandler
 {
     private MG_CG_RLT_UPDATE_SKILL_STAGE m_kMessage = new MG_CG_RLT_UPDATE_SKILL_STAGE();
@@ -285,7 +285,7 @@ public class GameServer2Client_RltUpdateSKillStage : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_DECOMPOSE_SKILL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltDecomposeSkill)]
 public class GameServer2Client_RltDecomposeSkill : IMessageHandler
 {
     private MG_CG_RLT_DECOMPOSE_SKILL m_kMessage = new MG_CG_RLT_DECOMPOSE_SKILL();
@@ -310,7 +310,7 @@ public class GameServer2Client_RltDecomposeSkill : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_RESOLVE_SKILL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltResolveSkill)]
 public class GameServer2Client_RltResolveSkill : IMessageHandler
 {
     private MG_CG_RLT_RESOLVE_SKILL m_kMessage = new MG_CG_RLT_RESOLVE_SKILL();
@@ -339,7 +339,7 @@ public class GameServer2Client_RltResolveSkill : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_LOCK_SKILL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltLockSkill)]
 public class GameServer2Client_RltLockSkill : IMessageHandler
 {
     private MG_CG_RLT_LOCK_SKILL m_kMessage = new MG_CG_RLT_LOCK_SKILL();
@@ -368,7 +368,7 @@ public class GameServer2Client_RltLockSkill : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_FIGHTDATA_ANALYZE)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltFightDataAnalyze)]
 public class GameServer2Client_RltFightDataAnalyze : IMessageHandler
 {
     private MG_CG_RLT_FIGHTDATA_ANALYZE m_kMessage = new MG_CG_RLT_FIGHTDATA_ANALYZE();
@@ -401,7 +401,7 @@ public class GameServer2Client_RltFightDataAnalyze : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_LOTTERY_DRAW_SKILL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltLotteryDrawSkill)]
 public class GameServer2Client_RltLotteryDrawSkill : IMessageHandler
 {
     private MG_CG_RLT_LOTTERY_DRAW_SKILL m_kMessage = new MG_CG_RLT_LOTTERY_DRAW_SKILL();
@@ -484,7 +484,7 @@ public class GameServer2Client_RltLotteryDrawSkill : IMessageHandler
 
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_CHANGE_AUTORESOLVE_LOTTERYSKILL)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltChangeAutoResolveLotterySkill)]
 public class GameServer2Client_RltChangeAutoResolveLotterySkill : IMessageHandler
 {
     private MG_CG_RLT_CHANGE_AUTORESOLVE_LOTTERYSKILL m_kMessage = new MG_CG_RLT_CHANGE_AUTORESOLVE_LOTTERYSKILL();
@@ -509,7 +509,7 @@ public class GameServer2Client_RltChangeAutoResolveLotterySkill : IMessageHandle
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_BUY_GOLD)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltBuyGold)]
 public class GameServer2Client_RltBuyGold : IMessageHandler
 {
     private MG_CG_RLT_BUY_GOLD m_kMessage = new MG_CG_RLT_BUY_GOLD();
@@ -535,7 +535,7 @@ public class GameServer2Client_RltBuyGold : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_BUY_DIAMOND)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltBuyDiamond)]
 public class GameServer2Client_RltBuyDiamond : IMessageHandler
 {
     private MG_CG_RLT_BUY_DIAMOND m_kMessage = new MG_CG_RLT_BUY_DIAMOND();
@@ -566,7 +566,7 @@ public class GameServer2Client_RltBuyDiamond : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_ACCEPT_ACHIEVEREWARD)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltAcceptAchieveReward)]
 public class GameServer2Client_RltAcceptAchieveReward : IMessageHandler
 {
     private MG_CG_RLT_ACCEPT_ACHIEVEREWARD m_kMessage = new MG_CG_RLT_ACCEPT_ACHIEVEREWARD();
@@ -594,7 +594,7 @@ public class GameServer2Client_RltAcceptAchieveReward : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_SYNC_CHAT_MESSAGE)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltSyncChatMessage)]
 public class GameServer2Client_RltSyncChatMessage : IMessageHandler
 {
     private MG_CG_RLT_SYNC_CHAT_MESSAGE m_kMessage = new MG_CG_RLT_SYNC_CHAT_MESSAGE();
@@ -623,7 +623,7 @@ public class GameServer2Client_RltSyncChatMessage : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.NOTIFY_CHAT_MESSAGE)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_NotifyChatMessage)]
 public class GameServer2Client_NotifyChatMessage : IMessageHandler
 {
     private MG_CG_NOTIFY_CHAT_MESSAGE m_kMessage = new MG_CG_NOTIFY_CHAT_MESSAGE();
@@ -647,7 +647,7 @@ public class GameServer2Client_NotifyChatMessage : IMessageHandler
     }
 }
 
-[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageIDG2CHot.RLT_SEND_PRIVATE_CHAT_MESSAGE)]
+[MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltSendPrivateChatMessage)]
 public class GameServer2Client_RltSendPrivateChatMessage : IMessageHandler
 {
     private MG_CG_RLT_SEND_PRIVATE_CHAT_MESSAGE m_kMessage = new MG_CG_RLT_SEND_PRIVATE_CHAT_MESSAGE();

@@ -3,7 +3,7 @@ using Common;
 namespace AutoGen
 {
     //聊天消息的通知
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyPrivateChatMessage)]
     public class GameServer2Client_NotifyPrivateChatMessage : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE m_kMessage = new Protocol.MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE();
@@ -35,7 +35,7 @@ namespace AutoGen
     }
 
     //读取聊天信息
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_READ_PRIVATE_CHAT_MESSAGE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltReadPrivateChatMessage)]
     public class GameServer2Client_RltReadPrivateChatMessage : IMessageHandler
     {
         private Protocol.MG_CG_RLT_READ_PRIVATE_CHAT_MESSAGE m_kMessage = new Protocol.MG_CG_RLT_READ_PRIVATE_CHAT_MESSAGE();
@@ -63,7 +63,7 @@ namespace AutoGen
     }
 
     //发送邮件结果
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_SEND_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltSendEmail)]
     public class GameServer2Client_RltSendEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_SEND_EMAIL m_kMessage = new Protocol.MG_CG_RLT_SEND_EMAIL();
@@ -96,7 +96,7 @@ namespace AutoGen
     }
 
     //读取邮件信息
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_READ_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltReadEmail)]
     public class GameServer2Client_RltReadEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_READ_EMAIL m_kMessage = new Protocol.MG_CG_RLT_READ_EMAIL();
@@ -124,7 +124,7 @@ namespace AutoGen
     }
 
     //删除邮件消息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_DELETE_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltDeleteEmail)]
     public class GameServer2Client_RltDeleteEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_DELETE_EMAIL m_kMessage = new Protocol.MG_CG_RLT_DELETE_EMAIL();
@@ -154,7 +154,7 @@ namespace AutoGen
     }
 
     //领取邮件消息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_RECEIVE_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptEmail)]
     public class GameServer2Client_RltAcceptEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_RECEIVE_EMAIL m_kMessage = new Protocol.MG_CG_RLT_RECEIVE_EMAIL();
@@ -189,7 +189,7 @@ namespace AutoGen
     }
 
     //自动领取邮件消息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_AUTO_ACCEPT_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAutoAcceptEmail)]
     public class GameServer2Client_RltAutoAcceptEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_AUTO_ACCEPT_EMAIL m_kMessage = new Protocol.MG_CG_RLT_AUTO_ACCEPT_EMAIL();
@@ -223,7 +223,7 @@ namespace AutoGen
     }
 
     //自动删除邮件消息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_AUTO_DELETE_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAutoDeleteEmail)]
     public class GameServer2Client_RltAutoDeleteEmail : IMessageHandler
     {
         private Protocol.MG_CG_RLT_AUTO_DELETE_EMAIL m_kMessage = new Protocol.MG_CG_RLT_AUTO_DELETE_EMAIL();
@@ -251,7 +251,7 @@ namespace AutoGen
     }
 
     //收到远程推送的邮件
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_RECEIVED_EMAIL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyReceivedEmail)]
     public class GameServer2Client_NotifyReceivedEmail : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_RECEIVED_EMAIL m_kMessage = new Protocol.MG_CG_NOTIFY_RECEIVED_EMAIL();
@@ -279,7 +279,7 @@ namespace AutoGen
     }
 
     //查看角色信息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_LOOK_ROLE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltLookRole)]
     public class GameServer2Client_RltLookRole : IMessageHandler
     {
         private Protocol.MG_CG_RLT_LOOK_ROLE m_kMessage = new Protocol.MG_CG_RLT_LOOK_ROLE();
@@ -308,7 +308,7 @@ namespace AutoGen
 
 
     //搜索角色返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_SEARCH_ROLE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltSearchRole)]
     public class GameServer2Client_RltSearchRole : IMessageHandler
     {
         private Protocol.MG_CG_RLT_SEARCH_ROLE m_kMessage = new Protocol.MG_CG_RLT_SEARCH_ROLE();
@@ -345,7 +345,7 @@ namespace AutoGen
     }
 
     //随机出来的角色返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_RECOMMEND_ROLES)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltRecommendRoles)]
     public class GameServer2Client_RltRecommendRoles : IMessageHandler
     {
         private Protocol.MG_CG_RLT_RECOMMEND_ROLES m_kMessage = new Protocol.MG_CG_RLT_RECOMMEND_ROLES();
@@ -376,7 +376,7 @@ namespace AutoGen
     }
 
     //好友上线通知
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_FRIEND_ONLINE_STATE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyFriendOnlineState)]
     public class GameServer2Client_NotifyFriendOnlineState : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_FRIEND_ONLINE_STATE m_kMessage = new Protocol.MG_CG_NOTIFY_FRIEND_ONLINE_STATE();
@@ -409,7 +409,7 @@ namespace AutoGen
     }
 
     //好友战斗状态改变通知
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_FRIEND_FIGHT_STATE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyFriendFightState)]
     public class GameServer2Client_NotifyFriendFightState : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_FRIEND_FIGHT_STATE m_kMessage = new Protocol.MG_CG_NOTIFY_FRIEND_FIGHT_STATE();
@@ -442,7 +442,7 @@ namespace AutoGen
     }
 
     //好友信息发生变化
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_FRIEND_ROLE_INFO)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyFriendRoleInfo)]
     public class GameServer2Client_NotifyFriendRoleInfo : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_FRIEND_ROLE_INFO m_kMessage = new Protocol.MG_CG_NOTIFY_FRIEND_ROLE_INFO();
@@ -482,7 +482,7 @@ namespace AutoGen
     }
     
     //进入观战结果
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_ENTER_WATCH_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltEnterWatchFight)]
     public class GameServer2Client_RltEnterWatchFight : IMessageHandler
     {
         private Protocol.MG_CG_RLT_ENTER_WATCH_FIGHT m_kMessage = new Protocol.MG_CG_RLT_ENTER_WATCH_FIGHT();
@@ -514,7 +514,7 @@ namespace AutoGen
     }
 
     //退出观战结果
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_EXIT_WATCH_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltExitWatchFight)]
     public class GameServer2Client_RltExitWatchFight : IMessageHandler
     {
         private Protocol.MG_CG_RLT_EXIT_WATCH_FIGHT m_kMessage = new Protocol.MG_CG_RLT_EXIT_WATCH_FIGHT();
@@ -553,7 +553,7 @@ namespace AutoGen
     }
 
     //有观战进入
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_ENTER_WATCH_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyEnterWatchFight)]
     public class GameServer2Client_NotifyEnterWatchFight : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_ENTER_WATCH_FIGHT m_kMessage = new Protocol.MG_CG_NOTIFY_ENTER_WATCH_FIGHT();
@@ -581,7 +581,7 @@ namespace AutoGen
     }
 
     //有观战退出
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_NOTIFY_EXIT_WATCH_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyExitWatchFight)]
     public class GameServer2Client_NotifyExitWatchFight : IMessageHandler
     {
         private Protocol.MG_CG_NOTIFY_EXIT_WATCH_FIGHT m_kMessage = new Protocol.MG_CG_NOTIFY_EXIT_WATCH_FIGHT();
@@ -608,7 +608,7 @@ namespace AutoGen
     }
 
     //请求日常签到返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_SIGNIN_DAY)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltSignInDay)]
     public class GameServer2Client_RltSignInDay : IMessageHandler
     {
         /// <summary>
@@ -639,7 +639,7 @@ namespace AutoGen
     }
 
     //设置江湖起点结果返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Protocol.MSG._MG_CG_RLT_CHOOSE_START_POINT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChooseStartPoint)]
     public class GameServer2Client_RltChooseStartPoint : IMessageHandler
     {
         private Protocol.MG_CG_RLT_CHOOSE_START_POINT m_kMessage = new Protocol.MG_CG_RLT_CHOOSE_START_POINT();

@@ -6,7 +6,7 @@ using ENet;
 namespace AutoGen
 {
     //16012执行奇遇返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_EXECUTE_JIANGHU_ADVENTURE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltExecuteJiangHuAdventure)]
     public class GameServer2Client_RltExecuteJiangHuAdventure : IMessageHandler
     {
         Protocol.MG_CG_RLT_EXECUTE_JIANGHU_ADVENTURE m_kMessage = new Protocol.MG_CG_RLT_EXECUTE_JIANGHU_ADVENTURE();
@@ -131,7 +131,7 @@ namespace AutoGen
         }
     }
     //16029获取显示技能全部信息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_GET_SHOWSKILL_INFOS)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltGetShowSkillInfos)]
     public class GameServer2Client_RltGetShowSkillInfos : IMessageHandler
     {
         Protocol.MG_CG_RLT_GET_SHOWSKILL_INFOS m_kMessage = new Protocol.MG_CG_RLT_GET_SHOWSKILL_INFOS();
@@ -153,7 +153,7 @@ namespace AutoGen
         }
     }
     //16033更换借用技能返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_CHANGE_BORROWSKILL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeBorrowSkill)]
     public class GameServer2Client_RltChangeBorrowSkill : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_BORROWSKILL m_kMessage = new Protocol.MG_CG_RLT_CHANGE_BORROWSKILL();
@@ -177,7 +177,7 @@ namespace AutoGen
         }
     }
     //16031更换显示技能返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_CHANGE_SHOWSKILL)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltChangeShowSkill)]
     public class GameServer2Client_RltChangeShowSkill : IMessageHandler
     {
         Protocol.MG_CG_RLT_CHANGE_SHOWSKILL m_kMessage = new Protocol.MG_CG_RLT_CHANGE_SHOWSKILL();
@@ -204,7 +204,7 @@ namespace AutoGen
     }
 
     //同步武林英雄血量
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_NOTIFY_JIANGHU_HEROHP_DIRTY)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyJiangHuHeroHPDirty)]
     public class GameServer2Client_NotifyJiangHuHeroHPDirty : IMessageHandler
     {
         Protocol.MG_CG_NOTIFY_JIANGHU_HEROHP_DIRTY m_kMessage = new Protocol.MG_CG_NOTIFY_JIANGHU_HEROHP_DIRTY();
@@ -233,7 +233,7 @@ namespace AutoGen
         }
     }
     //16042请求武林世界信息返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_JIANGHU_WORLDINFO)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltJiangHuWorldInfo)]
     public class GameServer2Client_RltJiangHuWorldInfo : IMessageHandler
     {
         Protocol.MG_CG_RLT_JIANGHU_WORLDINFO m_kMessage = new Protocol.MG_CG_RLT_JIANGHU_WORLDINFO();
@@ -257,7 +257,7 @@ namespace AutoGen
         }
     }
     //16040通知武林世界脏
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_NOTIFY_JIANGHU_WORLD_DIRTY)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyJiangHuWorldDirty)]
     public class GameServer2Client_NotifyJiangHuWorldDirty : IMessageHandler
     {
         Protocol.MG_CG_NOTIFY_JIANGHU_WORLD_DIRTY m_kMessage = new Protocol.MG_CG_NOTIFY_JIANGHU_WORLD_DIRTY();
@@ -285,7 +285,7 @@ namespace AutoGen
         }
     }
     //16035通知使用背包道具
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_NOTIFY_USE_ASSET_ITEM)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_NotifyUseAssetItem)]
     public class GameServer2Client_NotifyUseAssetItem : IMessageHandler
     {
         Protocol.MG_CG_NOTIFY_USE_ASSET_ITEM m_kMessage = new Protocol.MG_CG_NOTIFY_USE_ASSET_ITEM();
@@ -308,7 +308,7 @@ namespace AutoGen
     }
 
     //17003每日任务进度奖励返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_DAILY_TASK_SCORE_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptDailyTaskScoreReward)]
     public class GameServer2Client_RltAcceptDailyTaskScoreReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_DAILY_TASK_SCORE_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_DAILY_TASK_SCORE_REWARD();
@@ -339,7 +339,7 @@ namespace AutoGen
         }
     }
     //17001每日任务领取奖励返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_DAILY_TASK_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptDailyTaskReward)]
     public class GameServer2Client_RltAcceptDailyTaskReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_DAILY_TASK_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_DAILY_TASK_REWARD();
@@ -377,7 +377,7 @@ namespace AutoGen
     }
 
     //17023赛季任务进度奖励领取返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_SEASON_TASK_SCORE_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptSeasonTaskScoreReward)]
     public class GameServer2Client_RltAcceptSeasonTaskScoreReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_SEASON_TASK_SCORE_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_SEASON_TASK_SCORE_REWARD();
@@ -406,7 +406,7 @@ namespace AutoGen
         }
     }
     //17023赛季任务领取奖励返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_SEASON_TASK_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptSeasonTaskReward)]
     public class GameServer2Client_RltAcceptSeasonTaskReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_SEASON_TASK_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_SEASON_TASK_REWARD();
@@ -440,7 +440,7 @@ namespace AutoGen
         }
     }
     //17045赛季任务领取活动进度奖励返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_SCORE_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptSeasonPassPermitScoreReward)]
     public class GameServer2Client_RltAcceptSeasonPassPermitScoreReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_SCORE_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_SCORE_REWARD();
@@ -475,7 +475,7 @@ namespace AutoGen
         }
     }
     //17046赛季任务领取活动任务奖励返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_REWARD)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltAcceptSeasonPassPermitReward)]
     public class GameServer2Client_RltAcceptSeasonPassPermitReward : IMessageHandler
     {
         Protocol.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_REWARD m_kMessage = new Protocol.MG_CG_RLT_ACCEPT_SEASON_PASSPERMIT_REWARD();
@@ -506,7 +506,7 @@ namespace AutoGen
         }
     }
     //17049赛季任务解锁返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_BUY_SEASONPASSPERMIT_VIP)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltBuySeasonPassPermitVIP)]
     public class GameServer2Client_RltBuySeasonPassPermitVIP : IMessageHandler
     {
         Protocol.MG_CG_RLT_BUY_SEASONPASSPERMIT_VIP m_kMessage = new Protocol.MG_CG_RLT_BUY_SEASONPASSPERMIT_VIP();
@@ -534,7 +534,7 @@ namespace AutoGen
         }
     }
     //17050赛季任务购买经验返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_BUY_SEASONPASSPERMIT_EXP)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltBuySeasonPassPermitEXP)]
     public class GameServer2Client_RltBuySeasonPassPermitEXP : IMessageHandler
     {
         Protocol.MG_CG_RLT_BUY_SEASONPASSPERMIT_EXP m_kMessage = new Protocol.MG_CG_RLT_BUY_SEASONPASSPERMIT_EXP();
@@ -560,7 +560,7 @@ namespace AutoGen
         }
     }
     //16019资源交换
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_EXCHANGE_ASSET)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltExChangeAsset)]
     public class GameServer2Client_RltExChangeAsset : IMessageHandler
     {
         Protocol.MG_CG_RLT_EXCHANGE_ASSET m_kMessage = new Protocol.MG_CG_RLT_EXCHANGE_ASSET();
@@ -592,7 +592,7 @@ namespace AutoGen
     }
 
     //15028传记解锁完成返回
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)Opcode.MG_CG_RLT_UNLOCK_BIOGRAPHIES)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (int)MessageID.GameServer_2_Client_RltUnLockBiographies)]
     public class GameServer2Client_RltUnLockBiographies : IMessageHandler
     {
         Protocol.MG_CG_RLT_UNLOCK_BIOGRAPHIES m_kMessage = new Protocol.MG_CG_RLT_UNLOCK_BIOGRAPHIES();

@@ -8,7 +8,7 @@ namespace AutoGen {
     /// 1141
     /// 服务器给客户端处理脚本
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_NOTIFY_GAME_SERVER_ERROR)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_NotifyGameServerError)]
     public class GameServer2Client_NotifyGameServerError : IMessageHandler {
         private async Task run(ASession kSession) {
             await Task.CompletedTask;
@@ -42,7 +42,7 @@ namespace AutoGen {
     /// <summary>
     /// 10
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_LOGIN)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltLogin)]
     public class GameServer2Client_RltLogin : IMessageHandler {
         private async Task run(ASession kSession) {
             await Task.CompletedTask;
@@ -87,7 +87,7 @@ namespace AutoGen {
     /// 1132
     /// 回应心跳包消息
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_HEART_BEAT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltHeartBeat)]
     public class GameServer2Client_RltHeartBeat : IMessageHandler {
         /// <summary>
         /// Order matters here. UpdateCacheAccumulateLoginTime must get the previous reply time, so
@@ -130,7 +130,7 @@ namespace AutoGen {
     /// <summary>
     /// 1139 创角完成
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_CREATOR_ROLE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltCreatorRole)]
     public class GameServer2Client_RltCreatorRole : IMessageHandler {
         private async Task run(ASession kSession) {
             await Task.CompletedTask;
@@ -151,7 +151,7 @@ namespace AutoGen {
         }
     }
 
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_RE_CONNECT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltReConnect)]
     public class GameServer2Client_RltReConnect : IMessageHandler {
         private async Task run(ASession kSession) {
             await Task.CompletedTask;
@@ -201,7 +201,7 @@ namespace AutoGen {
     /// 1301
     /// 开始单挑
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_START_SINGLE_FIGHT)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltStartSingleFight)]
     public class GameServer2Client_RltStartSingleFight : IMessageHandler {
         private async Task run(ASession kSession) {
             await Task.CompletedTask;
@@ -219,7 +219,7 @@ namespace AutoGen {
     /// 1302
     /// 创建公平竞技模式
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_CREATOR_SCORE_RACE_ROOM)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltCreatorScoreRaceRoom)]
     public class GameServer2Client_RltCreatorScoreRaceRoom : IMessageHandler {
         private async Task run (ASession kSession) {
             await Task.CompletedTask;
@@ -248,7 +248,7 @@ namespace AutoGen {
     /// 1303
     /// 加入房间
     /// </summary>
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_RLT_JOIN_SCORE_RACE_ROOM)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_RltJoinScoreRaceRoom)]
     public class GameServer2Client_RltJoinScoreRaceRoom : IMessageHandler {
         private async Task run (ASession kSession) {
             await Task.CompletedTask;
@@ -281,7 +281,7 @@ namespace AutoGen {
         }
     }
 
-    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)Protocol.GAME_EVENT.MG_CG_NOTIFY_CHANGE_SCORE_RACE_ROOM_STATE)]
+    [MessageHandler(AppType.AT_GameServer, AppType.AT_Client, (ushort)MessageID.GameServer_2_Client_NotifyChangeScoreraceRoomState)]
     public class GameServer2Client_NotifyChangeScoreraceRoomState : IMessageHandler {
         private async Task run (ASession kSession) {
             await Task.CompletedTask;
