@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Threading.Tasks;
 using Common;
-using Define;
 
 namespace AutoGen
 {
