@@ -58,7 +58,7 @@ public class UISub_Common_SkillPieces : UISubBase
         {
             return;
         }
-        UIEffectInfo kEffectInfo = EffectManager.Instance.SpawnChildEffect("Fx_ui_AssetGather", m_kUIObject.transform, 2f);
+        GameObject kEffectInfo = EffectManager.Instance.SpawnChildEffect("Fx_ui_AssetGather", m_kUIObject.transform, 2f);
         // Shows the pending total in the effect, e.g. two gains of 3 and 5 show "+8".
         kEffectInfo.GetComponent<ReferenceCollector>().Get("Text").GetComponent<Text>().text = string.Format("+{0}", m_iAddCount);
         m_iAddCount = 0;
