@@ -112,7 +112,8 @@ namespace UnityEngine
         static void Send<T>(GameObject target, PointerEventData data, ExecuteEvents.EventFunction<T> f) where T : IEventSystemHandler
         {
             if (target == null) return;
-            try { ExecuteEvents.Execute(target, data, f); }
+            using (EngineSynchronizationContext.Scope.Enter())
+                try { ExecuteEvents.Execute(target, data, f); }
             catch (Exception e) { Debug.LogException(e); }
         }
 
@@ -125,14 +126,14 @@ namespace UnityEngine
             if (f != null && f.isActiveAndEnabled)
             {
                 if (!f.IsInteractable()) return false;
-                f.TypeText(text);
+                using (EngineSynchronizationContext.Scope.Enter()) f.TypeText(text);
                 return true;
             }
             TMPro.TMP_InputField tf = go.FindComponent(typeof(TMPro.TMP_InputField)) as TMPro.TMP_InputField;
             if (tf != null && tf.isActiveAndEnabled)
             {
                 if (!tf.IsInteractable()) return false;
-                tf.TypeText(text);
+                using (EngineSynchronizationContext.Scope.Enter()) tf.TypeText(text);
                 return true;
             }
             return false;

@@ -181,16 +181,20 @@ namespace UnityEngine
             Behaviour b = c as Behaviour;
             if (b == null) return;
             s_kBehaviours.Add(b);
-            Reconcile(b);
+            using (EngineSynchronizationContext.Scope.Enter()) Reconcile(b);
         }
 
-        internal static void EnabledChanged(Behaviour b) { Reconcile(b); }
+        internal static void EnabledChanged(Behaviour b)
+        {
+            using (EngineSynchronizationContext.Scope.Enter()) Reconcile(b);
+        }
 
         internal static void ActivationChanged(GameObject go, bool bNowActive)
         {
-            foreach (GameObject g in Walk(go))
-                foreach (Component c in g.m_kComponents.ToArray())
-                    if (c is Behaviour) Reconcile((Behaviour)c);
+            using (EngineSynchronizationContext.Scope.Enter())
+                foreach (GameObject g in Walk(go))
+                    foreach (Component c in g.m_kComponents.ToArray())
+                        if (c is Behaviour) Reconcile((Behaviour)c);
         }
 
         /// <summary>Brings a behaviour's Awake/OnEnable/OnDisable calls in line with its GameObject's state.</summary>
@@ -295,7 +299,7 @@ namespace UnityEngine
             co.m_kStack.Push(routine);
             owner.m_kCoroutines.Add(co);
             s_kCoroutines.Add(co);
-            Step(co);
+            using (EngineSynchronizationContext.Scope.Enter()) Step(co);
             return co;
         }
 
@@ -418,6 +422,7 @@ namespace UnityEngine
         internal static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
+            EngineSynchronizationContext.Scope kScope = EngineSynchronizationContext.Scope.Enter();
             try
             {
                 s_ePhase = Phase.Start;
@@ -437,6 +442,8 @@ namespace UnityEngine
                     if (mb == null || !mb.m_bStarted || mb.m_bDestroyed || !mb.isActiveAndEnabled) continue;
                     Call(mb, "Update");
                 }
+
+                EngineSynchronizationContext.Instance.Run();
 
                 s_ePhase = Phase.Coroutines;
                 RunInvokes();
@@ -474,6 +481,7 @@ namespace UnityEngine
             finally
             {
                 s_ePhase = Phase.Idle;
+                kScope.Dispose();
             }
         }
     }
