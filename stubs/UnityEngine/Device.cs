@@ -1,4 +1,4 @@
-// Stand-in for the engine's device classes: Screen (a fixed portrait screen), Input (no pointer or keys pressed:
+// Stand-in for the engine's device classes: Screen (a fixed landscape screen of the UI's 1334x750 reference size), Input (no pointer or keys pressed:
 // the host acts through EngineHost.Click/Type), SystemInfo, GUIUtility's copy buffer, Handheld.
 using System;
 using System.Security.Cryptography;
@@ -19,12 +19,12 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; } = 1080;
-        public static int height { get; private set; } = 1920;
+        public static int width { get; private set; } = 1334;
+        public static int height { get; private set; } = 750;
         public static float dpi { get { return 320f; } }
         public static bool fullScreen { get; set; } = true;
         public static FullScreenMode fullScreenMode { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static int sleepTimeout { get; set; }
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }

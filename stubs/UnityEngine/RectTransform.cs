@@ -36,29 +36,35 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 anchoredPosition
+        // m_kLocalPosition holds the anchored position (x, y) and z; the local position follows the parent's rect.
+        internal override Vector3 LocalPos
         {
             get
             {
-                if (m_kParent == null) return new Vector2(m_kLocalPosition.x, m_kLocalPosition.y);
-                Vector2 r = AnchorReference;
-                return new Vector2(m_kLocalPosition.x - r.x, m_kLocalPosition.y - r.y);
+                Vector2 r = m_kParent == null ? Vector2.zero : AnchorReference;
+                return new Vector3(m_kLocalPosition.x + r.x, m_kLocalPosition.y + r.y, m_kLocalPosition.z);
             }
             set
             {
                 Vector2 r = m_kParent == null ? Vector2.zero : AnchorReference;
-                localPosition = new Vector3(value.x + r.x, value.y + r.y, m_kLocalPosition.z);
+                m_kLocalPosition = new Vector3(value.x - r.x, value.y - r.y, value.z);
             }
+        }
+
+        public Vector2 anchoredPosition
+        {
+            get { return new Vector2(m_kLocalPosition.x, m_kLocalPosition.y); }
+            set { m_kLocalPosition = new Vector3(value.x, value.y, m_kLocalPosition.z); hasChanged = true; }
         }
 
         public Vector3 anchoredPosition3D
         {
-            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, m_kLocalPosition.z); }
-            set { anchoredPosition = new Vector2(value.x, value.y); m_kLocalPosition.z = value.z; }
+            get { return m_kLocalPosition; }
+            set { m_kLocalPosition = value; hasChanged = true; }
         }
 
-        public Vector2 anchorMin { get { return m_kAnchorMin; } set { Vector2 a = anchoredPosition; m_kAnchorMin = value; anchoredPosition = a; } }
-        public Vector2 anchorMax { get { return m_kAnchorMax; } set { Vector2 a = anchoredPosition; m_kAnchorMax = value; anchoredPosition = a; } }
+        public Vector2 anchorMin { get { return m_kAnchorMin; } set { m_kAnchorMin = value; } }
+        public Vector2 anchorMax { get { return m_kAnchorMax; } set { m_kAnchorMax = value; } }
         public Vector2 pivot { get { return m_kPivot; } set { m_kPivot = value; } }
         public Vector2 sizeDelta { get { return m_kSizeDelta; } set { m_kSizeDelta = value; } }
 

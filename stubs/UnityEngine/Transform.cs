@@ -154,10 +154,17 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() { return m_kChildren.ToArray().GetEnumerator(); }
 
         // ---- local and world placement ----
-        public Vector3 localPosition
+        /// <summary>The position in the parent's space (a RectTransform keeps its anchored position and derives this).</summary>
+        internal virtual Vector3 LocalPos
         {
             get { return m_kLocalPosition; }
-            set { m_kLocalPosition = value; hasChanged = true; }
+            set { m_kLocalPosition = value; }
+        }
+
+        public Vector3 localPosition
+        {
+            get { return LocalPos; }
+            set { LocalPos = value; hasChanged = true; }
         }
 
         public Quaternion localRotation
@@ -180,7 +187,7 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return m_kParent == null ? m_kLocalPosition : m_kParent.TransformPoint(m_kLocalPosition); }
+            get { return m_kParent == null ? LocalPos : m_kParent.TransformPoint(LocalPos); }
             set { localPosition = m_kParent == null ? value : m_kParent.InverseTransformPoint(value); }
         }
 
@@ -213,7 +220,7 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 p)
         {
-            Vector3 local = m_kLocalRotation * Vector3.Scale(m_kLocalScale, p) + m_kLocalPosition;
+            Vector3 local = m_kLocalRotation * Vector3.Scale(m_kLocalScale, p) + LocalPos;
             return m_kParent == null ? local : m_kParent.TransformPoint(local);
         }
 
@@ -222,7 +229,7 @@ namespace UnityEngine
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 inParent = m_kParent == null ? p : m_kParent.InverseTransformPoint(p);
-            Vector3 v = Quaternion.Inverse(m_kLocalRotation) * (inParent - m_kLocalPosition);
+            Vector3 v = Quaternion.Inverse(m_kLocalRotation) * (inParent - LocalPos);
             return new Vector3(Div(v.x, m_kLocalScale.x), Div(v.y, m_kLocalScale.y), Div(v.z, m_kLocalScale.z));
         }
 
