@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Common;
-using Network;
 using Protocol;
 
 /// <summary>
