@@ -45,7 +45,9 @@ namespace UnityEngine
         /// <summary>One frame: Time, Start of new behaviours, Update, coroutines, engine components, LateUpdate, OnFrame, end-of-frame coroutines, pending Destroy.</summary>
         public static void Frame(float deltaTime) { SceneRunner.Frame(deltaTime); }
 
-        /// <summary>The active scene tree, one line per active GameObject indented by depth, with each Text's text, InputField text, Toggle state.</summary>
+        /// <summary>The active scene tree, one line per active GameObject indented by depth, with each Text's text ("..."),
+        /// InputField text ([input "..."]), Toggle state ([toggle on|off]), and markers for buttons ([button], [button disabled]),
+        /// sliders, dropdowns and screens that take no input ([no input]).</summary>
         public static string Dump()
         {
             StringBuilder sb = new StringBuilder();
@@ -68,6 +70,7 @@ namespace UnityEngine
                 else if (c is Button) sb.Append(((Button)c).IsInteractable() ? " [button]" : " [button disabled]");
                 else if (c is Slider) sb.Append(" [slider ").Append(((Slider)c).value.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append(']');
                 else if (c is Dropdown) sb.Append(" [dropdown ").Append(((Dropdown)c).value).Append(']');
+                else if (c is GraphicRaycaster && !((GraphicRaycaster)c).enabled) sb.Append(" [no input]");
             }
             sb.Append('\n');
             foreach (Transform child in go.transform.m_kChildren.ToArray()) DumpNode(child.m_kGameObject, depth + 1, sb);
@@ -85,7 +88,7 @@ namespace UnityEngine
         public static bool Click(string path)
         {
             GameObject go = SceneRunner.FindByRootPath(path);
-            if (go == null || !go.activeInHierarchy) return false;
+            if (go == null || !go.activeInHierarchy || !ReachesRaycast(go)) return false;
             GameObject down = ExecuteEvents.GetEventHandler<IPointerDownHandler>(go);
             GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
             if (down == null && click == null) return false;
@@ -106,6 +109,28 @@ namespace UnityEngine
             Send(down, data, ExecuteEvents.pointerDownHandler);
             Send(down, data, ExecuteEvents.pointerUpHandler);
             Send(click, data, ExecuteEvents.pointerClickHandler);
+            return true;
+        }
+
+        /// <summary>A pointer reaches the object unless the nearest GraphicRaycaster above it is disabled (its screen
+        /// takes no input) or a CanvasGroup above it blocks raycasts.</summary>
+        static bool ReachesRaycast(GameObject go)
+        {
+            bool bGroups = true;
+            for (Transform t = go.transform; t != null; t = t.parent)
+            {
+                foreach (Component c in t.gameObject.m_kComponents)
+                {
+                    CanvasGroup g = c as CanvasGroup;
+                    if (bGroups && g != null && g.enabled)
+                    {
+                        if (!g.blocksRaycasts) return false;
+                        if (g.ignoreParentGroups) bGroups = false;
+                    }
+                    GraphicRaycaster r = c as GraphicRaycaster;
+                    if (r != null && !c.m_bDestroyed) return r.isActiveAndEnabled;
+                }
+            }
             return true;
         }
 
