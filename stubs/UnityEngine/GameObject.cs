@@ -136,11 +136,17 @@ namespace UnityEngine
             return component != null;
         }
 
+        /// <summary>The components of the type; on a placeholder that has none, one is added blank.</summary>
         public T[] GetComponents<T>()
         {
             List<T> kList = new List<T>();
             foreach (Component c in m_kComponents)
                 if (!c.m_bDestroyed && c is T) kList.Add((T)(object)c);
+            if (kList.Count == 0 && m_bPlaceholder)
+            {
+                Component c = FindOrPlaceholder(typeof(T));
+                if (c != null) kList.Add((T)(object)c);
+            }
             return kList.ToArray();
         }
 
@@ -155,7 +161,20 @@ namespace UnityEngine
             List<Component> kList = new List<Component>();
             foreach (Component c in m_kComponents)
                 if (!c.m_bDestroyed && type.IsInstanceOfType(c)) kList.Add(c);
+            if (kList.Count == 0 && m_bPlaceholder)
+            {
+                Component c = FindOrPlaceholder(type);
+                if (c != null) kList.Add(c);
+            }
             return kList.ToArray();
+        }
+
+        internal List<T> ExistingComponents<T>()
+        {
+            List<T> kList = new List<T>();
+            foreach (Component c in m_kComponents)
+                if (!c.m_bDestroyed && c is T) kList.Add((T)(object)c);
+            return kList;
         }
 
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> results)
@@ -222,7 +241,7 @@ namespace UnityEngine
             Transform t = m_kTransform;
             while (t != null)
             {
-                if (includeInactive || t.m_kGameObject.activeInTree) kList.AddRange(t.m_kGameObject.GetComponents<T>());
+                if (includeInactive || t.m_kGameObject.activeInTree) kList.AddRange(t.m_kGameObject.ExistingComponents<T>());
                 t = t.m_kParent;
             }
             return kList.ToArray();

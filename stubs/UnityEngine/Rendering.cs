@@ -11,14 +11,15 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        /// <summary>The camera tagged MainCamera (made on demand: the launch scene that held it is not written).</summary>
+        /// <summary>The camera tagged MainCamera; the launch scene that held it is not written, so without one a
+        /// placeholder "Main Camera" is made on demand.</summary>
         public static Camera main
         {
             get
             {
                 foreach (Object o in SceneRunner.AllSceneObjects(typeof(Camera), false))
                     if (((Camera)o).CompareTag("MainCamera")) return (Camera)o;
-                GameObject go = new GameObject("Main Camera");
+                GameObject go = GameObject.NewPlaceholder("Main Camera", false);
                 go.tag = "MainCamera";
                 return go.AddComponent<Camera>();
             }
