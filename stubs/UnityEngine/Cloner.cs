@@ -33,7 +33,7 @@ namespace UnityEngine
             root.name = src.name + "(Clone)";
 
             Transform rt = root.transform;
-            root.m_bAsset = false;
+            foreach (GameObject g in SceneRunner.Walk(root)) g.m_bAsset = false;
             if (parent != null)
             {
                 rt.m_kParent = parent;

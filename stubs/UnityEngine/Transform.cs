@@ -47,12 +47,20 @@ namespace UnityEngine
             Quaternion kRot = rotation;
             Vector3 kScale = lossyScale;
             bool bWasActive = m_kGameObject.activeInHierarchy;
+            bool bWasInScene = m_kGameObject.isInScene;
             if (m_kParent != null) m_kParent.m_kChildren.Remove(this);
             else SceneRunner.RemoveRoot(m_kGameObject);
             m_kParent = p;
-            if (p != null && !p.root.m_kGameObject.m_bAsset) m_kGameObject.m_bAsset = false;
-            if (p != null) p.m_kChildren.Add(this);
-            else SceneRunner.AddRoot(m_kGameObject);
+            if (p != null)
+            {
+                if (!p.root.m_kGameObject.m_bAsset) m_kGameObject.m_bAsset = false;
+                p.m_kChildren.Add(this);
+            }
+            else
+            {
+                if (bWasInScene) m_kGameObject.m_bAsset = false;
+                SceneRunner.AddRoot(m_kGameObject);
+            }
             if (worldPositionStays)
             {
                 position = kPos;
