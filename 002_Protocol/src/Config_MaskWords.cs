@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening.Plugins.Core.PathCore;
 
 /// <summary>
 /// 词汇屏蔽
