@@ -3,8 +3,6 @@ using Spine.Unity;
 using UnityEngine;
 using DG.Tweening;
 using TMPro;
-using TableConfig;
-using BitBuffer;
 using UnityEngine.Events;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine.Video;
