@@ -11,6 +11,9 @@ namespace Common
     /// </summary>
     public class BaseDefine
     {
+        // 资源服务器上本平台的目录名
+        public static string PlatformName = "Android";
+
         // 与协议对应
         public static int MAX_MSG_LENGTH = 65535;
 
