@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EventSystem;
 using Protocol;
 /// <summary>
 /// Holds one player's account state and applies the daily, weekly and season resets to it.

@@ -1,0 +1,43 @@
+// Stand-in servers for the game client: runs ServerHost until "quit" on standard input or the
+// process is stopped.
+using System;
+using System.Threading;
+using Common;
+
+namespace Servers
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            OneThreadSynchronizationContext kContext = new OneThreadSynchronizationContext();
+            SynchronizationContext.SetSynchronizationContext(kContext);
+
+            ServerHost kHost = new ServerHost(ServerSettings.Load());
+            kHost.Start();
+            Console.WriteLine($"servers: login {NetWorkConfig.PublishDataItem.LoginGatewayIP}:{NetWorkConfig.PublishDataItem.LoginGatewayPort}, game {kHost.m_kSettings.GameGatewayIP}:{kHost.m_kSettings.GameGatewayPort}, resources {NetWorkConfig.ServerVersionUrl}");
+
+            bool bQuit = false;
+            Thread kInput = new Thread(() =>
+            {
+                string kLine;
+                while ((kLine = Console.ReadLine()) != null && kLine.Trim() != "quit")
+                {
+                }
+                // End of input alone does not stop a server started in the background.
+                if (kLine != null)
+                    bQuit = true;
+            });
+            kInput.IsBackground = true;
+            kInput.Start();
+
+            while (!bQuit)
+            {
+                kContext.Update();
+                kHost.Update();
+                Thread.Sleep(1);
+            }
+            kHost.Stop();
+        }
+    }
+}
