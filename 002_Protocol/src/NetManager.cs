@@ -117,15 +117,16 @@ public class NetManager
 
     #region 管理器接口
 
-    int m_iLoginGatewayPort = 2001;
+    int m_iLoginGatewayPort;
 
     /// <summary>
     /// 初始化
     /// </summary>
     public void Start()
     {
-        // The IP must be loaded before ConnectLoginGateway builds the endpoint.
+        // The IP and port must be loaded before ConnectLoginGateway builds the endpoint.
         m_kLoginGatewayIP = NetWorkConfig.PublishDataItem.LoginGatewayIP;
+        m_iLoginGatewayPort = NetWorkConfig.PublishDataItem.LoginGatewayPort;
         // Starting at the full interval means the first timed heartbeat goes out one interval
         // after Start, not at once.
         m_iHearBeartCutDownTime = HeartBeatInterval;
