@@ -49,7 +49,19 @@ namespace UnityEngine
 
         public AnimationClip clip { get { return m_kClip; } set { m_kClip = value; } }
         public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
+        WrapMode m_eWrapMode;
+
+        /// <summary>The default wrap mode; setting it sets it on every clip's state too.</summary>
+        public WrapMode wrapMode
+        {
+            get { return m_eWrapMode; }
+            set
+            {
+                m_eWrapMode = value;
+                foreach (AnimationState s in m_kStates) s.wrapMode = value;
+            }
+        }
+
         public bool animatePhysics { get; set; }
         public AnimationCullingType cullingType { get; set; }
         public Bounds localBounds { get; set; }
@@ -72,7 +84,7 @@ namespace UnityEngine
             foreach (AnimationState s in m_kStates) if (s.name == n) return s;
             AnimationClip c = (m_kClip != null && m_kClip.name == n) ? m_kClip : new AnimationClip { name = n };
             AnimationState st = new AnimationState(c, n);
-            if (wrapMode != WrapMode.Default && c.wrapMode == WrapMode.Default) st.wrapMode = wrapMode;
+            if (m_eWrapMode != WrapMode.Default && c.wrapMode == WrapMode.Default) st.wrapMode = m_eWrapMode;
             m_kStates.Add(st);
             return st;
         }
