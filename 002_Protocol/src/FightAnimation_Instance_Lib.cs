@@ -13,7 +13,7 @@ using UnityEngine.Video;
 /// </summary>
 static class FightAnimation_Instance_Lib
 {
-    public static TrackEntry SetAnim(this SkeletonGraphic spine, string animName, bool loop) //设置动画需要执行的动画类型
+    public static TrackEntry SetAnim(this SkeletonGraphic spine, string animName, bool loop = false) //设置动画需要执行的动画类型
     {
         return spine.AnimationState.SetAnimation(0, animName, loop);
     }
