@@ -28,10 +28,6 @@ public class StaticGameServer2ClientMessageHandler
     /// <param name="count">数据长度</param>
     public async System.Threading.Tasks.Task OnReceive(ASession kSession, AppType kSourceAppType, AppType kTargetAppType, Int16 kOpCode, byte[] messageBytes, int offset, int count)
     {
-        // Turns count into the payload length after offset. The caller passes count as an end
-        // position in messageBytes. For example, offset 4 and count 20 give 16 bytes starting at
-        // index 4. If count is below offset, the negative result is passed on unchanged.
-        count -= offset;
         // The cast from Int16 never fails. A code with no matching enum member falls through to
         // the default branch instead of throwing.
         switch ((AutoGen.MessageID)kOpCode)

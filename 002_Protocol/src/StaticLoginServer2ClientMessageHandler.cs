@@ -24,9 +24,6 @@ public class StaticLoginServer2ClientMessageHandler
     /// <param name="count">数据长度</param>
     public async System.Threading.Tasks.Task OnReceive(ASession kSession, AppType kSourceAppType, AppType kTargetAppType, Int16 kOpCode, byte[] messageBytes, int offset, int count)
     {
-        // Same conversion as the game-server router: count arrives as an end position and leaves
-        // as a length from offset. For example, offset 2 and count 10 give 8 bytes.
-        count -= offset;
         switch ((AutoGen.MessageID)kOpCode)
         {
             //通知登录服务器错误
