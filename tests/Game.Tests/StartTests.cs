@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary> The engine stand-in's scene is one for the process: these tests run alone. </summary>
+[CollectionDefinition("App start", DisableParallelization = true)]
+public class AppStartCollection
+{
+}
+
+/// <summary>
+/// The start as the engine runs it: the App GameObject, frames, and the resource server's answers
+/// at NetWorkConfig's addresses (a plain HTTP listener here).
+/// </summary>
+[Collection("App start")]
+public class StartTests : IDisposable
+{
+    HttpListener m_kServer;
+    string m_kVersion;
+    byte[] m_kHotfix = Encoding.ASCII.GetBytes("hotfix");
+    GameObject m_kApp;
+
+    public StartTests()
+    {
+        EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"));
+    }
+
+    void StartServer(string kVersion)
+    {
+        m_kVersion = kVersion;
+        m_kServer = new HttpListener();
+        m_kServer.Prefixes.Add(new Uri(new Uri(NetWorkConfig.ServerVersionUrl), "/").ToString());
+        m_kServer.Start();
+        new Thread(() =>
+        {
+            while (m_kServer.IsListening)
+            {
+                HttpListenerContext kContext;
+                try { kContext = m_kServer.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                string kPath = kContext.Request.Url.AbsolutePath;
+                byte[] kBody = kPath == new Uri(NetWorkConfig.ServerVersionUrl).AbsolutePath ? Encoding.ASCII.GetBytes(m_kVersion)
+                    : kPath.EndsWith("/Hotfix.dll") || kPath.EndsWith("/Hotfix.pdb") ? m_kHotfix : null;
+                kContext.Response.StatusCode = kBody == null ? 404 : 200;
+                kContext.Response.OutputStream.Write(kBody ?? new byte[0]);
+                kContext.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+    }
+
+    void StartApp()
+    {
+        m_kApp = new GameObject("App");
+        m_kApp.AddComponent<App>();
+    }
+
+    /// <summary> Runs frames until the check passes, false after 10 s. </summary>
+    static bool RunUntil(Func<bool> kCheck)
+    {
+        DateTime kEnd = DateTime.Now.AddSeconds(10);
+        while (DateTime.Now < kEnd)
+        {
+            EngineHost.Frame(1f / 30f);
+            if (kCheck()) return true;
+            Thread.Sleep(5);
+        }
+        return false;
+    }
+
+    public void Dispose()
+    {
+        GameManager.Instance.End();
+        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
+        if (m_kServer != null) m_kServer.Close();
+    }
+
+    [Fact]
+    public void StartShowsTheLocalVersionAndLoadsTheBundlesWithProgress()
+    {
+        StartServer("1.0.0.0");
+        StartApp();
+
+        bool bProgress = false;
+        Assert.True(RunUntil(() =>
+        {
+            string kDump = EngineHost.Dump();
+            bProgress |= kDump.Contains("正在加载资源  ");
+            return kDump.Contains("Text_Disc \"资源加载完成...\"");
+        }));
+        Assert.True(bProgress);
+        Assert.Contains("Text_Version \"1.0.0.0\"", EngineHost.Dump());
+        Assert.Equal(GAME_STATE.Launch, GameManager.Instance.CurrentGameState);
+    }
+
+    [Fact]
+    public void NewerOnlineRevisionDownloadsHotfixAndWritesTheLocalVersion()
+    {
+        StartServer("1.0.0.7");
+        StartApp();
+
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Launch));
+        Assert.Equal(m_kHotfix, File.ReadAllBytes(PathHelper.AppHotfixResPath + "Hotfix.dll"));
+        Assert.Equal("1.0.0.7", UpdateVersionManager.ReadLocalVersion());
+    }
+
+    [Fact]
+    public void WithoutTheServerTheMessageBoxSaysSoAndRetryChecksAgain()
+    {
+        StartApp();
+        string kBox = "App/Canvas/Root_0/UILaunch/UICommon_MessageBox";
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("获取服务器版本失败，请检查网络连接！")));
+        Assert.Equal(GAME_STATE.None, GameManager.Instance.CurrentGameState);
+
+        StartServer("1.0.0.0");
+        Assert.True(EngineHost.Click(kBox + "/Button_Retry"));
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Launch));
+    }
+}
