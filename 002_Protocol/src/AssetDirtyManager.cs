@@ -1,4 +1,3 @@
-using Config;
 using Google.Protobuf.Collections;
 using Protocol;
 using System;

@@ -1,5 +1,4 @@
 using Common;
-using Config;
 using System.Collections.Generic;
 
 public class AssetItemManager
