@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Common;
-using CustomData;
 
 /// <summary>
 /// Handbook table keyed by entry ID; the leading digit groups entries (1xxx, 2xxx, 3xxx) into

@@ -1,5 +1,4 @@
 using Common;
-using HotfixConfig;
 using Protocol;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Google.Protobuf.Collections;
 using Protocol;
-using SuperStructs;
 using UnityEngine;
 
 public class SkillInfoAdapter_Item

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.Rendering;
 using UnityEngine;
-using BaseLib;
 using UnityEngine.UI;
 using Common;
 

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UtilsSupport;
 using AutoGen;
 using Common;
 using Protocol;
-using Cross;
 
 /// <summary>
 /// Quiz screen shown at first entry. A wrong answer or the beginner button routes the player into

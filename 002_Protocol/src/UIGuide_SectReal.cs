@@ -2,7 +2,6 @@ using AutoGen;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UtilsSupport;
 
 public class UIGuide_SectReal : UIBase
 {

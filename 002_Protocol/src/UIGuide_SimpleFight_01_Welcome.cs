@@ -1,8 +1,5 @@
 using Common;
-using Cross;
 using UnityEngine;
-using UtilsSupport;
-using Cross.Skill;
 
 /// <summary>
 /// First fight guide step: opens the scroll shop, then buys two skills from it. After that the next

@@ -1,8 +1,5 @@
 using Common;
-using Cross;
 using UnityEngine;
-using UtilsSupport;
-using Cross.Skill;
 using System.Collections.Generic;
 
 /// <summary>

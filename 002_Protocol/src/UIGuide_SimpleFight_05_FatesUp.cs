@@ -1,6 +1,5 @@
 using Common;
 using Protocol;
-using UG.Macross;
 using UnityEngine;
 
 /// <summary>

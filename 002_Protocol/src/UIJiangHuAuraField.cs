@@ -1,14 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using NewGuide;
 using Protocol;
 using AutoGen;
 using System.Collections.Generic;
 using System;
 using System.Linq;
 using Common;
-using ThirdParty;
 using Google.Protobuf.Collections;
 
 /// <summary>

@@ -7,7 +7,6 @@ using AutoGen;
 using Common;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using Client;
 
 public class UIJiangHuLeaseSkill : UIBase
 {

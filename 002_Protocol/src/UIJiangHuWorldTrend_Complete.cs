@@ -1,5 +1,4 @@
 using Common;
-using Config;
 using DG.Tweening;
 using Google.Protobuf.Collections;
 using Protocol;

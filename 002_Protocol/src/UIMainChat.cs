@@ -1,8 +1,4 @@
 using AutoGen;
-using CyraNia.AssetManager;
-using CyraNia.Ctrl;
-using CyraNia.Model;
-using CyraNia.UI;
 using Common;
 using DG.Tweening;
 using Google.Protobuf.Collections;

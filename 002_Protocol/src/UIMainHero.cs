@@ -5,7 +5,6 @@ using Common;
 using DG.Tweening;
 using Protocol;
 using Spine.Unity;
-using Sproto;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using AutoGen;
 using Common; 
-using Config;
 using Protocol;
 using System;
 using System.Collections.Generic;

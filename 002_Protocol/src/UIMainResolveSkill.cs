@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using Common;
 using DG.Tweening;
-using Geek.Client;
 
 /// <summary>
 /// Screen for breaking selected skill cards into skill pieces. Both dictionaries below are keyed by

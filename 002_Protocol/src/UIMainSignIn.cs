@@ -1,5 +1,4 @@
 using Protocol;
-using Symbol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Config;
 using Protocol;
 using Common;
 using UnityEngine;

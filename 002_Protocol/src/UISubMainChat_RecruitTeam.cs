@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
 using Common;
-using SG;
 using Protocol;
 using AutoGen;
 using DG.Tweening;

@@ -2,7 +2,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using Common;
 using System;
-using SG;
 
 /// <summary>
 /// One hero skin tile; clicking reports its list index to the owner's callback instead of the skin

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SG;
 using Common;
 using UnityEngine.UI;
 using UnityEngine;

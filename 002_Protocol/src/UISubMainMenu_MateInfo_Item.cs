@@ -4,7 +4,6 @@ using Common;
 using Protocol;
 using System;
 using DG.Tweening;
-using SG;
 using AutoGen;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using Common;
 using Protocol;
 using System.Collections.Generic;
-using Table;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityEngine.UI.GridLayoutGroup;

@@ -1,4 +1,3 @@
-using Achievement.Define;
 using Common;
 using Protocol;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using Protocol;
-using Role;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using Common;
-using Common.Unity;
-using cfg;
 using UnityEngine;
 using Protocol;
 
