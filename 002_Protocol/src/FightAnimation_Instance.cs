@@ -9,19 +9,6 @@ using TableConfig;
 using Spine.Unity;
 using Common;
 
-enum FIGHTANIM_STATE
-{
-    NONE,                      // 未播放战斗演出
-    PREENTRANCE,                    // 登场之前
-    ENTRANCING,                    // 登场
-    LATERENTRANCE,                 // 登场之后
-    ADDBUFF,                   // buff
-    CENTERHEDGE,               // 开始交锋动画 
-    SKILLANIM,                  // 技能攻击动画
-    WINORLOSE,                  // 输赢动画
-    FIGHTANIMEND,              // 战斗动画结束
-}
-
 // 游戏战斗动画基类
 public class FightAnimation_Instance
 {

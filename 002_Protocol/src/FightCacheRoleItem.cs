@@ -1,5 +1,4 @@
 using System.Linq;
-using Config;
 using Protocol;
 using Google.Protobuf.Collections;
 using Common;

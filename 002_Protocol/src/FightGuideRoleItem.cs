@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Config;
 using Protocol;
 using Google.Protobuf.Collections;
 using Common;

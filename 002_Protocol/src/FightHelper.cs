@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EventLib;
-using LoggerLib;
-using Config;
 
 /// <summary>
 /// Static combat rules. Selection methods fill new lists; attack methods change HP on the skill

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using Config;
 using Protocol;
 using Google.Protobuf.Collections;
 using Common;

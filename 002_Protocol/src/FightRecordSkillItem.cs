@@ -1,6 +1,5 @@
 using Protocol;
 using UnityEngine;
-using Config;
 
 public class FightRecordSkillItem : FightRecordBaseItem
 {

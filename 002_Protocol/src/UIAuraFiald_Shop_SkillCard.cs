@@ -268,9 +268,9 @@ public class UIAuraFiald_Shop_SkillCard : UISubBase {
         Dictionary<int, List<int>> dict = new Dictionary<int, List<int>>();
 
         foreach (var point in FightManager.Instance.FightPlayerRoleItem.m_kRoleSkillPointList) {
-            // Empty slots, slots whose position is Null and slots without a skill never count
+            // Empty slots, slots whose position is None and slots without a skill never count
             // toward any sect or way.
-            if (point == null || point.m_kSkillPos == FightSkillPoint.SkillPos.Null || point.m_kSkillItem == null) {
+            if (point == null || point.m_kSkillPos == FIGHT_SKILL_POS.None || point.m_kSkillItem == null) {
                 continue;
             }
             int key = bSect ? point.m_kSkillItem.SkillSect : point.m_kSkillItem.SkillWay;

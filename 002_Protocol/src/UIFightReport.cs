@@ -342,10 +342,10 @@ public class UIFightReport : UIBase
             kRoleRecords = m_kCurrentRecords.m_kRoleItemDic[iRoleId];
         }
         rc.Get("Text_PlayerName").GetComponent<Text>().text = kRoleRecords.RoleName;
-        rc.Get("Button_WuXing").SetActive(kRoleRecords.m_kWuXing != FIGHT_WU_XING.WU_XING_0);
-        if(kRoleRecords.m_kWuXing != FIGHT_WU_XING.WU_XING_0)
+        rc.Get("Button_WuXing").SetActive(kRoleRecords.m_kWuXing != WuXingType.None);
+        if(kRoleRecords.m_kWuXing != WuXingType.None)
         {
-            // The sprite suffix is the five-element value minus one. WU_XING_0 has no icon and
+            // The sprite suffix is the five-element value minus one. None has no icon and
             // hides the button, so the suffix starts at 0 for the first real element.
             Sprite spr = UIManager.Instance.GetImageSprite($"pic_WuXing_Big{(int)kRoleRecords.m_kWuXing - 1}", "DynUI_Utility");
             rc.Get("Button_WuXing").GetComponent<Image>().sprite = spr;

@@ -135,7 +135,7 @@ public class UISubShopKongFu : UISubBase
         foreach (FightRoleSkillPoint skillPoint in FightManager.Instance.FightPlayerRoleItem.m_kRoleSkillPointList)
         {
             if (skillPoint == null ||
-                skillPoint.m_kSkillPos == FightRoleSkillPointPos.Shop ||
+                skillPoint.m_kSkillPos == FIGHT_SKILL_POS.None ||
                 skillPoint.m_kSkillItem == null
                  )
                 continue;
