@@ -501,7 +501,7 @@ public class FightRoleSkillItem : FightShopSkillItem
     {
         get
         {
-            int iSpeed = m_kSkillAttributeObject.iReleaseSpeed;
+            float iSpeed = m_kSkillAttributeObject.iReleaseSpeed;
             iSpeed += m_kSkillAttributeObject.iLevelReleaseSpeed * m_iSkillLevel;
             iSpeed += m_kSkillAttributeObject.iStageReleaseSpeed * m_iSkillStage;
             // Speed modifiers are flat additions, not percentages, and the result is not clamped.
@@ -652,7 +652,8 @@ public class FightRoleSkillItem : FightShopSkillItem
                 continue;
             }
 
-            if (kSkillEffectDodge.RealEffectValue > iRandom)
+            // The roll dodges when it falls under the effect's chance out of 10000.
+            if (kSkillEffectDodge.RealEffectValue <= iRandom)
             {
                 continue;
             }
@@ -1359,9 +1360,10 @@ public class FightRoleSkillItem : FightShopSkillItem
 
         EventLib.Broadcast(FightEvent.FightRecord_AddSkillEffect, new object[] { iReleaseLogicID, m_iLogicID, kReleaseType, kObject });
 
-        // Effects with no validation time take effect immediately on application. Other effects
-        // wait for their trigger in CalSkillEffectTick or in SkillActionCostHP.
-        if (kSkillEffect.m_kObject.kValidTime == (int)SKILL_EFFECT_TRICK_TIME.None)
+        // Effects with no validation time, or validated on release, take effect immediately on
+        // application. Other effects wait for their trigger in CalSkillEffectTick or in
+        // SkillActionCostHP.
+        if (kSkillEffect.m_kObject.kValidTime == (int)SKILL_EFFECT_TRICK_TIME.None || kSkillEffect.m_kObject.kValidTime == (int)SKILL_EFFECT_TRICK_TIME.Release)
         {
             kSkillEffect.ValidEffect(this, 0, iCurrentTick, kRandom);
         }
