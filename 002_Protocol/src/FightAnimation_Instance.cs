@@ -5,7 +5,6 @@ using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using UnityEngine.UI;
 using UnityEngine;
-using TableConfig;
 using Spine.Unity;
 using Common;
 

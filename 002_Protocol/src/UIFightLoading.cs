@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using Framework;
-using Proto;
 
 public class UIFightLoading : UIBase
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Framework;
 using Common;
-using Proto;
 using System.Linq;
 using UnityEngine.UI;
 

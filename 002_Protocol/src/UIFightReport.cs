@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Common;
-using Framework;
 
 public class UIFightReport : UIBase
 {

@@ -1,7 +1,5 @@
 using System;
 using Common;
-using LitJson;
-using Logic;
 using Protocol;
 using UnityEngine;
 using UnityEngine.UI;

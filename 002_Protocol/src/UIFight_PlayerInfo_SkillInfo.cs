@@ -1,4 +1,3 @@
-using AppDto;
 using Common;
 using DG.Tweening;
 using System;

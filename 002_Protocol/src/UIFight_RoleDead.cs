@@ -1,8 +1,6 @@
 using UnityEngine;
 using Common;
 using UnityEngine.UI;
-using Framework;
-using Sproto;
 
 /// <summary>
 /// Dialog shown after the player's character dies, offering to leave the fight or stay and keep

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework;
 using Spine.Unity;
 using DG.Tweening;
 using Common;

@@ -1,13 +1,10 @@
 #region
 
-using App.AudioManager;
-using App.UIManager;
 using Common;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using Protocol;
-using Role;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 #region
 
 using AutoGen;
-using Client;
 using Common;
 using Protocol;
 using UnityEngine;

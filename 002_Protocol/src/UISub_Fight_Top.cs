@@ -1,7 +1,6 @@
 using System;
 using AutoGen;
 using Common;
-using Client_Data;
 using DG.Tweening;
 using Protocol;
 using UnityEngine;
