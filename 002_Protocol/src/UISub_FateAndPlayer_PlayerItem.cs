@@ -1,7 +1,5 @@
 #region
 
-using App.AudioManager;
-using App.UIManager;
 using Common;
 using DG.Tweening;
 using DG.Tweening.Core;
