@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         static readonly object Skip = new object();
 
-        internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        internal static Object Clone(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject;
@@ -40,16 +40,6 @@ namespace UnityEngine
                 parent.m_kChildren.Add(rt);
             }
             else SceneRunner.AddRoot(root);
-            if (pos.HasValue)
-            {
-                rt.position = pos.Value;
-                rt.rotation = rot.Value;
-            }
-            else if (parent != null && worldStays)
-            {
-                rt.position = src.transform.position;
-                rt.rotation = src.transform.rotation;
-            }
             foreach (GameObject g in SceneRunner.Walk(root))
                 foreach (Component c in g.m_kComponents.ToArray())
                     if (!(c is Transform) && !c.m_bDestroyed) SceneRunner.ComponentAdded(c);
@@ -62,7 +52,6 @@ namespace UnityEngine
             map[src] = dst;
             dst.m_bActiveSelf = src.m_bActiveSelf;
             dst.tag = src.tag;
-            dst.layer = src.layer;
             dst.hideFlags = src.hideFlags;
             RectTransform s = (RectTransform)src.transform, d = (RectTransform)dst.transform;
             map[s] = d;
@@ -93,7 +82,7 @@ namespace UnityEngine
 
         static bool IsSerialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || (f.Attributes & System.Reflection.FieldAttributes.NotSerialized) != 0) return false;
+            if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
         }
 

@@ -1,5 +1,5 @@
-// Stand-in for the engine's coroutines and yield instructions: Coroutine, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitForFixedUpdate, CustomYieldInstruction (WaitWhile, WaitUntil) and AsyncOperation.
+// Stand-in for the engine's coroutines and yield instructions: Coroutine, WaitForSeconds, WaitForEndOfFrame,
+// WaitForFixedUpdate, WaitWhile (a CustomYieldInstruction) and AsyncOperation (done when its work is).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,23 +12,6 @@ namespace UnityEngine
     {
         internal float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_fWaitUntil = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_fWaitUntil < 0f) m_fWaitUntil = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_fWaitUntil) return true;
-                m_fWaitUntil = -1f;
-                return false;
-            }
-        }
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
@@ -50,52 +33,19 @@ namespace UnityEngine
         public override bool keepWaiting { get { return m_Predicate(); } }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal volatile bool m_bDone;
-        internal bool m_bCompletedRaised;
-        Action<AsyncOperation> m_kCompleted;
 
         public bool isDone { get { return m_bDone; } }
-        public virtual float progress { get { return m_bDone ? 1f : 0f; } }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
 
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_bCompletedRaised) value(this);
-                else m_kCompleted += value;
-            }
-            remove { m_kCompleted -= value; }
-        }
-
-        internal AsyncOperation() { SceneRunner.TrackOperation(this); }
-
-        /// <summary>Raised on the frame loop's thread once isDone is seen.</summary>
-        internal void RaiseCompleted()
-        {
-            if (m_bCompletedRaised) return;
-            m_bCompletedRaised = true;
-            Action<AsyncOperation> a = m_kCompleted;
-            m_kCompleted = null;
-            if (a != null) a(this);
-        }
+        internal AsyncOperation() { }
     }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_kOwner;
-        internal IEnumerator m_kRoot;
-        internal string m_sMethodName;
+
         internal readonly Stack<IEnumerator> m_kStack = new Stack<IEnumerator>();
         internal object m_kWait;
         internal int m_iWaitFrame;

@@ -1,7 +1,7 @@
 // Not part of the engine's API: the small driver the host program and the other stand-ins use to run the engine
 // stand-in's frames and to act on its UI (dump the active tree, click, type).
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine.EventSystems;
@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         static string s_sDataFolder;
 
-        /// <summary>Root of persistentDataPath, streamingAssetsPath, dataPath and PlayerPrefs (default: "GameData" beside the program).</summary>
+        /// <summary>Root of persistentDataPath and streamingAssetsPath (default: "GameData" beside the program).</summary>
         public static string DataFolder
         {
             get
@@ -21,14 +21,10 @@ namespace UnityEngine
                 if (s_sDataFolder == null) s_sDataFolder = Path.Combine(AppContext.BaseDirectory, "GameData");
                 return s_sDataFolder;
             }
-            set
-            {
-                s_sDataFolder = value;
-                PlayerPrefs.Reload();
-            }
+            set { s_sDataFolder = value; }
         }
 
-        /// <summary>Raised once per frame after Update (and coroutines), with the scaled delta.</summary>
+        /// <summary>Raised once per frame after Update (and coroutines and LateUpdate), with the scaled delta.</summary>
         public static event Action<float> OnFrame;
 
         internal static void RaiseFrame(float deltaTime)
@@ -42,7 +38,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: Time, Start of new behaviours, Update, coroutines, engine components, LateUpdate, OnFrame, end-of-frame coroutines, pending Destroy.</summary>
+        /// <summary>One frame: Time, Start of new behaviours, Update, coroutines, engine components, LateUpdate, OnFrame,
+        /// end-of-frame coroutines, pending Destroy.</summary>
         public static void Frame(float deltaTime) { SceneRunner.Frame(deltaTime); }
 
         /// <summary>The active scene tree, one line per active GameObject indented by depth, with each Text's text ("..."),
@@ -68,7 +65,7 @@ namespace UnityEngine
                 else if (c is TMPro.TMP_Text) sb.Append(" \"").Append(Escape(((TMPro.TMP_Text)c).text)).Append('"');
                 else if (c is Toggle) sb.Append(((Toggle)c).isOn ? " [toggle on]" : " [toggle off]");
                 else if (c is Button) sb.Append(((Button)c).IsInteractable() ? " [button]" : " [button disabled]");
-                else if (c is Slider) sb.Append(" [slider ").Append(((Slider)c).value.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append(']');
+                else if (c is Slider) sb.Append(" [slider ").Append(((Slider)c).value.ToString(CultureInfo.InvariantCulture)).Append(']');
                 else if (c is Dropdown) sb.Append(" [dropdown ").Append(((Dropdown)c).value).Append(']');
                 else if (c is GraphicRaycaster && !((GraphicRaycaster)c).enabled) sb.Append(" [no input]");
             }
@@ -78,13 +75,13 @@ namespace UnityEngine
 
         static string Escape(string s)
         {
-            if (s == null) return "";
             return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "").Replace("\"", "\\\"");
         }
 
         /// <summary>Clicks the active GameObject at path ("A/B/C", root first) as a pointer would: pointer down, up and
         /// click go to the nearest object at or above it that handles them (a Button runs onClick, a Toggle flips).
-        /// False if not found, nothing there handles a click, or its Button/Toggle is not interactable.</summary>
+        /// False if not found, if its screen takes no input (its GraphicRaycaster is off), if nothing there handles a
+        /// click, or if its Button/Toggle is not interactable.</summary>
         public static bool Click(string path)
         {
             GameObject go = SceneRunner.FindByRootPath(path);
@@ -98,38 +95,19 @@ namespace UnityEngine
                 if (sel != null && sel.isActiveAndEnabled && sel is IPointerClickHandler && !sel.IsInteractable()) return false;
             }
             PointerEventData data = new PointerEventData(EventSystem.current);
-            data.position = Vector2.zero;
-            data.pointerCurrentRaycast = new RaycastResult { gameObject = go };
-            data.pointerPressRaycast = data.pointerCurrentRaycast;
-            data.rawPointerPress = go;
-            data.eligibleForClick = true;
-            data.clickCount = 1;
-            data.clickTime = Time.unscaledTime;
-            data.pointerPress = down ?? click;
             Send(down, data, ExecuteEvents.pointerDownHandler);
             Send(down, data, ExecuteEvents.pointerUpHandler);
             Send(click, data, ExecuteEvents.pointerClickHandler);
             return true;
         }
 
-        /// <summary>A pointer reaches the object unless the nearest GraphicRaycaster above it is disabled (its screen
-        /// takes no input) or a CanvasGroup above it blocks raycasts.</summary>
+        /// <summary>A pointer reaches the object unless the nearest GraphicRaycaster at or above it is disabled.</summary>
         static bool ReachesRaycast(GameObject go)
         {
-            bool bGroups = true;
             for (Transform t = go.transform; t != null; t = t.parent)
             {
-                foreach (Component c in t.gameObject.m_kComponents)
-                {
-                    CanvasGroup g = c as CanvasGroup;
-                    if (bGroups && g != null && g.enabled)
-                    {
-                        if (!g.blocksRaycasts) return false;
-                        if (g.ignoreParentGroups) bGroups = false;
-                    }
-                    GraphicRaycaster r = c as GraphicRaycaster;
-                    if (r != null && !c.m_bDestroyed) return r.isActiveAndEnabled;
-                }
+                GraphicRaycaster r = t.gameObject.FindComponent(typeof(GraphicRaycaster)) as GraphicRaycaster;
+                if (r != null) return r.isActiveAndEnabled;
             }
             return true;
         }
@@ -139,7 +117,7 @@ namespace UnityEngine
             if (target == null) return;
             using (EngineSynchronizationContext.Scope.Enter())
                 try { ExecuteEvents.Execute(target, data, f); }
-            catch (Exception e) { Debug.LogException(e); }
+                catch (Exception e) { Debug.LogException(e); }
         }
 
         /// <summary>Sets the text of the InputField (or TMP_InputField) at path, firing onValueChanged and onEndEdit.</summary>

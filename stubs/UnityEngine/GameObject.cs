@@ -15,17 +15,8 @@ namespace UnityEngine
         private Transform m_kTransform;
 
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-        public bool isStatic { get; set; }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, false, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool asset, bool placeholder)
         {
@@ -69,18 +60,14 @@ namespace UnityEngine
 
         public bool activeInHierarchy { get { return isInScene && activeInTree; } }
 
-        [Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
         public void SetActive(bool value)
         {
             if (m_bActiveSelf == value) return;
             bool bWas = activeInHierarchy;
             m_bActiveSelf = value;
             bool bNow = activeInHierarchy;
-            if (bWas != bNow) SceneRunner.ActivationChanged(this, bNow);
+            if (bWas != bNow) SceneRunner.ActivationChanged(this);
         }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -96,11 +83,9 @@ namespace UnityEngine
         {
             c.m_kGameObject = this;
             m_kComponents.Add(c);
-            foreach (object a in c.GetType().GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                Type req = ((RequireComponent)a).m_Type0;
-                if (req != null && !req.IsAbstract && FindComponent(req) == null) AddComponent(req);
-            }
+            foreach (RequireComponent r in c.GetType().GetCustomAttributes(typeof(RequireComponent), true))
+                if (FindComponent(r.m_kType) == null) AddComponent(r.m_kType);
+
             SceneRunner.ComponentAdded(c);
         }
 
@@ -123,19 +108,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return FindOrPlaceholder(type); }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_kComponents)
-                if (!c.m_bDestroyed && c.GetType().Name == type) return c;
-            return null;
-        }
-
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = (T)(object)FindComponent(typeof(T));
-            return component != null;
-        }
-
         /// <summary>The components of the type; on a placeholder that has none, one is added blank.</summary>
         public T[] GetComponents<T>()
         {
@@ -150,33 +122,6 @@ namespace UnityEngine
             return kList.ToArray();
         }
 
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponents<T>());
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> kList = new List<Component>();
-            foreach (Component c in m_kComponents)
-                if (!c.m_bDestroyed && type.IsInstanceOfType(c)) kList.Add(c);
-            if (kList.Count == 0 && m_bPlaceholder)
-            {
-                Component c = FindOrPlaceholder(type);
-                if (c != null) kList.Add(c);
-            }
-            return kList.ToArray();
-        }
-
-        internal List<T> ExistingComponents<T>()
-        {
-            List<T> kList = new List<T>();
-            foreach (Component c in m_kComponents)
-                if (!c.m_bDestroyed && c is T) kList.Add((T)(object)c);
-            return kList;
-        }
-
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> results)
         {
             if (!includeInactive && !activeInTree) return;
@@ -189,8 +134,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
         public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -209,42 +152,6 @@ namespace UnityEngine
             T[] result = new T[kList.Count];
             for (int i = 0; i < kList.Count; i++) result[i] = (T)(object)kList[i];
             return result;
-        }
-
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren<T>(false, results); }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-        public Component GetComponentInParent(Type type)
-        {
-            Transform t = m_kTransform;
-            while (t != null)
-            {
-                Component c = t.m_kGameObject.FindComponent(type);
-                if (c != null) return c;
-                t = t.m_kParent;
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            List<T> kList = new List<T>();
-            Transform t = m_kTransform;
-            while (t != null)
-            {
-                if (includeInactive || t.m_kGameObject.activeInTree) kList.AddRange(t.m_kGameObject.ExistingComponents<T>());
-                t = t.m_kParent;
-            }
-            return kList.ToArray();
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
@@ -268,26 +175,5 @@ namespace UnityEngine
             if (go != null) return go;
             return SceneRunner.MakeScenePlaceholder(name);
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (Object o in SceneRunner.AllSceneObjects(typeof(Transform), false))
-                if (((Transform)o).gameObject.CompareTag(tag)) return ((Transform)o).gameObject;
-            return null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> kList = new List<GameObject>();
-            foreach (Object o in SceneRunner.AllSceneObjects(typeof(Transform), false))
-                if (((Transform)o).gameObject.CompareTag(tag)) kList.Add(((Transform)o).gameObject);
-            return kList.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString()); }
     }
-
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-        public enum Axis { Horizontal = 0, Vertical = 1 }
 
         [SerializeField] internal Vector2 m_kAnchorMin = new Vector2(0.5f, 0.5f);
         [SerializeField] internal Vector2 m_kAnchorMax = new Vector2(0.5f, 0.5f);
@@ -54,13 +53,7 @@ namespace UnityEngine
         public Vector2 anchoredPosition
         {
             get { return new Vector2(m_kLocalPosition.x, m_kLocalPosition.y); }
-            set { m_kLocalPosition = new Vector3(value.x, value.y, m_kLocalPosition.z); hasChanged = true; }
-        }
-
-        public Vector3 anchoredPosition3D
-        {
-            get { return m_kLocalPosition; }
-            set { m_kLocalPosition = value; hasChanged = true; }
+            set { m_kLocalPosition = new Vector3(value.x, value.y, m_kLocalPosition.z); }
         }
 
         public Vector2 anchorMin { get { return m_kAnchorMin; } set { m_kAnchorMin = value; } }
@@ -101,15 +94,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Rect pr = ParentRect;
-            Vector2 s = m_kSizeDelta;
-            if (axis == Axis.Horizontal) s.x = size - (m_kAnchorMax.x - m_kAnchorMin.x) * pr.width;
-            else s.y = size - (m_kAnchorMax.y - m_kAnchorMin.y) * pr.height;
-            m_kSizeDelta = s;
-        }
-
         public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
         {
             int axis = (edge == Edge.Top || edge == Edge.Bottom) ? 1 : 0;
@@ -123,22 +107,5 @@ namespace UnityEngine
             ap[axis] = bEnd ? -inset - size * (1f - m_kPivot[axis]) : inset + size * m_kPivot[axis];
             anchoredPosition = ap;
         }
-
-        public void GetLocalCorners(Vector3[] fourCornersArray)
-        {
-            Rect r = rect;
-            fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
-            fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
-            fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
-            fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
-        }
-
-        public void GetWorldCorners(Vector3[] fourCornersArray)
-        {
-            GetLocalCorners(fourCornersArray);
-            for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
-        }
-
-        public void ForceUpdateRectTransforms() { }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the engine's player loop: the scene's root list, the life cycle of behaviours (Awake, OnEnable, Start,
-// Update, LateUpdate, OnDisable, OnDestroy), coroutines, Invoke, pending Destroy and async operations. EngineHost.Frame
-// runs one frame of it.
+// Update, LateUpdate, OnDisable, OnDestroy), coroutines and pending Destroy. EngineHost.Frame runs one frame of it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,20 +14,9 @@ namespace UnityEngine
         static readonly List<GameObject> s_kRoots = new List<GameObject>();
         static readonly List<Behaviour> s_kBehaviours = new List<Behaviour>();
         static readonly List<Coroutine> s_kCoroutines = new List<Coroutine>();
-        static readonly List<KeyValuePair<Object, float>> s_kDestroyQueue = new List<KeyValuePair<Object, float>>();
-        static readonly List<AsyncOperation> s_kOperations = new List<AsyncOperation>();
-        static readonly List<InvokeEntry> s_kInvokes = new List<InvokeEntry>();
+        static readonly List<Object> s_kDestroyQueue = new List<Object>();
         static readonly Dictionary<string, Dictionary<Type, MethodInfo>> s_kMethods = new Dictionary<string, Dictionary<Type, MethodInfo>>();
         static Phase s_ePhase = Phase.Idle;
-        internal static readonly object s_kLock = new object();
-
-        class InvokeEntry
-        {
-            public MonoBehaviour m_kOwner;
-            public string m_sMethod;
-            public float m_fDue;
-            public float m_fRepeat;
-        }
 
         // ---------------- scene roots ----------------
         internal static void AddRoot(GameObject go)
@@ -189,7 +177,7 @@ namespace UnityEngine
             using (EngineSynchronizationContext.Scope.Enter()) Reconcile(b);
         }
 
-        internal static void ActivationChanged(GameObject go, bool bNowActive)
+        internal static void ActivationChanged(GameObject go)
         {
             using (EngineSynchronizationContext.Scope.Enter())
                 foreach (GameObject g in Walk(go))
@@ -215,7 +203,7 @@ namespace UnityEngine
             if (bShould && !b.m_bEnabledCalled)
             {
                 b.m_bEnabledCalled = true;
-                b.EngineEnable();
+
                 if (mb != null) Call(mb, "OnEnable");
             }
             else if (!bShould && b.m_bEnabledCalled)
@@ -229,10 +217,7 @@ namespace UnityEngine
         }
 
         // ---------------- destroy ----------------
-        internal static void ScheduleDestroy(Object obj, float t)
-        {
-            s_kDestroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + Math.Max(0f, t)));
-        }
+        internal static void ScheduleDestroy(Object obj) { s_kDestroyQueue.Add(obj); }
 
         internal static void DestroyNow(Object obj)
         {
@@ -283,7 +268,6 @@ namespace UnityEngine
             if (mb != null)
             {
                 foreach (Coroutine co in mb.m_kCoroutines.ToArray()) co.Stop();
-                CancelInvoke(mb, null);
                 if (mb.m_bAwoken) Call(mb, "OnDestroy");
             }
             c.m_bDestroyed = true;
@@ -295,7 +279,7 @@ namespace UnityEngine
         {
             Coroutine co = new Coroutine();
             co.m_kOwner = owner;
-            co.m_kRoot = routine;
+
             co.m_kStack.Push(routine);
             owner.m_kCoroutines.Add(co);
             s_kCoroutines.Add(co);
@@ -368,56 +352,6 @@ namespace UnityEngine
             return true;
         }
 
-        // ---------------- Invoke ----------------
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            s_kInvokes.Add(new InvokeEntry { m_kOwner = owner, m_sMethod = method, m_fDue = Time.time + time, m_fRepeat = repeat });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            s_kInvokes.RemoveAll(e => e.m_kOwner == (object)owner && (method == null || e.m_sMethod == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_kInvokes.Exists(e => e.m_kOwner == (object)owner && (method == null || e.m_sMethod == method));
-        }
-
-        static void RunInvokes()
-        {
-            foreach (InvokeEntry e in s_kInvokes.ToArray())
-            {
-                if (Time.time < e.m_fDue || !s_kInvokes.Contains(e)) continue;
-                if (e.m_kOwner.m_bDestroyed) { s_kInvokes.Remove(e); continue; }
-                if (e.m_fRepeat > 0f) e.m_fDue += e.m_fRepeat;
-                else s_kInvokes.Remove(e);
-                MethodInfo m = e.m_kOwner.GetType().GetMethod(e.m_sMethod, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                if (m == null) continue;
-                try { m.Invoke(e.m_kOwner, null); }
-                catch (TargetInvocationException x) { Debug.LogException(x.InnerException ?? x); }
-            }
-        }
-
-        // ---------------- async operations ----------------
-        internal static void TrackOperation(AsyncOperation op)
-        {
-            lock (s_kLock) s_kOperations.Add(op);
-        }
-
-        static void RunOperations()
-        {
-            AsyncOperation[] ops;
-            lock (s_kLock) ops = s_kOperations.ToArray();
-            foreach (AsyncOperation op in ops)
-            {
-                if (!op.isDone) continue;
-                lock (s_kLock) s_kOperations.Remove(op);
-                try { op.RaiseCompleted(); }
-                catch (Exception e) { Debug.LogException(e); }
-            }
-        }
-
         // ---------------- the frame ----------------
         internal static void Frame(float deltaTime)
         {
@@ -446,10 +380,8 @@ namespace UnityEngine
                 EngineSynchronizationContext.Instance.Run();
 
                 s_ePhase = Phase.Coroutines;
-                RunInvokes();
                 foreach (Coroutine co in s_kCoroutines.ToArray())
                     if (!co.m_bDone && Ready(co)) Step(co);
-                RunOperations();
                 foreach (Behaviour b in s_kBehaviours.ToArray())
                 {
                     if (b.m_bDestroyed || !b.isActiveAndEnabled) continue;
@@ -470,13 +402,9 @@ namespace UnityEngine
                 foreach (Coroutine co in s_kCoroutines.ToArray())
                     if (!co.m_bDone && co.m_kWait is WaitForEndOfFrame && Time.frameCount >= co.m_iWaitFrame) Step(co);
 
-                float now = Time.time;
-                foreach (KeyValuePair<Object, float> kv in s_kDestroyQueue.ToArray())
-                {
-                    if (kv.Value > now) continue;
-                    s_kDestroyQueue.Remove(kv);
-                    DestroyNow(kv.Key);
-                }
+                Object[] kDestroy = s_kDestroyQueue.ToArray();
+                s_kDestroyQueue.Clear();
+                foreach (Object o in kDestroy) DestroyNow(o);
             }
             finally
             {

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World = 0, Self = 1 }
-
     public class Transform : Component, IEnumerable
     {
         internal Transform m_kParent;
@@ -17,8 +15,6 @@ namespace UnityEngine
         [SerializeField] internal Vector3 m_kLocalScale = Vector3.one;
 
         internal Transform() { }
-
-        public bool hasChanged { get; set; }
 
         public Transform parent
         {
@@ -68,9 +64,8 @@ namespace UnityEngine
                 Vector3 ps = p == null ? Vector3.one : p.lossyScale;
                 m_kLocalScale = new Vector3(Div(kScale.x, ps.x), Div(kScale.y, ps.y), Div(kScale.z, ps.z));
             }
-            hasChanged = true;
             bool bNowActive = m_kGameObject.activeInHierarchy;
-            if (bWasActive != bNowActive) SceneRunner.ActivationChanged(m_kGameObject, bNowActive);
+            if (bWasActive != bNowActive) SceneRunner.ActivationChanged(m_kGameObject);
         }
 
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
@@ -89,11 +84,7 @@ namespace UnityEngine
             GameObject go = new GameObject(childName, true, true);
             go.transform.m_kParent = this;
             m_kChildren.Add(go.transform);
-            if (!m_kGameObject.m_bAsset && !root.m_kGameObject.m_bAsset)
-            {
-                go.m_bAsset = false;
-                if (go.activeInHierarchy) SceneRunner.ActivationChanged(go, true);
-            }
+            if (!root.m_kGameObject.m_bAsset) go.m_bAsset = false;
             return go.transform;
         }
 
@@ -123,19 +114,6 @@ namespace UnityEngine
             return t;
         }
 
-        [Obsolete] public Transform FindChild(string n) { return Find(n); }
-
-        public bool IsChildOf(Transform parent)
-        {
-            Transform t = this;
-            while (t != null)
-            {
-                if (t == parent) return true;
-                t = t.m_kParent;
-            }
-            return false;
-        }
-
         List<Transform> Siblings { get { return m_kParent != null ? m_kParent.m_kChildren : SceneRunner.RootTransforms(); } }
 
         public int GetSiblingIndex() { return Siblings.IndexOf(this); }
@@ -154,11 +132,6 @@ namespace UnityEngine
 
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_kChildren.ToArray()) c.SetParent(null, true);
-        }
-
         public IEnumerator GetEnumerator() { return m_kChildren.ToArray().GetEnumerator(); }
 
         // ---- local and world placement ----
@@ -172,25 +145,19 @@ namespace UnityEngine
         public Vector3 localPosition
         {
             get { return LocalPos; }
-            set { LocalPos = value; hasChanged = true; }
+            set { LocalPos = value; }
         }
 
         public Quaternion localRotation
         {
             get { return m_kLocalRotation; }
-            set { m_kLocalRotation = value; hasChanged = true; }
+            set { m_kLocalRotation = value; }
         }
 
         public Vector3 localScale
         {
             get { return m_kLocalScale; }
-            set { m_kLocalScale = value; hasChanged = true; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return m_kLocalRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
+            set { m_kLocalScale = value; }
         }
 
         public Vector3 position
@@ -205,25 +172,9 @@ namespace UnityEngine
             set { localRotation = m_kParent == null ? value : Quaternion.Inverse(m_kParent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return m_kParent == null ? m_kLocalScale : Vector3.Scale(m_kParent.lossyScale, m_kLocalScale); }
-        }
-
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-
-        public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
-        {
-            this.position = position;
-            this.rotation = rotation;
         }
 
         public Vector3 TransformPoint(Vector3 p)
@@ -232,68 +183,21 @@ namespace UnityEngine
             return m_kParent == null ? local : m_kParent.TransformPoint(local);
         }
 
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 inParent = m_kParent == null ? p : m_kParent.InverseTransformPoint(p);
             Vector3 v = Quaternion.Inverse(m_kLocalRotation) * (inParent - LocalPos);
             return new Vector3(Div(v.x, m_kLocalScale.x), Div(v.y, m_kLocalScale.y), Div(v.z, m_kLocalScale.z));
         }
-
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
         public Vector3 TransformVector(Vector3 v) { return TransformPoint(v) - TransformPoint(Vector3.zero); }
         public Vector3 InverseTransformVector(Vector3 v) { return InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero); }
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            if (relativeTo == Space.World) position += translation;
-            else position += TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = localRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self) localRotation = localRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) { LookAt(target.position); }
-        public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp) { rotation = Quaternion.LookRotation(worldPosition - position, worldUp); }
+        /// <summary>Turns the transform by the Euler angles about its own axes.</summary>
+        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
     }
 
     public class UnityException : Exception
     {
-        public UnityException() { }
         public UnityException(string message) : base(message) { }
     }
 }
