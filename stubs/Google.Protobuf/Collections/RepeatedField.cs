@@ -25,6 +25,12 @@ namespace Google.Protobuf.Collections
             m_kItems.Add(item);
         }
 
+        /// <summary>Appends every value of another list or collection.</summary>
+        public void Add(IEnumerable<T> values)
+        {
+            m_kItems.AddRange(values);
+        }
+
         public void Insert(int index, T item)
         {
             m_kItems.Insert(index, item);
