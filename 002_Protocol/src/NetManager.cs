@@ -192,7 +192,7 @@ public class NetManager
         // disposed by this class; the caller owns it.
         System.Net.IPEndPoint kIPEndPoint = NetworkHelper.ToIPEndPoint(m_kLoginGatewayIP, m_iLoginGatewayPort);
         Common.Network ACLoginGateway = new Common.Network();
-        ACLoginGateway.AutoConnect(AppType.AT_Client, AppType.AT_LoginGateway, NetworkProtocol.TCP, kIPEndPoint, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, OnConnectFunc);
+        ACLoginGateway.AutoConnect(AppType.AT_Client, AppType.AT_LoginGateway, NetworkProtocol.TCP, kIPEndPoint, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, OnConnectFunc, null);
 
         return ACLoginGateway;
     }
@@ -493,7 +493,7 @@ public class NetManager
             reConnectCutDown = 2000f;
 
             // In these states nothing is retried and the count is not raised.
-            if (GameManager.Instance.CurrentGameState == GAME_STATE.Nanual ||
+            if (GameManager.Instance.CurrentGameState == GAME_STATE.None ||
                 GameManager.Instance.CurrentGameState == GAME_STATE.Launch)
                 return;
 
