@@ -2,6 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using Common;
 using System;
+using Protocol;
 
 /// <summary>
 /// One hero skin tile; clicking reports its list index to the owner's callback instead of the skin
