@@ -6,17 +6,10 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary> The engine stand-in's scene is one for the process: these tests run alone. </summary>
-[CollectionDefinition("App start", DisableParallelization = true)]
-public class AppStartCollection
-{
-}
-
 /// <summary>
 /// The start as the engine runs it: the App GameObject, frames, and the resource server's answers
 /// at NetWorkConfig's addresses (a plain HTTP listener here).
 /// </summary>
-[Collection("App start")]
 public class StartTests : IDisposable
 {
     HttpListener m_kServer;
