@@ -1,6 +1,7 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using Common;
 
 /// <summary>
 /// Guide step that points at a skill in the fight report, closes the report, then returns to the

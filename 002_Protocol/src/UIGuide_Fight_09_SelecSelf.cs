@@ -1,5 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
+using Common;
 
 /// <summary>
 /// Guide step that sends the view back to the local player's own board.

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
+using Common;
 
 /// <summary>
 /// Guide step that opens the shop (state 0) and buys the offer at m_iShopIndex (state 1).

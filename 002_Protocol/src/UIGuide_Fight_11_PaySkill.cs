@@ -1,5 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
+using Common;
 
 /// <summary>
 /// Guide step that buys the second shop offer, index 1.

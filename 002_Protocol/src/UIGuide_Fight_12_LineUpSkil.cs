@@ -1,5 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
+using Common;
 
 /// <summary>
 /// Guide step that has the player drag every bought skill from the bench onto the board. Keys 0 to

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
+using Common;
 
 /// <summary>
 /// Guide step that buys offers 0 to 3, refreshes the shop at step 4, then buys offers 0 to 3 again

@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Common;
 
 //有主挑战界面
 class UISubJiangHuPeerage_Challenge : UISubBase

@@ -1,6 +1,7 @@
 using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
+using Common;
 
 /// <summary>
 /// Hint for the first unfinished seasonal task, in config iteration order. Hidden once every task

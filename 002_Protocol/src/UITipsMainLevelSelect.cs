@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
+using Common;
 using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
