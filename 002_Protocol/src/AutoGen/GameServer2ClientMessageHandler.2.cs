@@ -326,7 +326,7 @@ namespace AutoGen
 
             foreach (var kv in Config_PlayerCharacter.Instance.m_kAllObject)
             {
-                if (UserHelper.CheckUnLockCharacter(UserManager.Instance.m_kUserAsset, kv.Key))
+                if (UserHelper.CheckUnLockCharacter(UserManager.Instance.m_kUserAsset, kv.Key, 0))
                 {
                     new Client2GameServer_ReqUnLockCharacter_Sender()
                     {
@@ -341,7 +341,7 @@ namespace AutoGen
             foreach (var kv in Config_PlayerCharacterAsset_HeadIcon.Instance.m_kAllObject)
             {
                 //只发送静态头像
-                if (kv.Key <= 100000 && UserHelper.CheckUnLockCharacterHeadIcon(UserManager.Instance.m_kUserAsset, kv.Key))
+                if (kv.Key <= 100000 && UserHelper.CheckUnLockCharacterHeadIcon(UserManager.Instance.m_kUserAsset, kv.Key, 0))
                 {
                     new Client2GameServer_ReqUnLockCharacterHeadIconID_Sender()
                     {
@@ -356,7 +356,7 @@ namespace AutoGen
 
             foreach (var kv in Config_PlayerCharacterAsset_Frame.Instance.m_kAllObject)
             {
-                if (UserHelper.CheckUnLockCharacterFrame(UserManager.Instance.m_kUserAsset, kv.Key))
+                if (UserHelper.CheckUnLockCharacterFrame(UserManager.Instance.m_kUserAsset, kv.Key, 0))
                 {
                     new Client2GameServer_ReqUnLockCharacterFrameID_Sender()
                     {
@@ -371,7 +371,7 @@ namespace AutoGen
 
             foreach (var kv in Config_BattleSkin.Instance.m_kAllObject)
             {
-                if (UserHelper.CheckUnLockBattleFieldSkin(UserManager.Instance.m_kUserAsset, kv.Key))
+                if (UserHelper.CheckUnLockBattleFieldSkin(UserManager.Instance.m_kUserAsset, kv.Key, 0))
                 {
                     new Client2GameServer_ReqUnLockBattleFieldSkin_Sender()
                     {
@@ -385,7 +385,7 @@ namespace AutoGen
             }
             foreach (var kv in Config_MainSceneSkin.Instance.m_kAllObject)
             {
-                if (UserHelper.CheckUnLockMainSceneSkin(UserManager.Instance.m_kUserAsset, kv.Key))
+                if (UserHelper.CheckUnLockMainSceneSkin(UserManager.Instance.m_kUserAsset, kv.Key, 0))
                 {
                     new Client2GameServer_ReqUnLockMainSceneSkin_Sender()
                     {
