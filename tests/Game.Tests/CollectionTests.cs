@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The main menu's collection screens, opened through UIManager under the launch scene's canvas
+/// as the game opens them.
+/// </summary>
+public class CollectionTests : IDisposable
+{
+    GameObject m_kApp;
+
+    public CollectionTests()
+    {
+        EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "CollectionTests_" + Guid.NewGuid().ToString("N"));
+        m_kApp = new GameObject("App");
+        UIManager.Instance.Start();
+        foreach (string kBundle in new[] { "uiprefab", "audio", "DynUI_Common", "DynUI_Utility" })
+            BundleManager.Instance.LoadOneBundle(kBundle);
+    }
+
+    public void Dispose()
+    {
+        UIManager.Instance.TryClear();
+        UnityEngine.Object.DestroyImmediate(m_kApp);
+    }
+
+    [Fact]
+    public void HelpHandbookListsTheSectionsEntriesAndPagesThroughTheSelectedOne()
+    {
+        UIManager.Instance.CreateUI<UIHelpHandbook>(UI_LAYOUT.Normal, UIHelpHandbook.s_UIType_JiangHu);
+        string kDump = EngineHost.Dump();
+        Assert.Contains("\"占领路线\"", kDump);
+        Assert.DoesNotContain("\"赛制\"", kDump);
+        Assert.Contains("Text_Page \"1/1\"", kDump);
+
+        // 流程, the second JiangHu entry, has three pages.
+        UIHelpHandbook kScreen = UIManager.Instance.GetSingleUI<UIHelpHandbook>();
+        kScreen.RC.Get("Content_Item").transform.GetChild(1).GetComponent<ReferenceCollector>().Get("Button_Item").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Contains("Text_Page \"1/3\"", EngineHost.Dump());
+        string kPath = "App/Canvas/Root_" + (int)UI_LAYOUT.Normal + "/UIHelpHandbook/Button_Right";
+        Assert.True(EngineHost.Click(kPath));
+        Assert.True(EngineHost.Click(kPath));
+        Assert.Contains("Text_Page \"3/3\"", EngineHost.Dump());
+    }
+
+    [Fact]
+    public void SkillHandbookPlacesTheSkillsOfTheChosenTypeAndShowsTheClickedOne()
+    {
+        UISkillHandbook kScreen = UIManager.Instance.CreateSingleUI<UISkillHandbook>(UI_LAYOUT.Normal);
+        Transform kMap = kScreen.RC.Get("Panel_Map").transform;
+        Assert.Equal(Config_HeroHandBook.Instance.m_kAllObject.Count, kMap.childCount);
+
+        string kPath = "App/Canvas/Root_" + (int)UI_LAYOUT.Normal + "/UISkillHandbook/Button_Type3";
+        Assert.True(EngineHost.Click(kPath));
+        // 2002, 2004, 2005, 5002 and 5004 are the third type's skills.
+        Assert.Equal(5, CountActive(kMap));
+        Transform kIcon = kMap.GetChild(kMap.childCount - 1);
+        Assert.Equal(new Vector3(780, 954, 0), kIcon.localPosition);
+        kIcon.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Contains("Text_SkillName \"" + Config_Skill.Instance.Get(5004).kName + "\"", EngineHost.Dump());
+    }
+
+    static int CountActive(Transform kParent)
+    {
+        int iCount = 0;
+        for (int i = 0; i < kParent.childCount; i++)
+            if (kParent.GetChild(i).gameObject.activeSelf) iCount++;
+        return iCount;
+    }
+}
