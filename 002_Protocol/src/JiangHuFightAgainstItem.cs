@@ -11,7 +11,7 @@ public class JiangHuFightAgainstItem : FightAgainstItem
     /// 构造函数
     /// </summary>
     public JiangHuFightAgainstItem(FightRoleItem kLeftRoleItem, FightRoleItem kRightRoleItem, Random kRandom)
-        : base(kLeftRoleItem, kRightRoleItem, 1, null, kRandom)
+        : base(kLeftRoleItem, kRightRoleItem, 1, null, kRandom, null)
     {
         
     }

@@ -1593,7 +1593,7 @@ public class UIJiangHuAuraField : UIBase
             uiSub.Start(kGrid, bonus.Key, bonus.Value);
             uiSub.RegisterButtonFun(() =>
                 {
-                    UITipsLianXie t = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.STYLE, 0L);
+                    UITipsLianXie t = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.WAY, 0L);
                     t.m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(335, 123);
                 });
             m_kUiSubBuffStatsList.Add(uiSub);
@@ -1615,7 +1615,7 @@ public class UIJiangHuAuraField : UIBase
             uiSub.Start(kGrid, bonus.Key, bonus.Value);
             uiSub.RegisterButtonFun(() =>
                 {
-                    UITipsLianXie t = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject,uiSub.m_iConfigId, uiSub.m_bIsSect? FIGHT_FATE_TYPE.SECT:FIGHT_FATE_TYPE.STYLE, 0L);
+                    UITipsLianXie t = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject,uiSub.m_iConfigId, uiSub.m_bIsSect? FIGHT_FATE_TYPE.SECT:FIGHT_FATE_TYPE.WAY, 0L);
                     t.m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(335, 123);
                 });
             m_kUiSubBuffStatsList.Add(uiSub);

@@ -263,7 +263,7 @@ public class UIJiangHuFight : UIBase
                 // The lambda captures _temp and isLeft per iteration. The tip is placed at a fixed
                 // offset, x 275 on the left and 580 on the right.
                 UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject, _temp.m_iConfigId,
-                    _temp.m_bIsSect ? FIGHT_FATE_TYPE.FIGHT_FATE_SECT : FIGHT_FATE_TYPE.FIGHT_FATE_WAY,
+                    _temp.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.WAY,
                     kLeftInfo.m_iRoleLogicID).m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(isLeft ? 275 : 580, 123);
             });
             kUiSubList.Add(_temp);
@@ -282,7 +282,7 @@ public class UIJiangHuFight : UIBase
             _temp.RegisterButtonFun(() =>
             {
                 UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kUIObject, _temp.m_iConfigId,
-                 _temp.m_bIsSect ? FIGHT_FATE_TYPE.FIGHT_FATE_SECT : FIGHT_FATE_TYPE.FIGHT_FATE_WAY,
+                 _temp.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.WAY,
                  kLeftInfo.m_iRoleLogicID).m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(isLeft ? 275 : 580, 123);
             });
             kUiSubList.Add(_temp);

@@ -107,7 +107,7 @@ public class UIJiangHuNoviceGuide : UIBase
 
             newitem.Visibe(true);
             // All points are scaled down to fit the miniature map.
-            newitem.SetScale(0.1275f);
+            newitem.SetScale(0.1275f, true);
             // Add throws on a duplicate key, so config IDs must be unique.
             m_kMiniPointItemDict.Add(kVP.Key, newitem);
         }

@@ -878,7 +878,7 @@ public class UISub_FateAndPlayer : UISubBase
                 uiSub.Start(content, item.Key, item.Value.Count);
                 uiSub.RegisterButtonFun(() =>
                 {
-                    UITipsLianXie lxUI = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kParUi.m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.FT_SETCT : FIGHT_FATE_TYPE.FT_WAY, UIFight.m_iSelectedRolelogicID);
+                    UITipsLianXie lxUI = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kParUi.m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.WAY, UIFight.m_iSelectedRolelogicID);
                     lxUI.m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(335, 123);
                 });
                 kUiSubList.Add(uiSub);
@@ -899,7 +899,7 @@ public class UISub_FateAndPlayer : UISubBase
                 uiSub.Start(content, item.Key, item.Value.Count);
                 uiSub.RegisterButtonFun(() =>
                 {
-                    UITipsLianXie lxUI = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kParUi.m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.FT_SETCT : FIGHT_FATE_TYPE.FT_WAY, UIFight.m_iSelectedRolelogicID);
+                    UITipsLianXie lxUI = UIManager.Instance.CreateUI<UITipsLianXie>(UI_LAYOUT.UiModule, m_kParUi.m_kUIObject, uiSub.m_iConfigId, uiSub.m_bIsSect ? FIGHT_FATE_TYPE.SECT : FIGHT_FATE_TYPE.WAY, UIFight.m_iSelectedRolelogicID);
                     lxUI.m_kUIObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(335, 123);
                 });
                 kUiSubList.Add(uiSub);
