@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using AutoGen;
 
 /// <summary>
 /// Pre-battle preview: attacking heroes on the left in a reorderable order, defenders on the right,

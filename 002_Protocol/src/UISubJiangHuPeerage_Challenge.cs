@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
+using AutoGen;
 
 //有主挑战界面
 class UISubJiangHuPeerage_Challenge : UISubBase
