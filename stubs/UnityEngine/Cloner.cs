@@ -92,26 +92,35 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if (!IsSerialized(f)) continue;
+                    if (!IsSerialized(f) || !Keeps(f.FieldType)) continue;
                     object v = CopyValue(f.GetValue(src), map, 0);
                     if (v != Skip) f.SetValue(dst, v);
                 }
             }
         }
 
+        /// <summary>Whether the engine keeps values of the type in a copy: plain values, engine objects, lists and arrays of
+        /// such, and [Serializable] classes (not run-time event listeners, delegates or dictionaries).</summary>
+        static bool Keeps(Type t)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.IsArray) return t.GetArrayRank() == 1 && Keeps(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Keeps(t.GetGenericArguments()[0]);
+            if (typeof(Events.UnityEventBase).IsAssignableFrom(t) || typeof(Delegate).IsAssignableFrom(t) || typeof(IEnumerable).IsAssignableFrom(t)) return false;
+            return t.IsClass && t.IsDefined(typeof(SerializableAttribute), false);
+        }
+
         static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
         {
             if (v == null) return null;
-            Object o = v as Object;
-            if (o != null || v is Object)
+            if (v is Object)
             {
                 Object mapped;
                 return map.TryGetValue((Object)v, out mapped) ? mapped : v;
             }
             Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
-            if (v is Events.UnityEventBase || v is Delegate) return Skip;
-            if (depth > 8) return Skip;
+            if (!Keeps(t) || depth > 8) return Skip;
+            if (t.IsValueType || v is string) return v;
             Array arr = v as Array;
             if (arr != null)
             {
@@ -123,30 +132,27 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            IList list = v as IList;
+            if (list != null)
             {
-                IList list = (IList)Activator.CreateInstance(t);
-                foreach (object e in (IList)v)
+                IList copy = (IList)Activator.CreateInstance(t);
+                foreach (object e in list)
                 {
                     object c = CopyValue(e, map, depth + 1);
-                    list.Add(c == Skip ? null : c);
+                    copy.Add(c == Skip ? null : c);
                 }
-                return list;
-            }
-            if (t.IsDefined(typeof(SerializableAttribute), false) && !(v is IEnumerable))
-            {
-                object copy = RuntimeHelpers.GetUninitializedObject(t);
-                for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
-                    foreach (FieldInfo f in bt.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    {
-                        if (f.IsStatic) continue;
-                        object fv = f.GetValue(v);
-                        object c = IsSerialized(f) ? CopyValue(fv, map, depth + 1) : Skip;
-                        f.SetValue(copy, c == Skip ? (f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null) : c);
-                    }
                 return copy;
             }
-            return Skip;
+            object obj = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
+            for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
+                foreach (FieldInfo f in bt.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (!IsSerialized(f) || !Keeps(f.FieldType)) continue;
+                    object c = CopyValue(f.GetValue(v), map, depth + 1);
+                    if (c != Skip) f.SetValue(obj, c);
+                }
+            return obj;
         }
     }
 }
