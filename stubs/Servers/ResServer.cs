@@ -33,7 +33,7 @@ namespace Servers
         {
             m_kNetwork = new Common.Network();
             // A short connection: each session closes once its reply is out.
-            m_kNetwork.StartListen(AppType.AT_LoginGateway, AppType.AT_Client, NetworkProtocol.HTTP, kEndPoint, OnReceive, null, null, true);
+            m_kNetwork.StartListen(AppType.AT_NONE, AppType.AT_Client, NetworkProtocol.HTTP, kEndPoint, OnReceive, null, null, true);
         }
 
         public void Update()
