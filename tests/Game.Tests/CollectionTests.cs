@@ -62,6 +62,20 @@ public class CollectionTests : IDisposable
         Assert.Contains("Text_SkillName \"" + Config_Skill.Instance.Get(5004).kName + "\"", EngineHost.Dump());
     }
 
+    [Fact]
+    public void SkillDataTipAddsStageAndLevelToTheStarsAttributes()
+    {
+        // 1001 at star 2 reads attribute row 10012: external attack 86 + 17 a stage + 4 a level,
+        // HP 1620 + 324 a stage + 81 a level; it does no internal damage.
+        GameObject kPar = new GameObject("Par");
+        UIManager.Instance.CreateUI<UITipsSkillData>(UI_LAYOUT.UiModule, kPar, 1001, 2, 1, 3);
+        string kDump = EngineHost.Dump();
+        Assert.Contains("Text_ZhaoPu \"115\"", kDump);
+        Assert.Contains("Text_QiLiang \"2187\"", kDump);
+        Assert.Contains("Text_NeiPu \"0\"", kDump);
+        UnityEngine.Object.DestroyImmediate(kPar);
+    }
+
     static int CountActive(Transform kParent)
     {
         int iCount = 0;
