@@ -41,7 +41,7 @@ public static class UILib
     /// Reads only the first six hex digits as RGB with full alpha; a leading '#' or a string
     /// shorter than six characters makes Parse or Substring throw.
     /// </summary>
-    public static Color HexToColor(string hex)
+    public static Color HexToColor(this string hex)
     {
         byte r = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
         byte g = byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
@@ -135,7 +135,7 @@ public static class UILib
     /// Writes each digit followed by its place unit, with no handling of zeros. Example: 25 gives
     /// 二十五, and 105 gives 一百十五 because the zero digit adds empty strings.
     /// </summary>
-    public static string NumberToChinese(int inputNum)
+    public static string NumberToChinese(this int inputNum)
     {
         // 单位, 拆分位数定义
         string[] chinaLetter = { "", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
