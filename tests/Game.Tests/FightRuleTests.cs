@@ -12,10 +12,10 @@ public class FightRuleTests
     const long ME = 1001;
     const long OTHER = 1002;
 
-    static FightInstance StartFight(int iSeed = 7)
+    static FightInstance StartFight(params long[] kRoleIDs)
     {
-        MG_CG_NOTIFY_FIGHT_START kMessage = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 77, BattleID = 1001, Seed = iSeed };
-        foreach (long iRoleID in new[] { ME, OTHER })
+        MG_CG_NOTIFY_FIGHT_START kMessage = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 77, BattleID = 1001, Seed = 7 };
+        foreach (long iRoleID in kRoleIDs.Length > 0 ? kRoleIDs : new[] { ME, OTHER })
         {
             kMessage.FightRoleList.Add(new ST_FIGHT_ROLE_INFO
             {
@@ -63,6 +63,25 @@ public class FightRuleTests
         Assert.All(kMe.m_kShopSkillPointList, kPoint => Assert.NotNull(kPoint.m_kSkillItem));
         // Round 1 gives no income.
         Assert.Equal(10, kMe.m_iCoin);
+    }
+
+    [Fact]
+    public void AnOddPlayerMeetsAMirrorOfAnotherPlayersBoard()
+    {
+        FightInstance kFight = StartFight(ME, OTHER, 1003);
+        NextState(kFight, 1);
+        FightRoleItem kMirror = kFight.m_kRoleItemDict[FightConfig.MIRROR_ROLE_ID];
+        FightRoleItem kAgainst = kFight.m_kRoleItemDict[kMirror.m_iAgainstRoleID];
+        Assert.Equal(FightConfig.MIRROR_ROLE_ID, kAgainst.m_iAgainstRoleID);
+        FightRoleItem kTarget = kFight.m_kRoleItemDict[((FightMirrorRoleItem)kMirror).m_iTargetRoleID];
+        Assert.NotSame(kAgainst, kTarget);
+        kTarget.m_kRoleSkillPointList[9].GenerateSkillItem(901, 1001, 0, 0, 1);
+        kTarget.ExecuteUpdateSkillPos(9, 0);
+
+        NextState(kFight, 1);
+
+        Assert.Equal(-901, kMirror.m_kRoleSkillPointList[0].m_kSkillItem.m_iLogicID);
+        Assert.NotEqual(FIGHT_RESULT_STATE.None, kAgainst.ResultState);
     }
 
     [Fact]
