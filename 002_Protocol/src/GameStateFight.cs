@@ -9,8 +9,6 @@ using Protocol;
 /// </summary>
 public class GameStateFight : GameStateBase
 {
-    private UIFight m_kUIFight;
-
     public GameStateFight()
     {
         m_kCurrentState = GAME_STATE.Fight;
@@ -20,7 +18,7 @@ public class GameStateFight : GameStateBase
     public override void Start()
     {
         UIManager.Instance.TryClear();
-        m_kUIFight = UIManager.Instance.CreateUI<UIFight>(UI_LAYOUT.Normal);
+        UIManager.Instance.CreateUI<UIFight>(UI_LAYOUT.Normal);
     }
 
     public override void Update(float deltaTime, float unscaledDeltaTime)
@@ -34,11 +32,6 @@ public class GameStateFight : GameStateBase
         // The fight's countdowns run on unscaled time; the animations on the scaled one.
         FightManager.Instance.Update(deltaTime, unscaledDeltaTime);
         TimerManager.Instance.Update(unscaledDeltaTime);
-    }
-
-    public override void End()
-    {
-        m_kUIFight?.End();
     }
 
     public override void NotifyEnterNextFightState(MG_CG_NOTIFY_NEXT_FIGHT_STATE kMessage)
