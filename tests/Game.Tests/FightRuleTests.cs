@@ -3,10 +3,17 @@ using Common;
 using Protocol;
 using Xunit;
 
+[CollectionDefinition("EventLib", DisableParallelization = true)]
+public class EventLibCollection
+{
+}
+
 /// <summary>
 /// The fight rules FightInstance and FightRoleItem check, run through a fight on battlefield 1001
 /// (two players), and each skill effect class's effect on a skill.
+/// The fight talks through the static EventLib, so these run apart from other tests.
 /// </summary>
+[Collection("EventLib")]
 public class FightRuleTests
 {
     const long ME = 1001;
