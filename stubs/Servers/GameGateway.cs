@@ -22,7 +22,7 @@ namespace Servers
         public int Port { get; set; }
     }
 
-    public class GameGateway
+    public partial class GameGateway
     {
         readonly AccountStore m_kStore;
         Common.Network m_kNetwork;
@@ -92,6 +92,81 @@ namespace Servers
                     break;
                 case MessageID.Client_2_GameServer_ReqErrorStr:
                     LoggerLib.Warn("client error: " + MG_CG_REQ_ERROR_STR.Parser.ParseFrom(kBytes, iOffset, iCount).ClientErrorStr);
+                    break;
+                case MessageID.Client_2_GameServer_ReqJiangHuWorldInfo:
+                    JiangHuWorldInfo(kSession, MG_CG_REQ_JIANGHU_WORLDINFO.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqChooseStartPoint:
+                    JiangHuChooseStartPoint(kSession, MG_CG_REQ_CHOOSE_START_POINT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqOccupyPoint:
+                    JiangHuOccupyPoint(kSession, MG_CG_REQ_OCCUPY_POINT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqChallengeDiffcultPoint:
+                    JiangHuChallengeDiffcultPoint(kSession, MG_CG_REQ_CHALLENGE_DIFFCULT_POINT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqLookPointLordInfo:
+                    JiangHuLookPointLordInfo(kSession, MG_CG_REQ_LOOK_POINT_LORD_INFO.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqAttackPointLord:
+                    JiangHuAttackPointLord(kSession, MG_CG_REQ_ATTACK_POINT_LORD.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqGiveUpPointLord:
+                    JiangHuGiveUpPointLord(kSession, MG_CG_REQ_GIVEUP_POINT_LORD.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqAcceptPointLordReward:
+                    JiangHuAcceptPointLordReward(kSession, MG_CG_REQ_ACCEPT_POINT_LORD_REWARD.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqAcceptAllPointLordReward:
+                    JiangHuAcceptAllPointLordReward(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqJiangHuLordScoreRank:
+                    JiangHuScoreRank(kSession, true);
+                    break;
+                case MessageID.Client_2_GameServer_ReqJiangHuOccupyScoreRank:
+                    JiangHuScoreRank(kSession, false);
+                    break;
+                case MessageID.Client_2_GameServer_ReqReadJiangHuReport:
+                    JiangHuReadReport(kSession, MG_CG_REQ_READ_JIANGHU_REPORT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqAcceptJiangHuReport:
+                    JiangHuAcceptReport(kSession, MG_CG_REQ_RECEIVE_JIANGHU_REPORT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqAutoReadJiangHuReport:
+                    JiangHuAutoReadReport(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqAutoAcceptJiangHuReport:
+                    JiangHuAutoAcceptReport(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqTriggerJiangHuAdventure:
+                    JiangHuTriggerAdventure(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqExecuteJiangHuAdventure:
+                    JiangHuExecuteAdventure(kSession, MG_CG_REQ_EXECUTE_JIANGHU_ADVENTURE.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqChangeFightAura:
+                    JiangHuChangeFightAura(kSession, MG_CG_REQ_CHANGE_FIGHT_AURA.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqChangeFightAuraSoft:
+                    JiangHuChangeFightAuraSoft(kSession, MG_CG_REQ_CHANGE_FIGHT_AURA_SOFT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqRecoverHeroHp:
+                    JiangHuRecoverHeroHp(kSession, MG_CG_REQ_RECOVER_HERO_HP.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqBugStrength:
+                    JiangHuBugStrength(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqSignInDay:
+                    JiangHuSignInDay(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqGetShowSkillInfos:
+                    JiangHuGetShowSkillInfos(kSession);
+                    break;
+                case MessageID.Client_2_GameServer_ReqChangeShowSkill:
+                    JiangHuChangeShowSkill(kSession, MG_CG_REQ_CHANGE_SHOWSKILL.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    break;
+                case MessageID.Client_2_GameServer_ReqChangeBorrowSkill:
+                    JiangHuChangeBorrowSkill(kSession, MG_CG_REQ_CHANGE_BORROWSKILL.Parser.ParseFrom(kBytes, iOffset, iCount));
                     break;
                 default:
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
