@@ -22,7 +22,7 @@ namespace Servers
         public int Port { get; set; }
     }
 
-    public class GameGateway
+    public partial class GameGateway
     {
         readonly AccountStore m_kStore;
         Common.Network m_kNetwork;
@@ -94,6 +94,8 @@ namespace Servers
                     LoggerLib.Warn("client error: " + MG_CG_REQ_ERROR_STR.Parser.ParseFrom(kBytes, iOffset, iCount).ClientErrorStr);
                     break;
                 default:
+                    if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
             }
@@ -196,6 +198,7 @@ namespace Servers
         /// </summary>
         void SendRoleAsset(Session kSession, Role kRole)
         {
+            ResetUserAsset(kRole.RoleID);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyRoleAsset, new MG_CG_NOTIFY_ROLE_ASSET
             {
                 RoleName = kRole.RoleName,
