@@ -169,6 +169,8 @@ namespace Servers
                     JiangHuChangeBorrowSkill(kSession, MG_CG_REQ_CHANGE_BORROWSKILL.Parser.ParseFrom(kBytes, iOffset, iCount));
                     break;
                 default:
+                    if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
             }
@@ -271,6 +273,7 @@ namespace Servers
         /// </summary>
         void SendRoleAsset(Session kSession, Role kRole)
         {
+            ResetUserAsset(kRole.RoleID);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyRoleAsset, new MG_CG_NOTIFY_ROLE_ASSET
             {
                 RoleName = kRole.RoleName,
