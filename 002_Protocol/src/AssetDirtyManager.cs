@@ -59,19 +59,19 @@ public class AssetDirtyManager
     {
     }
     public GameObject AddListener_DirtyMark(GameObject kPar,
-        Func<(bool, int)> GetDirtyCount)
+        Func<(bool, int)> function)
     {
         var kDirtyMarkItem = new AssetDirtyManager_Item();
-        kDirtyMarkItem.Fun_GetDirtyCount = GetDirtyCount;
+        kDirtyMarkItem.Fun_GetDirtyCount = function;
 
-        var (bSure, kCount) = GetDirtyCount();
+        var (bSure, kCount) = function();
         if (kCount > 0)
         {
             kDirtyMarkItem.m_kEffect =
                  EffectManager.Instance.SpawnChildEffect("FX_UI_Guide_Mark", kPar.transform, -1, "");
             kDirtyMarkItem.m_kEffect.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = bSure ? kCount.ToString() : " ";
         }
-        Fun_CheckIsDirtyList += GetDirtyCount;
+        Fun_CheckIsDirtyList += function;
         m_kDirtyMarkDic.Add(kPar, kDirtyMarkItem);
         return kDirtyMarkItem.m_kEffect;
     }

@@ -213,7 +213,11 @@ public enum FIGHT_Mode
 {
     None,
     Single_8,
-    Net_8
+    Net_8,
+    // The main menu's game modes (UIMainMenu.s_iCurrentMode), in the order of its badges.
+    Normal = 0,
+    Scorerace = 1,
+    CoopScorerace = 2
 }
 
 public enum FightAnimation_Instance_Enum

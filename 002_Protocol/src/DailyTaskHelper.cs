@@ -43,7 +43,7 @@ public static class DailyTaskHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务未完成");
             }
             return false;
@@ -52,7 +52,7 @@ public static class DailyTaskHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务未完成");
             }
             return false;
@@ -61,7 +61,7 @@ public static class DailyTaskHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "已领取奖励");
             }
             return false;
@@ -110,7 +110,7 @@ public static class DailyTaskHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务领取过了");
             }
             return false;
@@ -125,7 +125,7 @@ public static class DailyTaskHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "活跃不足");
             }
             return false;

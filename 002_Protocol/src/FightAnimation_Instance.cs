@@ -14,7 +14,7 @@ public class FightAnimation_Instance
     /// <summary>
     /// Decides whether a fight is treated as home-field only or follows the main role's side.
     /// </summary>
-    private FightAnimation_Instance_Enum m_iType = FightAnimation_Instance_Enum.PveAndPvp;
+    private FightAnimation_Instance_Enum m_iType = FightAnimation_Instance_Enum.Fight;
     /// <summary>
     /// Unused by the code shown.
     /// </summary>
@@ -78,7 +78,7 @@ public class FightAnimation_Instance
     /// </summary>
     public void GeneratePlayFightAnimation(FightRecordRoundItem kRecordRoundItem)
     {
-        m_iType = GameManager.Instance.m_kGameState is GameStateFight ? FightAnimation_Instance_Enum.PveAndPvp : FightAnimation_Instance_Enum.JiangHu;
+        m_iType = GameManager.Instance.m_kGameState is GameStateFight ? FightAnimation_Instance_Enum.Fight : FightAnimation_Instance_Enum.JiangHu;
         if (!m_bEnable)
         {
             return;

@@ -47,7 +47,7 @@ public static class SeasonPassPermitHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务未完成");
             }
             return false;
@@ -56,7 +56,7 @@ public static class SeasonPassPermitHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务未完成");
             }
             return false;
@@ -65,7 +65,7 @@ public static class SeasonPassPermitHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "已领取奖励");
             }
             return false;
@@ -123,7 +123,7 @@ public static class SeasonPassPermitHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "活跃不足");
             }
             return false;
@@ -145,7 +145,7 @@ public static class SeasonPassPermitHelper
         {
             if (bLogging)
             {
-                Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+                Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "任务领取过了");
             }
             return false;
@@ -302,7 +302,7 @@ public static class SeasonPassPermitHelper
     {
         if (kUserAsset.m_kRoleDetailedData.SeasonPassPermitInfo.IsVip)
         {
-            Common.EventLib.Broadcast((Enum)UserAsset_Event.NormalHint, 
+            Common.EventLib.Broadcast(UserAsset_Event.NormalHint, 
 "您已经是购买了通行证!");
             return false;
         }

@@ -511,7 +511,7 @@ public class UIAuraFiald_Shop_SkillCard : UISubBase {
         base.End();
     }
 
-    public void onClickButtonDoShop(int iPos) {
+    public void onClickButtonDoShop(int iPos = 0) {
         // The purchase request is sent only when the local check passes for this slot. The slot
         // comes from m_ikGoIndex through onClickButton_BK.
         bool bRet = FightManager.Instance.CheckPaySkillItem(iPos);

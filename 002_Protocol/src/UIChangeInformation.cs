@@ -6,6 +6,9 @@ using UnityEngine.UI;
 
 public class UIChangeInformation : UIBase
 {
+    /// <summary> The first tab, passed as Start's p[0]: 1 head icons, 2 frames, anything else rename. </summary>
+    public enum SelectType { EditName = 0, EditHeadPicMaski = 1, EditFace = 2 }
+
     private Dictionary<int, GameObject> m_kToggleFrameDic = new Dictionary<int, GameObject>();
     private Dictionary<int, GameObject> m_kToggleHeadPicDic = new Dictionary<int, GameObject>();
 

@@ -236,7 +236,7 @@ public class UIFight : UIBase
     }
 
     // bDefaultHpZero 未出现的人员血量默认赋值0
-    public void InitPlayerCacheData(Dictionary<long, FightRecordRoleItem> kRoleItemDic, bool bDefaultHpZero)
+    public void InitPlayerCacheData(Dictionary<long, FightRecordRoleItem> kRoleItemDic, bool bDefaultHpZero = false)
     {
         m_kPlayerCacheData.Clear();
         if (kRoleItemDic != null)

@@ -167,7 +167,7 @@ public class UIFight_PlayerInfo_SkillInfo : UISubBase
         }
         else
         {
-            go.SetActive(kWuXing != WuXingType.Five_None);
+            go.SetActive(kWuXing != WuXingType.None);
         }
 
         // The badge doubles as the press-and-hold area. Old callbacks are cleared before
@@ -177,10 +177,10 @@ public class UIFight_PlayerInfo_SkillInfo : UISubBase
         m_kDrag.ClearRegisterCallback();
         m_kDrag.RegisterUpCallback(onClickUpCallback);
         m_kDrag.RegisterDownCallback(onClickDownCallback);
-        if (kWuXing != WuXingType.Five_None)
+        if (kWuXing != WuXingType.None)
         {
             // WuXingType values appear to start at 1 for the first real element, so the sprite
-            // suffix is the value minus one. Five_None is excluded above, so this line never runs
+            // suffix is the value minus one. None is excluded above, so this line never runs
             // for it.
             Sprite wuXingIcon = UIManager.Instance.GetImageSprite(string.Format("pic_WuXing_Small{0}", ((int)kWuXing) - 1), "DynUI_Utility");
             go.GetComponent<Image>().sprite = wuXingIcon;

@@ -110,7 +110,7 @@ public class UIFight_Scene : UISubBase
 		}
 	}
 
-	public void ResetSpineByReport (int iRound, bool ForcePlayerLeft)
+	public void ResetSpineByReport (int iRound, bool ForcePlayerLeft = false)
 	{
 		// iRound is 1-based, so round 1 reads entry 0 of the round list; 0 or a round past the
 		// list throws.
@@ -164,7 +164,7 @@ public class UIFight_Scene : UISubBase
 	/// Stops silently if the main role or the left role is missing; a missing right role only
 	/// leaves the right spine untouched.
 	/// </summary>
-	public void ResetSpine(bool bResetSpine, bool ForcePlayerLeft)
+	public void ResetSpine(bool bResetSpine = false, bool ForcePlayerLeft = false)
 	{
 		FightRoleItem kMainRoleItem = FightManager.Instance.GetFightRoleItem(m_iRoleLogicId);
 		if (kMainRoleItem == null) {
@@ -200,7 +200,7 @@ public class UIFight_Scene : UISubBase
         m_kFightAnimation_Instance = kJiangHuAnimation.AddAnim_Instance(this, 0);
     }
 
-    public void PlayAnim_Ready(bool bPlayAnim)
+    public void PlayAnim_Ready(bool bPlayAnim = false)
     {
         // Ready shows only the left character; the right one is hidden until a fight plays.
         m_kLeftSpine.gameObject.SetActive(true);

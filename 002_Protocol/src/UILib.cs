@@ -41,7 +41,7 @@ public static class UILib
     /// Reads only the first six hex digits as RGB with full alpha; a leading '#' or a string
     /// shorter than six characters makes Parse or Substring throw.
     /// </summary>
-    public static Color HexToColor(string hex)
+    public static Color HexToColor(this string hex)
     {
         byte r = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
         byte g = byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
@@ -135,7 +135,7 @@ public static class UILib
     /// Writes each digit followed by its place unit, with no handling of zeros. Example: 25 gives
     /// 二十五, and 105 gives 一百十五 because the zero digit adds empty strings.
     /// </summary>
-    public static string NumberToChinese(int inputNum)
+    public static string NumberToChinese(this int inputNum)
     {
         // 单位, 拆分位数定义
         string[] chinaLetter = { "", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
@@ -283,7 +283,7 @@ public static class UILib
     /// Resizes around the pivot by spreading the size change across both offsets in the pivot's
     /// proportion. Example: with pivot 0.5 and 100 extra width, each side moves out by 50.
     /// </summary>
-    public static void SetRectTransformSize(RectTransform trans, Vector2 newSize)
+    public static void SetRectTransformSize(this RectTransform trans, Vector2 newSize)
     {
         Vector2 oldSize = trans.rect.size;
         Vector2 deltaSize = newSize - oldSize;
@@ -294,7 +294,7 @@ public static class UILib
     /// Insets are measured from the anchors; bottom and right are negated so that positive values
     /// always shrink the rect inward.
     /// </summary>
-    public static void SetRectTransformStretch(RectTransform kImage_BKRect, int left, int top, int right, int bottom)
+    public static void SetRectTransformStretch(this RectTransform kImage_BKRect, int left, int top, int right, int bottom)
     {
         kImage_BKRect.offsetMin = new Vector2(left, -bottom);//左下
         kImage_BKRect.offsetMax = new Vector2(-right, top);//右上

@@ -25,15 +25,15 @@ public class UISubMainMenu_DingZhi : UISubBase
         //登录界面改变背景图
         m_kRcScript.Get("Button_MainScene").GetComponent<Button>().onClick.AddListener(() =>
         {
-            var item = CSVHelper.GetShop_Object(Config_MainSceneSkin.Instance,SG.UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.MainSceneSkinID);
-            SG.UIManager.Instance.CreateUI<SG.UIMainStorePreview>(UI_LAYOUT.Normal, item.iID);
+            var item = CSVHelper.GetShop_Object(Config_MainSceneSkin.Instance,UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.MainSceneSkinID);
+            UIManager.Instance.CreateUI<UIMainStorePreview>(UI_LAYOUT.Normal, item.iID);
         });
 
         //战斗场景切换
         m_kRcScript.Get("Button_FightScene").GetComponent<Button>().onClick.AddListener(() =>
         {
-            Config_Shop_Object shop = SG.CSVHelper.GetShop_Object(Config_BattleSkin.Instance, UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.BattleFieldSkinID);
-            SG.UIManager.Instance.CreateUI<SG.UIMainStorePreview>(UI_LAYOUT.Normal, shop.iID);
+            Config_Shop_Object shop = CSVHelper.GetShop_Object(Config_BattleSkin.Instance, UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.BattleFieldSkinID);
+            UIManager.Instance.CreateUI<UIMainStorePreview>(UI_LAYOUT.Normal, shop.iID);
         });
 
         //主按钮界面打开

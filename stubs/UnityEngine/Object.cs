@@ -68,6 +68,11 @@ namespace UnityEngine
             return (T)Cloner.Clone(original, parent);
         }
 
+        public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
+        {
+            return (T)Cloner.Clone(original, parent);
+        }
+
         internal virtual Object CloneAsset() { return (Object)MemberwiseClone(); }
     }
 

@@ -14,6 +14,9 @@ namespace Common
         // 资源服务器上本平台的目录名
         public static string PlatformName = "Android";
 
+        // The scripts run as compiled code, not under the interpreter
+        public static bool IsILRuntime = false;
+
         // 与协议对应
         public static int MAX_MSG_LENGTH = 65535;
 
