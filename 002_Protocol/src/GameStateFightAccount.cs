@@ -1,4 +1,5 @@
 using System;
+using Common;
 
 /// <summary>
 /// 结算界面: after the server ended the fight for this client (or it left, or watched to the end):

@@ -9,6 +9,7 @@ using Spine.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using AutoGen;
 
 /// <summary>
 /// Keeps one cached server list per tab, each null until its own response arrives; Refresh and

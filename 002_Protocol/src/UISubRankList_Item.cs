@@ -1,6 +1,7 @@
 using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
+using AutoGen;
 
 public class UISubRankList_Item : UISubBase
 {
