@@ -720,7 +720,7 @@ public static class UserHelper
     /// <summary>
     /// Story unlocks check only the normal price; a discount is not looked at.
     /// </summary>
-    public static bool CheckUnLockBiographies(UserAsset kUserAsset, int iBiographiesID, int iAssetID)
+    public static bool CheckUnLockBiographies(UserAsset kUserAsset, int iBiographiesID, int iAssetID = 0)
     {
         if (kUserAsset.m_kRoleDetailedData.UnLockBiographiesList.Contains(iBiographiesID))
         {
