@@ -105,4 +105,47 @@ public class MessageDispatchTests
             Assert.Empty(kServerSide.Received[1].bytes);
         });
     }
+
+    [Fact]
+    public void LoginDispatcherHandsTheRegisterReplyToItsHandler()
+    {
+        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        {
+            // The register reply's handler logs in at once with the credentials it carries.
+            kServerSide.Connected.SendMessage((ushort)MessageID.LoginServer_2_Client_RltRegister,
+                new MG_CL_RLT_RESISTER { UserName = "guest_7f3a", Password = "guest_7f3a", AccountType = ACCOUNT_TYPE.AtGuest });
+            kPump(() => kServerSide.Received.Count == 1);
+
+            Assert.Equal((short)MessageID.Client_2_LoginServer_ReqLogin, kServerSide.Received[0].id);
+            byte[] kBytes = kServerSide.Received[0].bytes;
+            MG_CL_REQ_LOGIN kLogin = MG_CL_REQ_LOGIN.Parser.ParseFrom(kBytes, 0, kBytes.Length);
+            Assert.Equal("guest_7f3a", kLogin.UserName);
+            Assert.Equal("guest_7f3a", kLogin.Password);
+            Assert.Equal(ACCOUNT_TYPE.AtGuest, kLogin.AccountType);
+        });
+    }
+
+    [Fact]
+    public void LoginDispatcherClosesTheSessionOnANumberItDoesNotRoute()
+    {
+        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        {
+            // A game-server reply number is not a login-server message.
+            kServerSide.Connected.SendMessage((ushort)MessageID.GameServer_2_Client_RltLogin, new MG_CG_RLT_LOGIN { IsSuceess = true });
+            kPump(() => kServerSide.Closed != null);
+            Assert.Empty(kServerSide.Received);
+        });
+    }
+
+    [Fact]
+    public void GameDispatcherHandsTheLoginReplyToItsHandler()
+    {
+        WithPair(AppType.AT_GameGateway, StaticGameServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        {
+            kServerSide.Connected.SendMessage((ushort)MessageID.GameServer_2_Client_RltLogin,
+                new MG_CG_RLT_LOGIN { IsSuceess = true, SessionID = 90417, RoleID = 12 });
+            kPump(() => NetManager.Instance.m_iGameSessionID == 90417);
+            Assert.True(UserManager.Instance.m_bIsInit);
+        });
+    }
 }
