@@ -56,7 +56,7 @@ public class MessageDispatchTests
     /// side hands what it receives to kClientReceive.
     /// </summary>
     static void WithPair(AppType eServer, Func<Session, AppType, AppType, short, byte[], int, int, Task> kClientReceive,
-        Action<OneThreadSynchronizationContext, Func<Func<bool>, bool>, Side, Session> kTest)
+        Action<Action<Func<bool>>, Side, Session> kTest)
     {
         SynchronizationContext kOld = SynchronizationContext.Current;
         OneThreadSynchronizationContext kContext = new OneThreadSynchronizationContext();
@@ -73,7 +73,7 @@ public class MessageDispatchTests
             kClient.AutoConnect(AppType.AT_Client, eServer, NetworkProtocol.TCP, NetworkHelper.ToIPEndPoint("127.0.0.1", iPort),
                 kClientReceive, s => kClientSession = s, s => { }, () => { });
             Pump(kContext, () => kServerSide.Connected != null && kClientSession != null, kServer, kClient);
-            kTest(kContext, kDone => { Pump(kContext, kDone, kServer, kClient); return true; }, kServerSide, kClientSession);
+            kTest(kDone => Pump(kContext, kDone, kServer, kClient), kServerSide, kClientSession);
         }
         finally
         {
@@ -86,7 +86,7 @@ public class MessageDispatchTests
     [Fact]
     public void SendersPutTheirMessageOnTheSessionUnderItsMessageId()
     {
-        WithPair(AppType.AT_GameGateway, new Side().OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        WithPair(AppType.AT_GameGateway, new Side().OnReceive, (kPump, kServerSide, kClientSession) =>
         {
             new Client2GameServer_ReqSendChatMessage_Sender
             {
@@ -109,7 +109,7 @@ public class MessageDispatchTests
     [Fact]
     public void LoginDispatcherHandsTheRegisterReplyToItsHandler()
     {
-        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kPump, kServerSide, kClientSession) =>
         {
             // The register reply's handler logs in at once with the credentials it carries.
             kServerSide.Connected.SendMessage((ushort)MessageID.LoginServer_2_Client_RltRegister,
@@ -128,7 +128,7 @@ public class MessageDispatchTests
     [Fact]
     public void LoginDispatcherClosesTheSessionOnANumberItDoesNotRoute()
     {
-        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        WithPair(AppType.AT_LoginGateway, StaticLoginServer2ClientMessageHandler.Instance.OnReceive, (kPump, kServerSide, kClientSession) =>
         {
             // A game-server reply number is not a login-server message.
             kServerSide.Connected.SendMessage((ushort)MessageID.GameServer_2_Client_RltLogin, new MG_CG_RLT_LOGIN { IsSuceess = true });
@@ -140,7 +140,7 @@ public class MessageDispatchTests
     [Fact]
     public void GameDispatcherHandsTheLoginReplyToItsHandler()
     {
-        WithPair(AppType.AT_GameGateway, StaticGameServer2ClientMessageHandler.Instance.OnReceive, (kContext, kPump, kServerSide, kClientSession) =>
+        WithPair(AppType.AT_GameGateway, StaticGameServer2ClientMessageHandler.Instance.OnReceive, (kPump, kServerSide, kClientSession) =>
         {
             kServerSide.Connected.SendMessage((ushort)MessageID.GameServer_2_Client_RltLogin,
                 new MG_CG_RLT_LOGIN { IsSuceess = true, SessionID = 90417, RoleID = 12 });
