@@ -117,6 +117,20 @@ public class GameManager
                 return new GameStateLaunch();
             case GAME_STATE.Loading:
                 return new GameStateLoading();
+            case GAME_STATE.Login:
+                return new GameStateLogin();
+            case GAME_STATE.Main:
+                return new GameStateMain();
+            case GAME_STATE.Jianghu:
+                return new GameStateJiangHu();
+            case GAME_STATE.FightLoading:
+                return new GameStateFightLoading();
+            case GAME_STATE.Fight:
+                return new GameStateFight();
+            case GAME_STATE.FightAccount:
+                return new GameStateFightAccount();
+            case GAME_STATE.FightPlayBack:
+                return new GameStateFightPlayBack();
             default:
                 return null;
         }
