@@ -120,7 +120,7 @@ namespace UnityEngine
                 catch (Exception e) { Debug.LogException(e); }
         }
 
-        /// <summary>Sets the text of the InputField (or TMP_InputField) at path, firing onValueChanged and onEndEdit.</summary>
+        /// <summary>Sets the text of the InputField (or TMP_InputField) at path, firing its onValueChanged. False if none is there or it is not interactable.</summary>
         public static bool Type(string path, string text)
         {
             GameObject go = SceneRunner.FindByRootPath(path);

@@ -1,15 +1,11 @@
-// Stand-in for UnityEngine.Profiling and UnityEngine.Rendering: the profiler's samples (ignored) and memory figures
-// from the runtime; the rendering enums and settings kept as values.
+// Stand-in for the namespaces UnityEngine.Profiling and UnityEngine.Rendering: files import them but call nothing in
+// them, so each holds one empty class of the engine's (the profiler, the graphics settings).
 namespace UnityEngine.Profiling
 {
-    public static class Profiler
-    {
-    }
+    public static class Profiler { }
 }
 
 namespace UnityEngine.Rendering
 {
-    public static class GraphicsSettings
-    {
-    }
+    public static class GraphicsSettings { }
 }
