@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using Google.Protobuf.Collections;
+using Protocol;
+using Xunit;
+
+/// <summary>
+/// JiangHuHelper's rules on a role's asset: strength, hero HP, coin, sign-in and the aura field's
+/// line-up and shop.
+/// </summary>
+public class JiangHuTests
+{
+    static UserAsset NewUserAsset()
+    {
+        ST_ROLE_DETAILED_DATA kData = new ST_ROLE_DETAILED_DATA();
+        kData.JiangHuInfo = new ST_ROLE_DETAILED_DATA_JIANGHU_INFO();
+        kData.JiangHuInfo.RoleJiangHuInfo = new ST_ROLE_JIANGHU_INFO { AuraLevel = 1 };
+        kData.JiangHuInfo.AdventureInfo = new ST_JIANGHU_ADVENTURE_INFO();
+        return new UserAsset { m_iRoleID = 1, m_kRoleName = "test", m_kRoleDetailedData = kData };
+    }
+
+    static long Count(UserAsset kUserAsset, int iAssetID)
+    {
+        kUserAsset.m_kRoleDetailedData.AssetItemMap.TryGetValue(iAssetID, out long iCount);
+        return iCount;
+    }
+
+    [Fact]
+    public void StrengthIsBoughtWithDiamondsUpToTheDailyCount()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        Assert.False(JiangHuHelper.CheckBugStreagth(kUserAsset));
+
+        kUserAsset.m_kRoleDetailedData.AssetItemMap[AssetItemsHelper.m_iDiamond] = JiangHuHelper.BUG_STRENGTH_PRICE * (JiangHuHelper.MAX_BUG_STRENGTH_COUNT + 1);
+        for (int i = 0; i < JiangHuHelper.MAX_BUG_STRENGTH_COUNT; i++)
+        {
+            Assert.True(JiangHuHelper.CheckBugStreagth(kUserAsset));
+            JiangHuHelper.ExecuteBugStreagth(kUserAsset);
+        }
+        Assert.Equal(JiangHuHelper.BUG_STRENGTH_NUM * JiangHuHelper.MAX_BUG_STRENGTH_COUNT, Count(kUserAsset, AssetItemsHelper.m_iStrength));
+        Assert.Equal(JiangHuHelper.BUG_STRENGTH_PRICE, Count(kUserAsset, AssetItemsHelper.m_iDiamond));
+        Assert.False(JiangHuHelper.CheckBugStreagth(kUserAsset));
+    }
+
+    [Fact]
+    public void HeroHpIsFullUntilHurtAndRecoversOneJiTuiAPointUpToFull()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        int iMaxHP = Config_JiangHuPointScore.Instance.Get(1).iHeroHP;
+        Assert.Equal(iMaxHP, JiangHuHelper.GetJiangHuHeroHP(kUserAsset, 7));
+
+        kUserAsset.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[7] = iMaxHP - 10;
+        kUserAsset.m_kRoleDetailedData.AssetItemMap[AssetItemsHelper.m_iJiTui] = 5;
+        Assert.False(JiangHuHelper.CheckRecoverHeroHp(kUserAsset, 7, 11));
+        Assert.False(JiangHuHelper.CheckRecoverHeroHp(kUserAsset, 7, 6));
+        Assert.True(JiangHuHelper.CheckRecoverHeroHp(kUserAsset, 7, 5));
+
+        JiangHuHelper.ExecuteRecoverHeroHp(kUserAsset, 7, 5);
+        Assert.Equal(iMaxHP - 5, JiangHuHelper.GetJiangHuHeroHP(kUserAsset, 7));
+        Assert.Equal(0, Count(kUserAsset, AssetItemsHelper.m_iJiTui));
+    }
+
+    [Fact]
+    public void SignInIsOncePerDayAndGivesTheDaysReward()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        Assert.False(JiangHuHelper.CheckCanAutoSignDay(kUserAsset));
+
+        kUserAsset.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.SignInDayList.Add(false);
+        Assert.True(JiangHuHelper.CheckCanAutoSignDay(kUserAsset));
+        JiangHuHelper.ExecuteAutoSignDay(kUserAsset);
+
+        List<int> kReward = Config_JiangHuSignIn.Instance.m_kAllObject[1001].kSignInAsset;
+        Assert.Equal(kReward[1], Count(kUserAsset, kReward[0]));
+        Assert.False(JiangHuHelper.CheckCanAutoSignDay(kUserAsset));
+        Assert.Equal(7, JiangHuHelper.GetSevenSignInObject(kUserAsset, 1).Count);
+    }
+
+    [Fact]
+    public void BoughtSkillsFillTheLineUpToTheAuraLevelThenTheBenchAndCostCoin()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        var (kList, kUsed, iCoin) = JiangHuHelper.SafeGetChatData(kUserAsset);
+        Assert.Equal(JiangHuHelper.m_iConfigTeamCount + 1, kList.Count);
+        Assert.Equal(Config_JiangHuPointScore.Instance.Get(1).iGouYu, iCoin);
+
+        int iMaxLine = JiangHuHelper.GetJiangHuAuraMaxLineCount(kUserAsset);
+        int iCost = Config_Skill.Instance.Get(1001).iCost;
+        ST_ROLE_SKILL_ITEM kSkill = new ST_ROLE_SKILL_ITEM { ConfigID = 1001, Stage = 1, Level = 1 };
+        for (int i = 0; i < iMaxLine; i++)
+        {
+            Assert.True(JiangHuHelper.PaySkillItem(kUserAsset, 0, kSkill, kList).GridPos < 9);
+        }
+        ST_JIANGHU_SKILL_ITEM kBench = JiangHuHelper.PaySkillItem(kUserAsset, 0, kSkill, kList);
+        Assert.True(kBench.GridPos >= 9);
+        Assert.Equal(iCost * iMaxLine, JiangHuHelper.GetFightRoleItemCoin(kList[0]));
+
+        // A bench card may not go to an empty line-up grid while the line-up is full.
+        int iEmptyLineUp = JiangHuHelper.BestLineUpSkillItemPos(kList[0]);
+        Assert.False(JiangHuHelper.CheckExSkillItem(kUserAsset, 0, kBench.GridPos, iEmptyLineUp, kList));
+        Assert.True(JiangHuHelper.CheckExSkillItem(kUserAsset, 0, kBench.GridPos, 0, kList));
+
+        // Three of one skill and star make one of the next star.
+        Assert.True(JiangHuHelper.CheckCanSkillCompose(0, kBench, kList));
+        List<int> kComposed = JiangHuHelper.SkillCompose(0, kBench, kList);
+        Assert.Equal(FightConfig.COMPOSE_COUNT - 1, kComposed.Count);
+        Assert.Equal(2, kBench.StarLevel);
+        Assert.Equal((iMaxLine - 2) * iCost, JiangHuHelper.GetFightRoleItemCoin(kList[0]));
+
+        Assert.True(JiangHuHelper.SellSkillItem(0, kBench.GridPos, kList));
+        Assert.False(JiangHuHelper.SellSkillItem(0, kBench.GridPos, kList));
+    }
+
+    [Fact]
+    public void PayingIsRefusedWithoutCoin()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        var (kList, _, iCoin) = JiangHuHelper.SafeGetChatData(kUserAsset);
+        // A skill of which the coin buys fewer than nine.
+        Config_Skill_Object kObject = null;
+        foreach (Config_Skill_Object kItem in Config_Skill.Instance.m_kAllObject.Values)
+        {
+            if (kItem.iCost > 0 && kItem.iCost <= iCoin && kItem.iCost * 9 > iCoin) { kObject = kItem; break; }
+        }
+        ST_ROLE_SKILL_ITEM kSkill = new ST_ROLE_SKILL_ITEM { ConfigID = kObject.iID, Stage = 1, Level = 1 };
+        int iCanPay = iCoin / kObject.iCost;
+        for (int i = 0; i < iCanPay; i++)
+        {
+            Assert.NotNull(JiangHuHelper.PaySkillItem(kUserAsset, 0, kSkill, kList));
+        }
+        Assert.Null(JiangHuHelper.PaySkillItem(kUserAsset, 0, kSkill, kList));
+    }
+}
