@@ -129,4 +129,49 @@ public class JiangHuTests
         }
         Assert.Null(JiangHuHelper.PaySkillItem(kUserAsset, 0, kSkill, kList));
     }
+
+    [Fact]
+    public void AReportsRewardIsAcceptedOnce()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 1 };
+        kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 100;
+        JiangHuReportHelper.ReceviedJiangHuReport(kUserAsset, kReport);
+
+        JiangHuReportHelper.TryReadJiangHuReport(kUserAsset, 0);
+        JiangHuReportHelper.TryAcceptJiangHuReport(kUserAsset, 0);
+        JiangHuReportHelper.TryAcceptJiangHuReport(kUserAsset, 0);
+        JiangHuReportHelper.TryAutoAcceptJiangHuReport(kUserAsset);
+        Assert.True(kReport.IsRead && kReport.IsAccept);
+        Assert.Equal(100, Count(kUserAsset, AssetItemsHelper.m_iGold));
+    }
+
+    [Fact]
+    public void AnAdventureNeedsACountAndAFreeOccupiedPointAndFollowsTheSharedSeed()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        var kPointMap = kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap;
+        kPointMap[11] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true };
+        kPointMap[12] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true };
+        kPointMap[13] = new ST_ROLE_JIANGHU_POINT_ITEM();
+        Assert.False(JiangHuHelper.CheckAddAdventure(kUserAsset, true));
+
+        kUserAsset.m_kRoleDetailedData.JiangHuInfo.AdventureInfo.RisidueCount = 1;
+        kUserAsset.m_kRandomSeed = new System.Random(5);
+        JiangHuHelper.RandomOccuptAdventurePoint(kUserAsset);
+        Assert.Equal(0, kUserAsset.m_kRoleDetailedData.JiangHuInfo.AdventureInfo.RisidueCount);
+        Assert.Equal(0, kPointMap[13].Adventure);
+
+        UserAsset kServerAsset = NewUserAsset();
+        kServerAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[11] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true };
+        kServerAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[12] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true };
+        kServerAsset.m_kRoleDetailedData.JiangHuInfo.AdventureInfo.RisidueCount = 1;
+        kServerAsset.m_kRandomSeed = new System.Random(5);
+        JiangHuHelper.RandomOccuptAdventurePoint(kServerAsset);
+        Assert.Equal(kPointMap[11].Adventure, kServerAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[11].Adventure);
+
+        JiangHuHelper.CompleteJiangHuAdventure(kUserAsset, kPointMap[11].Adventure != 0 ? 11 : 12);
+        Assert.Equal(0, kPointMap[11].Adventure + kPointMap[12].Adventure);
+        Assert.False(JiangHuHelper.CheckAddAdventure(kUserAsset, false));
+    }
 }
