@@ -7,8 +7,31 @@ using Xunit;
 /// JiangHuHelper's rules on a role's asset: strength, hero HP, coin, sign-in and the aura field's
 /// line-up and shop.
 /// </summary>
-public class JiangHuTests
+public class JiangHuTests : System.IDisposable
 {
+    // Two points of the test's own (the point table has no rows of its own): 9901 a born point with
+    // a lord layer of row 1001, connected to 9902.
+    public JiangHuTests()
+    {
+        Config_JiangHuPoint.Instance.m_kAllObject[9901] = new Config_JiangHuPoint_Object(9901, "A", "", new List<int> { 0, 0 }, new List<int> { 9902 }, "", 0, 30,
+            true, 1, null, 10, new List<int> { 101, 50 }, null, new List<int> { 1001 }, 20, null, null, null);
+        Config_JiangHuPoint.Instance.m_kAllObject[9902] = new Config_JiangHuPoint_Object(9902, "B", "", new List<int> { 0, 0 }, new List<int> { 9901 }, "", 0, 50,
+            false, 1, null, 10, null, null, null, 20, null, null, null);
+    }
+
+    public void Dispose()
+    {
+        Config_JiangHuPoint.Instance.m_kAllObject.Remove(9901);
+        Config_JiangHuPoint.Instance.m_kAllObject.Remove(9902);
+    }
+
+    static RepeatedField<ST_JIANGHU_CHAR_ITEM> Team()
+    {
+        ST_JIANGHU_CHAR_ITEM kHero = new ST_JIANGHU_CHAR_ITEM { ConfigID = 7 };
+        kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1 };
+        return new RepeatedField<ST_JIANGHU_CHAR_ITEM> { kHero };
+    }
+
     static UserAsset NewUserAsset()
     {
         ST_ROLE_DETAILED_DATA kData = new ST_ROLE_DETAILED_DATA();
@@ -173,5 +196,79 @@ public class JiangHuTests
         JiangHuHelper.CompleteJiangHuAdventure(kUserAsset, kPointMap[11].Adventure != 0 ? 11 : 12);
         Assert.Equal(0, kPointMap[11].Adventure + kPointMap[12].Adventure);
         Assert.False(JiangHuHelper.CheckAddAdventure(kUserAsset, false));
+    }
+
+    [Fact]
+    public void OccupyingNeedsAReachablePointAFitTeamAndStrength()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        Assert.False(JiangHuHelper.CheckCanOccupyPoint(kUserAsset, Team(), 9902));
+
+        JiangHuHelper.AddConnectPointItem(kUserAsset, 9901);
+        Assert.False(JiangHuHelper.CheckCanOccupyPoint(kUserAsset, new RepeatedField<ST_JIANGHU_CHAR_ITEM>(), 9901));
+        Assert.False(JiangHuHelper.CheckCanOccupyPoint(kUserAsset, Team(), 9901));
+
+        kUserAsset.m_kRoleDetailedData.AssetItemMap[AssetItemsHelper.m_iStrength] = 10;
+        Assert.True(JiangHuHelper.CheckCanOccupyPoint(kUserAsset, Team(), 9901));
+        kUserAsset.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[7] = 0;
+        Assert.False(JiangHuHelper.CheckCanOccupyPoint(kUserAsset, Team(), 9901));
+    }
+
+    [Fact]
+    public void OccupiedPointsScoreAndRaiseTheTierAndOpenTheirNeighbours()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        JiangHuHelper.AddConnectPointItem(kUserAsset, 9901);
+        Assert.Equal(0, JiangHuHelper.GetCurrentJiangHuPointsScore(kUserAsset.m_kRoleDetailedData));
+
+        JiangHuHelper.AddOccupyPointItem(kUserAsset, 9901);
+        Assert.True(kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(9902));
+        Assert.Equal(30, JiangHuHelper.GetCurrentJiangHuPointsScore(kUserAsset.m_kRoleDetailedData));
+        Config_JiangHuPointScore_Object kTier = JiangHuHelper.GetCurrentJiangHuPointScoreObject(kUserAsset);
+        Assert.True(kTier.iLowScore <= 30 && kTier.iHeroHP > Config_JiangHuPointScore.Instance.Get(1).iHeroHP);
+        Assert.Equal(kTier.iHeroHP, JiangHuHelper.GetJiangHuHeroHP(kUserAsset, 7));
+    }
+
+    [Fact]
+    public void ALordSeatNeedsTheOccupiedPointItsCostAndAFreeSeatCount()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        JiangHuHelper.AddConnectPointItem(kUserAsset, 9901);
+        Assert.False(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 0, 0));
+
+        JiangHuHelper.AddOccupyPointItem(kUserAsset, 9901);
+        Assert.False(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 0, 0));
+        foreach (var kCost in Config_JiangHuPoint_Lord.Instance.Get(1001).kCostAsset)
+        {
+            kUserAsset.m_kRoleDetailedData.AssetItemMap[kCost.Key] = kCost.Value;
+        }
+        Assert.True(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 0, 0));
+        Assert.False(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 1, 0));
+
+        JiangHuHelper.AddLordPointItem(kUserAsset, 9901, 0, 0);
+        Assert.False(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 0, 0));
+        for (int i = 1; i < JiangHuHelper.m_iLordCount; i++)
+        {
+            JiangHuHelper.AddLordPointItem(kUserAsset, 9901, 0, i);
+        }
+        Assert.False(JiangHuHelper.CheckCanAttackPointLord(kUserAsset, Team(), 9901, 0, JiangHuHelper.m_iLordCount));
+
+        JiangHuHelper.TryGiveUpLord(kUserAsset, 9901, 0, 0);
+        Assert.Equal(JiangHuHelper.m_iLordCount - 1, kUserAsset.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList.Count);
+    }
+
+    [Fact]
+    public void ALordSeatYieldsItsRowsHourlyRewardAtTheSeatsShare()
+    {
+        UserAsset kUserAsset = NewUserAsset();
+        Config_JiangHuPoint_Lord_Object kLord = Config_JiangHuPoint_Lord.Instance.Get(1001);
+        int iLast = kLord.kLordCountInfoList.Count - 1;
+        int iExpected = kLord.kLordReward[1] * 2 * kLord.kLordCountInfoList[iLast] / 100;
+        Dictionary<int, int> kReward = JiangHuHelper.PreviewLordReward(2 * 3600000L, 9901, 0, iLast);
+        Assert.Equal(iExpected, kReward[kLord.kLordReward[0]]);
+        Assert.Empty(JiangHuHelper.PreviewLordReward(2 * 3600000L, 9902, 0, 0));
+
+        JiangHuHelper.TryAcceptReward(kUserAsset, 9901, 0, iLast, 2 * 3600000L);
+        Assert.Equal(iExpected, Count(kUserAsset, kLord.kLordReward[0]));
     }
 }
