@@ -26,13 +26,13 @@ public class UIJiangHuAwradWindow_Anim : UIBase
         Sequence kSequence = DOTween.Sequence();
         for (int i = 0; i < iCount; i++)
         {
-            GameObject kIcon = Object.Instantiate(m_kImage_Icon, m_kImage_Icon.transform.parent, false);
+            GameObject kIcon = Object.Instantiate(m_kImage_Icon, m_kImage_Icon.transform.parent);
             kIcon.SetActive(true);
             UILib.SetAssetItemIcon(kIcon.GetComponent<Image>(), iAssetID);
             kIcon.transform.localPosition = Vector3.zero;
             // Spread out on a circle, then fly to the bar, each 0.05s after the one before.
-            float fAngle = Mathf.PI * 2 * i / iCount;
-            Vector3 kSpread = new Vector3(Mathf.Cos(fAngle), Mathf.Sin(fAngle), 0) * 150f;
+            double fAngle = System.Math.PI * 2 * i / iCount;
+            Vector3 kSpread = new Vector3((float)System.Math.Cos(fAngle), (float)System.Math.Sin(fAngle), 0) * 150f;
             Sequence kIconSequence = DOTween.Sequence();
             kIconSequence.AppendInterval(0.05f * i);
             kIconSequence.Append(kIcon.transform.DOLocalMove(kSpread, 0.3f).SetEase(Ease.OutQuad));
