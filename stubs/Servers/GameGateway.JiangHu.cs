@@ -1,7 +1,8 @@
 // Stand-in for the game server's JiangHu world: the points and their lord seats shared by all
 // roles, and each role's JiangHu requests answered with the replies the client's handlers read.
 // The rules are the project's own JiangHuHelper and JiangHuReportHelper run on the server's copy
-// of the role, so a request the client's check would refuse is refused here too.
+// of the role (GetUserAsset, the copy the collection part keeps with the client's random), so a
+// request the client's check would refuse is refused here too.
 using System;
 using System.Collections.Generic;
 using AutoGen;
@@ -15,35 +16,9 @@ namespace Servers
     {
         /// <summary> The world: each point's lord seats, made on first look. </summary>
         readonly MapField<int, ST_GAME_SERVER_JIANGHU_POINT> m_kJiangHuPointDict = new MapField<int, ST_GAME_SERVER_JIANGHU_POINT>();
-        /// <summary> Each role's JiangHu state with the random the client shares, for its session. </summary>
-        readonly Dictionary<long, (Session, UserAsset)> m_kJiangHuAssetDict = new Dictionary<long, (Session, UserAsset)>();
         readonly Random m_kJiangHuRandom = new Random();
 
-        /// <summary>
-        /// The role's asset as the client holds it: its random starts again from the role's seed
-        /// with each session, as the client's does on the role asset.
-        /// </summary>
-        UserAsset JiangHuAsset(Session kSession)
-        {
-            Role kRole = m_kStore.GetRole(kSession.UID);
-            if (kRole == null)
-            {
-                return null;
-            }
-            if (m_kJiangHuAssetDict.TryGetValue(kRole.RoleID, out var kCache) && kCache.Item1 == kSession)
-            {
-                return kCache.Item2;
-            }
-            UserAsset kUserAsset = new UserAsset();
-            kUserAsset.m_iRoleID = kRole.RoleID;
-            kUserAsset.m_kRoleName = kRole.RoleName;
-            kUserAsset.m_kRoleDetailedData = kRole.DetailedData;
-            kUserAsset.m_kRandomSeed = new Random(kRole.Seed);
-            m_kJiangHuAssetDict[kRole.RoleID] = (kSession, kUserAsset);
-            return kUserAsset;
-        }
-
-        void JiangHuRefuse(Session kSession, GameError kError = GameError.GeUnknown)
+        void JiangHuRefuse(Session kSession, GameError kError)
         {
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = kError });
         }
@@ -98,11 +73,11 @@ namespace Servers
         /// <summary> Only a born point, and only while the role has no point yet. </summary>
         void JiangHuChooseStartPoint(Session kSession, MG_CG_REQ_CHOOSE_START_POINT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             Config_JiangHuPoint_Object kObject = Config_JiangHuPoint.Instance.Get(kReq.ConfigID);
             if (kUserAsset == null || kObject == null || !kObject.bIsBorn || kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.Count != 0)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID = kReq.ConfigID;
@@ -235,10 +210,10 @@ namespace Servers
 
         void JiangHuOccupyPoint(Session kSession, MG_CG_REQ_OCCUPY_POINT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckCanOccupyPoint(kUserAsset, kReq.FightCharItemList, kReq.ConfigID))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             Config_JiangHuPoint_Object kObject = Config_JiangHuPoint.Instance.Get(kReq.ConfigID);
@@ -258,10 +233,10 @@ namespace Servers
 
         void JiangHuChallengeDiffcultPoint(Session kSession, MG_CG_REQ_CHALLENGE_DIFFCULT_POINT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckCanChallengeDiffPoint(kUserAsset, kReq.FightCharItemList, kReq.ConfigID))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             Config_JiangHuPoint_Object kObject = Config_JiangHuPoint.Instance.Get(kReq.ConfigID);
@@ -294,12 +269,12 @@ namespace Servers
         /// </summary>
         void JiangHuAttackPointLord(Session kSession, MG_CG_REQ_ATTACK_POINT_LORD kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             JiangHuPoint(kReq.ConfigID);
             ST_GAME_SERVER_JIANGHU_POINT_LORD kLord = JiangHuHelper.SafeGetJiangHuPointLord(m_kJiangHuPointDict, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
             if (kUserAsset == null || kLord == null || !JiangHuHelper.CheckCanAttackPointLord(kUserAsset, kReq.FightCharItemList, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             if (kLord.ProtectAttackTime > Tick || kLord.OccupyRoleItem?.LogicID == kUserAsset.m_iRoleID)
@@ -347,11 +322,11 @@ namespace Servers
 
         void JiangHuGiveUpPointLord(Session kSession, MG_CG_REQ_GIVEUP_POINT_LORD kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             ST_GAME_SERVER_JIANGHU_POINT_LORD kLord = JiangHuHelper.SafeGetJiangHuPointLord(m_kJiangHuPointDict, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             bool bOwner = kLord?.OccupyRoleItem != null && kLord.OccupyRoleItem.LogicID == kUserAsset.m_iRoleID;
@@ -377,7 +352,7 @@ namespace Servers
 
         void JiangHuAcceptPointLordReward(Session kSession, MG_CG_REQ_ACCEPT_POINT_LORD_REWARD kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             ST_GAME_SERVER_JIANGHU_POINT_LORD kLord = JiangHuHelper.SafeGetJiangHuPointLord(m_kJiangHuPointDict, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
             if (kUserAsset == null || kLord?.OccupyRoleItem == null || kLord.OccupyRoleItem.LogicID != kUserAsset.m_iRoleID)
             {
@@ -397,10 +372,10 @@ namespace Servers
 
         void JiangHuAcceptAllPointLordReward(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             MG_CG_RLT_ACCEPT_ALL_POINT_LORD_REWARD kRlt = new MG_CG_RLT_ACCEPT_ALL_POINT_LORD_REWARD();
@@ -470,10 +445,10 @@ namespace Servers
 
         void JiangHuReadReport(Session kSession, MG_CG_REQ_READ_JIANGHU_REPORT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || kReq.JiangHuReportIndex < 0 || kReq.JiangHuReportIndex >= kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList.Count)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuReportHelper.TryReadJiangHuReport(kUserAsset, kReq.JiangHuReportIndex);
@@ -483,7 +458,7 @@ namespace Servers
 
         void JiangHuAcceptReport(Session kSession, MG_CG_REQ_RECEIVE_JIANGHU_REPORT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             var kList = kUserAsset?.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList;
             if (kList == null || kReq.JiangHuReportIndex < 0 || kReq.JiangHuReportIndex >= kList.Count || kList[kReq.JiangHuReportIndex].IsAccept)
             {
@@ -497,10 +472,10 @@ namespace Servers
 
         void JiangHuAutoReadReport(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuReportHelper.TryAutoReadJiangHuReport(kUserAsset);
@@ -510,10 +485,10 @@ namespace Servers
 
         void JiangHuAutoAcceptReport(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuReportHelper.TryAutoAcceptJiangHuReport(kUserAsset);
@@ -527,10 +502,10 @@ namespace Servers
 
         void JiangHuTriggerAdventure(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckAddAdventure(kUserAsset, false))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuHelper.RandomOccuptAdventurePoint(kUserAsset);
@@ -544,10 +519,10 @@ namespace Servers
         /// </summary>
         void JiangHuExecuteAdventure(Session kSession, MG_CG_REQ_EXECUTE_JIANGHU_ADVENTURE kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckExecuteJiangHuAdventure(kUserAsset, kReq.PointID))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             int iAdventureID = kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[kReq.PointID].Adventure;
@@ -608,10 +583,10 @@ namespace Servers
         /// </summary>
         void JiangHuChangeFightAura(Session kSession, MG_CG_REQ_CHANGE_FIGHT_AURA kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             var kJiangHuInfo = kUserAsset.m_kRoleDetailedData.JiangHuInfo;
@@ -664,10 +639,10 @@ namespace Servers
 
         void JiangHuChangeFightAuraSoft(Session kSession, MG_CG_REQ_CHANGE_FIGHT_AURA_SOFT kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             var kSoft = kUserAsset.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft;
@@ -681,10 +656,10 @@ namespace Servers
 
         void JiangHuRecoverHeroHp(Session kSession, MG_CG_REQ_RECOVER_HERO_HP kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckRecoverHeroHp(kUserAsset, kReq.CharacterID, kReq.UserCount))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuHelper.ExecuteRecoverHeroHp(kUserAsset, kReq.CharacterID, kReq.UserCount);
@@ -694,10 +669,10 @@ namespace Servers
 
         void JiangHuBugStrength(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckBugStreagth(kUserAsset))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuHelper.ExecuteBugStreagth(kUserAsset);
@@ -707,10 +682,10 @@ namespace Servers
 
         void JiangHuSignInDay(Session kSession)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckCanAutoSignDay(kUserAsset))
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             JiangHuHelper.ExecuteAutoSignDay(kUserAsset);
@@ -736,10 +711,10 @@ namespace Servers
         /// <summary> A skill of the role's own is shown to the others. </summary>
         void JiangHuChangeShowSkill(Session kSession, MG_CG_REQ_CHANGE_SHOWSKILL kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || kReq.ShowSkill == null || Config_Skill.Instance.Get(kReq.ShowSkill.ConfigID) == null)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             kReq.ShowSkill.RoleID = kUserAsset.m_iRoleID;
@@ -752,13 +727,13 @@ namespace Servers
         /// <summary> Another role's shown skill is borrowed, one of today's count. </summary>
         void JiangHuChangeBorrowSkill(Session kSession, MG_CG_REQ_CHANGE_BORROWSKILL kReq)
         {
-            UserAsset kUserAsset = JiangHuAsset(kSession);
+            UserAsset kUserAsset = GetUserAsset(kSession);
             var kInfo = kUserAsset?.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo;
             Role kOwner = kReq.BorrowSkill == null ? null : m_kStore.GetRole(kReq.BorrowSkill.RoleID);
             ST_ROLE_JIANGHU_SHOWSKILL_INFO kShow = kOwner?.DetailedData?.JiangHuInfo?.RoleJiangHuInfo?.ShowskillInfo;
             if (kInfo == null || kInfo.BorrowskillCount <= 0 || kShow == null || kShow.ConfigID != kReq.BorrowSkill.ConfigID || kOwner.RoleID == kUserAsset.m_iRoleID)
             {
-                JiangHuRefuse(kSession);
+                Refuse(kSession);
                 return;
             }
             kInfo.BorrowskillCount -= 1;
