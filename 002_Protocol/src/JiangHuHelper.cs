@@ -805,16 +805,13 @@ public static class JiangHuHelper
     }
 
     /// <summary>
-    /// 气场编辑数据: a copy of the team list grown to the team count and the bench after it, the
-    /// count of each skill in use (in base cards) and the 勾玉 left of the score tier's.
+    /// 气场编辑数据: the role's team list itself (the field edits it in place; a refused change is
+    /// put back by the server's reply), grown to the team count and the bench after it; the count
+    /// of each skill in use (in base cards) and the 勾玉 left of the score tier's.
     /// </summary>
     public static (RepeatedField<ST_JIANGHU_CHAR_ITEM>, Dictionary<int, int>, int) SafeGetChatData(UserAsset kUserAsset)
     {
-        RepeatedField<ST_JIANGHU_CHAR_ITEM> kList = new RepeatedField<ST_JIANGHU_CHAR_ITEM>();
-        foreach (ST_JIANGHU_CHAR_ITEM kItem in kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList)
-        {
-            kList.Add(Copy(kItem));
-        }
+        RepeatedField<ST_JIANGHU_CHAR_ITEM> kList = kUserAsset.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList;
         while (kList.Count < m_iConfigTeamCount + 1)
         {
             kList.Add(new ST_JIANGHU_CHAR_ITEM());
