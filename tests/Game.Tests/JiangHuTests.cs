@@ -9,6 +9,12 @@ using Xunit;
 /// </summary>
 public class JiangHuTests : System.IDisposable
 {
+    // Granting an asset counts for the achievements, whose lists the game makes at its start.
+    static JiangHuTests()
+    {
+        AchievementHelper.InitTypeDict();
+    }
+
     // Two points of the test's own (the point table has no rows of its own): 9901 a born point with
     // a lord layer of row 1001, connected to 9902.
     public JiangHuTests()
