@@ -283,7 +283,7 @@ public static class UILib
     /// Resizes around the pivot by spreading the size change across both offsets in the pivot's
     /// proportion. Example: with pivot 0.5 and 100 extra width, each side moves out by 50.
     /// </summary>
-    public static void SetRectTransformSize(RectTransform trans, Vector2 newSize)
+    public static void SetRectTransformSize(this RectTransform trans, Vector2 newSize)
     {
         Vector2 oldSize = trans.rect.size;
         Vector2 deltaSize = newSize - oldSize;
@@ -294,7 +294,7 @@ public static class UILib
     /// Insets are measured from the anchors; bottom and right are negated so that positive values
     /// always shrink the rect inward.
     /// </summary>
-    public static void SetRectTransformStretch(RectTransform kImage_BKRect, int left, int top, int right, int bottom)
+    public static void SetRectTransformStretch(this RectTransform kImage_BKRect, int left, int top, int right, int bottom)
     {
         kImage_BKRect.offsetMin = new Vector2(left, -bottom);//左下
         kImage_BKRect.offsetMax = new Vector2(-right, top);//右上
