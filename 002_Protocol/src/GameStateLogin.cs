@@ -34,6 +34,7 @@ public class GameStateLogin : GameStateBase
         AchievementManager.Instance.Start();
         EffectManager.Instance.Start();
         AssetDirtyManager.Instance.Start();
+        MaskedWordHelper.Init();
 
         // The network starts last, after every manager it may report to has started.
         NetManager.Instance.Start();

@@ -169,6 +169,8 @@ namespace Servers
                     JiangHuChangeBorrowSkill(kSession, MG_CG_REQ_CHANGE_BORROWSKILL.Parser.ParseFrom(kBytes, iOffset, iCount));
                     break;
                 default:
+                    if (OnReceiveSocial(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
