@@ -171,6 +171,8 @@ namespace Servers
                 default:
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
+                    if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
             }
