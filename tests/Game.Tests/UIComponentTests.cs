@@ -37,6 +37,7 @@ public class UIComponentTests
         Assert.Equal(new[] { 8, 9, 10, 11 }, kFilled);
         Assert.Equal(new[] { 4, 5, 6, 7, 8, 9, 10, 11 }, new SortedSet<int>(kList.m_kCurrentActiveIndex.Values));
         Assert.Equal(9, kContent.transform.childCount);
+        Object.DestroyImmediate(kView);
     }
 
     [Fact]
@@ -61,5 +62,6 @@ public class UIComponentTests
         kDrag.ClearRegisterCallback();
         ExecuteEvents.Execute(kCard, kData, ExecuteEvents.pointerUpHandler);
         Assert.Equal(3, kCalls.Count);
+        Object.DestroyImmediate(kCard);
     }
 }
