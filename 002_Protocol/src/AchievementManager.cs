@@ -21,6 +21,9 @@ public class AchievementManager
 
     public void Start()
     {
+        // The condition and task lists by type, which every progress step reads.
+        AchievementHelper.InitTypeDict();
+        TaskHelper.InitTypeTaskDict();
         m_kAchiItemDict = null;
         EventLib.RemoveListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);
         EventLib.AddListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);

@@ -13,6 +13,26 @@ namespace Servers
 {
     public partial class GameGateway
     {
+        // The condition and task lists by type, which every progress step reads.
+        static GameGateway()
+        {
+            AchievementHelper.InitTypeDict();
+            TaskHelper.InitTypeTaskDict();
+        }
+
+        /// <summary>
+        /// The login's day step, as the client runs it on the role asset just sent: from the day
+        /// after the previous login, a new day resets the daily tasks and counts the login.
+        /// </summary>
+        void PassLoginDay(Session kSession, Role kRole)
+        {
+            UserAsset kUserAsset = GetUserAsset(kSession);
+            if (kUserAsset == null)
+                return;
+            kUserAsset.m_iNextLogicDayTick = TimerManager.Instance.GetLastLoginNextLogicTick(kRole.LastLoginTime);
+            kUserAsset.CheckUpdateLogicDayTick(Tick);
+        }
+
         /// <summary> The progress requests; false for a message that is not one of them. </summary>
         bool OnReceiveProgress(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)
         {

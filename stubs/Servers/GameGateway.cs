@@ -285,6 +285,7 @@ namespace Servers
                 LastLoginTime = kRole.LastLoginTime,
                 JiangHuSeasonIndex = kRole.DetailedData.JiangHuSeasonIndex,
             });
+            PassLoginDay(kSession, kRole);
             kRole.LastLoginTime = Tick;
             m_kStore.Save();
         }
