@@ -52,6 +52,7 @@ namespace Servers
         public void Update()
         {
             m_kNetwork?.Update();
+            UpdateFights();
         }
 
         public void Stop()
@@ -170,6 +171,8 @@ namespace Servers
                     break;
                 default:
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
+                    if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
