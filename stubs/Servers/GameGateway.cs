@@ -52,6 +52,7 @@ namespace Servers
         public void Update()
         {
             m_kNetwork?.Update();
+            UpdateFights();
         }
 
         public void Stop()
@@ -172,6 +173,8 @@ namespace Servers
                     if (OnReceiveSocial(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
+                    if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
