@@ -58,16 +58,30 @@ public class LoginTests : IDisposable
 
     public void Dispose()
     {
-        GameManager.Instance.End();
-        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
         m_kServers.Stop();
+        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
+        GameManager.Instance.End();
+        NetManager.Instance.End();
+        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
+        // The screens went with the App object; the UI manager, which outlives it, forgets them.
+        UIManager.Instance.UIDict.Clear();
     }
 
     void StartApp()
     {
+        SynchronizationContext.SetSynchronizationContext(null);
         m_kApp = new GameObject("App");
         m_kApp.AddComponent<App>();
+    }
+
+    /// <summary>
+    /// One frame as the engine runs it: with no context of the test runner's, so that what the
+    /// scripts await resumes on the frame loop (the engine's own context).
+    /// </summary>
+    static void Frame(float kDelta)
+    {
+        SynchronizationContext.SetSynchronizationContext(null);
+        EngineHost.Frame(kDelta);
     }
 
     /// <summary> Runs frames of kDelta seconds until the check passes; false after 15 s. </summary>
@@ -76,7 +90,7 @@ public class LoginTests : IDisposable
         DateTime kEnd = DateTime.Now.AddSeconds(15);
         while (DateTime.Now < kEnd)
         {
-            EngineHost.Frame(kDelta);
+            Frame(kDelta);
             if (kCheck()) return true;
             Thread.Sleep(2);
         }
@@ -87,7 +101,7 @@ public class LoginTests : IDisposable
     {
         for (int i = 0; i < iCount; i++)
         {
-            EngineHost.Frame(kDelta);
+            Frame(kDelta);
             Thread.Sleep(2);
         }
     }
@@ -124,11 +138,13 @@ public class LoginTests : IDisposable
 
     static void Type(string kUI, string kChild, string kText)
     {
+        SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Type(PathOf(kUI, kChild), kText), kUI + "/" + kChild);
     }
 
     static void Click(string kUI, string kChild)
     {
+        SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
     }
 
