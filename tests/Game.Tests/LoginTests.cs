@@ -69,7 +69,8 @@ public class LoginTests : IDisposable
 
     void StartApp()
     {
-        SynchronizationContext.SetSynchronizationContext(null);
+        // One frame first, so the servers listen before the game asks for the version.
+        Frame(1f / 30f);
         m_kApp = new GameObject("App");
         m_kApp.AddComponent<App>();
     }
