@@ -63,7 +63,10 @@ public class LoginTests : IDisposable
         GameManager.Instance.End();
         NetManager.Instance.End();
         if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        // The screens went with the App object; the UI manager, which outlives it, forgets them.
+        // The screens went with the App object; the UI manager and NetManager, which outlive it,
+        // see them as destroyed.
+        foreach (UIBase kUI in UIManager.Instance.UIDict.Values)
+            kUI.m_bDestory = true;
         UIManager.Instance.UIDict.Clear();
     }
 
