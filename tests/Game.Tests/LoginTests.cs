@@ -292,9 +292,10 @@ public class LoginTests : IDisposable
         EnterMain("player05", "secret12");
 
         long iLastBeat = UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime;
+        long iServerTick = GameGateway.Tick;
         // Heartbeats go every 3 s of frame time; the reply carries the server's clock.
-        Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iLastBeat, 0.5f));
-        Assert.InRange(TimerManager.Instance.Tick - GameGateway.Tick, -5000, 5000);
+        Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iLastBeat));
+        Assert.InRange(UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime, iServerTick, GameGateway.Tick);
         Assert.False(NetManager.Instance.EnsureLossOfNetwork);
     }
 
