@@ -58,16 +58,34 @@ public class LoginTests : IDisposable
 
     public void Dispose()
     {
-        GameManager.Instance.End();
-        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
         m_kServers.Stop();
+        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
+        GameManager.Instance.End();
+        NetManager.Instance.End();
+        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
+        // The screens went with the App object; the UI manager and NetManager, which outlive it,
+        // see them as destroyed.
+        foreach (UIBase kUI in UIManager.Instance.UIDict.Values)
+            kUI.m_bDestory = true;
+        UIManager.Instance.UIDict.Clear();
     }
 
     void StartApp()
     {
+        // One frame first, so the servers listen before the game asks for the version.
+        Frame(1f / 30f);
         m_kApp = new GameObject("App");
         m_kApp.AddComponent<App>();
+    }
+
+    /// <summary>
+    /// One frame as the engine runs it: with no context of the test runner's, so that what the
+    /// scripts await resumes on the frame loop (the engine's own context).
+    /// </summary>
+    static void Frame(float kDelta)
+    {
+        SynchronizationContext.SetSynchronizationContext(null);
+        EngineHost.Frame(kDelta);
     }
 
     /// <summary> Runs frames of kDelta seconds until the check passes; false after 15 s. </summary>
@@ -76,7 +94,7 @@ public class LoginTests : IDisposable
         DateTime kEnd = DateTime.Now.AddSeconds(15);
         while (DateTime.Now < kEnd)
         {
-            EngineHost.Frame(kDelta);
+            Frame(kDelta);
             if (kCheck()) return true;
             Thread.Sleep(2);
         }
@@ -87,7 +105,7 @@ public class LoginTests : IDisposable
     {
         for (int i = 0; i < iCount; i++)
         {
-            EngineHost.Frame(kDelta);
+            Frame(kDelta);
             Thread.Sleep(2);
         }
     }
@@ -124,11 +142,13 @@ public class LoginTests : IDisposable
 
     static void Type(string kUI, string kChild, string kText)
     {
+        SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Type(PathOf(kUI, kChild), kText), kUI + "/" + kChild);
     }
 
     static void Click(string kUI, string kChild)
     {
+        SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
     }
 
@@ -272,9 +292,10 @@ public class LoginTests : IDisposable
         EnterMain("player05", "secret12");
 
         long iLastBeat = UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime;
+        long iServerTick = GameGateway.Tick;
         // Heartbeats go every 3 s of frame time; the reply carries the server's clock.
-        Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iLastBeat, 0.5f));
-        Assert.InRange(TimerManager.Instance.Tick - GameGateway.Tick, -5000, 5000);
+        Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iLastBeat));
+        Assert.InRange(UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime, iServerTick, GameGateway.Tick);
         Assert.False(NetManager.Instance.EnsureLossOfNetwork);
     }
 
