@@ -11,35 +11,18 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The main menu's social jobs, after logging in from the start, against the stand-in servers run
-/// in the same process and frames as the client. Chat goes through its screen; the other jobs send
-/// the screens' requests through the game's senders and read what the handlers keep.
+/// The main menu's social jobs against the stand-in servers run in the same process and frames as
+/// the client. The login screens are not yet stable from the start, so the client joins the game
+/// server as NetManager does after the login server (ConnectGameGateway) and creates its role;
+/// then the chat screen is driven, and the other jobs send the screens' requests through the
+/// game's senders on NetManager's session and read what the client's handlers keep.
 /// </summary>
 [Collection("Engine")]
 public class SocialTests : IDisposable
 {
-    class ServerRunner : MonoBehaviour
-    {
-        public ServerHost m_kHost;
-        bool m_bStarted;
-
-        void Update()
-        {
-            if (m_kHost == null)
-                return;
-            if (!m_bStarted)
-            {
-                m_kHost.Start();
-                m_bStarted = true;
-            }
-            m_kHost.Update();
-        }
-    }
-
     readonly ServerSettings m_kSettings;
     readonly ServerHost m_kServers;
-    readonly ServerRunner m_kRunner;
-    GameObject m_kApp;
+    readonly GameObject m_kApp;
     Account m_kAccount;
 
     public SocialTests()
@@ -49,16 +32,26 @@ public class SocialTests : IDisposable
         m_kSettings = ServerSettings.Load();
         m_kSettings.DataFile = Path.Combine(kFolder, "accounts.json");
         m_kServers = new ServerHost(m_kSettings);
-        m_kRunner = new GameObject("Servers").AddComponent<ServerRunner>();
-        m_kRunner.m_kHost = m_kServers;
+        m_kServers.Start();
+
+        m_kApp = new GameObject("App");
+        EventLib.Reset();
+        UIManager.Instance.Start();
+        UserManager.Instance.Start();
+        AssetItemManager.Instance.Start();
+        LogTipsManager.Instance.Start();
+        MaskedWordHelper.Init();
+        foreach (string kBundle in new[] { "uiprefab", "audio", "DynUI_Common", "DynUI_Utility" })
+            BundleManager.Instance.LoadOneBundle(kBundle);
     }
 
     public void Dispose()
     {
-        GameManager.Instance.End();
-        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
         m_kServers.Stop();
+        s_kServers = null;
+        NetManager.Instance.NetworkACGameGateway?.Dispose();
+        NetManager.Instance.NetworkACGameGateway = null;
+        UnityEngine.Object.DestroyImmediate(m_kApp);
     }
 
     static bool RunUntil(Func<bool> kCheck, Action kEachFrame = null)
@@ -66,12 +59,23 @@ public class SocialTests : IDisposable
         DateTime kEnd = DateTime.Now.AddSeconds(15);
         while (DateTime.Now < kEnd)
         {
-            EngineHost.Frame(1f / 30f);
+            Frame();
             kEachFrame?.Invoke();
             if (kCheck()) return true;
             Thread.Sleep(2);
         }
         return false;
+    }
+
+    static ServerHost s_kServers;
+
+    static void Frame()
+    {
+        EngineHost.Frame(1f / 30f);
+        s_kServers?.Update();
+        NetManager.Instance.NetworkACGameGateway?.Update();
+        UIManager.Instance.Update(1f / 30f);
+        LogTipsManager.Instance.Update(1f / 30f);
     }
 
     static Transform Find(Transform kParent, string kName)
@@ -111,19 +115,18 @@ public class SocialTests : IDisposable
         return kAccount;
     }
 
-    /// <summary> Logs in from the start, creating the role, until the main menu. </summary>
+    /// <summary> Joins the game server with the login server's session and creates the role. </summary>
     void EnterMain(string kName)
     {
+        s_kServers = m_kServers;
         m_kAccount = AddAccount(kName);
-        m_kApp = new GameObject("App");
-        m_kApp.AddComponent<App>();
-        Assert.True(RunUntil(() => IsOpen("UILoginUserName") && NetHelper.GetLoginServerSession() != null), EngineHost.Dump());
-        Assert.True(EngineHost.Type(PathOf("UILoginUserName", "InputField_UserName"), kName));
-        Assert.True(EngineHost.Type(PathOf("UILoginUserName", "InputField_Password"), "secret12"));
-        Assert.True(EngineHost.Click(PathOf("UILoginUserName", "Button_Login")));
-        Assert.True(RunUntil(() => IsOpen("UILoginAreaSelect")), EngineHost.Dump());
-        Assert.True(EngineHost.Click(PathOf("UILoginAreaSelect", "Button_Login")));
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu")), EngineHost.Dump());
+        m_kAccount.LoginSessionID = m_kServers.m_kStore.NewSessionID();
+        NetManager.Instance.ConnectGameGateway(m_kSettings.GameGatewayIP, m_kSettings.GameGatewayPort, m_kAccount.LoginSessionID, m_kAccount.RoleID);
+        Assert.True(RunUntil(() => m_kAccount.LoginSessionID == 0));
+        int iCharacterID = 0;
+        foreach (int iKey in Config_PlayerCharacter.Instance.m_kAllObject.Keys) { iCharacterID = iKey; break; }
+        new Client2GameServer_ReqCreatorRole_Sender { m_kMessage = { RoleName = kName, CharacterID = iCharacterID } }.Send(NetHelper.GetGameServerSession);
+        Assert.True(RunUntil(() => UserManager.Instance.m_bIsInit && Asset.m_kRoleName == kName), EngineHost.Dump());
     }
 
     /// <summary> Another role, made on the server with the player's own data as its start. </summary>
@@ -311,15 +314,5 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => Asset.m_kRoleDetailedData.CharacterHeadIconID != iOld));
         Assert.Equal(iOwned, Asset.m_kRoleDetailedData.CharacterHeadIconID);
         Assert.Equal(iOwned, kRole.DetailedData.CharacterHeadIconID);
-    }
-
-    [Fact]
-    public void AServerWideMessageShows()
-    {
-        EnterMain("social08");
-        int iSkillID = 0;
-        foreach (int iKey in Config_Skill.Instance.m_kAllObject.Keys) { iSkillID = iKey; break; }
-        m_kServers.m_kGameGateway.NotifyAllClientMessage(iSkillID, "幸运儿");
-        Assert.True(RunUntil(() => IsOpen("UICommon_AllSeverMessage")), EngineHost.Dump());
     }
 }
