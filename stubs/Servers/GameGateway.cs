@@ -52,6 +52,7 @@ namespace Servers
         public void Update()
         {
             m_kNetwork?.Update();
+            UpdateFights();
         }
 
         public void Stop()
@@ -173,6 +174,10 @@ namespace Servers
                         break;
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
+                    if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
+                    if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
             }
@@ -285,6 +290,7 @@ namespace Servers
                 LastLoginTime = kRole.LastLoginTime,
                 JiangHuSeasonIndex = kRole.DetailedData.JiangHuSeasonIndex,
             });
+            PassLoginDay(kSession, kRole);
             kRole.LastLoginTime = Tick;
             m_kStore.Save();
         }
