@@ -18,7 +18,7 @@ public class UISubMainChat_MiniChat : UISubBase
         base.Start(p);
         m_kParUi = (UIBase)p[0];
         m_kText_Chat = m_kRcScript.Get("Text_Chat").GetComponent<Text>();
-        m_kRcScript.Get("Button_Chat").GetComponent<Button>().onClick.AddListener(() => UIManager.Instance.CreateUI<UIMainChat>(UI_LAYOUT.Normal));
+        m_kRcScript.Get("Button_Chat").GetComponent<Button>().onClick.AddListener(() => UIManager.Instance.CreateSingleUI<UIMainChat>(UI_LAYOUT.Normal, 0L));
         EventLib.AddListener<ST_CHAT_MESSAGE_ITEM>(ChatAsset_Event.NotifyChatMessage, onEventCallBack_NotifyChatMessage);
         Refresh();
     }

@@ -40,6 +40,8 @@ public class SocialTests : IDisposable
         UserManager.Instance.Start();
         AssetItemManager.Instance.Start();
         LogTipsManager.Instance.Start();
+        AchievementManager.Instance.Start();
+        AssetDirtyManager.Instance.Start();
         MaskedWordHelper.Init();
         foreach (string kBundle in new[] { "uiprefab", "audio", "DynUI_Common", "DynUI_Utility" })
             BundleManager.Instance.LoadOneBundle(kBundle);
@@ -51,6 +53,7 @@ public class SocialTests : IDisposable
         s_kServers = null;
         NetManager.Instance.NetworkACGameGateway?.Dispose();
         NetManager.Instance.NetworkACGameGateway = null;
+        UIManager.Instance.TryClear();
         UnityEngine.Object.DestroyImmediate(m_kApp);
     }
 
@@ -181,7 +184,7 @@ public class SocialTests : IDisposable
     void OpenWorldChat()
     {
         UIMainChat._SelectChannel = CHAT_CHANNEL.CcWorld;
-        UIManager.Instance.CreateUI<UIMainChat>(UI_LAYOUT.Normal);
+        UIManager.Instance.CreateSingleUI<UIMainChat>(UI_LAYOUT.Normal, 0L);
         Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
     }
 
@@ -255,6 +258,8 @@ public class SocialTests : IDisposable
     {
         EnterMain("social05");
         long iGold = Asset.GetAssetItemCount(AssetItemsHelper.m_iGold);
+        Role kRole = m_kServers.m_kStore.GetRole(m_kAccount.RoleID);
+        long iServerGold = AssetOf(kRole).GetAssetItemCount(AssetItemsHelper.m_iGold);
         ST_EMAIL_ITEM kMail = new ST_EMAIL_ITEM { Title = "补偿", Content = "金币一百", EmailType = EMAIL_TYPE.EtSystem };
         kMail.RewardItemMap.Add(AssetItemsHelper.m_iGold, 100);
         m_kServers.m_kGameGateway.SendEmail(m_kAccount.RoleID, kMail);
@@ -268,9 +273,8 @@ public class SocialTests : IDisposable
         new Client2GameServer_ReqDeleteEmail_Sender { m_kMessage = { EmailIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Asset.m_kRoleDetailedData.EmailItemList.Count == 0));
 
-        Role kRole = m_kServers.m_kStore.GetRole(m_kAccount.RoleID);
         Assert.Empty(kRole.DetailedData.EmailItemList);
-        Assert.Equal(iGold + 100, AssetOf(kRole).GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iServerGold + 100, AssetOf(kRole).GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
     static UserAsset AssetOf(Role kRole)
