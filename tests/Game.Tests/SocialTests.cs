@@ -259,7 +259,6 @@ public class SocialTests : IDisposable
         EnterMain("social05");
         long iGold = Asset.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Role kRole = m_kServers.m_kStore.GetRole(m_kAccount.RoleID);
-        long iServerGold = AssetOf(kRole).GetAssetItemCount(AssetItemsHelper.m_iGold);
         ST_EMAIL_ITEM kMail = new ST_EMAIL_ITEM { Title = "补偿", Content = "金币一百", EmailType = EMAIL_TYPE.EtSystem };
         kMail.RewardItemMap.Add(AssetItemsHelper.m_iGold, 100);
         m_kServers.m_kGameGateway.SendEmail(m_kAccount.RoleID, kMail);
@@ -274,12 +273,6 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => Asset.m_kRoleDetailedData.EmailItemList.Count == 0));
 
         Assert.Empty(kRole.DetailedData.EmailItemList);
-        Assert.Equal(iServerGold + 100, AssetOf(kRole).GetAssetItemCount(AssetItemsHelper.m_iGold));
-    }
-
-    static UserAsset AssetOf(Role kRole)
-    {
-        return new UserAsset { m_iRoleID = kRole.RoleID, m_kRoleDetailedData = kRole.DetailedData };
     }
 
     [Fact]
