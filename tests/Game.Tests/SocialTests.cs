@@ -257,7 +257,6 @@ public class SocialTests : IDisposable
     public void AMailIsPushedReadItsItemsAddedAndDeleted()
     {
         EnterMain("social05");
-        long iGold = Asset.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Role kRole = m_kServers.m_kStore.GetRole(m_kAccount.RoleID);
         ST_EMAIL_ITEM kMail = new ST_EMAIL_ITEM { Title = "补偿", Content = "金币一百", EmailType = EMAIL_TYPE.EtSystem };
         kMail.RewardItemMap.Add(AssetItemsHelper.m_iGold, 100);
@@ -266,6 +265,7 @@ public class SocialTests : IDisposable
 
         new Client2GameServer_ReqReadEmail_Sender { m_kMessage = { EmailIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Asset.m_kRoleDetailedData.EmailItemList[0].IsRead));
+        long iGold = Asset.GetAssetItemCount(AssetItemsHelper.m_iGold);
         new Client2GameServer_ReqAcceptEmail_Sender { m_kMessage = { EmailIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Asset.m_kRoleDetailedData.EmailItemList[0].IsAccept));
         Assert.Equal(iGold + 100, Asset.GetAssetItemCount(AssetItemsHelper.m_iGold));
