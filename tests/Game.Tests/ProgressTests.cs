@@ -69,6 +69,7 @@ public class ProgressTests : IDisposable
         {
             m_kServers.m_kGameGateway.Update();
             NetManager.Instance.NetworkACGameGateway?.Update();
+            EngineHost.Frame(1f / 30f);
             if (kCheck()) return true;
             Thread.Sleep(2);
         }
@@ -170,7 +171,7 @@ public class ProgressTests : IDisposable
         new Client2GameServer_ReqWinFirstRank_Sender().Send(NetHelper.GetGameServerSession());
         Assert.True(RunUntil(() => kList != null));
         EventLib.RemoveListener(UIMainRankList_Event.RltWinFirstRank, kListener);
-        Assert.Contains(kList, r => r.BaseInfo.RoleID == m_kAccount.RoleID && r.BaseInfo.Name == "侠客");
+        Assert.Contains(kList, r => r.BaseInfo.RoleID == m_kAccount.RoleID && r.BaseInfo.Name == ServerRole.RoleName);
     }
 
     [Fact]
@@ -199,16 +200,24 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
-    public void AFreeBiographyUnlocksWithItsReward()
+    public void ABiographyUnlocksFromItsListAndItsStoryPlaysToTheEnd()
     {
-        // 1001 costs nothing and gives 500 of asset 101.
+        // 1001, the first chapter of 侠客传, costs nothing and gives 500 of asset 101.
         long iBefore = Count(ClientRole, 101);
-        new Client2GameServer_ReqUnLockBiographies_Sender { m_kMessage = { ConfigID = 1001 } }.Send(NetHelper.GetGameServerSession());
+        var kChapters = new List<Config_Biographies_Object> { Config_Biographies.Instance.Get(1001), Config_Biographies.Instance.Get(1002) };
+        UIMainBiography_Detail kList = UIManager.Instance.CreateUI<UIMainBiography_Detail>(UI_LAYOUT.Normal);
+        kList.Init(kChapters);
+        Transform kRow = kList.RC.Get("Content").transform.GetChild(0);
+        kRow.GetComponent<ReferenceCollector>().Get("Button_Lock").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.True(RunUntil(() => ClientRole.UnLockBiographiesList.Contains(1001)));
         Assert.Equal(iBefore + 500, Count(ClientRole, 101));
         Assert.Contains(1001, ServerRole.DetailedData.UnLockBiographiesList);
 
-        // 1002's price is more than the role has.
+        // The story is written out until the whole of it shows.
+        kRow.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("\"" + kChapters[0].kContent + "\"")), EngineHost.Dump());
+
+        // 1002's price is more than the role has: the server refuses it.
         new Client2GameServer_ReqUnLockBiographies_Sender { m_kMessage = { ConfigID = 1002, AssetID = 101 } }.Send(NetHelper.GetGameServerSession());
         RunAWhile();
         Assert.DoesNotContain(1002, ServerRole.DetailedData.UnLockBiographiesList);
