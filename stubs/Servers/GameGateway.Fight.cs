@@ -149,7 +149,7 @@ namespace Servers
             Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(kReq.BattleID);
             UserAsset kUserAsset = GetUserAsset(kSession);
             if (kField == null || kUserAsset == null || m_kRoleFightDict.ContainsKey(kSession.UID)
-                || kField.kFightNPCList == null || kField.iRoleCount - 1 > kField.kFightNPCList.Count)
+                || kField.kFightNPCList == null || kField.iRoleCount > kField.kFightNPCList.Count)
             {
                 Refuse(kSession);
                 return;
@@ -173,13 +173,16 @@ namespace Servers
             kPlayer.BaseInfo.Exp = kUserAsset.m_kRoleDetailedData.Exp;
             kPlayer.BaseInfo.RankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
             kPlayer.BaseInfo.EloScroe = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe;
+            kPlayer.BaseInfo.CharSkinID = kUserAsset.m_kRoleDetailedData.GetUseSkinID();
             kPlayer.IsAutoLineup = kUserAsset.m_kRoleDetailedData.UserSetting?.IsAutoLineUp ?? false;
             if (SkillItemsHelper.TryGetRoleSkillRoleMaxProp(kUserAsset, out var kSkillDict))
                 kPlayer.SkillItemList.Add(kSkillDict.Values);
             kPlayer.RoleType = FIGHT_ROLE_TYPE.FrtFighter;
             kMessage.FightRoleList.Add(kPlayer);
 
+            // Role ids are unique in a fight: an NPC whose id is the player's stays out.
             List<int> kNPCIDList = new List<int>(kField.kFightNPCList);
+            kNPCIDList.Remove((int)kUserAsset.m_iRoleID);
             while (kMessage.FightRoleList.Count < kField.iRoleCount)
             {
                 int iIndex = kRandom.Next(0, kNPCIDList.Count);
