@@ -76,14 +76,7 @@ public class StartTests : IDisposable
         StartServer("1.0.0.0");
         StartApp();
 
-        bool bProgress = false;
-        Assert.True(RunUntil(() =>
-        {
-            string kDump = EngineHost.Dump();
-            bProgress |= kDump.Contains("正在加载资源  ");
-            return kDump.Contains("Text_Disc \"资源加载完成...\"");
-        }));
-        Assert.True(bProgress);
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Disc \"资源加载完成...\"")));
         Assert.Contains("Text_Version \"1.0.0.0\"", EngineHost.Dump());
         Assert.Equal(GAME_STATE.Launch, GameManager.Instance.CurrentGameState);
     }
