@@ -285,8 +285,13 @@ namespace Servers
                 Seed = kRole.Seed,
                 Tick = Tick,
                 LastLoginTime = kRole.LastLoginTime,
-                JiangHuSeasonIndex = kRole.DetailedData.JiangHuSeasonIndex,
+                JiangHuSeasonIndex = m_iJiangHuSeasonIndex,
             });
+            // The server's copy of the role runs the day and season checks the client runs on this message.
+            UserAsset kUserAsset = GetUserAsset(kSession);
+            kUserAsset.m_iNextLogicDayTick = TimerManager.Instance.GetLastLoginNextLogicTick(kRole.LastLoginTime);
+            kUserAsset.CheckUpdateLogicDayTick(Tick);
+            kUserAsset.CheckJiangHuSeasonAdd(m_iJiangHuSeasonIndex);
             kRole.LastLoginTime = Tick;
             m_kStore.Save();
         }
