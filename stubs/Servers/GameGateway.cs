@@ -52,6 +52,7 @@ namespace Servers
         public void Update()
         {
             m_kNetwork?.Update();
+            UpdateFights();
         }
 
         public void Stop()
@@ -173,6 +174,8 @@ namespace Servers
                         break;
                     if (OnReceiveCollection(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
+                    if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
                     if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
@@ -287,11 +290,9 @@ namespace Servers
                 LastLoginTime = kRole.LastLoginTime,
                 JiangHuSeasonIndex = m_iJiangHuSeasonIndex,
             });
-            // The server's copy of the role runs the day and season checks the client runs on this message.
-            UserAsset kUserAsset = GetUserAsset(kSession);
-            kUserAsset.m_iNextLogicDayTick = TimerManager.Instance.GetLastLoginNextLogicTick(kRole.LastLoginTime);
-            kUserAsset.CheckUpdateLogicDayTick(Tick);
-            kUserAsset.CheckJiangHuSeasonAdd(m_iJiangHuSeasonIndex);
+            PassLoginDay(kSession, kRole);
+            // The server's copy of the role is taken into the season, as the client's is on this message.
+            GetUserAsset(kSession)?.CheckJiangHuSeasonAdd(m_iJiangHuSeasonIndex);
             kRole.LastLoginTime = Tick;
             m_kStore.Save();
         }
