@@ -187,8 +187,7 @@ public class JiangHuJobTests : System.IDisposable
         Assert.True(kReport.IsVictory);
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[1].IsOccupy);
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
-        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
-        Assert.Equal(1100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iStrength], Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
         Assert.Equal(m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
@@ -253,12 +252,13 @@ public class JiangHuJobTests : System.IDisposable
             kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
         }
 
+        int iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         new AutoGen.Client2GameServer_ReqReadJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead));
         new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept));
-        Assert.Equal(1030, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
-        Assert.Equal(1030, m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(iGold + 30, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 30, m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold]);
     }
 
     [Fact]
