@@ -252,7 +252,7 @@ public class JiangHuJobTests : System.IDisposable
             kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
         }
 
-        int iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         new AutoGen.Client2GameServer_ReqReadJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
         Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead));
         new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
