@@ -34,17 +34,19 @@ namespace UnityEngine
         internal struct Scope : IDisposable
         {
             bool m_bSet;
+            SynchronizationContext m_kOld;
 
             internal static Scope Enter()
             {
-                if (SynchronizationContext.Current != null) return new Scope();
+                SynchronizationContext kOld = SynchronizationContext.Current;
+                if (kOld == Instance) return new Scope();
                 SetSynchronizationContext(Instance);
-                return new Scope { m_bSet = true };
+                return new Scope { m_bSet = true, m_kOld = kOld };
             }
 
             public void Dispose()
             {
-                if (m_bSet && SynchronizationContext.Current == Instance) SetSynchronizationContext(null);
+                if (m_bSet && SynchronizationContext.Current == Instance) SetSynchronizationContext(m_kOld);
             }
         }
     }
