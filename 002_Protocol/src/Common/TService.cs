@@ -43,7 +43,10 @@ namespace Common
 
         public override void Dispose()
         {
-            foreach (TChannel channel in idChannels.Values.ToArray())
+            TChannel[] kChannels;
+            // Channels are added from the accept and connect continuations, which may run on pool threads.
+            lock (idChannels) kChannels = idChannels.Values.ToArray();
+            foreach (TChannel channel in kChannels)
             {
                 channel.Dispose();
             }
@@ -91,7 +94,7 @@ namespace Common
             }
 
             TChannel channel = new TChannel(tcpClient, this);
-            this.idChannels[channel.Id] = channel;
+            lock (this.idChannels) this.idChannels[channel.Id] = channel;
 
             return channel;
         }
@@ -107,7 +110,7 @@ namespace Common
                 await tcpClient.ConnectAsync(ipEndPoint.Address, ipEndPoint.Port);
 
                 TChannel channel = new TChannel(tcpClient, ipEndPoint, this);
-                this.idChannels[channel.Id] = channel;
+                lock (this.idChannels) this.idChannels[channel.Id] = channel;
                 return channel;
             }
             catch (Exception exception)
@@ -132,7 +135,7 @@ namespace Common
                 return;
             }
 
-            this.idChannels.Remove(id);
+            lock (this.idChannels) this.idChannels.Remove(id);
             channel.Dispose();
         }
 
