@@ -1,4 +1,4 @@
-// Stand-in servers for the game client: runs ServerHost until "quit" on standard input or the
+// Stand-in servers for the game client (usage: Servers [data file]): runs ServerHost until "quit" on standard input or the
 // process is stopped.
 using System;
 using System.Threading;
@@ -13,7 +13,11 @@ namespace Servers
             OneThreadSynchronizationContext kContext = new OneThreadSynchronizationContext();
             SynchronizationContext.SetSynchronizationContext(kContext);
 
-            ServerHost kHost = new ServerHost(ServerSettings.Load());
+            ServerSettings kSettings = ServerSettings.Load();
+            // A data file named on the command line takes the place of the settings' one.
+            if (args.Length > 0)
+                kSettings.DataFile = System.IO.Path.GetFullPath(args[0]);
+            ServerHost kHost = new ServerHost(kSettings);
             kHost.Start();
             Console.WriteLine($"servers: login {NetWorkConfig.PublishDataItem.LoginGatewayIP}:{NetWorkConfig.PublishDataItem.LoginGatewayPort}, game {kHost.m_kSettings.GameGatewayIP}:{kHost.m_kSettings.GameGatewayPort}, resources {NetWorkConfig.ServerVersionUrl}");
 

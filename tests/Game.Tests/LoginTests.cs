@@ -6,6 +6,7 @@ using Protocol;
 using Servers;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 /// <summary>
 /// The login jobs from the start, through the login screens, against the stand-in servers run in
@@ -39,18 +40,15 @@ public class LoginTests : IDisposable
         }
     }
 
-    readonly string m_kFolder;
     readonly ServerSettings m_kSettings;
     ServerHost m_kServers;
     readonly ServerRunner m_kRunner;
-    GameObject m_kApp;
+    readonly GameSession m_kGame = new GameSession();
 
     public LoginTests()
     {
-        m_kFolder = Path.Combine(Path.GetTempPath(), "LoginTests_" + Guid.NewGuid().ToString("N"));
-        EngineHost.DataFolder = m_kFolder;
         m_kSettings = ServerSettings.Load();
-        m_kSettings.DataFile = Path.Combine(m_kFolder, "accounts.json");
+        m_kSettings.DataFile = Path.Combine(EngineHost.DataFolder, "accounts.json");
         m_kServers = new ServerHost(m_kSettings);
         m_kRunner = new GameObject("Servers").AddComponent<ServerRunner>();
         m_kRunner.m_kHost = m_kServers;
@@ -60,96 +58,14 @@ public class LoginTests : IDisposable
     {
         m_kServers.Stop();
         UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
-        GameManager.Instance.End();
-        NetManager.Instance.End();
-        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        // The screens went with the App object; the UI manager and NetManager, which outlive it,
-        // see them as destroyed.
-        foreach (UIBase kUI in UIManager.Instance.UIDict.Values)
-            kUI.m_bDestory = true;
-        UIManager.Instance.UIDict.Clear();
+        m_kGame.Dispose();
     }
 
     void StartApp()
     {
         // One frame first, so the servers listen before the game asks for the version.
         Frame(1f / 30f);
-        m_kApp = new GameObject("App");
-        m_kApp.AddComponent<App>();
-    }
-
-    /// <summary>
-    /// One frame as the engine runs it: with no context of the test runner's, so that what the
-    /// scripts await resumes on the frame loop (the engine's own context).
-    /// </summary>
-    static void Frame(float kDelta)
-    {
-        SynchronizationContext.SetSynchronizationContext(null);
-        EngineHost.Frame(kDelta);
-    }
-
-    /// <summary> Runs frames of kDelta seconds until the check passes; false after 15 s. </summary>
-    static bool RunUntil(Func<bool> kCheck, float kDelta = 1f / 30f)
-    {
-        DateTime kEnd = DateTime.Now.AddSeconds(15);
-        while (DateTime.Now < kEnd)
-        {
-            Frame(kDelta);
-            if (kCheck()) return true;
-            Thread.Sleep(2);
-        }
-        return false;
-    }
-
-    static void RunFrames(int iCount, float kDelta = 1f / 30f)
-    {
-        for (int i = 0; i < iCount; i++)
-        {
-            Frame(kDelta);
-            Thread.Sleep(2);
-        }
-    }
-
-    /// <summary> The scene path of kChild inside the open screen kUI, or null. </summary>
-    static string PathOf(string kUI, string kChild)
-    {
-        Transform kScreen = Find(GameObject.Find("App/Canvas").transform, kUI);
-        Transform kTarget = kScreen == null ? null : Find(kScreen, kChild);
-        if (kTarget == null) return null;
-        string kPath = kTarget.name;
-        for (Transform t = kTarget.parent; t != null; t = t.parent)
-            kPath = t.name + "/" + kPath;
-        return kPath;
-    }
-
-    static Transform Find(Transform kParent, string kName)
-    {
-        for (int i = 0; i < kParent.childCount; i++)
-        {
-            Transform kChild = kParent.GetChild(i);
-            if (!kChild.gameObject.activeInHierarchy) continue;
-            if (kChild.name == kName) return kChild;
-            Transform kFound = Find(kChild, kName);
-            if (kFound != null) return kFound;
-        }
-        return null;
-    }
-
-    static bool IsOpen(string kUI)
-    {
-        return Find(GameObject.Find("App/Canvas").transform, kUI) != null;
-    }
-
-    static void Type(string kUI, string kChild, string kText)
-    {
-        SynchronizationContext.SetSynchronizationContext(null);
-        Assert.True(EngineHost.Type(PathOf(kUI, kChild), kText), kUI + "/" + kChild);
-    }
-
-    static void Click(string kUI, string kChild)
-    {
-        SynchronizationContext.SetSynchronizationContext(null);
-        Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
+        m_kGame.StartApp();
     }
 
     /// <summary> Starts the game and waits for the login screen's name and password form. </summary>
@@ -275,10 +191,13 @@ public class LoginTests : IDisposable
     [Fact]
     public void FirstLoginCreatesTheRoleAndOpensTheMainState()
     {
-        Account kAccount = AddAccount("player04", "secret12");
-        EnterMain("player04", "secret12");
+        // Here the servers run as their own process, as they are deployed.
+        m_kServers.Stop();
+        m_kRunner.m_kHost = null;
+        m_kGame.EnterMain("player04", "secret12");
 
-        Role kRole = m_kServers.m_kStore.GetRole(kAccount.RoleID);
+        Account kAccount = m_kGame.Store.GetAccount("player04");
+        Role kRole = m_kGame.Store.GetRole(kAccount.RoleID);
         Assert.NotNull(kRole);
         Assert.Equal(kAccount.RoleID, UserManager.Instance.RoleLogicID);
         Assert.Equal(kRole.DetailedData.CharacterID, UserManager.Instance.CharacterID);
