@@ -1,6 +1,7 @@
 // Stand-in for the game server's social part: world chat relayed to every online role, private
-// chat and friend requests between roles, mail, looking roles up, head icon, frame and name, and
-// the server-wide notices. Each request is checked and applied with the game's own helpers on the
+// chat and friend requests between roles, mail (between roles, and from the backstage), looking
+// roles up, head icon, frame and name, and the server-wide notice of a role that gained a top
+// card. Each request is checked and applied with the game's own helpers on the
 // server's copy of each role, and answered with the reply the client's handler reads.
 using System.Collections.Generic;
 using AutoGen;
@@ -16,6 +17,32 @@ namespace Servers
         const int RecommendCount = 5;
 
         bool m_bMaskInit;
+
+        /// <summary> The session whose request is being handled: a card it gains is announced in its role's name. </summary>
+        Session m_kRequestSession;
+        bool m_bListenCards;
+
+        /// <summary> Called as each request comes in, before it is handled. </summary>
+        void BeginRequest(Session kSession)
+        {
+            if (!m_bListenCards)
+            {
+                EventLib.AddListener<int>(UserHelper_Event.GetSkillAssetItem, OnGetSkillAssetItem);
+                m_bListenCards = true;
+            }
+            m_kRequestSession = kSession;
+        }
+
+        /// <summary> A role that gains an orange card (a draw, a backstage mail) is announced to every online role. </summary>
+        void OnGetSkillAssetItem(int iConfigID)
+        {
+            Config_Skill_Object kSkill = Config_Skill.Instance.Get(iConfigID);
+            if (kSkill == null || kSkill.iQuality < (int)FIGHT_SKILL_QUALITY.Orange || kSkill.IsWoodSkillCard() || m_kRequestSession == null)
+                return;
+            UserAsset kUserAsset = GetUserAsset(m_kRequestSession);
+            if (kUserAsset != null)
+                NotifyAllClientMessage(iConfigID, kUserAsset.m_kRoleName);
+        }
 
         /// <summary> Chat content as the client masks it, unless the sender asks it kept. </summary>
         string MaskContent(string kContent, bool bIgnoreMask)
@@ -84,6 +111,9 @@ namespace Servers
                         MessageID.GameServer_2_Client_RltReadPrivateChatMessage, new MG_CG_RLT_READ_PRIVATE_CHAT_MESSAGE { TargetID = kReq.TargetID });
                     return true;
                 }
+                case MessageID.Client_2_GameServer_ReqSendEmail:
+                    SendRoleEmail(kSession, MG_CG_REQ_SEND_EMAIL.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
                 case MessageID.Client_2_GameServer_ReqReadEmail:
                 {
                     var kReq = MG_CG_REQ_READ_EMAIL.Parser.ParseFrom(kBytes, iOffset, iCount);
@@ -346,6 +376,41 @@ namespace Servers
                 RoleName = kReq.RoleName,
                 IsFree = kReq.IsFree,
             });
+        }
+
+        /// <summary>
+        /// A role's mail to another role: the items it carries leave the sender, who must have them,
+        /// and the mail goes into the receiver's box as a friend mail.
+        /// </summary>
+        void SendRoleEmail(Session kSession, MG_CG_REQ_SEND_EMAIL kReq)
+        {
+            UserAsset kSender = GetUserAsset(kSession);
+            UserAsset kReceiver = kReq.ReceviedID == kSession.UID ? null : GetRoleAsset(kReq.ReceviedID);
+            bool bEnough = kSender != null;
+            foreach (KeyValuePair<int, int> kPair in kReq.RewardItemMap)
+                bEnough = bEnough && kPair.Value > 0 && AssetItemsHelper.CheckAssetItemIsEnough(kSender, kPair.Key, kPair.Value);
+            if (kReceiver == null || !bEnough)
+            {
+                Refuse(kSession);
+                return;
+            }
+            foreach (KeyValuePair<int, int> kPair in kReq.RewardItemMap)
+                AssetItemsHelper.ExcuteReduceAssetItem(kSender, kPair.Key, kPair.Value);
+
+            ST_EMAIL_ITEM kEmail = new ST_EMAIL_ITEM
+            {
+                SenderID = kSender.m_iRoleID,
+                SenderName = kSender.m_kRoleName,
+                Title = kReq.Title,
+                Content = kReq.Content,
+                EmailType = EMAIL_TYPE.EtFriend,
+            };
+            kEmail.RewardItemMap.Add(kReq.RewardItemMap);
+            SendEmail(kReceiver.m_iRoleID, kEmail);
+
+            MG_CG_RLT_SEND_EMAIL kRlt = new MG_CG_RLT_SEND_EMAIL();
+            kRlt.RewardItemMap.Add(kReq.RewardItemMap);
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltSendEmail, kRlt);
         }
 
         /// <summary> Puts a mail into a role's box, and pushes it if the role is online. </summary>

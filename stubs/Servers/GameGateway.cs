@@ -77,6 +77,7 @@ namespace Servers
         async Task OnReceive(Session kSession, AppType kFrom, AppType kTo, short kOpCode, byte[] kBytes, int iOffset, int iCount)
         {
             await Task.CompletedTask;
+            BeginRequest(kSession);
             switch ((MessageID)(ushort)kOpCode)
             {
                 case MessageID.Client_2_GameServer_ReqLogin:

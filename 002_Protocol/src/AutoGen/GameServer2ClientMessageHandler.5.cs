@@ -86,7 +86,7 @@ namespace AutoGen
                 // shows the tip.
                 foreach (var kPair in m_kMessage.RewardItemMap)
                 {
-                    AssetItemsHelper.ExcuteReduceAssetItem(UserManager.Instance.m_kUserAsset, kPair.Key, kPair.Key, true);
+                    AssetItemsHelper.ExcuteReduceAssetItem(UserManager.Instance.m_kUserAsset, kPair.Key, kPair.Value, true);
                 }
                 
                 // The sent tip is shown whether or not the map had any entries.
