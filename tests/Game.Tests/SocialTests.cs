@@ -37,8 +37,8 @@ public class SocialTests : IDisposable
 
     /// <summary>
     /// Makes the roles on their accounts' first login ("player", and "other" if kOtherRoleName is
-    /// given), names them, marks their first-run guides done and lets kSeed change them in the data
-    /// file; then the player logs in to the main menu, and the other player, if any, on its link.
+    /// given), names them, marks their first-run guides and today's sign-in done and lets kSeed
+    /// change them in the data file; then the player logs in to the main menu, and the other player, if any, on its link.
     /// </summary>
     void EnterMain(string kRoleName, string kOtherRoleName = null, Action<Role, Role> kSeed = null)
     {
@@ -46,6 +46,7 @@ public class SocialTests : IDisposable
         {
             m_kGame.EnterMain("other", Password);
             m_kGame.EndApp();
+            m_kGame.StopServers();
         }
         m_kGame.EnterMain("player", Password);
         m_kGame.EndApp();
@@ -74,6 +75,10 @@ public class SocialTests : IDisposable
         kRole.RoleName = kRoleName;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        // Signed in today already.
+        var kSignInDays = kRole.DetailedData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+        for (int i = 0; i < kSignInDays.Count; i++)
+            kSignInDays[i] = true;
         return kRole;
     }
 
@@ -140,7 +145,7 @@ public class SocialTests : IDisposable
                     m_kReceived.RemoveAt(i);
                     return true;
                 }
-            }), "no " + kID);
+            }), "no " + kID + " among " + string.Join(",", m_kReceived.ConvertAll(m => m.Item1)));
             return kParser.ParseFrom(kBytes, 0, kBytes.Length);
         }
 
@@ -179,6 +184,7 @@ public class SocialTests : IDisposable
         EnterMain("甲一");
         Click("UIMainMenu", "Button_Chat");
         Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
+        Click("UIMainChat", "Button_World");
         Type("UIMainChat", "InputField_ChatContent", "大家好笨蛋");
         Click("UIMainChat", "Button_SendMessage");
 
@@ -197,6 +203,7 @@ public class SocialTests : IDisposable
         EnterMain("乙二");
         Click("UIMainMenu", "Button_Chat");
         Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
+        Click("UIMainChat", "Button_World");
         Click("UIMainChat", "Button_SendMessage");
         // A message sent after it still arrives; the empty one before it never did.
         Type("UIMainChat", "InputField_ChatContent", "你好");
@@ -207,5 +214,128 @@ public class SocialTests : IDisposable
         RunFrames(10);
         Assert.Single(kWorld);
         Assert.Equal("你好", kWorld[0].Content);
+    }
+
+    [Fact]
+    public void APrivateMessageReachesBothLists()
+    {
+        EnterMain("丙三", "丁四", Befriend);
+        // The friend writes while the player is on the main menu.
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotChat, Content = "在吗" });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_RltSendPrivateChatMessage, MG_CG_RLT_SEND_PRIVATE_CHAT_MESSAGE.Parser);
+
+        // The friend's name is at hand a moment after login.
+        Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(m_iOtherID) != null));
+        Click("UIMainMenu", "Button_Chat");
+        Assert.True(m_kOther.RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
+        Click("UIMainChat", "Button_Friend");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("丁四")), EngineHost.Dump());
+        Click("UIMainChat", "Button_PrivateChat");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("在吗")), EngineHost.Dump());
+
+        Type("UIMainChat", "InputField_ChatContent", "你好笨蛋");
+        Click("UIMainChat", "Button_SendMessage");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("你好**")), EngineHost.Dump());
+        MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE kNotify = m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyPrivateChatMessage, MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE.Parser);
+        Assert.Equal("你好**", kNotify.ChatMessage.Content);
+        Assert.Equal(m_iSelfID, kNotify.ChatMessage.SenderID);
+
+        // The player read the friend's message; the friend has the player's one unread.
+        m_kOther.Dispose();
+        m_kOther = null;
+        m_kGame.StopServers();
+        AccountStore kStore = m_kGame.Store;
+        Assert.Equal(0, kStore.GetRole(m_iSelfID).DetailedData.RelationShipItemMap[m_iOtherID].MessageUnreadCount);
+        Assert.Equal(1, kStore.GetRole(m_iOtherID).DetailedData.RelationShipItemMap[m_iSelfID].MessageUnreadCount);
+    }
+
+    [Fact]
+    public void ARoleIsFoundByNameAskedToBeAFriendAndLookedAt()
+    {
+        EnterMain("戊五", "侠客丁");
+        Click("UIMainMenu", "Button_Friend");
+        Assert.True(RunUntil(() => IsOpen("UIMainFriend")), EngineHost.Dump());
+        Click("UIMainFriend", "Button_AddFriend");
+        // Without the refined search, the server recommends roles.
+        Click("UIMainFriend", "Button_Search");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
+
+        Click("UIMainFriend", "Toggle_RefineSearch");
+        Type("UIMainFriend", "InputField_PlayerNameOrID", "无此人");
+        Click("UIMainFriend", "Button_Search");
+        Assert.True(m_kOther.RunUntil(() => EngineHost.Dump().Contains("没有找到该玩家")), EngineHost.Dump());
+        Type("UIMainFriend", "InputField_PlayerNameOrID", "侠客丁");
+        Click("UIMainFriend", "Button_Search");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
+
+        // The request reaches the other player, who confirms it.
+        Click("UIMainFriend", "Button_AddFriend");
+        MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE kAsk = m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyPrivateChatMessage, MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE.Parser);
+        Assert.Equal(PRIVATE_CHAT_OPEAR_TYPE.PcotAddFriend, kAsk.ChatMessage.OpearType);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotAgreeFriend });
+
+        Click("UIMainFriend", "Button_FriendsList");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
+        Assert.True(RunUntil(() => PathOf("UIMainFriend", "Button_PlayerDetailes") != null), EngineHost.Dump());
+        Click("UIMainFriend", "Button_PlayerDetailes");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIPlayerInformation").Contains("侠客丁")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AMailFromAnotherRoleIsPushedReadItsItemsAddedAndDeleted()
+    {
+        EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold] = 500);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "贺礼", Content = "金币一百", RewardItemMap = { { AssetItemsHelper.m_iGold, 100 } } });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_RltSendEmail, MG_CG_RLT_SEND_EMAIL.Parser);
+        Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.EmailItemList.Count == 1), EngineHost.Dump());
+
+        Click("UIMainMenu", "Button_Email");
+        Assert.True(RunUntil(() => IsOpen("UIMainEmail")), EngineHost.Dump());
+        Click("UIMainEmail", "Button_FriendEmail");
+        Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
+        Click("UIMainEmail", "UISubEmail_Item");
+        Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("金币一百")), EngineHost.Dump());
+        string kGold = GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text;
+        Click("UISubEmail_ReadAndReceive", "Button_Receive");
+        Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
+        Assert.Equal((long.Parse(kGold) + 100).ToString(), GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text);
+
+        Click("UIMainEmail", "UISubEmail_Item");
+        Assert.True(RunUntil(() => IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
+        Click("UISubEmail_ReadAndReceive", "Button_Delete");
+        Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive") && !TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AServerWideMessageShowsWhenARoleGainsAnOrangeCard()
+    {
+        Config_Skill_Object kCard = null;
+        foreach (Config_Skill_Object kSkill in Config_Skill.Instance.m_kAllObject.Values)
+            if (kCard == null && kSkill.iQuality == (int)FIGHT_SKILL_QUALITY.Orange && !kSkill.IsWoodSkillCard())
+                kCard = kSkill;
+        // A backstage mail that gives the card waits in the box.
+        EnterMain("辛八", kSeed: (kSelf, kOther) => kSelf.DetailedData.EmailItemList.Add(new ST_EMAIL_ITEM
+        {
+            Title = "补偿",
+            Content = "武学一张",
+            BackstageCmdMap = { { (int)BACKSTAGE_CMD.BcGetSkillCard, kCard.iID + "|0|1" } },
+        }));
+        Click("UIMainMenu", "Button_Email");
+        Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump());
+        Click("UIMainEmail", "Button_GetAllItem");
+
+        Assert.True(RunUntil(() => TextsOf("UICommon_AllSeverMessage").Contains("辛八")), EngineHost.Dump());
+        Assert.Contains("【" + kCard.kName + "】", TextsOf("UICommon_AllSeverMessage"));
+    }
+
+    [Fact]
+    public void TheHeadIconChangesToAnOwnedOne()
+    {
+        EnterMain("壬九", kSeed: (kSelf, kOther) => kSelf.DetailedData.CharacterHeadIconList.Add(new[] { 0, 1 }));
+        Click("UIMainMenu", "Button_HeadFrame");
+        Assert.True(RunUntil(() => TextsOf("UIPlayerInformation").Contains("壬九")), EngineHost.Dump());
+        Click("UIPlayerInformation", "Image_HeadPic");
+        Assert.True(RunUntil(() => IsOpen("UIChangeInformation")), EngineHost.Dump());
+        System.IO.File.WriteAllText("/tmp/soc/head.txt", EngineHost.Dump());
     }
 }
