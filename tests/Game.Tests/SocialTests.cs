@@ -89,6 +89,18 @@ public class SocialTests : IDisposable
         kOther.DetailedData.RelationShipItemMap.Add(kSelf.RoleID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
     }
 
+    /// <summary> Clicks kChild of the open screen kUI once the screen takes input (one just opened may wait a moment). </summary>
+    static void Press(string kUI, string kChild)
+    {
+        Assert.True(RunUntil(() => EngineHost.Click(PathOf(kUI, kChild))), kUI + "/" + kChild + "\n" + EngineHost.Dump());
+    }
+
+    /// <summary> Types into kChild of the open screen kUI once it takes input. </summary>
+    static void Enter(string kUI, string kChild, string kText)
+    {
+        Assert.True(RunUntil(() => EngineHost.Type(PathOf(kUI, kChild), kText)), kUI + "/" + kChild + "\n" + EngineHost.Dump());
+    }
+
     /// <summary> The texts shown in the open screen kUI, or "" if it is not open. </summary>
     static string TextsOf(string kUI)
     {
@@ -182,17 +194,17 @@ public class SocialTests : IDisposable
     public void AWorldChatMessageGoesOutMaskedAndComesBackInTheList()
     {
         EnterMain("甲一");
-        Click("UIMainMenu", "Button_Chat");
+        Press("UIMainMenu", "Button_Chat");
         Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
-        Click("UIMainChat", "Button_World");
-        Type("UIMainChat", "InputField_ChatContent", "大家好笨蛋");
-        Click("UIMainChat", "Button_SendMessage");
+        Press("UIMainChat", "Button_World");
+        Enter("UIMainChat", "InputField_ChatContent", "大家好笨蛋");
+        Press("UIMainChat", "Button_SendMessage");
 
         Assert.True(RunUntil(() => TextsOf("UIMainChat").Contains("大家好**")), EngineHost.Dump());
         Assert.DoesNotContain("笨蛋", TextsOf("UIMainChat"));
         Assert.Equal("", GameObject.Find(PathOf("UIMainChat", "InputField_ChatContent")).GetComponent<InputField>().text);
         // The main menu's mini chat shows it too.
-        Click("UIMainChat", "Button_ColseDetails");
+        Press("UIMainChat", "Button_ColseDetails");
         Assert.True(RunUntil(() => !IsOpen("UIMainChat")));
         Assert.Contains("甲一:大家好**", TextsOf("UIMainMenu"));
     }
@@ -201,13 +213,13 @@ public class SocialTests : IDisposable
     public void AnEmptyChatMessageIsNotSent()
     {
         EnterMain("乙二");
-        Click("UIMainMenu", "Button_Chat");
+        Press("UIMainMenu", "Button_Chat");
         Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
-        Click("UIMainChat", "Button_World");
-        Click("UIMainChat", "Button_SendMessage");
+        Press("UIMainChat", "Button_World");
+        Press("UIMainChat", "Button_SendMessage");
         // A message sent after it still arrives; the empty one before it never did.
-        Type("UIMainChat", "InputField_ChatContent", "你好");
-        Click("UIMainChat", "Button_SendMessage");
+        Enter("UIMainChat", "InputField_ChatContent", "你好");
+        Press("UIMainChat", "Button_SendMessage");
 
         List<ST_CHAT_MESSAGE_ITEM> kWorld = UserManager.Instance.m_kChatAsset.GetChatMessage(CHAT_CHANNEL.CcWorld);
         Assert.True(RunUntil(() => kWorld.Count > 0));
@@ -226,15 +238,15 @@ public class SocialTests : IDisposable
 
         // The friend's name is at hand a moment after login.
         Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(m_iOtherID) != null));
-        Click("UIMainMenu", "Button_Chat");
+        Press("UIMainMenu", "Button_Chat");
         Assert.True(m_kOther.RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
-        Click("UIMainChat", "Button_Friend");
+        Press("UIMainChat", "Button_Friend");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("丁四")), EngineHost.Dump());
-        Click("UIMainChat", "Button_PrivateChat");
+        Press("UIMainChat", "Button_PrivateChat");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("在吗")), EngineHost.Dump());
 
-        Type("UIMainChat", "InputField_ChatContent", "你好笨蛋");
-        Click("UIMainChat", "Button_SendMessage");
+        Enter("UIMainChat", "InputField_ChatContent", "你好笨蛋");
+        Press("UIMainChat", "Button_SendMessage");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("你好**")), EngineHost.Dump());
         MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE kNotify = m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyPrivateChatMessage, MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE.Parser);
         Assert.Equal("你好**", kNotify.ChatMessage.Content);
@@ -253,31 +265,31 @@ public class SocialTests : IDisposable
     public void ARoleIsFoundByNameAskedToBeAFriendAndLookedAt()
     {
         EnterMain("戊五", "侠客丁");
-        Click("UIMainMenu", "Button_Friend");
+        Press("UIMainMenu", "Button_Friend");
         Assert.True(RunUntil(() => IsOpen("UIMainFriend")), EngineHost.Dump());
-        Click("UIMainFriend", "Button_AddFriend");
+        Press("UIMainFriend", "Button_AddFriend");
         // Without the refined search, the server recommends roles.
-        Click("UIMainFriend", "Button_Search");
+        Press("UIMainFriend", "Button_Search");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
 
-        Click("UIMainFriend", "Toggle_RefineSearch");
-        Type("UIMainFriend", "InputField_PlayerNameOrID", "无此人");
-        Click("UIMainFriend", "Button_Search");
+        Press("UIMainFriend", "Toggle_RefineSearch");
+        Enter("UIMainFriend", "InputField_PlayerNameOrID", "无此人");
+        Press("UIMainFriend", "Button_Search");
         Assert.True(m_kOther.RunUntil(() => EngineHost.Dump().Contains("没有找到该玩家")), EngineHost.Dump());
-        Type("UIMainFriend", "InputField_PlayerNameOrID", "侠客丁");
-        Click("UIMainFriend", "Button_Search");
+        Enter("UIMainFriend", "InputField_PlayerNameOrID", "侠客丁");
+        Press("UIMainFriend", "Button_Search");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
 
         // The request reaches the other player, who confirms it.
-        Click("UIMainFriend", "Button_AddFriend");
+        Press("UIMainFriend", "Button_AddFriend");
         MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE kAsk = m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyPrivateChatMessage, MG_CG_NOTIFY_PRIVATE_CHAT_MESSAGE.Parser);
         Assert.Equal(PRIVATE_CHAT_OPEAR_TYPE.PcotAddFriend, kAsk.ChatMessage.OpearType);
         m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotAgreeFriend });
 
-        Click("UIMainFriend", "Button_FriendsList");
+        Press("UIMainFriend", "Button_FriendsList");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
         Assert.True(RunUntil(() => PathOf("UIMainFriend", "Button_PlayerDetailes") != null), EngineHost.Dump());
-        Click("UIMainFriend", "Button_PlayerDetailes");
+        Press("UIMainFriend", "Button_PlayerDetailes");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIPlayerInformation").Contains("侠客丁")), EngineHost.Dump());
     }
 
@@ -289,20 +301,20 @@ public class SocialTests : IDisposable
         m_kOther.WaitFor(MessageID.GameServer_2_Client_RltSendEmail, MG_CG_RLT_SEND_EMAIL.Parser);
         Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.EmailItemList.Count == 1), EngineHost.Dump());
 
-        Click("UIMainMenu", "Button_Email");
+        Press("UIMainMenu", "Button_Email");
         Assert.True(RunUntil(() => IsOpen("UIMainEmail")), EngineHost.Dump());
-        Click("UIMainEmail", "Button_FriendEmail");
+        Press("UIMainEmail", "Button_FriendEmail");
         Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
-        Click("UIMainEmail", "UISubEmail_Item");
+        Press("UIMainEmail", "UISubEmail_Item");
         Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("金币一百")), EngineHost.Dump());
         string kGold = GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text;
-        Click("UISubEmail_ReadAndReceive", "Button_Receive");
+        Press("UISubEmail_ReadAndReceive", "Button_Receive");
         Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
         Assert.Equal((long.Parse(kGold) + 100).ToString(), GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text);
 
-        Click("UIMainEmail", "UISubEmail_Item");
+        Press("UIMainEmail", "UISubEmail_Item");
         Assert.True(RunUntil(() => IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
-        Click("UISubEmail_ReadAndReceive", "Button_Delete");
+        Press("UISubEmail_ReadAndReceive", "Button_Delete");
         Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive") && !TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
     }
 
@@ -320,9 +332,9 @@ public class SocialTests : IDisposable
             Content = "武学一张",
             BackstageCmdMap = { { (int)BACKSTAGE_CMD.BcGetSkillCard, kCard.iID + "|0|1" } },
         }));
-        Click("UIMainMenu", "Button_Email");
+        Press("UIMainMenu", "Button_Email");
         Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump());
-        Click("UIMainEmail", "Button_GetAllItem");
+        Press("UIMainEmail", "Button_GetAllItem");
 
         Assert.True(RunUntil(() => TextsOf("UICommon_AllSeverMessage").Contains("辛八")), EngineHost.Dump());
         Assert.Contains("【" + kCard.kName + "】", TextsOf("UICommon_AllSeverMessage"));
@@ -331,11 +343,104 @@ public class SocialTests : IDisposable
     [Fact]
     public void TheHeadIconChangesToAnOwnedOne()
     {
-        EnterMain("壬九", kSeed: (kSelf, kOther) => kSelf.DetailedData.CharacterHeadIconList.Add(new[] { 0, 1 }));
-        Click("UIMainMenu", "Button_HeadFrame");
+        // Icon 0 was unlocked before; icon 1 is in use.
+        EnterMain("壬九", kSeed: (kSelf, kOther) =>
+        {
+            foreach (int iIcon in new[] { 0, 1 })
+                if (!kSelf.DetailedData.CharacterHeadIconList.Contains(iIcon))
+                    kSelf.DetailedData.CharacterHeadIconList.Add(iIcon);
+            kSelf.DetailedData.CharacterHeadIconID = 1;
+        });
+        Press("UIMainMenu", "Button_HeadFrame");
         Assert.True(RunUntil(() => TextsOf("UIPlayerInformation").Contains("壬九")), EngineHost.Dump());
-        Click("UIPlayerInformation", "Image_HeadPic");
+        Press("UIPlayerInformation", "Image_HeadPic");
         Assert.True(RunUntil(() => IsOpen("UIChangeInformation")), EngineHost.Dump());
-        System.IO.File.WriteAllText("/tmp/soc/head.txt", EngineHost.Dump());
+        // The icons are listed in their table's order: icon 0 first.
+        Press("UIChangeInformation", "UISubChangeInformation_Item_ToggleFrame");
+        Assert.True(RunUntil(() => TextsOf("UIChangeInformation").Split('\n')[0] != "使用中"), EngineHost.Dump());
+        Press("UIChangeInformation", "Button_UseHeadPicture");
+
+        // The "in use" mark moves to icon 0, and the role keeps it.
+        Assert.True(RunUntil(() => Find(GameObject.Find(PathOf("UIChangeInformation", "HeadPictureLayoutGroup")).transform, "Image_Using")?.parent.GetSiblingIndex() == 0), EngineHost.Dump());
+        Assert.Equal("使用中", TextsOf("UIChangeInformation").Split('\n')[0]);
+        m_kGame.StopServers();
+        Assert.Equal(0, m_kGame.Store.GetRole(m_iSelfID).DetailedData.CharacterHeadIconID);
+    }
+
+    [Fact]
+    public void ThePlayerRenamesForYuFu()
+    {
+        EnterMain("癸十", kSeed: (kSelf, kOther) => kSelf.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 100);
+        Press("UIMainMenu", "Button_HeadFrame");
+        Assert.True(RunUntil(() => TextsOf("UIPlayerInformation").Contains("癸十")), EngineHost.Dump());
+        Press("UIPlayerInformation", "Button_SetName");
+        Assert.True(RunUntil(() => IsOpen("UIChangeInformation")), EngineHost.Dump());
+        // A name of the wrong form is refused with a tip.
+        Press("UIChangeInformation", "Button_UseName");
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("只能由4-12个")), EngineHost.Dump());
+        Enter("UIChangeInformation", "InputField", "新名字好");
+        Press("UIChangeInformation", "Button_UseName");
+        Assert.True(RunUntil(() => TextsOf("UIMainMenu").Contains("新名字好")), EngineHost.Dump());
+        Assert.Equal("0", GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void OwnDataRecordsAndAchievementsAreShown()
+    {
+        // Four matches played: first twice, third twice.
+        EnterMain("子一", kSeed: (kSelf, kOther) =>
+        {
+            kSelf.DetailedData.CareerInfo.ScoreRaceRankMap[1] = 2;
+            kSelf.DetailedData.CareerInfo.ScoreRaceRankMap[3] = 2;
+        });
+        Press("UIMainMenu", "Button_HeadFrame");
+        Assert.True(RunUntil(() => TextsOf("UIPlayerInformation").Contains("子一")), EngineHost.Dump());
+        string kTexts = TextsOf("UIPlayerInformation");
+        Assert.Contains("编号:" + m_iSelfID, kTexts);
+        Assert.Contains("4局", kTexts);
+        Assert.Contains("50%", kTexts);
+
+        Press("UIPlayerInformation", "Toggle_AllFightRecord");
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "UISubPlayerInformation_AllFightRecord") != null), EngineHost.Dump());
+        Press("UIPlayerInformation", "Toggle_AllAchievement");
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Text_AchievementPoints") != null), EngineHost.Dump());
+        Assert.Equal(AchievementManager.Instance.m_iAchiPoint.ToString(), GameObject.Find(PathOf("UIPlayerInformation", "Text_AchievementPoints")).GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void SoundMusicAndFightChatSwitchesAreKept()
+    {
+        EnterMain("丑二");
+        LocalSave.UserSetting kSetting = LocalSave.Instance.m_kSaveData.m_kUserSetting;
+        try
+        {
+            Press("UIMainMenu", "Button_Setting");
+            Assert.True(RunUntil(() => IsOpen("UISetting")), EngineHost.Dump());
+            // As the player drags the sliders.
+            GameObject.Find(PathOf("UISetting", "Slider_Sound")).GetComponent<Slider>().value = 40;
+            GameObject.Find(PathOf("UISetting", "Slider_Music")).GetComponent<Slider>().value = 30;
+            Press("UISetting", "Toggle_DanMu_Text");
+            Press("UISetting", "Button_Return");
+            Assert.True(RunUntil(() => !IsOpen("UISetting")));
+
+            string kFile = PathHelper.LocalFilePath + "LocalSave.json";
+            Assert.True(RunUntil(() => System.IO.File.Exists(kFile) && System.IO.File.ReadAllText(kFile).Contains("\"m_iSound\":40")));
+            Assert.Contains("\"m_iMusic\":30", System.IO.File.ReadAllText(kFile));
+            Assert.Contains("\"m_bDanMu_Text\":false", System.IO.File.ReadAllText(kFile));
+
+            // Opened again, the screen shows them.
+            Press("UIMainMenu", "Button_Setting");
+            Assert.True(RunUntil(() => IsOpen("UISetting")), EngineHost.Dump());
+            Assert.Equal(40, GameObject.Find(PathOf("UISetting", "Slider_Sound")).GetComponent<Slider>().value);
+            Assert.False(GameObject.Find(PathOf("UISetting", "Toggle_DanMu_Text")).GetComponent<Toggle>().isOn);
+            Assert.True(GameObject.Find(PathOf("UISetting", "Toggle_DanMu_Emoji")).GetComponent<Toggle>().isOn);
+        }
+        finally
+        {
+            // Later tests in this process start from the defaults.
+            kSetting.m_iSound = 100;
+            kSetting.m_iMusic = 100;
+            kSetting.m_bDanMu_Text = true;
+        }
     }
 }
