@@ -299,7 +299,7 @@ namespace Servers
         /// A new role: level 1, every character of the table listed, the chosen one unlocked with
         /// its default skin, and every part of the role present and empty.
         /// </summary>
-        static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
+        public static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
         {
             ST_ROLE_DETAILED_DATA kData = (ST_ROLE_DETAILED_DATA)NewMessage(typeof(ST_ROLE_DETAILED_DATA), new HashSet<Type>());
             kData.Level = 1;
