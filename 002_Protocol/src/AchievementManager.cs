@@ -15,15 +15,21 @@ public class AchievementManager
         get { return m_kInstance ?? (m_kInstance = new AchievementManager()); }
     }
 
+    /// <summary>
+    /// The condition lists by type, which every progress step reads, are made once: a second
+    /// InitTypeDict would list each condition twice, while Start runs with each login.
+    /// </summary>
+    AchievementManager()
+    {
+        AchievementHelper.InitTypeDict();
+    }
+
     public Dictionary<int, Achievement_Child_Item> m_kAchiItemDict;
     public int m_iAchiPoint;
     public int[] m_kAchiMedalCount = new int[5];
 
     public void Start()
     {
-        // The condition and task lists by type, which every progress step reads.
-        AchievementHelper.InitTypeDict();
-        TaskHelper.InitTypeTaskDict();
         m_kAchiItemDict = null;
         EventLib.RemoveListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);
         EventLib.AddListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);

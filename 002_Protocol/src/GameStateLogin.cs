@@ -35,6 +35,7 @@ public class GameStateLogin : GameStateBase
         EffectManager.Instance.Start();
         AssetDirtyManager.Instance.Start();
         MaskedWordHelper.Init();
+        TaskHelper.InitTypeTaskDict();
 
         // The network starts last, after every manager it may report to has started.
         NetManager.Instance.Start();
