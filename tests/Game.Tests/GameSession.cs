@@ -205,4 +205,29 @@ public class GameSession : IDisposable
         SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
     }
+
+    /// <summary>
+    /// Clicks kChild of the row that shows kText, in the open screen kUI: the row is the nearest
+    /// one above the active Text showing kText that is itself named kChild or holds an active
+    /// kChild (for lists whose rows all have the same names, where a path names the first row).
+    /// </summary>
+    public static void Click(string kUI, string kChild, string kText)
+    {
+        Transform kScreen = Find(GameObject.Find("App/Canvas").transform, kUI);
+        Transform kTarget = null;
+        UnityEngine.UI.Text kLabel = kScreen == null ? null : Array.Find(kScreen.GetComponentsInChildren<UnityEngine.UI.Text>(), l => l.text == kText);
+        for (Transform t = kLabel == null ? null : kLabel.transform; t != null && kTarget == null && t != kScreen.parent; t = t.parent)
+            kTarget = t.name == kChild ? t : Find(t, kChild);
+        Assert.True(kTarget != null, kUI + "/" + kChild + " \"" + kText + "\"");
+        // The path is made to name this row alone while it is clicked.
+        string kName = kTarget.name;
+        kTarget.name = kName + " (clicked)";
+        string kPath = kTarget.name;
+        for (Transform t = kTarget.parent; t != null; t = t.parent)
+            kPath = t.name + "/" + kPath;
+        SynchronizationContext.SetSynchronizationContext(null);
+        bool bClicked = EngineHost.Click(kPath);
+        kTarget.name = kName;
+        Assert.True(bClicked, kPath);
+    }
 }
