@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using AutoGen;
+using Protocol;
+using Servers;
+using Xunit;
+
+/// <summary>
+/// The main menu's progress jobs, through its buttons and screens, against the stand-in servers in
+/// their own process. The role is one past the first-run guides: its first login makes it, and it
+/// comes back to a main menu with nothing over it.
+/// </summary>
+[Collection("Engine")]
+public class ProgressTests : IDisposable
+{
+    const string NAME = "progress1";
+    const string PASSWORD = "secret12";
+    readonly GameSession m_kGame = new GameSession();
+
+    public void Dispose()
+    {
+        m_kGame.Dispose();
+    }
+
+    static ST_ROLE_DETAILED_DATA ClientRole => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData;
+
+    /// <summary> The role as the servers last saved it. </summary>
+    ST_ROLE_DETAILED_DATA ServerRole
+    {
+        get
+        {
+            AccountStore kStore = m_kGame.Store;
+            return kStore.GetRole(kStore.GetAccount(NAME).RoleID).DetailedData;
+        }
+    }
+
+    static long Count(ST_ROLE_DETAILED_DATA kData, int iAssetID)
+    {
+        kData.AssetItemMap.TryGetValue(iAssetID, out long iCount);
+        return iCount;
+    }
+
+    /// <summary>
+    /// The first login makes the role and sends what the client asks for on entering; then, with the
+    /// servers down, the role is given the first-run guides as done (and kSeed's data), the client
+    /// remembers its greeting as seen, and the role logs in again.
+    /// </summary>
+    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
+    {
+        m_kGame.EnterMain(NAME, PASSWORD);
+        Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Count > 0));
+        GameSession.RunFrames(10);
+        int iCharacterID = UserManager.Instance.CharacterID;
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+
+        AccountStore kStore = m_kGame.Store;
+        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(kStore.GetAccount(NAME).RoleID).DetailedData;
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        kSeed?.Invoke(kData);
+        kStore.Save();
+        if (!LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Contains(iCharacterID))
+            LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(iCharacterID);
+
+        m_kGame.EnterMain(NAME, PASSWORD);
+    }
+
+    /// <summary> The day's sign-in window opens by itself on entering; the player closes it. </summary>
+    void CloseTheSignIn()
+    {
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn") && ClientRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]));
+        GameSession.Click("UIMainSignIn", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainSignIn")));
+    }
+
+    [Fact]
+    public void TheDaysSignInIsTakenOnEnteringTheMainMenu()
+    {
+        EnterMainPastTheGuides();
+        // The first day's row: 1001 gives 5000 of 101.
+        long iBefore = Count(ClientRole, 101);
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn") && ClientRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]), UnityEngine.EngineHost.Dump());
+        Assert.Equal(iBefore + 5000, Count(ClientRole, 101));
+        Assert.True(ServerRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]);
+        Assert.Equal(Count(ServerRole, 101), Count(ClientRole, 101));
+
+        // Opened again from its button, it asks once more and the server refuses: nothing is added.
+        GameSession.Click("UIMainSignIn", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainSignIn")));
+        GameSession.Click("UIMainMenu", "Button_DailySigin");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn")));
+        GameSession.RunFrames(20);
+        Assert.Equal(iBefore + 5000, Count(ClientRole, 101));
+        Assert.Equal(iBefore + 5000, Count(ServerRole, 101));
+    }
+
+    [Fact]
+    public void TheLoginDaysTaskRewardIsAcceptedOnceAndAddedToTheAssets()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        // 1001 (登录游戏) was finished by the day's first login.
+        Config_TaskDaily_Object kTask = Config_TaskDaily.Instance.Get(1001);
+        var kBefore = new Dictionary<int, long>();
+        foreach (var kv in kTask.kRewards) kBefore[kv.Key] = Count(ClientRole, kv.Key);
+
+        GameSession.Click("UIMainMenu", "Button_Task");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainTask")));
+        // Only finished tasks show their accept button.
+        GameSession.Click("UIMainTask", "Button_ReceiveRewards", "领取");
+        Assert.True(GameSession.RunUntil(() => ClientRole.DailyTaskInfo.DailyTaskMap[1001].IsAccept), UnityEngine.EngineHost.Dump());
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"已领取\"")));
+        Assert.Equal(kTask.iScore, ClientRole.DailyTaskInfo.TotalScore);
+        foreach (var kv in kTask.kRewards)
+            Assert.True(Count(ClientRole, kv.Key) >= kBefore[kv.Key] + kv.Value, kv.Key.ToString());
+        foreach (var kv in kTask.kRewards)
+            Assert.Equal(Count(ClientRole, kv.Key), Count(ServerRole, kv.Key));
+        Assert.True(ServerRole.DailyTaskInfo.DailyTaskMap[1001].IsAccept);
+
+        // The second click is refused on the client, and the same request sent anyway is refused
+        // by the server: nothing more is given on either side.
+        var kAssets = new Dictionary<int, long>(ServerRole.AssetItemMap);
+        GameSession.Click("UIMainTask", "Button_ReceiveRewards", "已领取");
+        new Client2GameServer_ReqAcceptDailyTaskReward_Sender { m_kMessage = { TaskID = 1001 } }.Send(NetHelper.GetGameServerSession());
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"未知错误\"")));
+        Assert.Equal(kAssets, new Dictionary<int, long>(ServerRole.AssetItemMap));
+        Assert.Equal(kTask.iScore, ServerRole.DailyTaskInfo.TotalScore);
+        foreach (var kv in kTask.kRewards)
+            Assert.Equal(kAssets[kv.Key], Count(ClientRole, kv.Key));
+    }
+
+    [Fact]
+    public void AReachedAchievementsRewardIsAccepted()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        // Of 江湖常客 (1001, 1002, 1003), 1001 (初入江湖, 500 of 101) is reached by the first login.
+        Config_Achievement_Object kAchievement = Config_Achievement.Instance.Get(1);
+        long iBefore = Count(ClientRole, 101);
+        GameSession.Click("UIMainMenu", "Button_Acc");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainAchievement")));
+        GameSession.Click("UIMainAchievement", "Toggle_NormalAchievement");
+        GameSession.Click("UIMainAchievement", "Button_BK", kAchievement.kName);
+
+        Assert.True(GameSession.RunUntil(() => AchievementManager.Instance.m_kAchiItemDict[1001].IsAcceptReward), UnityEngine.EngineHost.Dump());
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"初入江湖\"")));
+        Assert.Equal(iBefore + 500, Count(ClientRole, 101));
+        Assert.True(ServerRole.RoleAchievementItemDict[1001].IsAcceptReward);
+        Assert.Equal(iBefore + 500, Count(ServerRole, 101));
+        // The ones not reached stay as they were.
+        Assert.False(ServerRole.RoleAchievementItemDict[1002].IsAcceptReward);
+    }
+
+    [Fact]
+    public void TheRankListShowsTheRoles()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_RankingList");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainRankList")));
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"我的排名：1\"")), UnityEngine.EngineHost.Dump());
+        Assert.Contains("\"" + UserManager.Instance.m_kUserAsset.m_kRoleName + "\"", UnityEngine.EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ASeasonPassRewardIsAccepted()
+    {
+        // The score of two weeks' tasks: level 1's reward is reached.
+        EnterMainPastTheGuides(d => d.SeasonPassPermitInfo.TotalScore = 1000);
+        CloseTheSignIn();
+        long iBefore = Count(ClientRole, 101);
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "Button_ReceivAllAward");
+
+        // Level 1 gives 15000 of 101 to every pass.
+        Assert.True(GameSession.RunUntil(() => Count(ClientRole, 101) == iBefore + 15000), UnityEngine.EngineHost.Dump());
+        Assert.Equal(iBefore + 15000, Count(ServerRole, 101));
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("Button_ReceivAllAward")));
+    }
+
+    [Fact]
+    public void ABiographyUnlocksAndItsStoryPlaysToTheEnd()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        // 1001, the free first chapter of 侠客传, was unlocked on entering and gave its 500 of 101.
+        Config_Biographies_Object kChapter = Config_Biographies.Instance.Get(1001);
+        Assert.Contains(1001, ServerRole.UnLockBiographiesList);
+        Assert.Contains(1001, ClientRole.UnLockBiographiesList);
+
+        GameSession.Click("UIMainMenu", "Button_Biography");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography")));
+        Assert.Contains("\"1/2\"", UnityEngine.EngineHost.Dump());
+        GameSession.Click("UIMainBiography", "UIMainBiography_Menu", kChapter.kTitle);
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography_Detail")));
+        GameSession.Click("UIMainBiography_Detail", "UIMainBiography_Detail_Item", kChapter.kName);
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography_Explain")));
+
+        // The story is written out until the whole of it shows.
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"" + kChapter.kContent + "\"")), UnityEngine.EngineHost.Dump());
+        GameSession.Click("UIMainBiography_Explain", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainBiography_Explain")));
+    }
+}
