@@ -4,9 +4,11 @@
 // and sends each state change with the draw of the shared seed the client checks. Each player's
 // fight request is checked on the server's copy, applied there and relayed as the notice the
 // client's handler applies. When the finish state's time is up the fight ends for the player.
-// Score-race rooms: create, join, ready state, kick, exit; matching and its cancel.
+// Score-race rooms: create, join, ready state, kick, exit; matching and its cancel. A fight quiz
+// is checked and applied on the server's copy like the other fight requests.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AutoGen;
 using Common;
 using Protocol;
@@ -31,6 +33,8 @@ namespace Servers
         readonly Dictionary<long, ST_SCORE_RACE_ROOM> m_kRoleRoomDict = new Dictionary<long, ST_SCORE_RACE_ROOM>();
         long m_lNextFightLogicID = 1;
         long m_lNextRoomID = 1;
+        /// <summary> Roles in no room that are matching. </summary>
+        readonly HashSet<long> m_kMatchingRoleSet = new HashSet<long>();
 
         bool OnReceiveFight(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)
         {
@@ -122,20 +126,34 @@ namespace Servers
                 case MessageID.Client_2_GameServer_ReqExitScoreRaceRoom:
                     ExitScoreRaceRoom(kSession);
                     return true;
+                case MessageID.Client_2_GameServer_ReqJoinScoreRaceRoom:
+                    JoinScoreRaceRoom(kSession, MG_CG_REQ_JOIN_SCORE_RACE_ROOM.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqKickScoreRaceRoom:
+                    KickScoreRaceRoom(kSession, MG_CG_REQ_KICK_SCORE_RACE_ROOM.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqChangeScoreraceRoomState:
+                    ChangeScoreRaceRoomState(kSession, MG_CG_REQ_CHANGE_SCORE_RACE_ROOM_STATE.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
                 case MessageID.Client_2_GameServer_ReqMatchingScoreRace:
-                    if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomOwenerID == kSession.UID)
-                    {
-                        kRoom.RoomState = ROOM_STATE.RsMatching;
-                        kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = Tick });
-                    }
+                    MatchingScoreRace(kSession);
                     return true;
                 case MessageID.Client_2_GameServer_ReqExitMatchingScoreRace:
-                    if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kMatchRoom) && kMatchRoom.RoomState == ROOM_STATE.RsMatching)
-                    {
-                        kMatchRoom.RoomState = ROOM_STATE.RsIdle;
-                        kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID });
-                    }
+                    ExitMatchingScoreRace(kSession);
                     return true;
+                case MessageID.Client_2_GameServer_ReqFightQuiz:
+                {
+                    var kReq = MG_CG_REQ_FIGHT_QUIZ.Parser.ParseFrom(kBytes, iOffset, iCount);
+                    FightAct(kSession, f => f.CheckFightQuiz(kSession.UID, kReq.SupportRoleID),
+                        (f, t) =>
+                        {
+                            var k = new MG_CG_NOTIFY_FIGHT_QUIZ { QuizInfo = new ST_FIGHT_QUIZ_ITEM { RoleID = kSession.UID, SupportRoleID = kReq.SupportRoleID } };
+                            f.ExecuteFightQuiz(k);
+                            return k;
+                        },
+                        MessageID.GameServer_2_Client_NotifyFightQuiz);
+                    return true;
+                }
             }
             return false;
         }
@@ -318,11 +336,41 @@ namespace Servers
                 m_kFightDict.Remove(kFight.m_kInstance.m_iFightLogicID);
         }
 
-        /// <summary> A new room with its creator as owner and only member; one room a role. </summary>
+        /// <summary> Members a room holds at most. </summary>
+        const int MAX_ROOM_ROLE_COUNT = 4;
+
+        /// <summary> The room's member whose session it is, as others see it. </summary>
+        ST_SCORE_RACE_ROOM_ROLE NewRoomRole(Session kSession, int iBattleMode, bool bIsReady)
+        {
+            ST_LOOK_ROLE_INFO kInfo = LookRoleInfo(kSession.UID);
+            return kInfo == null ? null : new ST_SCORE_RACE_ROOM_ROLE { RoleInfo = kInfo, BattleMode = iBattleMode, IsReady = bIsReady };
+        }
+
+        /// <summary> Sends to each member of the room that is online but kSkip. </summary>
+        void SendToRoom(ST_SCORE_RACE_ROOM kRoom, MessageID kID, Google.Protobuf.IMessage kMessage, long iSkipRoleID = 0)
+        {
+            foreach (ST_SCORE_RACE_ROOM_ROLE kRole in kRoom.RoleInfoList)
+            {
+                if (kRole.RoleInfo.RoleID == iSkipRoleID)
+                    continue;
+                Session kSession = OnlineSession(kRole.RoleInfo.RoleID);
+                if (kSession == null)
+                    continue;
+                if (kMessage == null)
+                    kSession.SendMessage((ushort)kID);
+                else
+                    kSession.SendMessage((ushort)kID, kMessage);
+            }
+        }
+
+        /// <summary>
+        /// A new room with its creator as owner and only member, ready (the owner starts the
+        /// matching); one room a role.
+        /// </summary>
         void CreatorScoreRaceRoom(Session kSession, MG_CG_REQ_CREATOR_SCORE_RACE_ROOM kReq)
         {
-            Role kRole = m_kStore.GetRole(kSession.UID);
-            if (kRole == null || m_kRoleRoomDict.ContainsKey(kSession.UID))
+            ST_SCORE_RACE_ROOM_ROLE kOwner = m_kRoleRoomDict.ContainsKey(kSession.UID) ? null : NewRoomRole(kSession, kReq.BattleMode, true);
+            if (kOwner == null)
             {
                 Refuse(kSession);
                 return;
@@ -334,13 +382,78 @@ namespace Servers
                 RoomState = ROOM_STATE.RsIdle,
                 BattleMode = kReq.BattleMode,
             };
-            kRoom.RoleInfoList.Add(new ST_SCORE_RACE_ROOM_ROLE
-            {
-                RoleInfo = new ST_LOOK_ROLE_INFO { RoleID = kRole.RoleID, RoleName = kRole.RoleName, IsOnline = true },
-                BattleMode = kReq.BattleMode,
-            });
+            kRoom.RoleInfoList.Add(kOwner);
             m_kRoleRoomDict[kSession.UID] = kRoom;
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltCreatorScoreRaceRoom, new MG_CG_RLT_CREATOR_SCORE_RACE_ROOM { RoomInfo = kRoom });
+        }
+
+        /// <summary>
+        /// Into an idle room that has a free place, for a role in no room: the joiner gets the
+        /// room, the members the new member.
+        /// </summary>
+        void JoinScoreRaceRoom(Session kSession, MG_CG_REQ_JOIN_SCORE_RACE_ROOM kReq)
+        {
+            ST_SCORE_RACE_ROOM kRoom = null;
+            foreach (ST_SCORE_RACE_ROOM kOther in m_kRoleRoomDict.Values)
+                if (kOther.RoomID == kReq.RoomID)
+                    kRoom = kOther;
+            if (kRoom == null || m_kRoleRoomDict.ContainsKey(kSession.UID) || m_kRoleFightDict.ContainsKey(kSession.UID)
+                || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Count >= MAX_ROOM_ROLE_COUNT)
+            {
+                Refuse(kSession);
+                return;
+            }
+            ST_SCORE_RACE_ROOM_ROLE kRole = NewRoomRole(kSession, kRoom.BattleMode, false);
+            if (kRole == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            kRoom.RoleInfoList.Add(kRole);
+            m_kRoleRoomDict[kSession.UID] = kRoom;
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltJoinScoreRaceRoom, new MG_CG_RLT_JOIN_SCORE_RACE_ROOM { RoomInfo = kRoom });
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyJoinScoreRaceRoom, new MG_CG_NOTIFY_JOIN_SCORE_RACE_ROOM { RoleRoomInfo = kRole }, kSession.UID);
+        }
+
+        /// <summary> The owner puts another member out of an idle room; all, the kicked too, are told. </summary>
+        void KickScoreRaceRoom(Session kSession, MG_CG_REQ_KICK_SCORE_RACE_ROOM kReq)
+        {
+            int iIndex = -1;
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomOwenerID == kSession.UID
+                && kRoom.RoomState == ROOM_STATE.RsIdle && kReq.RoloID != kSession.UID)
+                for (int i = 0; i < kRoom.RoleInfoList.Count; ++i)
+                    if (kRoom.RoleInfoList[i].RoleInfo.RoleID == kReq.RoloID)
+                        iIndex = i;
+            if (iIndex < 0)
+            {
+                Refuse(kSession);
+                return;
+            }
+            MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM kNotice = new MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM { RoleID = kReq.RoloID };
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyKickScoreRaceRoom, kNotice);
+            kRoom.RoleInfoList.RemoveAt(iIndex);
+            m_kRoleRoomDict.Remove(kReq.RoloID);
+        }
+
+        /// <summary>
+        /// A member's ready flag and mode; the owner's mode is the room's. All members are told.
+        /// </summary>
+        void ChangeScoreRaceRoomState(Session kSession, MG_CG_REQ_CHANGE_SCORE_RACE_ROOM_STATE kReq)
+        {
+            ST_SCORE_RACE_ROOM_ROLE kRole = null;
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomID == kReq.RoomID && kRoom.RoomState == ROOM_STATE.RsIdle)
+                kRole = kRoom.RoleInfoList.FirstOrDefault(r => r.RoleInfo.RoleID == kSession.UID);
+            if (kRole == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            kRole.IsReady = kReq.IsReady;
+            kRole.BattleMode = kReq.BattleMode;
+            if (kRoom.RoomOwenerID == kSession.UID)
+                kRoom.BattleMode = kReq.BattleMode;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyChangeScoreraceRoomState,
+                new MG_CG_NOTIFY_CHANGE_SCORE_RACE_ROOM_STATE { RoleID = kSession.UID, IsReady = kReq.IsReady, BattleMode = kRoom.BattleMode });
         }
 
         /// <summary> Out of the room; the others are told, with the owner passed on if it left. </summary>
@@ -358,11 +471,49 @@ namespace Servers
             if (kRoom.RoomOwenerID == kSession.UID && kRoom.RoleInfoList.Count > 0)
                 kRoom.RoomOwenerID = kRoom.RoleInfoList[0].RoleInfo.RoleID;
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitScoreRaceRoom);
-            foreach (ST_SCORE_RACE_ROOM_ROLE kOther in kRoom.RoleInfoList)
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = kSession.UID, RoomOwenerID = kRoom.RoomOwenerID });
+        }
+
+        /// <summary>
+        /// Matching starts for a role in no room, or for the room when its owner asks and every
+        /// member is ready. No other player is ever found: it runs until it is cancelled.
+        /// </summary>
+        void MatchingScoreRace(Session kSession)
+        {
+            MG_CG_NOTIFY_MATCHING_SCORERACE kNotice = new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = Tick };
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom))
             {
-                if (m_kOnlineDict.TryGetValue(kOther.RoleInfo.RoleID, out Session kOtherSession) && kOtherSession.IsValid())
-                    kOtherSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = kSession.UID, RoomOwenerID = kRoom.RoomOwenerID });
+                if (kRoom.RoomOwenerID != kSession.UID || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Any(r => !r.IsReady))
+                {
+                    Refuse(kSession);
+                    return;
+                }
+                kRoom.RoomState = ROOM_STATE.RsMatching;
+                SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+                return;
             }
+            if (m_kRoleFightDict.ContainsKey(kSession.UID) || m_kMatchingRoleSet.Contains(kSession.UID))
+            {
+                Refuse(kSession);
+                return;
+            }
+            m_kMatchingRoleSet.Add(kSession.UID);
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+        }
+
+        /// <summary> Any member stops the matching, for the whole room. </summary>
+        void ExitMatchingScoreRace(Session kSession)
+        {
+            MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE kNotice = new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID };
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomState == ROOM_STATE.RsMatching)
+            {
+                kRoom.RoomState = ROOM_STATE.RsIdle;
+                SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+            }
+            else if (m_kMatchingRoleSet.Remove(kSession.UID))
+                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+            else
+                Refuse(kSession);
         }
     }
 }
