@@ -72,6 +72,12 @@ public class GameSession : IDisposable
         m_kServers = null;
     }
 
+    /// <summary> A line on the servers' console (see GameGateway.OnCommand). </summary>
+    public void ServerCommand(string kLine)
+    {
+        m_kServers.StandardInput.WriteLine(kLine);
+    }
+
     public string ServerLog
     {
         get { lock (m_kServerLog) return m_kServerLog.ToString(); }
