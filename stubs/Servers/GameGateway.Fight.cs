@@ -33,8 +33,20 @@ namespace Servers
         readonly Dictionary<long, ST_SCORE_RACE_ROOM> m_kRoleRoomDict = new Dictionary<long, ST_SCORE_RACE_ROOM>();
         long m_lNextFightLogicID = 1;
         long m_lNextRoomID = 1;
-        /// <summary> Roles in no room that are matching. </summary>
-        readonly HashSet<long> m_kMatchingRoleSet = new HashSet<long>();
+        /// <summary> A matching that runs: a role in no room, or a room; its battle field and start. </summary>
+        class ServerMatching
+        {
+            public long m_iRoleID;
+            public ST_SCORE_RACE_ROOM m_kRoom;
+            public int m_iBattleID;
+            public long m_lStartTick;
+        }
+        readonly List<ServerMatching> m_kMatchingList = new List<ServerMatching>();
+        /// <summary>
+        /// Milliseconds a matching waits for other players; with only one account playing none
+        /// comes, and the places left are the battle field's NPCs.
+        /// </summary>
+        const long MATCHING_TIME = 3000;
 
         bool OnReceiveFight(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)
         {
@@ -136,7 +148,7 @@ namespace Servers
                     ChangeScoreRaceRoomState(kSession, MG_CG_REQ_CHANGE_SCORE_RACE_ROOM_STATE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     return true;
                 case MessageID.Client_2_GameServer_ReqMatchingScoreRace:
-                    MatchingScoreRace(kSession);
+                    MatchingScoreRace(kSession, MG_CG_REQ_MATCHING_SCORERACE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     return true;
                 case MessageID.Client_2_GameServer_ReqExitMatchingScoreRace:
                     ExitMatchingScoreRace(kSession);
@@ -158,50 +170,62 @@ namespace Servers
             return false;
         }
 
-        /// <summary>
-        /// The player against the battle field's NPCs, as many as its role count asks, each NPC
-        /// once; a new seed and fight id. The server's copy of the fight starts at once.
-        /// </summary>
+        /// <summary> The player alone against the battle field's NPCs. </summary>
         void StartSingleFight(Session kSession, MG_CG_REQ_START_SINGLE_FIGHT kReq)
         {
-            Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(kReq.BattleID);
-            UserAsset kUserAsset = GetUserAsset(kSession);
-            if (kField == null || kUserAsset == null || m_kRoleFightDict.ContainsKey(kSession.UID)
-                || kField.kFightNPCList == null || kField.iRoleCount > kField.kFightNPCList.Count)
+            if (m_kRoleFightDict.ContainsKey(kSession.UID) || !StartFight(new List<Session> { kSession }, kReq.BattleID))
             {
                 Refuse(kSession);
                 return;
             }
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltStartSingleFight, new MG_CG_RLT_START_SINGLE_FIGHT { BattleID = kReq.BattleID });
+        }
+
+        /// <summary>
+        /// The players against the battle field's NPCs, as many as its role count asks, each NPC
+        /// once; a new seed and fight id. The server's copy of the fight starts at once and each
+        /// player gets the start. False if the field has not NPCs enough.
+        /// </summary>
+        bool StartFight(List<Session> kSessionList, int iBattleID)
+        {
+            Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(iBattleID);
+            List<UserAsset> kUserAssetList = kSessionList.ConvertAll(GetUserAsset);
+            if (kField == null || kUserAssetList.Contains(null) || kField.kFightNPCList == null
+                || kField.iRoleCount - kSessionList.Count > kField.kFightNPCList.Count)
+                return false;
             Random kRandom = new Random();
             MG_CG_NOTIFY_FIGHT_START kMessage = new MG_CG_NOTIFY_FIGHT_START
             {
                 FightLogicID = m_lNextFightLogicID++,
-                BattleID = kReq.BattleID,
+                BattleID = iBattleID,
                 Seed = kRandom.Next(0, 10000),
                 TickTime = Tick,
-                EloScore = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe,
+                EloScore = kUserAssetList[0].m_kRoleDetailedData.ScoreRaceEloScroe,
             };
-            ST_FIGHT_ROLE_INFO kPlayer = NewFightRole(kField);
-            kPlayer.BaseInfo.RoleID = kUserAsset.m_iRoleID;
-            kPlayer.BaseInfo.Name = kUserAsset.m_kRoleName;
-            kPlayer.BaseInfo.CharacterID = kUserAsset.m_kRoleDetailedData.CharacterID;
-            kPlayer.BaseInfo.CharacterHeadIconID = kUserAsset.m_kRoleDetailedData.CharacterHeadIconID;
-            kPlayer.BaseInfo.CharacterFrameID = kUserAsset.m_kRoleDetailedData.CharacterFrameID;
-            kPlayer.BaseInfo.Level = kUserAsset.m_kRoleDetailedData.Level;
-            kPlayer.BaseInfo.Exp = kUserAsset.m_kRoleDetailedData.Exp;
-            kPlayer.BaseInfo.RankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
-            kPlayer.BaseInfo.EloScroe = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe;
-            kPlayer.BaseInfo.CharSkinID = kUserAsset.m_kRoleDetailedData.GetUseSkinID();
-            kPlayer.IsAutoLineup = kUserAsset.m_kRoleDetailedData.UserSetting?.IsAutoLineUp ?? false;
-            if (SkillItemsHelper.TryGetRoleSkillRoleMaxProp(kUserAsset, out var kSkillDict))
-                kPlayer.SkillItemList.Add(kSkillDict.Values);
-            kPlayer.RoleType = FIGHT_ROLE_TYPE.FrtFighter;
-            kMessage.FightRoleList.Add(kPlayer);
-
-            // Role ids are unique in a fight: an NPC whose id is the player's stays out.
             List<int> kNPCIDList = new List<int>(kField.kFightNPCList);
-            kNPCIDList.Remove((int)kUserAsset.m_iRoleID);
-            while (kMessage.FightRoleList.Count < kField.iRoleCount)
+            foreach (UserAsset kUserAsset in kUserAssetList)
+            {
+                ST_FIGHT_ROLE_INFO kPlayer = NewFightRole(kField);
+                kPlayer.BaseInfo.RoleID = kUserAsset.m_iRoleID;
+                kPlayer.BaseInfo.Name = kUserAsset.m_kRoleName;
+                kPlayer.BaseInfo.CharacterID = kUserAsset.m_kRoleDetailedData.CharacterID;
+                kPlayer.BaseInfo.CharacterHeadIconID = kUserAsset.m_kRoleDetailedData.CharacterHeadIconID;
+                kPlayer.BaseInfo.CharacterFrameID = kUserAsset.m_kRoleDetailedData.CharacterFrameID;
+                kPlayer.BaseInfo.Level = kUserAsset.m_kRoleDetailedData.Level;
+                kPlayer.BaseInfo.Exp = kUserAsset.m_kRoleDetailedData.Exp;
+                kPlayer.BaseInfo.RankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
+                kPlayer.BaseInfo.EloScroe = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe;
+                kPlayer.BaseInfo.CharSkinID = kUserAsset.m_kRoleDetailedData.GetUseSkinID();
+                kPlayer.IsAutoLineup = kUserAsset.m_kRoleDetailedData.UserSetting?.IsAutoLineUp ?? false;
+                if (SkillItemsHelper.TryGetRoleSkillRoleMaxProp(kUserAsset, out var kSkillDict))
+                    kPlayer.SkillItemList.Add(kSkillDict.Values);
+                kPlayer.RoleType = FIGHT_ROLE_TYPE.FrtFighter;
+                kMessage.FightRoleList.Add(kPlayer);
+                // Role ids are unique in a fight: an NPC whose id is a player's stays out.
+                kNPCIDList.Remove((int)kUserAsset.m_iRoleID);
+            }
+
+            while (kMessage.FightRoleList.Count < kField.iRoleCount && kNPCIDList.Count > 0)
             {
                 int iIndex = kRandom.Next(0, kNPCIDList.Count);
                 Config_FightNPC_Object kNPC = Config_FightNPC.Instance.Get(kNPCIDList[iIndex]);
@@ -220,15 +244,17 @@ namespace Servers
             }
 
             ServerFight kFight = new ServerFight { m_kStartMessage = kMessage };
-            kFight.m_kPlayerList.Add(kSession.UID);
             kFight.m_kInstance = new FightInstance(kMessage, kField);
             kFight.m_kInstance.Start();
             kFight.m_lStateEndTick = Tick + (long)kFight.m_kInstance.m_kFightState.m_iCountDownTime;
             m_kFightDict[kMessage.FightLogicID] = kFight;
-            m_kRoleFightDict[kSession.UID] = kFight;
-
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltStartSingleFight, new MG_CG_RLT_START_SINGLE_FIGHT { BattleID = kReq.BattleID });
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyFightStart, kMessage);
+            foreach (Session kSession in kSessionList)
+            {
+                kFight.m_kPlayerList.Add(kSession.UID);
+                m_kRoleFightDict[kSession.UID] = kFight;
+            }
+            SendToFight(kFight, MessageID.GameServer_2_Client_NotifyFightStart, kMessage);
+            return true;
         }
 
         static ST_FIGHT_ROLE_INFO NewFightRole(Config_BattleFields_Object kField)
@@ -280,6 +306,7 @@ namespace Servers
         /// </summary>
         void UpdateFights()
         {
+            UpdateMatchings();
             if (m_kFightDict.Count == 0)
                 return;
             long lTick = Tick;
@@ -476,44 +503,89 @@ namespace Servers
 
         /// <summary>
         /// Matching starts for a role in no room, or for the room when its owner asks and every
-        /// member is ready. No other player is ever found: it runs until it is cancelled.
+        /// member is ready, on the battle field asked for (none: the first score-race field).
         /// </summary>
-        void MatchingScoreRace(Session kSession)
+        void MatchingScoreRace(Session kSession, MG_CG_REQ_MATCHING_SCORERACE kReq)
         {
-            MG_CG_NOTIFY_MATCHING_SCORERACE kNotice = new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = Tick };
-            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom))
-            {
-                if (kRoom.RoomOwenerID != kSession.UID || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Any(r => !r.IsReady))
-                {
-                    Refuse(kSession);
-                    return;
-                }
-                kRoom.RoomState = ROOM_STATE.RsMatching;
-                SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
-                return;
-            }
-            if (m_kRoleFightDict.ContainsKey(kSession.UID) || m_kMatchingRoleSet.Contains(kSession.UID))
+            ServerMatching kMatching = new ServerMatching { m_iRoleID = kSession.UID, m_iBattleID = kReq.TargetBattleField, m_lStartTick = Tick };
+            if (kMatching.m_iBattleID == 0)
+                kMatching.m_iBattleID = Config_BattleFields.Instance.m_kAllObject.Values.First(f => f.iType == (int)FIGHT_TYPE.ScoreRace).iID;
+            MG_CG_NOTIFY_MATCHING_SCORERACE kNotice = new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = kMatching.m_lStartTick };
+            m_kRoleRoomDict.TryGetValue(kSession.UID, out kMatching.m_kRoom);
+            ST_SCORE_RACE_ROOM kRoom = kMatching.m_kRoom;
+            if (Config_BattleFields.Instance.Get(kMatching.m_iBattleID) == null || m_kRoleFightDict.ContainsKey(kSession.UID)
+                || m_kMatchingList.Exists(m => m.m_iRoleID == kSession.UID)
+                || kRoom != null && (kRoom.RoomOwenerID != kSession.UID || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Any(r => !r.IsReady)))
             {
                 Refuse(kSession);
                 return;
             }
-            m_kMatchingRoleSet.Add(kSession.UID);
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+            m_kMatchingList.Add(kMatching);
+            if (kRoom == null)
+            {
+                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+                return;
+            }
+            kRoom.RoomState = ROOM_STATE.RsMatching;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
         }
 
         /// <summary> Any member stops the matching, for the whole room. </summary>
         void ExitMatchingScoreRace(Session kSession)
         {
-            MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE kNotice = new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID };
-            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomState == ROOM_STATE.RsMatching)
+            m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom);
+            ServerMatching kMatching = m_kMatchingList.Find(m => kRoom != null ? m.m_kRoom == kRoom : m.m_iRoleID == kSession.UID);
+            if (kMatching == null)
             {
-                kRoom.RoomState = ROOM_STATE.RsIdle;
-                SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
-            }
-            else if (m_kMatchingRoleSet.Remove(kSession.UID))
-                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
-            else
                 Refuse(kSession);
+                return;
+            }
+            m_kMatchingList.Remove(kMatching);
+            MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE kNotice = new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID };
+            if (kRoom == null)
+            {
+                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+                return;
+            }
+            kRoom.RoomState = ROOM_STATE.RsIdle;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+        }
+
+        /// <summary>
+        /// A matching whose time is up starts its fight: the room's online members (or the role)
+        /// and the battle field's NPCs. The room is idle again.
+        /// </summary>
+        void UpdateMatchings()
+        {
+            foreach (ServerMatching kMatching in m_kMatchingList.ToArray())
+            {
+                if (Tick < kMatching.m_lStartTick + MATCHING_TIME)
+                    continue;
+                m_kMatchingList.Remove(kMatching);
+                List<Session> kSessionList = new List<Session>();
+                if (kMatching.m_kRoom == null)
+                    kSessionList.Add(OnlineSession(kMatching.m_iRoleID));
+                else
+                {
+                    kMatching.m_kRoom.RoomState = ROOM_STATE.RsIdle;
+                    foreach (ST_SCORE_RACE_ROOM_ROLE kRole in kMatching.m_kRoom.RoleInfoList)
+                        kSessionList.Add(OnlineSession(kRole.RoleInfo.RoleID));
+                }
+                kSessionList.RemoveAll(k => k == null);
+                if (kSessionList.Count > 0)
+                    StartFight(kSessionList, kMatching.m_iBattleID);
+            }
+        }
+
+        /// <summary>
+        /// A line on the servers' console: "hurry" ends the current state of every running fight
+        /// at once, so the fight moves on with the next update.
+        /// </summary>
+        public void OnCommand(string kLine)
+        {
+            if (kLine.Trim() == "hurry")
+                foreach (ServerFight kFight in m_kFightDict.Values)
+                    kFight.m_lStateEndTick = 0;
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in servers for the game client (usage: Servers [data file]): runs ServerHost until "quit" on standard input or the
-// process is stopped.
+// process is stopped; other lines on standard input go to the game gateway as commands.
 using System;
 using System.Threading;
 using Common;
@@ -27,6 +27,8 @@ namespace Servers
                 string kLine;
                 while ((kLine = Console.ReadLine()) != null && kLine.Trim() != "quit")
                 {
+                    string kCommand = kLine;
+                    kContext.Post(_ => kHost.m_kGameGateway.OnCommand(kCommand), null);
                 }
                 // End of input alone does not stop a server started in the background.
                 if (kLine != null)
