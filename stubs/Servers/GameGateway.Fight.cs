@@ -4,9 +4,11 @@
 // and sends each state change with the draw of the shared seed the client checks. Each player's
 // fight request is checked on the server's copy, applied there and relayed as the notice the
 // client's handler applies. When the finish state's time is up the fight ends for the player.
-// Score-race rooms: create, join, ready state, kick, exit; matching and its cancel.
+// Score-race rooms: create, join, ready state, kick, exit; matching and its cancel. A fight quiz
+// is checked and applied on the server's copy like the other fight requests.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AutoGen;
 using Common;
 using Protocol;
@@ -31,6 +33,20 @@ namespace Servers
         readonly Dictionary<long, ST_SCORE_RACE_ROOM> m_kRoleRoomDict = new Dictionary<long, ST_SCORE_RACE_ROOM>();
         long m_lNextFightLogicID = 1;
         long m_lNextRoomID = 1;
+        /// <summary> A matching that runs: a role in no room, or a room; its battle field and start. </summary>
+        class ServerMatching
+        {
+            public long m_iRoleID;
+            public ST_SCORE_RACE_ROOM m_kRoom;
+            public int m_iBattleID;
+            public long m_lStartTick;
+        }
+        readonly List<ServerMatching> m_kMatchingList = new List<ServerMatching>();
+        /// <summary>
+        /// Milliseconds a matching waits for other players; with only one account playing none
+        /// comes, and the places left are the battle field's NPCs.
+        /// </summary>
+        const long MATCHING_TIME = 3000;
 
         bool OnReceiveFight(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)
         {
@@ -122,68 +138,94 @@ namespace Servers
                 case MessageID.Client_2_GameServer_ReqExitScoreRaceRoom:
                     ExitScoreRaceRoom(kSession);
                     return true;
+                case MessageID.Client_2_GameServer_ReqJoinScoreRaceRoom:
+                    JoinScoreRaceRoom(kSession, MG_CG_REQ_JOIN_SCORE_RACE_ROOM.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqKickScoreRaceRoom:
+                    KickScoreRaceRoom(kSession, MG_CG_REQ_KICK_SCORE_RACE_ROOM.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqChangeScoreraceRoomState:
+                    ChangeScoreRaceRoomState(kSession, MG_CG_REQ_CHANGE_SCORE_RACE_ROOM_STATE.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
                 case MessageID.Client_2_GameServer_ReqMatchingScoreRace:
-                    if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomOwenerID == kSession.UID)
-                    {
-                        kRoom.RoomState = ROOM_STATE.RsMatching;
-                        kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = Tick });
-                    }
+                    MatchingScoreRace(kSession, MG_CG_REQ_MATCHING_SCORERACE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     return true;
                 case MessageID.Client_2_GameServer_ReqExitMatchingScoreRace:
-                    if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kMatchRoom) && kMatchRoom.RoomState == ROOM_STATE.RsMatching)
-                    {
-                        kMatchRoom.RoomState = ROOM_STATE.RsIdle;
-                        kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID });
-                    }
+                    ExitMatchingScoreRace(kSession);
                     return true;
+                case MessageID.Client_2_GameServer_ReqFightQuiz:
+                {
+                    var kReq = MG_CG_REQ_FIGHT_QUIZ.Parser.ParseFrom(kBytes, iOffset, iCount);
+                    FightAct(kSession, f => f.CheckFightQuiz(kSession.UID, kReq.SupportRoleID),
+                        (f, t) =>
+                        {
+                            var k = new MG_CG_NOTIFY_FIGHT_QUIZ { QuizInfo = new ST_FIGHT_QUIZ_ITEM { RoleID = kSession.UID, SupportRoleID = kReq.SupportRoleID } };
+                            f.ExecuteFightQuiz(k);
+                            return k;
+                        },
+                        MessageID.GameServer_2_Client_NotifyFightQuiz);
+                    return true;
+                }
             }
             return false;
         }
 
-        /// <summary>
-        /// The player against the battle field's NPCs, as many as its role count asks, each NPC
-        /// once; a new seed and fight id. The server's copy of the fight starts at once.
-        /// </summary>
+        /// <summary> The player alone against the battle field's NPCs. </summary>
         void StartSingleFight(Session kSession, MG_CG_REQ_START_SINGLE_FIGHT kReq)
         {
-            Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(kReq.BattleID);
-            UserAsset kUserAsset = GetUserAsset(kSession);
-            if (kField == null || kUserAsset == null || m_kRoleFightDict.ContainsKey(kSession.UID)
-                || kField.kFightNPCList == null || kField.iRoleCount > kField.kFightNPCList.Count)
+            if (m_kRoleFightDict.ContainsKey(kSession.UID) || !StartFight(new List<Session> { kSession }, kReq.BattleID))
             {
                 Refuse(kSession);
                 return;
             }
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltStartSingleFight, new MG_CG_RLT_START_SINGLE_FIGHT { BattleID = kReq.BattleID });
+        }
+
+        /// <summary>
+        /// The players against the battle field's NPCs, as many as its role count asks, each NPC
+        /// once; a new seed and fight id. The server's copy of the fight starts at once and each
+        /// player gets the start. False if the field has not NPCs enough.
+        /// </summary>
+        bool StartFight(List<Session> kSessionList, int iBattleID)
+        {
+            Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(iBattleID);
+            List<UserAsset> kUserAssetList = kSessionList.ConvertAll(GetUserAsset);
+            if (kField == null || kUserAssetList.Contains(null) || kField.kFightNPCList == null
+                || kField.iRoleCount - kSessionList.Count > kField.kFightNPCList.Count)
+                return false;
             Random kRandom = new Random();
             MG_CG_NOTIFY_FIGHT_START kMessage = new MG_CG_NOTIFY_FIGHT_START
             {
                 FightLogicID = m_lNextFightLogicID++,
-                BattleID = kReq.BattleID,
+                BattleID = iBattleID,
                 Seed = kRandom.Next(0, 10000),
                 TickTime = Tick,
-                EloScore = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe,
+                EloScore = kUserAssetList[0].m_kRoleDetailedData.ScoreRaceEloScroe,
             };
-            ST_FIGHT_ROLE_INFO kPlayer = NewFightRole(kField);
-            kPlayer.BaseInfo.RoleID = kUserAsset.m_iRoleID;
-            kPlayer.BaseInfo.Name = kUserAsset.m_kRoleName;
-            kPlayer.BaseInfo.CharacterID = kUserAsset.m_kRoleDetailedData.CharacterID;
-            kPlayer.BaseInfo.CharacterHeadIconID = kUserAsset.m_kRoleDetailedData.CharacterHeadIconID;
-            kPlayer.BaseInfo.CharacterFrameID = kUserAsset.m_kRoleDetailedData.CharacterFrameID;
-            kPlayer.BaseInfo.Level = kUserAsset.m_kRoleDetailedData.Level;
-            kPlayer.BaseInfo.Exp = kUserAsset.m_kRoleDetailedData.Exp;
-            kPlayer.BaseInfo.RankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
-            kPlayer.BaseInfo.EloScroe = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe;
-            kPlayer.BaseInfo.CharSkinID = kUserAsset.m_kRoleDetailedData.GetUseSkinID();
-            kPlayer.IsAutoLineup = kUserAsset.m_kRoleDetailedData.UserSetting?.IsAutoLineUp ?? false;
-            if (SkillItemsHelper.TryGetRoleSkillRoleMaxProp(kUserAsset, out var kSkillDict))
-                kPlayer.SkillItemList.Add(kSkillDict.Values);
-            kPlayer.RoleType = FIGHT_ROLE_TYPE.FrtFighter;
-            kMessage.FightRoleList.Add(kPlayer);
-
-            // Role ids are unique in a fight: an NPC whose id is the player's stays out.
             List<int> kNPCIDList = new List<int>(kField.kFightNPCList);
-            kNPCIDList.Remove((int)kUserAsset.m_iRoleID);
-            while (kMessage.FightRoleList.Count < kField.iRoleCount)
+            foreach (UserAsset kUserAsset in kUserAssetList)
+            {
+                ST_FIGHT_ROLE_INFO kPlayer = NewFightRole(kField);
+                kPlayer.BaseInfo.RoleID = kUserAsset.m_iRoleID;
+                kPlayer.BaseInfo.Name = kUserAsset.m_kRoleName;
+                kPlayer.BaseInfo.CharacterID = kUserAsset.m_kRoleDetailedData.CharacterID;
+                kPlayer.BaseInfo.CharacterHeadIconID = kUserAsset.m_kRoleDetailedData.CharacterHeadIconID;
+                kPlayer.BaseInfo.CharacterFrameID = kUserAsset.m_kRoleDetailedData.CharacterFrameID;
+                kPlayer.BaseInfo.Level = kUserAsset.m_kRoleDetailedData.Level;
+                kPlayer.BaseInfo.Exp = kUserAsset.m_kRoleDetailedData.Exp;
+                kPlayer.BaseInfo.RankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
+                kPlayer.BaseInfo.EloScroe = kUserAsset.m_kRoleDetailedData.ScoreRaceEloScroe;
+                kPlayer.BaseInfo.CharSkinID = kUserAsset.m_kRoleDetailedData.GetUseSkinID();
+                kPlayer.IsAutoLineup = kUserAsset.m_kRoleDetailedData.UserSetting?.IsAutoLineUp ?? false;
+                if (SkillItemsHelper.TryGetRoleSkillRoleMaxProp(kUserAsset, out var kSkillDict))
+                    kPlayer.SkillItemList.Add(kSkillDict.Values);
+                kPlayer.RoleType = FIGHT_ROLE_TYPE.FrtFighter;
+                kMessage.FightRoleList.Add(kPlayer);
+                // Role ids are unique in a fight: an NPC whose id is a player's stays out.
+                kNPCIDList.Remove((int)kUserAsset.m_iRoleID);
+            }
+
+            while (kMessage.FightRoleList.Count < kField.iRoleCount && kNPCIDList.Count > 0)
             {
                 int iIndex = kRandom.Next(0, kNPCIDList.Count);
                 Config_FightNPC_Object kNPC = Config_FightNPC.Instance.Get(kNPCIDList[iIndex]);
@@ -202,15 +244,17 @@ namespace Servers
             }
 
             ServerFight kFight = new ServerFight { m_kStartMessage = kMessage };
-            kFight.m_kPlayerList.Add(kSession.UID);
             kFight.m_kInstance = new FightInstance(kMessage, kField);
             kFight.m_kInstance.Start();
             kFight.m_lStateEndTick = Tick + (long)kFight.m_kInstance.m_kFightState.m_iCountDownTime;
             m_kFightDict[kMessage.FightLogicID] = kFight;
-            m_kRoleFightDict[kSession.UID] = kFight;
-
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltStartSingleFight, new MG_CG_RLT_START_SINGLE_FIGHT { BattleID = kReq.BattleID });
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyFightStart, kMessage);
+            foreach (Session kSession in kSessionList)
+            {
+                kFight.m_kPlayerList.Add(kSession.UID);
+                m_kRoleFightDict[kSession.UID] = kFight;
+            }
+            SendToFight(kFight, MessageID.GameServer_2_Client_NotifyFightStart, kMessage);
+            return true;
         }
 
         static ST_FIGHT_ROLE_INFO NewFightRole(Config_BattleFields_Object kField)
@@ -262,6 +306,7 @@ namespace Servers
         /// </summary>
         void UpdateFights()
         {
+            UpdateMatchings();
             if (m_kFightDict.Count == 0)
                 return;
             long lTick = Tick;
@@ -318,11 +363,41 @@ namespace Servers
                 m_kFightDict.Remove(kFight.m_kInstance.m_iFightLogicID);
         }
 
-        /// <summary> A new room with its creator as owner and only member; one room a role. </summary>
+        /// <summary> Members a room holds at most. </summary>
+        const int MAX_ROOM_ROLE_COUNT = 4;
+
+        /// <summary> The room's member whose session it is, as others see it. </summary>
+        ST_SCORE_RACE_ROOM_ROLE NewRoomRole(Session kSession, int iBattleMode, bool bIsReady)
+        {
+            ST_LOOK_ROLE_INFO kInfo = LookRoleInfo(kSession.UID);
+            return kInfo == null ? null : new ST_SCORE_RACE_ROOM_ROLE { RoleInfo = kInfo, BattleMode = iBattleMode, IsReady = bIsReady };
+        }
+
+        /// <summary> Sends to each member of the room that is online but kSkip. </summary>
+        void SendToRoom(ST_SCORE_RACE_ROOM kRoom, MessageID kID, Google.Protobuf.IMessage kMessage, long iSkipRoleID = 0)
+        {
+            foreach (ST_SCORE_RACE_ROOM_ROLE kRole in kRoom.RoleInfoList)
+            {
+                if (kRole.RoleInfo.RoleID == iSkipRoleID)
+                    continue;
+                Session kSession = OnlineSession(kRole.RoleInfo.RoleID);
+                if (kSession == null)
+                    continue;
+                if (kMessage == null)
+                    kSession.SendMessage((ushort)kID);
+                else
+                    kSession.SendMessage((ushort)kID, kMessage);
+            }
+        }
+
+        /// <summary>
+        /// A new room with its creator as owner and only member, ready (the owner starts the
+        /// matching); one room a role.
+        /// </summary>
         void CreatorScoreRaceRoom(Session kSession, MG_CG_REQ_CREATOR_SCORE_RACE_ROOM kReq)
         {
-            Role kRole = m_kStore.GetRole(kSession.UID);
-            if (kRole == null || m_kRoleRoomDict.ContainsKey(kSession.UID))
+            ST_SCORE_RACE_ROOM_ROLE kOwner = m_kRoleRoomDict.ContainsKey(kSession.UID) ? null : NewRoomRole(kSession, kReq.BattleMode, true);
+            if (kOwner == null)
             {
                 Refuse(kSession);
                 return;
@@ -334,13 +409,78 @@ namespace Servers
                 RoomState = ROOM_STATE.RsIdle,
                 BattleMode = kReq.BattleMode,
             };
-            kRoom.RoleInfoList.Add(new ST_SCORE_RACE_ROOM_ROLE
-            {
-                RoleInfo = new ST_LOOK_ROLE_INFO { RoleID = kRole.RoleID, RoleName = kRole.RoleName, IsOnline = true },
-                BattleMode = kReq.BattleMode,
-            });
+            kRoom.RoleInfoList.Add(kOwner);
             m_kRoleRoomDict[kSession.UID] = kRoom;
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltCreatorScoreRaceRoom, new MG_CG_RLT_CREATOR_SCORE_RACE_ROOM { RoomInfo = kRoom });
+        }
+
+        /// <summary>
+        /// Into an idle room that has a free place, for a role in no room: the joiner gets the
+        /// room, the members the new member.
+        /// </summary>
+        void JoinScoreRaceRoom(Session kSession, MG_CG_REQ_JOIN_SCORE_RACE_ROOM kReq)
+        {
+            ST_SCORE_RACE_ROOM kRoom = null;
+            foreach (ST_SCORE_RACE_ROOM kOther in m_kRoleRoomDict.Values)
+                if (kOther.RoomID == kReq.RoomID)
+                    kRoom = kOther;
+            if (kRoom == null || m_kRoleRoomDict.ContainsKey(kSession.UID) || m_kRoleFightDict.ContainsKey(kSession.UID)
+                || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Count >= MAX_ROOM_ROLE_COUNT)
+            {
+                Refuse(kSession);
+                return;
+            }
+            ST_SCORE_RACE_ROOM_ROLE kRole = NewRoomRole(kSession, kRoom.BattleMode, false);
+            if (kRole == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            kRoom.RoleInfoList.Add(kRole);
+            m_kRoleRoomDict[kSession.UID] = kRoom;
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltJoinScoreRaceRoom, new MG_CG_RLT_JOIN_SCORE_RACE_ROOM { RoomInfo = kRoom });
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyJoinScoreRaceRoom, new MG_CG_NOTIFY_JOIN_SCORE_RACE_ROOM { RoleRoomInfo = kRole }, kSession.UID);
+        }
+
+        /// <summary> The owner puts another member out of an idle room; all, the kicked too, are told. </summary>
+        void KickScoreRaceRoom(Session kSession, MG_CG_REQ_KICK_SCORE_RACE_ROOM kReq)
+        {
+            int iIndex = -1;
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomOwenerID == kSession.UID
+                && kRoom.RoomState == ROOM_STATE.RsIdle && kReq.RoloID != kSession.UID)
+                for (int i = 0; i < kRoom.RoleInfoList.Count; ++i)
+                    if (kRoom.RoleInfoList[i].RoleInfo.RoleID == kReq.RoloID)
+                        iIndex = i;
+            if (iIndex < 0)
+            {
+                Refuse(kSession);
+                return;
+            }
+            MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM kNotice = new MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM { RoleID = kReq.RoloID };
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyKickScoreRaceRoom, kNotice);
+            kRoom.RoleInfoList.RemoveAt(iIndex);
+            m_kRoleRoomDict.Remove(kReq.RoloID);
+        }
+
+        /// <summary>
+        /// A member's ready flag and mode; the owner's mode is the room's. All members are told.
+        /// </summary>
+        void ChangeScoreRaceRoomState(Session kSession, MG_CG_REQ_CHANGE_SCORE_RACE_ROOM_STATE kReq)
+        {
+            ST_SCORE_RACE_ROOM_ROLE kRole = null;
+            if (m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom) && kRoom.RoomID == kReq.RoomID && kRoom.RoomState == ROOM_STATE.RsIdle)
+                kRole = kRoom.RoleInfoList.FirstOrDefault(r => r.RoleInfo.RoleID == kSession.UID);
+            if (kRole == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            kRole.IsReady = kReq.IsReady;
+            kRole.BattleMode = kReq.BattleMode;
+            if (kRoom.RoomOwenerID == kSession.UID)
+                kRoom.BattleMode = kReq.BattleMode;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyChangeScoreraceRoomState,
+                new MG_CG_NOTIFY_CHANGE_SCORE_RACE_ROOM_STATE { RoleID = kSession.UID, IsReady = kReq.IsReady, BattleMode = kRoom.BattleMode });
         }
 
         /// <summary> Out of the room; the others are told, with the owner passed on if it left. </summary>
@@ -358,11 +498,94 @@ namespace Servers
             if (kRoom.RoomOwenerID == kSession.UID && kRoom.RoleInfoList.Count > 0)
                 kRoom.RoomOwenerID = kRoom.RoleInfoList[0].RoleInfo.RoleID;
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitScoreRaceRoom);
-            foreach (ST_SCORE_RACE_ROOM_ROLE kOther in kRoom.RoleInfoList)
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = kSession.UID, RoomOwenerID = kRoom.RoomOwenerID });
+        }
+
+        /// <summary>
+        /// Matching starts for a role in no room, or for the room when its owner asks and every
+        /// member is ready, on the battle field asked for (none: the first score-race field).
+        /// </summary>
+        void MatchingScoreRace(Session kSession, MG_CG_REQ_MATCHING_SCORERACE kReq)
+        {
+            ServerMatching kMatching = new ServerMatching { m_iRoleID = kSession.UID, m_iBattleID = kReq.TargetBattleField, m_lStartTick = Tick };
+            if (kMatching.m_iBattleID == 0)
+                kMatching.m_iBattleID = Config_BattleFields.Instance.m_kAllObject.Values.First(f => f.iType == (int)FIGHT_TYPE.ScoreRace).iID;
+            MG_CG_NOTIFY_MATCHING_SCORERACE kNotice = new MG_CG_NOTIFY_MATCHING_SCORERACE { StartTick = kMatching.m_lStartTick };
+            m_kRoleRoomDict.TryGetValue(kSession.UID, out kMatching.m_kRoom);
+            ST_SCORE_RACE_ROOM kRoom = kMatching.m_kRoom;
+            if (Config_BattleFields.Instance.Get(kMatching.m_iBattleID) == null || m_kRoleFightDict.ContainsKey(kSession.UID)
+                || m_kMatchingList.Exists(m => m.m_iRoleID == kSession.UID)
+                || kRoom != null && (kRoom.RoomOwenerID != kSession.UID || kRoom.RoomState != ROOM_STATE.RsIdle || kRoom.RoleInfoList.Any(r => !r.IsReady)))
             {
-                if (m_kOnlineDict.TryGetValue(kOther.RoleInfo.RoleID, out Session kOtherSession) && kOtherSession.IsValid())
-                    kOtherSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = kSession.UID, RoomOwenerID = kRoom.RoomOwenerID });
+                Refuse(kSession);
+                return;
             }
+            m_kMatchingList.Add(kMatching);
+            if (kRoom == null)
+            {
+                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+                return;
+            }
+            kRoom.RoomState = ROOM_STATE.RsMatching;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyMatchingScoreRace, kNotice);
+        }
+
+        /// <summary> Any member stops the matching, for the whole room. </summary>
+        void ExitMatchingScoreRace(Session kSession)
+        {
+            m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom);
+            ServerMatching kMatching = m_kMatchingList.Find(m => kRoom != null ? m.m_kRoom == kRoom : m.m_iRoleID == kSession.UID);
+            if (kMatching == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            m_kMatchingList.Remove(kMatching);
+            MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE kNotice = new MG_CG_NOTIFY_EXIT_MATCHING_SCORE_RACE { RoleID = kSession.UID };
+            if (kRoom == null)
+            {
+                kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+                return;
+            }
+            kRoom.RoomState = ROOM_STATE.RsIdle;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace, kNotice);
+        }
+
+        /// <summary>
+        /// A matching whose time is up starts its fight: the room's online members (or the role)
+        /// and the battle field's NPCs. The room is idle again.
+        /// </summary>
+        void UpdateMatchings()
+        {
+            foreach (ServerMatching kMatching in m_kMatchingList.ToArray())
+            {
+                if (Tick < kMatching.m_lStartTick + MATCHING_TIME)
+                    continue;
+                m_kMatchingList.Remove(kMatching);
+                List<Session> kSessionList = new List<Session>();
+                if (kMatching.m_kRoom == null)
+                    kSessionList.Add(OnlineSession(kMatching.m_iRoleID));
+                else
+                {
+                    kMatching.m_kRoom.RoomState = ROOM_STATE.RsIdle;
+                    foreach (ST_SCORE_RACE_ROOM_ROLE kRole in kMatching.m_kRoom.RoleInfoList)
+                        kSessionList.Add(OnlineSession(kRole.RoleInfo.RoleID));
+                }
+                kSessionList.RemoveAll(k => k == null);
+                if (kSessionList.Count > 0)
+                    StartFight(kSessionList, kMatching.m_iBattleID);
+            }
+        }
+
+        /// <summary>
+        /// A line on the servers' console: "hurry" ends the current state of every running fight
+        /// at once, so the fight moves on with the next update.
+        /// </summary>
+        public void OnCommand(string kLine)
+        {
+            if (kLine.Trim() == "hurry")
+                foreach (ServerFight kFight in m_kFightDict.Values)
+                    kFight.m_lStateEndTick = 0;
         }
     }
 }
