@@ -254,6 +254,7 @@ namespace Servers
                         kSession.SendMessage((ushort)kID, kMessage);
                 }
             }
+            SendToWatchers(kFight, kID, kMessage);
         }
 
         /// <summary>
@@ -295,6 +296,7 @@ namespace Servers
         void EndFight(ServerFight kFight)
         {
             SendToFight(kFight, MessageID.GameServer_2_Client_NotifyExitFight, null);
+            FightRecordEnd(kFight);
             foreach (long iRoleID in kFight.m_kPlayerList)
                 m_kRoleFightDict.Remove(iRoleID);
             m_kFightDict.Remove(kFight.m_kInstance.m_iFightLogicID);
@@ -310,6 +312,7 @@ namespace Servers
             }
             MG_CG_NOTIFY_USER_EXIT_FIGHT kNotice = new MG_CG_NOTIFY_USER_EXIT_FIGHT { RoleID = kSession.UID, TickTime = Tick };
             kFight.m_kInstance.ExecuteUserExitFight(kNotice);
+            KeepFightRecord(kFight);
             kFight.m_kPlayerList.Remove(kSession.UID);
             m_kRoleFightDict.Remove(kSession.UID);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitFight);

@@ -1,0 +1,251 @@
+// Stand-in for the game server's fight records: each fight the server runs is kept when it ends (or
+// when a player leaves it) as its record, the fight's own message list from the start message on,
+// which is what the client's playback replays, with each role's final standing; a record is handed
+// out by its fight id. The data analysis counts, over the kept fights' players, where a skill was
+// placed and which skills stood beside it. Watching: a role joins a running fight as a watcher,
+// gets its messages so far and then every message the players get, until it leaves or the fight
+// ends. The new-player guide: each completed step is kept in the role's data.
+using System.Collections.Generic;
+using System.Linq;
+using AutoGen;
+using Common;
+using Protocol;
+
+namespace Servers
+{
+    public partial class GameGateway
+    {
+        /// <summary> The kept fight records by fight logic id. </summary>
+        readonly Dictionary<long, DB_FIGHT_RECORD_INFO> m_kFightRecordDict = new Dictionary<long, DB_FIGHT_RECORD_INFO>();
+        /// <summary> Each kept fight's players' final line-ups: the skill config ids by place. </summary>
+        readonly Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>> m_kFightLineUpDict = new Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>>();
+        /// <summary> The watchers of each running fight by fight logic id. </summary>
+        readonly Dictionary<long, List<long>> m_kFightWatchDict = new Dictionary<long, List<long>>();
+
+        bool OnReceiveRecords(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)
+        {
+            switch (kID)
+            {
+                case MessageID.Client_2_GameServer_ReqCompleteGuide:
+                {
+                    var kReq = MG_CG_REQ_COMPLETE_GUIDE.Parser.ParseFrom(kBytes, iOffset, iCount);
+                    Answer(kSession, u => GuideHelper.CheckCompleteGuide(u, kReq.GuideType), u => GuideHelper.ExcuteCompleteGuide(u, kReq.GuideType),
+                        MessageID.GameServer_2_Client_RltCompleteGuide, new MG_CG_RLT_COMPLETE_GUIDE { GuideType = kReq.GuideType });
+                    return true;
+                }
+                case MessageID.Client_2_GameServer_ReqFightRecord:
+                    SendFightRecord(kSession, MG_CG_REQ_FIGHT_RECORD.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqFightDataAnalyze:
+                    FightDataAnalyze(kSession, MG_CG_REQ_FIGHTDATA_ANALYZE.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqEnterWatchFight:
+                    EnterWatchFight(kSession, MG_CG_REQ_ENTER_WATCH_FIGHT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+                case MessageID.Client_2_GameServer_ReqExitWatchFight:
+                    ExitWatchFight(kSession, MG_CG_REQ_EXIT_WATCH_FIGHT.Parser.ParseFrom(kBytes, iOffset, iCount));
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Keeps the fight as it stands: its messages so far and each role's standing. Kept again
+        /// (replaced) as long as the fight goes on, so the last keeping holds the whole fight.
+        /// </summary>
+        void KeepFightRecord(ServerFight kFight)
+        {
+            FightInstance kInstance = kFight.m_kInstance;
+            ST_FIGHT_RECORD_DETAILED_DATA kData = new ST_FIGHT_RECORD_DETAILED_DATA
+            {
+                BattleId = kInstance.m_iBattleID,
+                CreateTickTime = Tick,
+            };
+            kData.FightMessageList.Add(kInstance.m_kMessageList);
+
+            List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList = new List<Dictionary<FIGHT_SKILL_POS, List<int>>>();
+            foreach (FightRoleItem kRole in kInstance.m_kRoleItemDict.Values)
+            {
+                ST_ROLE_DETAILED_RECORD_ITEM kItem = new ST_ROLE_DETAILED_RECORD_ITEM
+                {
+                    RoleLogicID = kRole.m_iLogicID,
+                    Rank = kRole.m_iRank,
+                    Coin = kRole.m_iCoin,
+                    Name = kRole.m_kRoleName ?? "",
+                    CharacterHeadIconID = kRole.m_iCharHeadIconID,
+                    CharacterFrameID = kRole.m_iCharFrameID,
+                    Level = kRole.m_kRoleLevel,
+                    Exp = kRole.m_kRoleExp,
+                    RoleRankScore = kRole.m_iRoleRankScore,
+                    RoleRaceRank = kRole.m_iRoleRaceRank,
+                    WinRound = kRole.m_iWinRound,
+                    LoseRound = kRole.m_iLoseRound,
+                    WinningStreak = kRole.m_iWinningStreak,
+                    LosingStreak = kRole.m_iLosingStreak,
+                };
+                kItem.SkillRecordList.Add(MatchFightHelper.GenerateUserFightRecord(kInstance, kRole).SkillRecordList);
+                kData.RoleRecordList.Add(kItem);
+
+                // The line-ups the analysis counts are the fighters', not the NPCs' set ones.
+                if (kFight.m_kStartMessage.FightRoleList.Any(r => r.BaseInfo.RoleID == kRole.m_iLogicID && r.RoleType == FIGHT_ROLE_TYPE.FrtFighter))
+                {
+                    Dictionary<FIGHT_SKILL_POS, List<int>> kLineUp = new Dictionary<FIGHT_SKILL_POS, List<int>>();
+                    foreach (FightRoleSkillPoint kPoint in kRole.m_kRoleSkillPointList)
+                    {
+                        if (kPoint.m_kSkillItem == null || kPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
+                            continue;
+                        if (!kLineUp.TryGetValue(kPoint.m_kSkillPos, out List<int> kPlace))
+                            kLineUp.Add(kPoint.m_kSkillPos, kPlace = new List<int>());
+                        kPlace.Add(kPoint.m_kSkillItem.m_iConfigID);
+                    }
+                    kLineUpList.Add(kLineUp);
+                }
+            }
+            m_kFightRecordDict[kInstance.m_iFightLogicID] = new DB_FIGHT_RECORD_INFO { FightLogicID = kInstance.m_iFightLogicID, DetailedData = kData };
+            m_kFightLineUpDict[kInstance.m_iFightLogicID] = kLineUpList;
+        }
+
+        /// <summary> The fight is over: its record is kept and its watchers let go. </summary>
+        void FightRecordEnd(ServerFight kFight)
+        {
+            KeepFightRecord(kFight);
+            m_kFightWatchDict.Remove(kFight.m_kInstance.m_iFightLogicID);
+        }
+
+        void SendFightRecord(Session kSession, MG_CG_REQ_FIGHT_RECORD kReq)
+        {
+            if (kSession.UID == 0 || !m_kFightRecordDict.TryGetValue(kReq.FightLogicID, out DB_FIGHT_RECORD_INFO kRecord))
+            {
+                Refuse(kSession);
+                return;
+            }
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltFightRecord, new MG_CG_RLT_FIGHT_RECORD { FightRecordInfo = kRecord });
+        }
+
+        /// <summary>
+        /// For the skill asked (0: every skill placed): how often it stood in each place of the
+        /// kept line-ups, and the skills that stood in each place beside it.
+        /// </summary>
+        void FightDataAnalyze(Session kSession, MG_CG_REQ_FIGHTDATA_ANALYZE kReq)
+        {
+            if (kSession.UID == 0)
+            {
+                Refuse(kSession);
+                return;
+            }
+            MG_CG_RLT_FIGHTDATA_ANALYZE kRlt = new MG_CG_RLT_FIGHTDATA_ANALYZE();
+            foreach (List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList in m_kFightLineUpDict.Values)
+            {
+                foreach (Dictionary<FIGHT_SKILL_POS, List<int>> kLineUp in kLineUpList)
+                {
+                    foreach (var kPlace in kLineUp)
+                    {
+                        foreach (int iConfigID in kPlace.Value)
+                        {
+                            if (kReq.SkillConfigId != 0 && kReq.SkillConfigId != iConfigID)
+                                continue;
+                            if (!kRlt.FightDataAnalyze.TryGetValue(iConfigID, out ST_FIGHTDAT_ANALYZE_SKILL_ITEM kItem))
+                                kRlt.FightDataAnalyze.Add(iConfigID, kItem = new ST_FIGHTDAT_ANALYZE_SKILL_ITEM());
+                            Google.Protobuf.Collections.MapField<int, int> kBeside;
+                            switch (kPlace.Key)
+                            {
+                                case FIGHT_SKILL_POS.DanTian:
+                                    ++kItem.PlaceDanTianCount;
+                                    kBeside = kItem.DanTianSkillMap;
+                                    break;
+                                case FIGHT_SKILL_POS.XiaoZhouTian:
+                                    ++kItem.PlaceXiaoZhouTianCount;
+                                    kBeside = kItem.XiaoZhouTianSkillMap;
+                                    break;
+                                default:
+                                    ++kItem.PlaceDaZhouTianCount;
+                                    kBeside = kItem.DaZhouTianSkillMap;
+                                    break;
+                            }
+                            foreach (int iOther in kPlace.Value)
+                            {
+                                if (iOther == iConfigID)
+                                    continue;
+                                kBeside.TryGetValue(iOther, out int iCount);
+                                kBeside[iOther] = iCount + 1;
+                            }
+                        }
+                    }
+                }
+            }
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltFightDataAnalyze, kRlt);
+        }
+
+        /// <summary>
+        /// A role not fighting nor watching may watch a running fight: it gets the fight's messages
+        /// so far; the fight's players and watchers are told.
+        /// </summary>
+        void EnterWatchFight(Session kSession, MG_CG_REQ_ENTER_WATCH_FIGHT kReq)
+        {
+            Role kRole = m_kStore.GetRole(kSession.UID);
+            if (kRole == null || !m_kFightDict.TryGetValue(kReq.FightLogicID, out ServerFight kFight) || m_kRoleFightDict.ContainsKey(kSession.UID)
+                || WatchedFight(kSession.UID) != null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            MG_CG_NOTIFY_ENTER_WATCH_FIGHT kNotice = new MG_CG_NOTIFY_ENTER_WATCH_FIGHT { RoleID = kRole.RoleID, Name = kRole.RoleName ?? "" };
+            kFight.m_kInstance.ExecuteRoleEnterWatchList(kNotice);
+            SendToFight(kFight, MessageID.GameServer_2_Client_NotifyEnterWatchFight, kNotice);
+
+            if (!m_kFightWatchDict.TryGetValue(kReq.FightLogicID, out List<long> kWatchList))
+                m_kFightWatchDict.Add(kReq.FightLogicID, kWatchList = new List<long>());
+            kWatchList.Add(kSession.UID);
+            MG_CG_RLT_ENTER_WATCH_FIGHT kRlt = new MG_CG_RLT_ENTER_WATCH_FIGHT { FightLogicID = kReq.FightLogicID, FightRound = kFight.m_kInstance.m_iFightRound };
+            kRlt.FightMessageList.Add(kFight.m_kInstance.m_kMessageList);
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltEnterWatchFight, kRlt);
+        }
+
+        /// <summary> A watcher leaves the fight it watches; the others are told. </summary>
+        void ExitWatchFight(Session kSession, MG_CG_REQ_EXIT_WATCH_FIGHT kReq)
+        {
+            ServerFight kFight = WatchedFight(kSession.UID);
+            Role kRole = m_kStore.GetRole(kSession.UID);
+            if (kFight == null || kRole == null)
+            {
+                Refuse(kSession);
+                return;
+            }
+            long iFightLogicID = kFight.m_kInstance.m_iFightLogicID;
+            m_kFightWatchDict[iFightLogicID].Remove(kSession.UID);
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitWatchFight, new MG_CG_RLT_EXIT_WATCH_FIGHT { FightLogicID = iFightLogicID });
+
+            MG_CG_NOTIFY_EXIT_WATCH_FIGHT kNotice = new MG_CG_NOTIFY_EXIT_WATCH_FIGHT { RoleID = kRole.RoleID, Name = kRole.RoleName ?? "" };
+            kFight.m_kInstance.ExecuteRoleExitWatchList(kNotice);
+            SendToFight(kFight, MessageID.GameServer_2_Client_NotifyExitWatchFight, kNotice);
+        }
+
+        /// <summary> The running fight the role watches, or null. </summary>
+        ServerFight WatchedFight(long iRoleID)
+        {
+            foreach (var kPair in m_kFightWatchDict)
+            {
+                if (kPair.Value.Contains(iRoleID) && m_kFightDict.TryGetValue(kPair.Key, out ServerFight kFight))
+                    return kFight;
+            }
+            return null;
+        }
+
+        /// <summary> What the fight's players get, its watchers get too. </summary>
+        void SendToWatchers(ServerFight kFight, MessageID kID, Google.Protobuf.IMessage kMessage)
+        {
+            if (!m_kFightWatchDict.TryGetValue(kFight.m_kInstance.m_iFightLogicID, out List<long> kWatchList))
+                return;
+            foreach (long iRoleID in kWatchList)
+            {
+                if (m_kOnlineDict.TryGetValue(iRoleID, out Session kSession) && kSession.IsValid())
+                {
+                    if (kMessage == null)
+                        kSession.SendMessage((ushort)kID);
+                    else
+                        kSession.SendMessage((ushort)kID, kMessage);
+                }
+            }
+        }
+    }
+}
