@@ -56,12 +56,16 @@ namespace Servers
         {
             public List<Account> Accounts { get; set; } = new List<Account>();
             public List<Role> Roles { get; set; } = new List<Role>();
+            /// <summary> DB_FIGHT_RECORD_INFO in its wire form, one a kept fight. </summary>
+            public List<string> FightRecords { get; set; } = new List<string>();
         }
 
         readonly string m_kFilePath;
         readonly Random m_kRandom = new Random();
         public readonly Dictionary<string, Account> m_kAccountDict = new Dictionary<string, Account>();
         public readonly Dictionary<long, Role> m_kRoleDict = new Dictionary<long, Role>();
+        /// <summary> The kept fight records by fight logic id. </summary>
+        public readonly Dictionary<long, DB_FIGHT_RECORD_INFO> m_kFightRecordDict = new Dictionary<long, DB_FIGHT_RECORD_INFO>();
         long m_iMaxRoleID = 10000;
 
         /// <summary>
@@ -81,6 +85,12 @@ namespace Servers
             }
             foreach (Role kRole in kFile.Roles)
                 m_kRoleDict[kRole.RoleID] = kRole;
+            foreach (string kRecord in kFile.FightRecords ?? new List<string>())
+            {
+                byte[] kBytes = Convert.FromBase64String(kRecord);
+                DB_FIGHT_RECORD_INFO kInfo = DB_FIGHT_RECORD_INFO.Parser.ParseFrom(kBytes, 0, kBytes.Length);
+                m_kFightRecordDict[kInfo.FightLogicID] = kInfo;
+            }
         }
 
         public Account GetAccount(string kUserName)
@@ -146,6 +156,8 @@ namespace Servers
                     kRole.Data = Convert.ToBase64String(kRole.DetailedData.ToByteArray());
                 kFile.Roles.Add(kRole);
             }
+            foreach (DB_FIGHT_RECORD_INFO kRecord in m_kFightRecordDict.Values)
+                kFile.FightRecords.Add(Convert.ToBase64String(kRecord.ToByteArray()));
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(m_kFilePath)));
             File.WriteAllText(m_kFilePath, JsonSerializer.Serialize(kFile));
         }

@@ -29,7 +29,7 @@ namespace Servers
         public readonly Dictionary<long, ServerFight> m_kFightDict = new Dictionary<long, ServerFight>();
         readonly Dictionary<long, ServerFight> m_kRoleFightDict = new Dictionary<long, ServerFight>();
         readonly Dictionary<long, ST_SCORE_RACE_ROOM> m_kRoleRoomDict = new Dictionary<long, ST_SCORE_RACE_ROOM>();
-        long m_lNextFightLogicID = 1;
+        long m_lNextFightLogicID = Tick;
         long m_lNextRoomID = 1;
 
         bool OnReceiveFight(Session kSession, MessageID kID, byte[] kBytes, int iOffset, int iCount)

@@ -1,7 +1,8 @@
-// Stand-in for the game server's fight records: each fight the server runs is kept when it ends (or
-// when a player leaves it) as its record, the fight's own message list from the start message on,
-// which is what the client's playback replays, with each role's final standing; a record is handed
-// out by its fight id. The data analysis counts, over the kept fights' players, where a skill was
+// Stand-in for the game server's fight records: each fight the server runs is kept in the account
+// store when it ends (or when a player leaves it) as its record, the fight's own message list from
+// the start message on, which is what the client's playback replays, with each role's final
+// standing; a record is handed out by its fight id (fight ids start from the server's start time,
+// so they stay apart across restarts). The data analysis counts, over the kept fights' players, where a skill was
 // placed and which skills stood beside it. Watching: a role joins a running fight as a watcher,
 // gets its messages so far and then every message the players get, until it leaves or the fight
 // ends. The new-player guide: each completed step is kept in the role's data.
@@ -15,8 +16,6 @@ namespace Servers
 {
     public partial class GameGateway
     {
-        /// <summary> The kept fight records by fight logic id. </summary>
-        readonly Dictionary<long, DB_FIGHT_RECORD_INFO> m_kFightRecordDict = new Dictionary<long, DB_FIGHT_RECORD_INFO>();
         /// <summary> Each kept fight's players' final line-ups: the skill config ids by place. </summary>
         readonly Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>> m_kFightLineUpDict = new Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>>();
         /// <summary> The watchers of each running fight by fight logic id. </summary>
@@ -101,7 +100,8 @@ namespace Servers
                     kLineUpList.Add(kLineUp);
                 }
             }
-            m_kFightRecordDict[kInstance.m_iFightLogicID] = new DB_FIGHT_RECORD_INFO { FightLogicID = kInstance.m_iFightLogicID, DetailedData = kData };
+            m_kStore.m_kFightRecordDict[kInstance.m_iFightLogicID] = new DB_FIGHT_RECORD_INFO { FightLogicID = kInstance.m_iFightLogicID, DetailedData = kData };
+            m_kStore.Save();
             m_kFightLineUpDict[kInstance.m_iFightLogicID] = kLineUpList;
         }
 
@@ -114,7 +114,7 @@ namespace Servers
 
         void SendFightRecord(Session kSession, MG_CG_REQ_FIGHT_RECORD kReq)
         {
-            if (kSession.UID == 0 || !m_kFightRecordDict.TryGetValue(kReq.FightLogicID, out DB_FIGHT_RECORD_INFO kRecord))
+            if (kSession.UID == 0 || !m_kStore.m_kFightRecordDict.TryGetValue(kReq.FightLogicID, out DB_FIGHT_RECORD_INFO kRecord))
             {
                 Refuse(kSession);
                 return;
