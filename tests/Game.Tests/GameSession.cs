@@ -205,4 +205,19 @@ public class GameSession : IDisposable
         SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
     }
+
+    /// <summary>
+    /// A touch on kChild of the open screen kUI as the engine's touch input reports it to the
+    /// scripts (dialogues, tips and the fight screen listen to it): the names of the objects
+    /// under the finger, from the touched one up.
+    /// </summary>
+    public static void Tap(string kUI, string kChild)
+    {
+        string kPath = PathOf(kUI, kChild);
+        Assert.True(kPath != null, kUI + "/" + kChild);
+        System.Collections.Generic.List<string> kNames = new System.Collections.Generic.List<string>(kPath.Split('/'));
+        kNames.Reverse();
+        SynchronizationContext.SetSynchronizationContext(null);
+        EventLib.Broadcast(UIManager_Event.TouchInput_Down, kNames);
+    }
 }
