@@ -149,7 +149,7 @@ namespace Servers
             Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(kReq.BattleID);
             UserAsset kUserAsset = GetUserAsset(kSession);
             if (kField == null || kUserAsset == null || m_kRoleFightDict.ContainsKey(kSession.UID)
-                || kField.kFightNPCList == null || kField.iRoleCount > kField.kFightNPCList.Count)
+                || kField.kFightNPCList == null || kField.iRoleCount - 1 > kField.kFightNPCList.Count)
             {
                 Refuse(kSession);
                 return;
