@@ -31,7 +31,7 @@ namespace Servers
         public readonly Dictionary<long, ServerFight> m_kFightDict = new Dictionary<long, ServerFight>();
         readonly Dictionary<long, ServerFight> m_kRoleFightDict = new Dictionary<long, ServerFight>();
         readonly Dictionary<long, ST_SCORE_RACE_ROOM> m_kRoleRoomDict = new Dictionary<long, ST_SCORE_RACE_ROOM>();
-        long m_lNextFightLogicID = 1;
+        long m_lNextFightLogicID = Tick;
         long m_lNextRoomID = 1;
         /// <summary> A matching that runs: a role in no room, or a room; its battle field and start. </summary>
         class ServerMatching
@@ -298,6 +298,7 @@ namespace Servers
                         kSession.SendMessage((ushort)kID, kMessage);
                 }
             }
+            SendToWatchers(kFight, kID, kMessage);
         }
 
         /// <summary>
@@ -340,6 +341,7 @@ namespace Servers
         void EndFight(ServerFight kFight)
         {
             SendToFight(kFight, MessageID.GameServer_2_Client_NotifyExitFight, null);
+            FightRecordEnd(kFight);
             foreach (long iRoleID in kFight.m_kPlayerList)
                 m_kRoleFightDict.Remove(iRoleID);
             m_kFightDict.Remove(kFight.m_kInstance.m_iFightLogicID);
@@ -355,6 +357,7 @@ namespace Servers
             }
             MG_CG_NOTIFY_USER_EXIT_FIGHT kNotice = new MG_CG_NOTIFY_USER_EXIT_FIGHT { RoleID = kSession.UID, TickTime = Tick };
             kFight.m_kInstance.ExecuteUserExitFight(kNotice);
+            KeepFightRecord(kFight);
             kFight.m_kPlayerList.Remove(kSession.UID);
             m_kRoleFightDict.Remove(kSession.UID);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitFight);
