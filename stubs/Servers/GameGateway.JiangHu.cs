@@ -17,8 +17,6 @@ namespace Servers
         /// <summary> The world: each point's lord seats, made on first look. </summary>
         readonly MapField<int, ST_GAME_SERVER_JIANGHU_POINT> m_kJiangHuPointDict = new MapField<int, ST_GAME_SERVER_JIANGHU_POINT>();
         readonly Random m_kJiangHuRandom = new Random();
-        /// <summary> The JiangHu season now running; a role of an older one is reset into it at login. </summary>
-        const int m_iJiangHuSeasonIndex = 1;
 
         void JiangHuRefuse(Session kSession, GameError kError)
         {

@@ -288,11 +288,9 @@ namespace Servers
                 Seed = kRole.Seed,
                 Tick = Tick,
                 LastLoginTime = kRole.LastLoginTime,
-                JiangHuSeasonIndex = m_iJiangHuSeasonIndex,
+                JiangHuSeasonIndex = kRole.DetailedData.JiangHuSeasonIndex,
             });
             PassLoginDay(kSession, kRole);
-            // The server's copy of the role is taken into the season, as the client's is on this message.
-            GetUserAsset(kSession)?.CheckJiangHuSeasonAdd(m_iJiangHuSeasonIndex);
             kRole.LastLoginTime = Tick;
             m_kStore.Save();
         }

@@ -5,8 +5,10 @@ using Xunit;
 
 /// <summary>
 /// JiangHuHelper's rules on a role's asset: strength, hero HP, coin, sign-in and the aura field's
-/// line-up and shop.
+/// line-up and shop. In the engine's collection, since its points are added to the table the
+/// client's map reads.
 /// </summary>
+[Collection("Engine")]
 public class JiangHuTests : System.IDisposable
 {
     // Granting an asset counts for the achievements, whose lists the game makes at its start.
