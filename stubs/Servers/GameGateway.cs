@@ -314,6 +314,7 @@ namespace Servers
                 }
                 kData.CharacterItemMap.Add(kPair.Key, kItem);
             }
+            UserHelper.FillRoleInfo(kData);
             return kData;
         }
 

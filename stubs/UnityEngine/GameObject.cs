@@ -145,10 +145,16 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
+        /// <summary>The components of the type here and below; a placeholder that finds none has one added blank on itself, as GetComponents does.</summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<Component> kList = new List<Component>();
             CollectInChildren(typeof(T), includeInactive, kList);
+            if (kList.Count == 0 && m_bPlaceholder && (includeInactive || activeInTree))
+            {
+                Component c = FindOrPlaceholder(typeof(T));
+                if (c != null) kList.Add(c);
+            }
             T[] result = new T[kList.Count];
             for (int i = 0; i < kList.Count; i++) result[i] = (T)(object)kList[i];
             return result;

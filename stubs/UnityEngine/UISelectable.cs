@@ -132,7 +132,9 @@ namespace UnityEngine.UI
 
         [SerializeField] private Text m_CaptionText;
         [SerializeField] private int m_Value;
-        [SerializeField] private List<OptionData> m_Options = new List<OptionData>();
+        // A blank dropdown holds one blank option, as the game's dropdowns come with their "all" entry
+        // (the screens read options[0] and add their own while it is the only one).
+        [SerializeField] private List<OptionData> m_Options = new List<OptionData>() { new OptionData() };
         [SerializeField] private DropdownEvent m_OnValueChanged = new DropdownEvent();
 
         protected Dropdown() { }

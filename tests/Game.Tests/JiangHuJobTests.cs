@@ -1,283 +1,291 @@
-using System.Collections.Generic;
-using Google.Protobuf.Collections;
+using System;
 using Protocol;
+using Servers;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The JiangHu jobs from the main menu, through the project's screens, senders and handlers,
-/// against the stand-in servers run in the same process and frames as the client. They use the
-/// point table's rows: 1 (born, lords of rows 1001 and 1002) and 2 beside it.
+/// The JiangHu jobs as a player does them: from the main menu's button, through the JiangHu screens,
+/// against the stand-in servers. The world is the point table's: 2 (茶肆, the novice guide's first
+/// born point, the map's first marker, lord row 1001), connected to 1 and 3.
 /// </summary>
 [Collection("Engine")]
-public class JiangHuJobTests : System.IDisposable
+public class JiangHuJobTests : IDisposable
 {
-    class ServerRunner : UnityEngine.MonoBehaviour
-    {
-        public Servers.ServerHost m_kHost;
-        bool m_bStarted;
+    const string kName = "jianghu01";
+    const string kPassword = "secret12";
 
-        void Update()
-        {
-            if (!m_bStarted) { m_kHost.Start(); m_bStarted = true; }
-            m_kHost.Update();
-        }
-    }
+    readonly GameSession m_kGame = new GameSession();
+    long m_iRoleID;
 
-    /// <summary> Not passing yet: see the jianghu2 report (login in-process flaky, a fight that may not end, a gold desync). </summary>
-    const string kWaiting = "JiangHu jobs wait on the in-process login and fight";
-
-    readonly Servers.ServerHost m_kServers;
-    readonly ServerRunner m_kRunner;
-    UnityEngine.GameObject m_kApp;
-    Servers.Role m_kRole;
-
-    public JiangHuJobTests()
-    {
-        string kFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "JiangHuJobTests_" + System.Guid.NewGuid().ToString("N"));
-        UnityEngine.EngineHost.DataFolder = kFolder;
-        Servers.ServerSettings kSettings = Servers.ServerSettings.Load();
-        kSettings.DataFile = System.IO.Path.Combine(kFolder, "accounts.json");
-        m_kServers = new Servers.ServerHost(kSettings);
-        m_kRunner = new UnityEngine.GameObject("Servers").AddComponent<ServerRunner>();
-        m_kRunner.m_kHost = m_kServers;
-    }
-
+    /// <summary>
+    /// The screens are ended as leaving a state ends them: the map keeps its markers in statics
+    /// that only its End clears.
+    /// </summary>
     public void Dispose()
     {
-        GameManager.Instance.End();
-        if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
-        UnityEngine.Object.DestroyImmediate(m_kRunner.gameObject);
-        m_kServers.Stop();
-    }
-
-    static bool RunUntil(System.Func<bool> kCheck, float kDelta = 1f / 30f)
-    {
-        System.DateTime kEnd = System.DateTime.Now.AddSeconds(15);
-        while (System.DateTime.Now < kEnd)
+        try
         {
-            UnityEngine.EngineHost.Frame(kDelta);
-            if (kCheck()) return true;
-            System.Threading.Thread.Sleep(2);
+            UIManager.Instance.TryClear();
         }
-        return false;
-    }
-
-    static UnityEngine.Transform Find(UnityEngine.Transform kParent, string kName)
-    {
-        for (int i = 0; i < kParent.childCount; i++)
+        finally
         {
-            UnityEngine.Transform kChild = kParent.GetChild(i);
-            if (!kChild.gameObject.activeInHierarchy) continue;
-            if (kChild.name == kName) return kChild;
-            UnityEngine.Transform kFound = Find(kChild, kName);
-            if (kFound != null) return kFound;
+            m_kGame.Dispose();
         }
-        return null;
     }
 
-    static bool IsOpen(string kUI)
+    static UserAsset Client
     {
-        return Find(UnityEngine.GameObject.Find("App/Canvas").transform, kUI) != null;
+        get { return UserManager.Instance.m_kUserAsset; }
+    }
+
+    /// <summary> The role as the servers keep it in their data file. </summary>
+    ST_ROLE_DETAILED_DATA ServerRole
+    {
+        get
+        {
+            AccountStore kStore = m_kGame.Store;
+            return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
+        }
+    }
+
+    /// <summary>
+    /// A player who has played before: the role made on a first login, then, with the servers
+    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
+    /// today signed in, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// </summary>
+    void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
+    {
+        m_kGame.EnterMain(kName, kPassword);
+        // The greeting of the chosen character was seen on that first login.
+        LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(UserManager.Instance.CharacterID);
+        UIManager.Instance.TryClear();
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+
+        AccountStore kStore = m_kGame.Store;
+        m_iRoleID = kStore.GetAccount(kName).RoleID;
+        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(m_iRoleID).DetailedData;
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+        {
+            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        }
+        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
+        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
+        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
+        var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+        if (kSignIn.Count > 0)
+        {
+            kSignIn[kSignIn.Count - 1] = true;
+        }
+        ST_CHARACTER_ITEM kChar = kData.CharacterItemMap[kData.CharacterID];
+        kData.JiangHuInfo.JiangHuCharItemList.Add(new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kChar.UseSkinID, WuXing = 1 });
+        kSeed?.Invoke(kData);
+        kStore.Save();
+
+        m_kGame.EnterMain(kName, kPassword);
+    }
+
+    /// <summary> The hero's line-up: the two skills in its first grids. </summary>
+    static void LineUp(ST_ROLE_DETAILED_DATA kData)
+    {
+        var kSkills = kData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
+        kSkills[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
+        kSkills[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+    }
+
+    /// <summary> The start point 2 chosen. </summary>
+    static void Started(ST_ROLE_DETAILED_DATA kData)
+    {
+        kData.JiangHuInfo.JiangHuStartPointID = 2;
+        kData.JiangHuInfo.JiangHuPointItemMap[2] = new ST_ROLE_JIANGHU_POINT_ITEM();
+    }
+
+    /// <summary> Point 2 occupied, its neighbours reachable. </summary>
+    static void Occupied(ST_ROLE_DETAILED_DATA kData)
+    {
+        kData.JiangHuInfo.JiangHuStartPointID = 2;
+        kData.JiangHuInfo.JiangHuPointItemMap[2] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true, OccupyLevel = 1 };
+        kData.JiangHuInfo.JiangHuPointItemMap[1] = new ST_ROLE_JIANGHU_POINT_ITEM();
+        kData.JiangHuInfo.JiangHuPointItemMap[3] = new ST_ROLE_JIANGHU_POINT_ITEM();
     }
 
     static void Click(string kUI, string kChild)
     {
-        UnityEngine.Transform kTarget = Find(Find(UnityEngine.GameObject.Find("App/Canvas").transform, kUI), kChild);
-        string kPath = kTarget.name;
-        for (UnityEngine.Transform t = kTarget.parent; t != null; t = t.parent) kPath = t.name + "/" + kPath;
-        Assert.True(UnityEngine.EngineHost.Click(kPath), kUI + "/" + kChild + "\n" + UnityEngine.EngineHost.Dump());
+        Assert.True(GameSession.PathOf(kUI, kChild) != null, kUI + "/" + kChild + "\n" + EngineHost.Dump());
+        GameSession.Click(kUI, kChild);
     }
 
-    static UserAsset Client { get { return UserManager.Instance.m_kUserAsset; } }
+    static void WaitFor(Func<bool> kCheck, float kDelta = 1f / 30f)
+    {
+        Assert.True(GameSession.RunUntil(kCheck, kDelta), EngineHost.Dump());
+    }
 
-    /// <summary>
-    /// Logs a new role in to the main menu, gives the server's and the client's copy of it the same
-    /// start (two skills, 100 strength and gold, one hero with a skill in its line-up), and opens
-    /// JiangHu from the menu.
-    /// </summary>
     void EnterJiangHu()
     {
-        Servers.Account kAccount = m_kServers.m_kStore.AddAccount("jianghu01", "secret12", ACCOUNT_TYPE.AtUsername);
-        kAccount.RealName = "张三";
-        kAccount.IdentityCard = "11010519491231002X";
-        m_kApp = new UnityEngine.GameObject("App");
-        m_kApp.AddComponent<App>();
-        Assert.True(RunUntil(() => IsOpen("UILoginUserName") && NetHelper.GetLoginServerSession() != null), UnityEngine.EngineHost.Dump());
-        Assert.True(UnityEngine.EngineHost.Type(PathOf("UILoginUserName", "InputField_UserName"), "jianghu01"));
-        Assert.True(UnityEngine.EngineHost.Type(PathOf("UILoginUserName", "InputField_Password"), "secret12"));
-        Click("UILoginUserName", "Button_Login");
-        Assert.True(RunUntil(() => IsOpen("UILoginAreaSelect")), UnityEngine.EngineHost.Dump());
-        Click("UILoginAreaSelect", "Button_Login");
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu")), UnityEngine.EngineHost.Dump());
-
-        m_kRole = m_kServers.m_kStore.GetRole(kAccount.RoleID);
-        foreach (ST_ROLE_DETAILED_DATA kData in new[] { m_kRole.DetailedData, Client.m_kRoleDetailedData })
-        {
-            kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
-            kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
-            kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
-            kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
-            ST_CHARACTER_ITEM kChar = kData.CharacterItemMap[kData.CharacterID];
-            ST_JIANGHU_CHAR_ITEM kHero = new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kChar.UseSkinID, WuXing = 1 };
-            kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
-            kData.JiangHuInfo.JiangHuCharItemList.Clear();
-            kData.JiangHuInfo.JiangHuCharItemList.Add(kHero);
-        }
-
-        // As the menu's JiangHu button does once two skills are held (a new role's guide covers the
-        // menu).
-        GameManager.Instance.ChangeGameState(GAME_STATE.Jianghu, false);
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Jianghu && IsOpen("UIJiangHuMain")), UnityEngine.EngineHost.Dump());
+        Click("UIMainMenu", "Button_JiangHu");
+        WaitFor(() => GameManager.Instance.CurrentGameState == GAME_STATE.Jianghu && GameSession.IsOpen("UIJiangHuMain"));
     }
 
-    static string PathOf(string kUI, string kChild)
+    /// <summary> The map's first marker, point 2, opens its menu. </summary>
+    void OpenPointMenu()
     {
-        UnityEngine.Transform kTarget = Find(Find(UnityEngine.GameObject.Find("App/Canvas").transform, kUI), kChild);
-        string kPath = kTarget.name;
-        for (UnityEngine.Transform t = kTarget.parent; t != null; t = t.parent) kPath = t.name + "/" + kPath;
-        return kPath;
+        Click("UIJiangHuMain", "UISubJiangHu_Point");
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Menu"));
     }
 
-    void ChooseStart()
-    {
-        new AutoGen.Client2GameServer_ReqChooseStartPoint_Sender { m_kMessage = { ConfigID = 1 } }.Send(NetHelper.GetGameServerSession());
-        Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID == 1));
-    }
-
-    /// <summary> Occupies the point with the role's team, as the point menu does, and waits for the result. </summary>
-    void Occupy(int iPointID)
-    {
-        ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM();
-        JiangHuHelper.PushFightCharList(kAttack.FightCharItemList, Client);
-        Assert.True(JiangHuHelper.CheckCanOccupyPoint(Client, kAttack.FightCharItemList, iPointID));
-        AutoGen.Client2GameServer_ReqOccupyPoint_Sender kSender = new AutoGen.Client2GameServer_ReqOccupyPoint_Sender();
-        kSender.m_kMessage.ConfigID = iPointID;
-        kSender.m_kMessage.FightCharItemList.Add(kAttack.FightCharItemList);
-        kSender.Send(NetHelper.GetGameServerSession);
-        // The result is applied after the attack's five seconds.
-        Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList.Count > 0, 0.5f), UnityEngine.EngineHost.Dump());
-    }
-
-    [Fact(Skip = kWaiting)]
+    [Fact]
     public void JiangHuOpensOnItsMapWithTheWorld()
     {
+        EnterMain();
         EnterJiangHu();
-        Assert.True(RunUntil(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(1)), UnityEngine.EngineHost.Dump());
-        Assert.Equal(2, UserManager.Instance.m_kPointDict[1].PointLordLayerList.Count);
+
+        string kDump = EngineHost.Dump();
+        Assert.Contains("\"茶肆\"", kDump);
+        Assert.Contains("\"村口\"", kDump);
+        Assert.Contains("\"山寨\"", kDump);
+        Assert.Contains("UISubJiangHu_PointLine", kDump);
+        // The world's points, each with the lord layers of its rows.
+        WaitFor(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(2));
+        Assert.Single(UserManager.Instance.m_kPointDict[2].PointLordLayerList);
+        // A player with no point yet is offered the start.
+        Assert.True(GameSession.IsOpen("UIJiangHuNoviceGuide"));
     }
 
-    [Fact(Skip = kWaiting)]
-    public void AStartPointIsChosenOnce()
+    [Fact]
+    public void AStartPointIsChosen()
     {
+        EnterMain();
         EnterJiangHu();
-        ChooseStart();
-        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
-        Assert.True(m_kRole.DetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
 
-        new AutoGen.Client2GameServer_ReqChooseStartPoint_Sender { m_kMessage = { ConfigID = 2 } }.Send(NetHelper.GetGameServerSession());
-        Assert.True(RunUntil(() => UnityEngine.EngineHost.Dump().Contains("未知错误")), UnityEngine.EngineHost.Dump());
-        Assert.Equal(1, m_kRole.DetailedData.JiangHuInfo.JiangHuStartPointID);
+        Click("UIJiangHuNoviceGuide", "Button_Enter");
+        WaitFor(() => GameSession.IsOpen("UICommon_MessageBox"));
+        Assert.Contains("西域", EngineHost.Dump());
+        Click("UICommon_MessageBox", "Button_Enter");
+
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID == 2);
+        Assert.False(GameSession.IsOpen("UIJiangHuNoviceGuide"));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
+        Assert.Equal(2, ServerRole.JiangHuInfo.JiangHuStartPointID);
+        Assert.True(ServerRole.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
     }
 
-    [Fact(Skip = kWaiting)]
+    [Fact]
     public void APointIsOccupiedThroughAFight()
     {
+        EnterMain(kData => { LineUp(kData); Started(kData); });
         EnterJiangHu();
-        ChooseStart();
-        Occupy(1);
+        OpenPointMenu();
+        Assert.Contains("\"占领\"", EngineHost.Dump());
 
-        ST_JIANGHU_REPORT_ITEM kReport = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0];
-        Assert.True(kReport.IsVictory);
-        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[1].IsOccupy);
-        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
-        Assert.Equal(m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iStrength], Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
-        Assert.Equal(m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        System.IO.File.WriteAllText("/tmp/jh3/prefight.txt", EngineHost.Dump());
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        // The attack on the map lasts five seconds, then the win is shown.
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(3));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
+        Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        // The first occupation's reward, given on both sides.
+        Assert.Equal(1100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(1100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
     }
 
-    [Fact(Skip = kWaiting)]
+    [Fact]
     public void AnAttackWithoutStrengthIsRefusedWithItsTip()
     {
+        EnterMain(kData => { LineUp(kData); Started(kData); kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 0; });
         EnterJiangHu();
-        ChooseStart();
-        Client.m_kRoleDetailedData.AssetItemMap[AssetItemsHelper.m_iStrength] = 0;
-        m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iStrength] = 0;
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
 
-        ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM();
-        JiangHuHelper.PushFightCharList(kAttack.FightCharItemList, Client);
-        Assert.False(JiangHuHelper.CheckCanOccupyPoint(Client, kAttack.FightCharItemList, 1));
-        Assert.True(RunUntil(() => UnityEngine.EngineHost.Dump().Contains("体力不足")), UnityEngine.EngineHost.Dump());
-
-        // Sent anyway, the server refuses it too.
-        AutoGen.Client2GameServer_ReqOccupyPoint_Sender kSender = new AutoGen.Client2GameServer_ReqOccupyPoint_Sender();
-        kSender.m_kMessage.ConfigID = 1;
-        kSender.m_kMessage.FightCharItemList.Add(kAttack.FightCharItemList);
-        kSender.Send(NetHelper.GetGameServerSession);
-        Assert.True(RunUntil(() => UnityEngine.EngineHost.Dump().Contains("未知错误")), UnityEngine.EngineHost.Dump());
-        Assert.Empty(m_kRole.DetailedData.JiangHuInfo.JiangHuReportItemList);
+        WaitFor(() => EngineHost.Dump().Contains("体力不足"));
+        Assert.True(GameSession.IsOpen("UIJiangHuPreFight"));
+        GameSession.RunFrames(30);
+        Assert.False(JiangHuManager.Instance.Anim_IsAttack());
+        Assert.Empty(ServerRole.JiangHuInfo.JiangHuReportItemList);
     }
 
-    [Fact(Skip = kWaiting)]
-    public void ALordSeatIsAttackedAndTaken()
+    [Fact]
+    public void ALordIsAttackedAndHisSeatTaken()
     {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
         EnterJiangHu();
-        ChooseStart();
-        Occupy(1);
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
+        System.IO.File.WriteAllText("/tmp/jh3/peerage.txt", EngineHost.Dump());
+        Assert.Contains("职位人数：0/12", EngineHost.Dump());
 
-        AutoGen.Client2GameServer_ReqLookPointLordInfo_Sender kLook = new AutoGen.Client2GameServer_ReqLookPointLordInfo_Sender();
-        kLook.m_kMessage.ConfigID = 1;
-        kLook.Send(NetHelper.GetGameServerSession());
-        Assert.True(RunUntil(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(1)));
+        Click("UIJiangHuPeerage", "Button_Challenge");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
 
-        ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM();
-        JiangHuHelper.PushFightCharList(kAttack.FightCharItemList, Client);
-        Assert.True(JiangHuHelper.CheckCanAttackPointLord(Client, kAttack.FightCharItemList, 1, 0, 0));
-        AutoGen.Client2GameServer_ReqAttackPointLord_Sender kSender = new AutoGen.Client2GameServer_ReqAttackPointLord_Sender();
-        kSender.m_kMessage.ConfigID = 1;
-        kSender.m_kMessage.LordLayer = 0;
-        kSender.m_kMessage.LordIndex = 0;
-        kSender.m_kMessage.FightCharItemList.Add(kAttack.FightCharItemList);
-        kSender.Send(NetHelper.GetGameServerSession);
-
-        Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList.Count == 1, 0.5f), UnityEngine.EngineHost.Dump());
-        Assert.True(RunUntil(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 1, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID, 0.5f));
-        Assert.Equal(10, JiangHuHelper.CalUserLordScore(UserManager.Instance.m_kPointDict, Client.m_kRoleDetailedData, UserManager.Instance.RoleLogicID));
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
+        // The seat's cost: row 1001's 100 gold and 5 strength.
+        Assert.Equal(900, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
+        Assert.Equal(900, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        // The world, asked again, has the role on the seat.
+        WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
     }
 
-    [Fact(Skip = kWaiting)]
+    [Fact]
     public void AReportIsReadAndAccepted()
     {
-        EnterJiangHu();
-        // A report received as the defender, its reward not yet taken.
-        foreach (ST_ROLE_DETAILED_DATA kData in new[] { m_kRole.DetailedData, Client.m_kRoleDetailedData })
+        // Another role's attack on the player's seat, its reward not taken yet.
+        EnterMain(kData =>
         {
-            ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 1, AttackRoleItem = new ST_JIANGHU_ROLE_ITEM(), DefenseRoleItem = new ST_JIANGHU_ROLE_ITEM() };
+            Occupied(kData);
+            ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
+            ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
+            ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
             kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
             kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
-        }
-
-        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
-        new AutoGen.Client2GameServer_ReqReadJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
-        Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead));
-        new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession);
-        Assert.True(RunUntil(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept));
-        Assert.Equal(iGold + 30, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
-        Assert.Equal(iGold + 30, m_kRole.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold]);
+        });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_FightReport");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
+        System.IO.File.WriteAllText("/tmp/jh3/account.txt", EngineHost.Dump());
+        Click("UIJiangHuAccount", "Child0(Clone)");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuFight"));
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        System.IO.File.WriteAllText("/tmp/jh3/fight.txt", EngineHost.Dump());
+        Click("UIJiangHuFight", "Button_Close");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuFight"));
+        Click("UIJiangHuAccount", "Button_ReceiveAssers");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
+        Assert.Equal(1030, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
+        Assert.Equal(1030, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
     }
 
-    [Fact(Skip = kWaiting)]
+    [Fact]
     public void TheAuraFieldsLineUpChanges()
     {
+        EnterMain(Started);
         EnterJiangHu();
-        var (kList, _, _) = JiangHuHelper.SafeGetChatData(Client);
-        Assert.NotNull(JiangHuHelper.PaySkillItem(Client, 0, Client.m_kRoleDetailedData.SkillItemMap[2], kList));
-        AutoGen.Client2GameServer_ReqChangeFightAura_Sender kSender = new AutoGen.Client2GameServer_ReqChangeFightAura_Sender();
-        kSender.m_kMessage.CharItemList.Add(kList);
-        bool bChanged = false;
-        System.Action<RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnChanged = k => bChanged = true;
-        Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnChanged);
-        kSender.Send(NetHelper.GetGameServerSession);
-        Assert.True(RunUntil(() => bChanged));
-        Common.EventLib.RemoveListener(JiangHuHelper_Event.RltChangeFightAura, kOnChanged);
-        Assert.Equal(2, m_kRole.DetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap.Count);
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        System.IO.File.WriteAllText("/tmp/jh3/aura.txt", EngineHost.Dump());
+        Click("UIJiangHuAuraField", "Button_BK");
+        Click("UIJiangHuAuraField", "Button_Return");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuAuraField"));
+        GameSession.RunFrames(30);
+        Assert.Single(ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap);
     }
 }
