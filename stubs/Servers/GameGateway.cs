@@ -317,6 +317,7 @@ namespace Servers
                 }
                 kData.CharacterItemMap.Add(kPair.Key, kItem);
             }
+            UserHelper.FillRoleInfo(kData);
             return kData;
         }
 

@@ -1,0 +1,291 @@
+using System;
+using Protocol;
+using Servers;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The JiangHu jobs as a player does them: from the main menu's button, through the JiangHu screens,
+/// against the stand-in servers. The world is the point table's: 2 (茶肆, the novice guide's first
+/// born point, the map's first marker, lord row 1001), connected to 1 and 3.
+/// </summary>
+[Collection("Engine")]
+public class JiangHuJobTests : IDisposable
+{
+    const string kName = "jianghu01";
+    const string kPassword = "secret12";
+
+    readonly GameSession m_kGame = new GameSession();
+    long m_iRoleID;
+
+    /// <summary>
+    /// The screens are ended as leaving a state ends them: the map keeps its markers in statics
+    /// that only its End clears.
+    /// </summary>
+    public void Dispose()
+    {
+        try
+        {
+            UIManager.Instance.TryClear();
+        }
+        finally
+        {
+            m_kGame.Dispose();
+        }
+    }
+
+    static UserAsset Client
+    {
+        get { return UserManager.Instance.m_kUserAsset; }
+    }
+
+    /// <summary> The role as the servers keep it in their data file. </summary>
+    ST_ROLE_DETAILED_DATA ServerRole
+    {
+        get
+        {
+            AccountStore kStore = m_kGame.Store;
+            return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
+        }
+    }
+
+    /// <summary>
+    /// A player who has played before: the role made on a first login, then, with the servers
+    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
+    /// today signed in, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// </summary>
+    void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
+    {
+        m_kGame.EnterMain(kName, kPassword);
+        // The greeting of the chosen character was seen on that first login.
+        LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(UserManager.Instance.CharacterID);
+        UIManager.Instance.TryClear();
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+
+        AccountStore kStore = m_kGame.Store;
+        m_iRoleID = kStore.GetAccount(kName).RoleID;
+        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(m_iRoleID).DetailedData;
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+        {
+            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        }
+        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
+        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
+        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
+        var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+        if (kSignIn.Count > 0)
+        {
+            kSignIn[kSignIn.Count - 1] = true;
+        }
+        ST_CHARACTER_ITEM kChar = kData.CharacterItemMap[kData.CharacterID];
+        kData.JiangHuInfo.JiangHuCharItemList.Add(new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kChar.UseSkinID, WuXing = 1 });
+        kSeed?.Invoke(kData);
+        kStore.Save();
+
+        m_kGame.EnterMain(kName, kPassword);
+    }
+
+    /// <summary> The hero's line-up: the two skills in its first grids. </summary>
+    static void LineUp(ST_ROLE_DETAILED_DATA kData)
+    {
+        var kSkills = kData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
+        kSkills[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
+        kSkills[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+    }
+
+    /// <summary> The start point 2 chosen. </summary>
+    static void Started(ST_ROLE_DETAILED_DATA kData)
+    {
+        kData.JiangHuInfo.JiangHuStartPointID = 2;
+        kData.JiangHuInfo.JiangHuPointItemMap[2] = new ST_ROLE_JIANGHU_POINT_ITEM();
+    }
+
+    /// <summary> Point 2 occupied, its neighbours reachable. </summary>
+    static void Occupied(ST_ROLE_DETAILED_DATA kData)
+    {
+        kData.JiangHuInfo.JiangHuStartPointID = 2;
+        kData.JiangHuInfo.JiangHuPointItemMap[2] = new ST_ROLE_JIANGHU_POINT_ITEM { IsOccupy = true, OccupyLevel = 1 };
+        kData.JiangHuInfo.JiangHuPointItemMap[1] = new ST_ROLE_JIANGHU_POINT_ITEM();
+        kData.JiangHuInfo.JiangHuPointItemMap[3] = new ST_ROLE_JIANGHU_POINT_ITEM();
+    }
+
+    static void Click(string kUI, string kChild)
+    {
+        Assert.True(GameSession.PathOf(kUI, kChild) != null, kUI + "/" + kChild + "\n" + EngineHost.Dump());
+        GameSession.Click(kUI, kChild);
+    }
+
+    static void WaitFor(Func<bool> kCheck, float kDelta = 1f / 30f)
+    {
+        Assert.True(GameSession.RunUntil(kCheck, kDelta), EngineHost.Dump());
+    }
+
+    void EnterJiangHu()
+    {
+        Click("UIMainMenu", "Button_JiangHu");
+        WaitFor(() => GameManager.Instance.CurrentGameState == GAME_STATE.Jianghu && GameSession.IsOpen("UIJiangHuMain"));
+    }
+
+    /// <summary> The map's first marker, point 2, opens its menu. </summary>
+    void OpenPointMenu()
+    {
+        Click("UIJiangHuMain", "UISubJiangHu_Point");
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Menu"));
+    }
+
+    [Fact]
+    public void JiangHuOpensOnItsMapWithTheWorld()
+    {
+        EnterMain();
+        EnterJiangHu();
+
+        string kDump = EngineHost.Dump();
+        Assert.Contains("\"茶肆\"", kDump);
+        Assert.Contains("\"村口\"", kDump);
+        Assert.Contains("\"山寨\"", kDump);
+        Assert.Contains("UISubJiangHu_PointLine", kDump);
+        // The world's points, each with the lord layers of its rows.
+        WaitFor(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(2));
+        Assert.Single(UserManager.Instance.m_kPointDict[2].PointLordLayerList);
+        // A player with no point yet is offered the start.
+        Assert.True(GameSession.IsOpen("UIJiangHuNoviceGuide"));
+    }
+
+    [Fact]
+    public void AStartPointIsChosen()
+    {
+        EnterMain();
+        EnterJiangHu();
+
+        Click("UIJiangHuNoviceGuide", "Button_Enter");
+        WaitFor(() => GameSession.IsOpen("UICommon_MessageBox"));
+        Assert.Contains("西域", EngineHost.Dump());
+        Click("UICommon_MessageBox", "Button_Enter");
+
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID == 2);
+        Assert.False(GameSession.IsOpen("UIJiangHuNoviceGuide"));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
+        Assert.Equal(2, ServerRole.JiangHuInfo.JiangHuStartPointID);
+        Assert.True(ServerRole.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
+    }
+
+    [Fact]
+    public void APointIsOccupiedThroughAFight()
+    {
+        EnterMain(kData => { LineUp(kData); Started(kData); });
+        EnterJiangHu();
+        OpenPointMenu();
+        Assert.Contains("\"占领\"", EngineHost.Dump());
+
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        System.IO.File.WriteAllText("/tmp/jh3/prefight.txt", EngineHost.Dump());
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        // The attack on the map lasts five seconds, then the win is shown.
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(3));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
+        Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        // The first occupation's reward, given on both sides.
+        Assert.Equal(1100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(1100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void AnAttackWithoutStrengthIsRefusedWithItsTip()
+    {
+        EnterMain(kData => { LineUp(kData); Started(kData); kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 0; });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => EngineHost.Dump().Contains("体力不足"));
+        Assert.True(GameSession.IsOpen("UIJiangHuPreFight"));
+        GameSession.RunFrames(30);
+        Assert.False(JiangHuManager.Instance.Anim_IsAttack());
+        Assert.Empty(ServerRole.JiangHuInfo.JiangHuReportItemList);
+    }
+
+    [Fact]
+    public void ALordIsAttackedAndHisSeatTaken()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
+        System.IO.File.WriteAllText("/tmp/jh3/peerage.txt", EngineHost.Dump());
+        Assert.Contains("职位人数：0/12", EngineHost.Dump());
+
+        Click("UIJiangHuPeerage", "Button_Challenge");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
+        // The seat's cost: row 1001's 100 gold and 5 strength.
+        Assert.Equal(900, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
+        Assert.Equal(900, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        // The world, asked again, has the role on the seat.
+        WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+    }
+
+    [Fact]
+    public void AReportIsReadAndAccepted()
+    {
+        // Another role's attack on the player's seat, its reward not taken yet.
+        EnterMain(kData =>
+        {
+            Occupied(kData);
+            ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
+            ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
+            ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
+            kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
+            kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
+        });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_FightReport");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
+        System.IO.File.WriteAllText("/tmp/jh3/account.txt", EngineHost.Dump());
+        Click("UIJiangHuAccount", "Child0(Clone)");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuFight"));
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        System.IO.File.WriteAllText("/tmp/jh3/fight.txt", EngineHost.Dump());
+        Click("UIJiangHuFight", "Button_Close");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuFight"));
+        Click("UIJiangHuAccount", "Button_ReceiveAssers");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
+        Assert.Equal(1030, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
+        Assert.Equal(1030, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void TheAuraFieldsLineUpChanges()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        System.IO.File.WriteAllText("/tmp/jh3/aura.txt", EngineHost.Dump());
+        Click("UIJiangHuAuraField", "Button_BK");
+        Click("UIJiangHuAuraField", "Button_Return");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuAuraField"));
+        GameSession.RunFrames(30);
+        Assert.Single(ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap);
+    }
+}
