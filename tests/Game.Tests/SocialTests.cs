@@ -296,8 +296,8 @@ public class SocialTests : IDisposable
     [Fact]
     public void AMailFromAnotherRoleIsPushedReadItsItemsAddedAndDeleted()
     {
-        EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold] = 500);
-        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "贺礼", Content = "金币一百", RewardItemMap = { { AssetItemsHelper.m_iGold, 100 } } });
+        EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 100);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "贺礼", Content = "玉符三十", RewardItemMap = { { AssetItemsHelper.m_iYuFu, 30 } } });
         m_kOther.WaitFor(MessageID.GameServer_2_Client_RltSendEmail, MG_CG_RLT_SEND_EMAIL.Parser);
         Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.EmailItemList.Count == 1), EngineHost.Dump());
 
@@ -306,11 +306,11 @@ public class SocialTests : IDisposable
         Press("UIMainEmail", "Button_FriendEmail");
         Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
         Press("UIMainEmail", "UISubEmail_Item");
-        Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("金币一百")), EngineHost.Dump());
-        string kGold = GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text;
+        Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("玉符三十")), EngineHost.Dump());
+        Assert.Equal("0", GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text);
         Press("UISubEmail_ReadAndReceive", "Button_Receive");
         Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
-        Assert.Equal((long.Parse(kGold) + 100).ToString(), GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text);
+        Assert.Equal("30", GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text);
 
         Press("UIMainEmail", "UISubEmail_Item");
         Assert.True(RunUntil(() => IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
