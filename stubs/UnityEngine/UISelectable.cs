@@ -139,7 +139,20 @@ namespace UnityEngine.UI
 
         protected Dropdown() { }
 
-        public Text captionText { get { return m_CaptionText; } set { m_CaptionText = value; RefreshShownValue(); } }
+        /// <summary>On a placeholder with none, its blank "Label" child's Text, as the dropdown template has one.</summary>
+        public Text captionText
+        {
+            get
+            {
+                if (m_CaptionText == null && gameObject.m_bPlaceholder)
+                {
+                    m_CaptionText = transform.Find("Label").GetComponent<Text>();
+                    RefreshShownValue();
+                }
+                return m_CaptionText;
+            }
+            set { m_CaptionText = value; RefreshShownValue(); }
+        }
         public List<OptionData> options { get { return m_Options; } set { m_Options = value; RefreshShownValue(); } }
         public DropdownEvent onValueChanged { get { return m_OnValueChanged; } }
 
