@@ -229,6 +229,24 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void ATeamRecruitGoesToTheWorldChatWithItsRoom()
+    {
+        EnterMain("寅三");
+        Press("UIMainMenu", "Button_Chat");
+        Press("UIMainChat", "Button_World");
+        Press("UIMainChat", "Button_TeamRecruit");
+        Assert.True(RunUntil(() => IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
+        Press("UISubMainChat_RecruitTeam", "Toggle_World");
+        Press("UISubMainChat_RecruitTeam", "Button_Send");
+
+        // A room is made for the team first; the recruit names it, and the screen closes once it is out.
+        Assert.True(RunUntil(() => !IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
+        Assert.NotNull(UserManager.Instance.m_kScoreRaceRoomCache);
+        Assert.True(RunUntil(() => TextsOf("UIMainChat").Contains("[组队招募]")), EngineHost.Dump());
+        Assert.Contains("[$" + UserManager.Instance.m_kScoreRaceRoomCache.RoomID + "]", TextsOf("UIMainChat"));
+    }
+
+    [Fact]
     public void APrivateMessageReachesBothLists()
     {
         EnterMain("丙三", "丁四", Befriend);
@@ -338,6 +356,9 @@ public class SocialTests : IDisposable
 
         Assert.True(RunUntil(() => TextsOf("UICommon_AllSeverMessage").Contains("辛八")), EngineHost.Dump());
         Assert.Contains("【" + kCard.kName + "】", TextsOf("UICommon_AllSeverMessage"));
+        // Accepted, hence read: deleting the read mail empties the box.
+        Press("UIMainEmail", "Button_DeleteReaded");
+        Assert.True(RunUntil(() => !TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump());
     }
 
     [Fact]
