@@ -312,6 +312,34 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void AConfirmationWithoutARequestIsRefused()
+    {
+        EnterMain("卯四", "辰五");
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotAgreeFriend });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyGameServerError, MG_CG_NOTIFY_GAME_SERVER_ERROR.Parser);
+
+        Press("UIMainMenu", "Button_Friend");
+        Assert.True(RunUntil(() => PathOf("UIMainFriend", "Image_NoFriend") != null), EngineHost.Dump());
+        m_kOther.Dispose();
+        m_kOther = null;
+        m_kGame.StopServers();
+        Assert.Empty(m_kGame.Store.GetRole(m_iSelfID).DetailedData.RelationShipItemMap);
+        Assert.Empty(m_kGame.Store.GetRole(m_iOtherID).DetailedData.RelationShipItemMap);
+    }
+
+    [Fact]
+    public void AMailWithItemsItsSenderLacksIsRefused()
+    {
+        EnterMain("巳六", "午七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 10);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "空礼", RewardItemMap = { { AssetItemsHelper.m_iYuFu, 30 } } });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyGameServerError, MG_CG_NOTIFY_GAME_SERVER_ERROR.Parser);
+        m_kOther.Dispose();
+        m_kOther = null;
+        m_kGame.StopServers();
+        Assert.Empty(m_kGame.Store.GetRole(m_iSelfID).DetailedData.EmailItemList);
+    }
+
+    [Fact]
     public void AMailFromAnotherRoleIsPushedReadItsItemsAddedAndDeleted()
     {
         EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 100);
