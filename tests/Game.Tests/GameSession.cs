@@ -7,6 +7,7 @@ using Common;
 using Protocol;
 using Servers;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
@@ -204,5 +205,15 @@ public class GameSession : IDisposable
     {
         SynchronizationContext.SetSynchronizationContext(null);
         Assert.True(EngineHost.Click(PathOf(kUI, kChild)), kUI + "/" + kChild);
+    }
+
+    /// <summary>
+    /// A click on kTarget itself, for one of several entries of the same name (a list's items,
+    /// a store's goods) that a scene path cannot tell apart.
+    /// </summary>
+    public static void Click(GameObject kTarget)
+    {
+        SynchronizationContext.SetSynchronizationContext(null);
+        Assert.True(kTarget.activeInHierarchy && ExecuteEvents.Execute(kTarget, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler), kTarget.name);
     }
 }
