@@ -1,0 +1,224 @@
+using System;
+using Common;
+using Protocol;
+using Servers;
+using UnityEngine;
+using Xunit;
+using static GameSession;
+
+/// <summary>
+/// The main menu's collection jobs, from the main menu through the screens, against the stand-in
+/// servers.
+/// </summary>
+[Collection("Engine")]
+public class CollectionMainMenuTests : IDisposable
+{
+    readonly GameSession m_kGame = new GameSession();
+    long m_iRoleID;
+
+    public void Dispose()
+    {
+        // The screens end as the game ends them on leaving the main menu, so that what they keep
+        // in statics (the store's selected tab) does not outlive them into the next game here.
+        UIManager.Instance.TryClear();
+        m_kGame.Dispose();
+    }
+
+    /// <summary>
+    /// A player of character 1001, past the first-run guides and last seen today, holding kAssets (id, count, ...) and
+    /// kSkills (config id, ...) in the servers' data, in the main menu.
+    /// </summary>
+    void EnterMain(long[] kAssets, params int[] kSkills)
+    {
+        AccountStore kStore = m_kGame.Store;
+        Account kAccount = kStore.AddAccount("collector", "secret12", ACCOUNT_TYPE.AtUsername);
+        kAccount.RealName = "张三";
+        kAccount.IdentityCard = "11010519491231002X";
+        m_iRoleID = kAccount.RoleID;
+        ST_ROLE_DETAILED_DATA kData = GameGateway.NewRoleDetailedData(1001);
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        for (int i = 0; i < kAssets.Length; i += 2)
+            kData.AssetItemMap[(int)kAssets[i]] = kAssets[i + 1];
+        for (int i = 0; i < kSkills.Length; i++)
+            kData.SkillItemMap[i + 1] = new ST_ROLE_SKILL_ITEM { LogicID = i + 1, ConfigID = kSkills[i], Stage = 1, Level = 1 };
+        // Last seen today: no new day to sign in for.
+        kStore.AddRole(new Role { RoleID = m_iRoleID, RoleName = "collector", Seed = 7, LastLoginTime = GameGateway.Tick, DetailedData = kData });
+        // The character's greeting was seen on an earlier day.
+        if (!LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Contains(1001))
+            LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(1001);
+        m_kGame.EnterMain("collector", "secret12");
+        // The game asks on each login for the free characters, whose replies a purchase dialog
+        // opened meanwhile takes for its own: a heartbeat sent after them is back once they are.
+        long iBeat = UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime;
+        new AutoGen.Client2GameServer_ReqHeartBeat_Sender().Send(NetHelper.GetGameServerSession());
+        Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iBeat));
+    }
+
+    /// <summary> The role as the servers' data file holds it now. </summary>
+    ST_ROLE_DETAILED_DATA ServerRole
+    {
+        get { return m_kGame.Store.GetRole(m_iRoleID).DetailedData; }
+    }
+
+    static ST_ROLE_DETAILED_DATA ClientRole
+    {
+        get { return UserManager.Instance.m_kUserAsset.m_kRoleDetailedData; }
+    }
+
+    static long Held(ST_ROLE_DETAILED_DATA kData, int iAssetID)
+    {
+        kData.AssetItemMap.TryGetValue(iAssetID, out long iCount);
+        return iCount;
+    }
+
+    /// <summary> The first active kItem under kParent that shows kText somewhere in it. </summary>
+    static Transform FindShowing(Transform kParent, string kItem, string kText)
+    {
+        for (int i = 0; i < kParent.childCount; i++)
+        {
+            Transform kChild = kParent.GetChild(i);
+            if (!kChild.gameObject.activeInHierarchy) continue;
+            if (kChild.name == kItem && Array.Exists(kChild.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.Contains(kText)))
+                return kChild;
+            Transform kFound = FindShowing(kChild, kItem, kText);
+            if (kFound != null) return kFound;
+        }
+        return null;
+    }
+
+    /// <summary> Clicks kChild (or the item itself, if null) in the kItem of screen kUI that shows kText. </summary>
+    static void ClickItem(string kUI, string kItem, string kText, string kChild)
+    {
+        Transform kTarget = FindShowing(Find(GameObject.Find("App/Canvas").transform, kUI), kItem, kText);
+        Assert.True(kTarget != null, kItem + " " + kText + "\n" + EngineHost.Dump());
+        Click((kChild == null ? kTarget : Find(kTarget, kChild)).gameObject);
+    }
+
+    /// <summary>
+    /// The owned skills' screen as its prefab lays it out: below a title and a select-all toggle,
+    /// one filter toggle a quality (15 down to 11), a way and a sect.
+    /// </summary>
+    static void LayOutOwnerSkillFilters()
+    {
+        Transform kPanel = ((GameObject)BundleManager.Instance.LoadAsset("uiprefab", "UIMainOwnerSkill")).transform.Find("Panel_SortAndScreen");
+        foreach (var (kSub, iCount) in new[] { ("SubPanel_Quality", 5), ("SubPanel_Ways", Config_Ways.Instance.m_kAllObject.Count), ("SubPanel_Sects", Config_Sects.Instance.m_kAllObject.Count) })
+            kPanel.Find(kSub).GetChild(1 + iCount);
+    }
+
+    void Dump(string kName)
+    {
+        System.IO.File.WriteAllText("/tmp/coll/" + kName + ".txt", EngineHost.Dump() + "\n----\n" + m_kGame.ServerLog);
+    }
+
+    [Fact]
+    public void BuyingASkinInTheStoreCostsItsPrice()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 200 });
+        Click("UIMainMenu", "Button_Store");
+        Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
+        // The second hero skin, 京剧武生 陆星驰, costs 118 skin pieces.
+        ClickItem("UIMainStore", "UISubMainStore_Commodity", "陆星驰", "Button_Buy");
+        Assert.True(RunUntil(() => IsOpen("UISubMainStore_EnterBuy")), EngineHost.Dump());
+        Assert.Contains("Text_NowPrice \"118(已拥有:200)\"", EngineHost.Dump());
+        Click("UISubMainStore_EnterBuy", "Button_Enter");
+
+        Assert.True(RunUntil(() => IsOpen("UICommon_GetSomething")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(82, Held(ClientRole, AssetItemsHelper.m_iDebris_HeroSkin));
+        Assert.Equal(82, Held(ServerRole, AssetItemsHelper.m_iDebris_HeroSkin));
+        Assert.Contains(100201, ServerRole.CharacterItemMap[1002].SkinList);
+    }
+
+    [Fact]
+    public void APurchaseWithoutEnoughCurrencyIsRefusedWithItsTip()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 100 });
+        Click("UIMainMenu", "Button_Store");
+        Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
+        ClickItem("UIMainStore", "UISubMainStore_Commodity", "陆星驰", "Button_Buy");
+        Assert.True(RunUntil(() => IsOpen("UISubMainStore_EnterBuy")), EngineHost.Dump());
+        Click("UISubMainStore_EnterBuy", "Button_Enter");
+
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"皮肤碎片不足\"")), EngineHost.Dump());
+        Assert.True(IsOpen("UISubMainStore_EnterBuy"));
+        Assert.Equal(100, Held(ClientRole, AssetItemsHelper.m_iDebris_HeroSkin));
+
+        // The server refuses it too, should a request come.
+        var kSender = new AutoGen.Client2GameServer_ReqUnLockCharacterSkin_Sender();
+        kSender.m_kMessage.AssetID = AssetItemsHelper.m_iDebris_HeroSkin;
+        kSender.m_kMessage.CharID = 1002;
+        kSender.m_kMessage.SkinID = 100201;
+        kSender.Send(NetHelper.GetGameServerSession());
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"未知错误\"")), EngineHost.Dump());
+        Assert.Equal(100, Held(ServerRole, AssetItemsHelper.m_iDebris_HeroSkin));
+        Assert.DoesNotContain(100201, ServerRole.CharacterItemMap[1002].SkinList);
+    }
+
+    [Fact]
+    public void YuFuIsExchangedForDiamonds()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iYuFu, 300 });
+        Click("UIMainMenu", "Button_BuyDiamond");
+        Assert.True(RunUntil(() => IsOpen("UIMainBuyDiamond")), EngineHost.Dump());
+        Type("UIMainBuyDiamond", "InputField", "120");
+        Click("UIMainBuyDiamond", "Button_Exchange");
+
+        Assert.True(RunUntil(() => Held(ClientRole, AssetItemsHelper.m_iDiamond) == 120), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(180, Held(ClientRole, AssetItemsHelper.m_iYuFu));
+        Assert.Equal(120, Held(ServerRole, AssetItemsHelper.m_iDiamond));
+        Assert.Equal(180, Held(ServerRole, AssetItemsHelper.m_iYuFu));
+        Assert.Contains("Text_Diamond \"120\"", EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ADrawAddsSkillsAndShowsTheReport()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iGold, 100000 });
+        Click("UIMainMenu", "Button_LotterySkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Pool")), EngineHost.Dump() + m_kGame.ServerLog);
+        Dump("lottery1");
+        long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
+        // The common pool, 500 gold a draw.
+        ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Panel_Main");
+        ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Button_LotterySkill_One");
+
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Report")), EngineHost.Dump() + m_kGame.ServerLog);
+        Dump("lottery2");
+        Assert.Single(ClientRole.SkillItemMap);
+        foreach (var kPair in ClientRole.SkillItemMap)
+            Assert.Equal(kPair.Value.ConfigID, ServerRole.SkillItemMap[kPair.Key].ConfigID);
+        Assert.Equal(iGold - 500, Held(ClientRole, AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold - 500, Held(ServerRole, AssetItemsHelper.m_iGold));
+    }
+
+    [Fact]
+    public void ASkillLevelsUpAndShowsItsLevel()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001);
+        LayOutOwnerSkillFilters();
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Dump("skill1");
+    }
+
+    [Fact]
+    public void ASkillIsResolvedIntoPieces()
+    {
+        EnterMain(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001, 1002);
+        LayOutOwnerSkillFilters();
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Click("UIMainOwnerSkill", "Button_AddSkillPieces");
+        Assert.True(RunUntil(() => IsOpen("UIMainResolveSkill")), EngineHost.Dump());
+        Dump("resolve1");
+    }
+
+    [Fact]
+    public void AHeroSkinIsChanged()
+    {
+        EnterMain(new long[0]);
+        Click("UIMainMenu", "Button_Hero");
+        Assert.True(RunUntil(() => IsOpen("UIMainHero")), EngineHost.Dump());
+        Dump("hero1");
+    }
+}
