@@ -25,16 +25,11 @@ public class CollectionMainMenuTests : IDisposable
     }
 
     /// <summary>
-    /// A player of character 1001, past the first-run guides and last seen today, holding kAssets (id, count, ...) and
-    /// kSkills (config id, ...) in the servers' data, in the main menu.
+    /// A role of character 1001, past the first-run guides, holding kAssets (id, count, ...) and
+    /// kSkills (config id, ...; their logic ids count from 1).
     /// </summary>
-    void EnterMain(long[] kAssets, params int[] kSkills)
+    static ST_ROLE_DETAILED_DATA NewRole(long[] kAssets, params int[] kSkills)
     {
-        AccountStore kStore = m_kGame.Store;
-        Account kAccount = kStore.AddAccount("collector", "secret12", ACCOUNT_TYPE.AtUsername);
-        kAccount.RealName = "张三";
-        kAccount.IdentityCard = "11010519491231002X";
-        m_iRoleID = kAccount.RoleID;
         ST_ROLE_DETAILED_DATA kData = GameGateway.NewRoleDetailedData(1001);
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
@@ -42,6 +37,17 @@ public class CollectionMainMenuTests : IDisposable
             kData.AssetItemMap[(int)kAssets[i]] = kAssets[i + 1];
         for (int i = 0; i < kSkills.Length; i++)
             kData.SkillItemMap[i + 1] = new ST_ROLE_SKILL_ITEM { LogicID = i + 1, ConfigID = kSkills[i], Stage = 1, Level = 1 };
+        return kData;
+    }
+
+    /// <summary> The player of role kData, in the servers' data and last seen today, in the main menu. </summary>
+    void EnterMain(ST_ROLE_DETAILED_DATA kData)
+    {
+        AccountStore kStore = m_kGame.Store;
+        Account kAccount = kStore.AddAccount("collector", "secret12", ACCOUNT_TYPE.AtUsername);
+        kAccount.RealName = "张三";
+        kAccount.IdentityCard = "11010519491231002X";
+        m_iRoleID = kAccount.RoleID;
         // Last seen today: no new day to sign in for.
         kStore.AddRole(new Role { RoleID = m_iRoleID, RoleName = "collector", Seed = 7, LastLoginTime = GameGateway.Tick, DetailedData = kData });
         // The character's greeting was seen on an earlier day.
@@ -106,15 +112,10 @@ public class CollectionMainMenuTests : IDisposable
             kPanel.Find(kSub).GetChild(1 + iCount);
     }
 
-    void Dump(string kName)
-    {
-        System.IO.File.WriteAllText("/tmp/coll/" + kName + ".txt", EngineHost.Dump() + "\n----\n" + m_kGame.ServerLog);
-    }
-
     [Fact]
     public void BuyingASkinInTheStoreCostsItsPrice()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 200 });
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 200 }));
         Click("UIMainMenu", "Button_Store");
         Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
         // The second hero skin, 京剧武生 陆星驰, costs 118 skin pieces.
@@ -132,7 +133,7 @@ public class CollectionMainMenuTests : IDisposable
     [Fact]
     public void APurchaseWithoutEnoughCurrencyIsRefusedWithItsTip()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 100 });
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 100 }));
         Click("UIMainMenu", "Button_Store");
         Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
         ClickItem("UIMainStore", "UISubMainStore_Commodity", "陆星驰", "Button_Buy");
@@ -157,7 +158,7 @@ public class CollectionMainMenuTests : IDisposable
     [Fact]
     public void YuFuIsExchangedForDiamonds()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iYuFu, 300 });
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iYuFu, 300 }));
         Click("UIMainMenu", "Button_BuyDiamond");
         Assert.True(RunUntil(() => IsOpen("UIMainBuyDiamond")), EngineHost.Dump());
         Type("UIMainBuyDiamond", "InputField", "120");
@@ -173,17 +174,15 @@ public class CollectionMainMenuTests : IDisposable
     [Fact]
     public void ADrawAddsSkillsAndShowsTheReport()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iGold, 100000 });
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }));
         Click("UIMainMenu", "Button_LotterySkill");
         Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Pool")), EngineHost.Dump() + m_kGame.ServerLog);
-        Dump("lottery1");
         long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
         // The common pool, 500 gold a draw.
         ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Panel_Main");
         ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Button_LotterySkill_One");
 
         Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Report")), EngineHost.Dump() + m_kGame.ServerLog);
-        Dump("lottery2");
         Assert.Single(ClientRole.SkillItemMap);
         foreach (var kPair in ClientRole.SkillItemMap)
             Assert.Equal(kPair.Value.ConfigID, ServerRole.SkillItemMap[kPair.Key].ConfigID);
@@ -194,31 +193,63 @@ public class CollectionMainMenuTests : IDisposable
     [Fact]
     public void ASkillLevelsUpAndShowsItsLevel()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001);
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001));
         LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
-        Dump("skill1");
+        ClickItem("UIMainOwnerSkill", "Child0(Clone)", Config_Skill.Instance.Get(1001).kName, "Button_BK");
+        Assert.True(RunUntil(() => IsOpen("UISub_Common_DetailSkill")), EngineHost.Dump());
+        Assert.Contains("Text_Level \"等级:<color=#a0d6ff>1</color>\"", EngineHost.Dump());
+        long iPieces = Held(ClientRole, AssetItemsHelper.m_iSkillPieces);
+        Click("UISub_Common_DetailSkill", "Button_LevelUp");
+
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Level \"等级:<color=#a0d6ff>2</color>\"")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(2, ClientRole.SkillItemMap[1].Level);
+        Assert.Equal(2, ServerRole.SkillItemMap[1].Level);
+        long iCost = Config_SkillLevelUp.Instance.Get(1).iMaxExp;
+        Assert.Equal(iPieces - iCost, Held(ClientRole, AssetItemsHelper.m_iSkillPieces));
+        Assert.Equal(iPieces - iCost, Held(ServerRole, AssetItemsHelper.m_iSkillPieces));
     }
 
     [Fact]
     public void ASkillIsResolvedIntoPieces()
     {
-        EnterMain(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001, 1002);
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001, 1002));
         LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_AddSkillPieces");
         Assert.True(RunUntil(() => IsOpen("UIMainResolveSkill")), EngineHost.Dump());
-        Dump("resolve1");
+        ClickItem("UIMainResolveSkill", "Child0(Clone)", Config_Skill.Instance.Get(1002).kName, "Button_BK");
+        Assert.Contains("Text_ResolveCount \"1/10\"", EngineHost.Dump());
+        long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
+        Click("UIMainResolveSkill", "Button_Resolve_Glod");
+
+        Assert.True(RunUntil(() => !ClientRole.SkillItemMap.ContainsKey(2)), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.False(ServerRole.SkillItemMap.ContainsKey(2));
+        Assert.True(ServerRole.SkillItemMap.ContainsKey(1));
+        Assert.Equal(iGold - SkillItemsHelper.m_iSkillResolveCost_Glod, Held(ServerRole, AssetItemsHelper.m_iGold));
+        long iPieces = Held(ServerRole, AssetItemsHelper.m_iSkillPieces);
+        Assert.True(iPieces > 0);
+        Assert.Equal(iPieces, Held(ClientRole, AssetItemsHelper.m_iSkillPieces));
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_SkillPieces \"" + iPieces + "\"")), EngineHost.Dump());
     }
 
     [Fact]
     public void AHeroSkinIsChanged()
     {
-        EnterMain(new long[0]);
+        // The role also holds 穆云真's opera skin.
+        ST_ROLE_DETAILED_DATA kData = NewRole(new long[0]);
+        kData.CharacterItemMap[1001].SkinList.Add(100102);
+        EnterMain(kData);
         Click("UIMainMenu", "Button_Hero");
         Assert.True(RunUntil(() => IsOpen("UIMainHero")), EngineHost.Dump());
-        Dump("hero1");
+        Assert.Equal(1001, ClientRole.CharacterItemMap[1001].UseSkinID);
+        ClickItem("UIMainHero", "UISubMainHero_Skin", "京剧花旦", null);
+        Click("UIMainHero", "Button_UseSkin");
+
+        Assert.True(RunUntil(() => ClientRole.CharacterItemMap[1001].UseSkinID == 100102), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(100102, ServerRole.CharacterItemMap[1001].UseSkinID);
+        Assert.Equal(100102, UserManager.Instance.MainCharSkinID);
     }
 }
