@@ -77,6 +77,7 @@ namespace Servers
         async Task OnReceive(Session kSession, AppType kFrom, AppType kTo, short kOpCode, byte[] kBytes, int iOffset, int iCount)
         {
             await Task.CompletedTask;
+            BeginRequest(kSession);
             switch ((MessageID)(ushort)kOpCode)
             {
                 case MessageID.Client_2_GameServer_ReqLogin:
@@ -177,6 +178,8 @@ namespace Servers
                     if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
+                    if (OnReceiveRecords(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
@@ -314,6 +317,7 @@ namespace Servers
                 }
                 kData.CharacterItemMap.Add(kPair.Key, kItem);
             }
+            UserHelper.FillRoleInfo(kData);
             return kData;
         }
 

@@ -78,29 +78,6 @@ public class CollectionMainMenuTests : IDisposable
         return iCount;
     }
 
-    /// <summary> The first active kItem under kParent that shows kText somewhere in it. </summary>
-    static Transform FindShowing(Transform kParent, string kItem, string kText)
-    {
-        for (int i = 0; i < kParent.childCount; i++)
-        {
-            Transform kChild = kParent.GetChild(i);
-            if (!kChild.gameObject.activeInHierarchy) continue;
-            if (kChild.name == kItem && Array.Exists(kChild.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.Contains(kText)))
-                return kChild;
-            Transform kFound = FindShowing(kChild, kItem, kText);
-            if (kFound != null) return kFound;
-        }
-        return null;
-    }
-
-    /// <summary> Clicks kChild (or the item itself, if null) in the kItem of screen kUI that shows kText. </summary>
-    static void ClickItem(string kUI, string kItem, string kText, string kChild)
-    {
-        Transform kTarget = FindShowing(Find(GameObject.Find("App/Canvas").transform, kUI), kItem, kText);
-        Assert.True(kTarget != null, kItem + " " + kText + "\n" + EngineHost.Dump());
-        Click((kChild == null ? kTarget : Find(kTarget, kChild)).gameObject);
-    }
-
     /// <summary>
     /// The owned skills' screen as its prefab lays it out: below a title and a select-all toggle,
     /// one filter toggle a quality (15 down to 11), a way and a sect.
@@ -119,7 +96,7 @@ public class CollectionMainMenuTests : IDisposable
         Click("UIMainMenu", "Button_Store");
         Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
         // The second hero skin, 京剧武生 陆星驰, costs 118 skin pieces.
-        ClickItem("UIMainStore", "UISubMainStore_Commodity", "陆星驰", "Button_Buy");
+        Click("UIMainStore", "Button_Buy", Config_Shop.Instance.Get(3100201).kName);
         Assert.True(RunUntil(() => IsOpen("UISubMainStore_EnterBuy")), EngineHost.Dump());
         Assert.Contains("Text_NowPrice \"118(已拥有:200)\"", EngineHost.Dump());
         Click("UISubMainStore_EnterBuy", "Button_Enter");
@@ -136,7 +113,7 @@ public class CollectionMainMenuTests : IDisposable
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDebris_HeroSkin, 100 }));
         Click("UIMainMenu", "Button_Store");
         Assert.True(RunUntil(() => IsOpen("UIMainStore")), EngineHost.Dump());
-        ClickItem("UIMainStore", "UISubMainStore_Commodity", "陆星驰", "Button_Buy");
+        Click("UIMainStore", "Button_Buy", Config_Shop.Instance.Get(3100201).kName);
         Assert.True(RunUntil(() => IsOpen("UISubMainStore_EnterBuy")), EngineHost.Dump());
         Click("UISubMainStore_EnterBuy", "Button_Enter");
 
@@ -179,8 +156,9 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Pool")), EngineHost.Dump() + m_kGame.ServerLog);
         long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
         // The common pool, 500 gold a draw.
-        ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Panel_Main");
-        ClickItem("UIMainLotterySkill", "UIMainLotterySkill_Pool", "白-蓝武学卡\n", "Button_LotterySkill_One");
+        string kPool = Config_LotterySkillPool.Instance.Get(1).kDes;
+        Click("UIMainLotterySkill", "Panel_Main", kPool);
+        Click("UIMainLotterySkill", "Button_LotterySkill_One", kPool);
 
         Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Report")), EngineHost.Dump() + m_kGame.ServerLog);
         Assert.Single(ClientRole.SkillItemMap);
@@ -197,7 +175,7 @@ public class CollectionMainMenuTests : IDisposable
         LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
-        ClickItem("UIMainOwnerSkill", "Child0(Clone)", Config_Skill.Instance.Get(1001).kName, "Button_BK");
+        Click("UIMainOwnerSkill", "Button_BK", Config_Skill.Instance.Get(1001).kName);
         Assert.True(RunUntil(() => IsOpen("UISub_Common_DetailSkill")), EngineHost.Dump());
         Assert.Contains("Text_Level \"等级:<color=#a0d6ff>1</color>\"", EngineHost.Dump());
         long iPieces = Held(ClientRole, AssetItemsHelper.m_iSkillPieces);
@@ -220,7 +198,7 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_AddSkillPieces");
         Assert.True(RunUntil(() => IsOpen("UIMainResolveSkill")), EngineHost.Dump());
-        ClickItem("UIMainResolveSkill", "Child0(Clone)", Config_Skill.Instance.Get(1002).kName, "Button_BK");
+        Click("UIMainResolveSkill", "Button_BK", Config_Skill.Instance.Get(1002).kName);
         Assert.Contains("Text_ResolveCount \"1/10\"", EngineHost.Dump());
         long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
         Click("UIMainResolveSkill", "Button_Resolve_Glod");
@@ -245,7 +223,7 @@ public class CollectionMainMenuTests : IDisposable
         Click("UIMainMenu", "Button_Hero");
         Assert.True(RunUntil(() => IsOpen("UIMainHero")), EngineHost.Dump());
         Assert.Equal(1001, ClientRole.CharacterItemMap[1001].UseSkinID);
-        ClickItem("UIMainHero", "UISubMainHero_Skin", "京剧花旦", null);
+        Click("UIMainHero", "UISubMainHero_Skin", Config_PlayerCharacterSkin.Instance.Get(100102).kName);
         Click("UIMainHero", "Button_UseSkin");
 
         Assert.True(RunUntil(() => ClientRole.CharacterItemMap[1001].UseSkinID == 100102), EngineHost.Dump() + m_kGame.ServerLog);
