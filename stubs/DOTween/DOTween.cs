@@ -25,8 +25,16 @@ namespace DG.Tweening
         {
             foreach (Tween t in s_kTweens.ToArray())
             {
-                if (t.m_kSequence == null)
-                    t.Step(fDelta);
+                if (t.m_kSequence != null)
+                    continue;
+                // Safe mode, as the library runs by default: a tween whose target is gone (its
+                // setter throws) is logged and killed, and the other tweens go on.
+                try { t.Step(fDelta); }
+                catch (System.Exception e)
+                {
+                    Debug.LogWarning("DOTween: a tween's target is gone, the tween is killed: " + e.Message);
+                    t.Kill();
+                }
             }
             s_kTweens.RemoveAll(t => !t.m_bActive || (t.m_kSequence != null && !t.m_kSequence.m_bActive));
         }
