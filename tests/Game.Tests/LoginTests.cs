@@ -241,6 +241,9 @@ public class LoginTests : IDisposable
     {
         Account kAccount = AddAccount("player07", "secret12");
         EnterMain("player07", "secret12");
+        // What the client asks for on entering is answered first: any answer read after the other
+        // login ends the loss of network this waits for.
+        RunFrames(30);
 
         // Another device: the login server hands it a session, and it logs the role in.
         kAccount.LoginSessionID = m_kServers.m_kStore.NewSessionID();
