@@ -181,6 +181,70 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void ASeasonPassLevelIsBoughtWithYuFu()
+    {
+        // A level is 1000 exp, at 60 玉符 (asset 1) the 1000. Season 2's pass is priced (the new
+        // role's season 0 has no row in the price table).
+        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 100; });
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "Button_BuyLevel");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UISubJiangHuHaoXia_BuyExp")));
+        Assert.Contains("\"60\"", UnityEngine.EngineHost.Dump());
+        GameSession.Click("UISubJiangHuHaoXia_BuyExp", "Button_EnterBuy");
+
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("购买成功，侠客令等级达到1级")), UnityEngine.EngineHost.Dump());
+        Assert.Equal(1000, ClientRole.SeasonPassPermitInfo.TotalScore);
+        Assert.Equal(40, Count(ClientRole, 1));
+        Assert.Equal(1000, ServerRole.SeasonPassPermitInfo.TotalScore);
+        Assert.Equal(40, Count(ServerRole, 1));
+    }
+
+    [Fact]
+    public void TheSeasonPassIsBoughtWithYuFu()
+    {
+        // Season 2's pass costs 388 玉符.
+        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 400; });
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "Button_BuyHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UISubJiangHuHaoXia_BuyVip")));
+        GameSession.Click("UISubJiangHuHaoXia_BuyVip", "Button_EnterBuyVip");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UICommon_MessageBox")));
+        GameSession.Click("UICommon_MessageBox", "Button_Enter");
+
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UISubJiangHuHaoXia_BuyVip")), UnityEngine.EngineHost.Dump());
+        Assert.True(ClientRole.SeasonPassPermitInfo.IsVip);
+        Assert.Equal(12, Count(ClientRole, 1));
+        Assert.True(ServerRole.SeasonPassPermitInfo.IsVip);
+        Assert.Equal(12, Count(ServerRole, 1));
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("Button_BuyHaoXia")));
+    }
+
+    [Fact]
+    public void ThePassIsNotSoldWithoutTheYuFu()
+    {
+        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 100; });
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "Button_BuyHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UISubJiangHuHaoXia_BuyVip")));
+        GameSession.Click("UISubJiangHuHaoXia_BuyVip", "Button_EnterBuyVip");
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"您的玉符不足\"")));
+        Assert.False(GameSession.IsOpen("UICommon_MessageBox"));
+
+        // Asked anyway, the server says no and takes nothing.
+        new Client2GameServer_ReqBuySeasonPassPermitVIP_Sender { m_kMessage = { Type = (int)SeasonPassPermitType.Ordinary } }.Send(NetHelper.GetGameServerSession());
+        GameSession.RunFrames(30);
+        Assert.False(ServerRole.SeasonPassPermitInfo.IsVip);
+        Assert.Equal(100, Count(ServerRole, 1));
+        Assert.False(ClientRole.SeasonPassPermitInfo.IsVip);
+    }
+
+    [Fact]
     public void ABiographyUnlocksAndItsStoryPlaysToTheEnd()
     {
         EnterMainPastTheGuides();
