@@ -20,6 +20,10 @@ public class ProgressTests : IDisposable
     public void Dispose()
     {
         m_kGame.Dispose();
+        // The next test's game is a new program: the tabbed screens' static selection, left on a
+        // screen that went with this one, starts empty.
+        UIMainTask.m_kCurrentSelectButton = null;
+        UIJiangHuHaoXia.m_kCurrentSelectButton = null;
     }
 
     static ST_ROLE_DETAILED_DATA ClientRole => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData;
@@ -128,6 +132,58 @@ public class ProgressTests : IDisposable
         Assert.Equal(kTask.iScore, ServerRole.DailyTaskInfo.TotalScore);
         foreach (var kv in kTask.kRewards)
             Assert.Equal(kAssets[kv.Key], Count(ClientRole, kv.Key));
+    }
+
+    [Fact]
+    public void TheDaysActivityChestIsOpenedAtItsScore()
+    {
+        // 1002 (three games, 10 activity) was played out too: with the login's 10 that makes the
+        // 20 the first chest (500 of 101, 10 of 102) asks.
+        EnterMainPastTheGuides(d => d.DailyTaskInfo.DailyTaskMap[1002] = new ST_DAILY_TASK_ITEM { Count = 3, IsComplete = true });
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_Task");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainTask")));
+        string kChests = GameSession.PathOf("UIMainTask", "Content_Button");
+        // Short of its score, the second chest only shows what it holds.
+        Assert.True(UnityEngine.EngineHost.Click(kChests + "/Child1/Child0"));
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("需要<color=#EF8F86>40</color>活跃度开启")));
+        GameSession.Click("UISubMainTask_Preview", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UISubMainTask_Preview")));
+
+        GameSession.Click("UIMainTask", "Button_ReceiveRewards", "领取");
+        Assert.True(GameSession.RunUntil(() => ClientRole.DailyTaskInfo.TotalScore == 10));
+        GameSession.Click("UIMainTask", "Button_ReceiveRewards", "领取");
+        Assert.True(GameSession.RunUntil(() => ClientRole.DailyTaskInfo.TotalScore == 20));
+        long iGold = Count(ClientRole, 101), iDiamond = Count(ClientRole, 102);
+        Assert.True(UnityEngine.EngineHost.Click(kChests + "/Child0/Child0"));
+
+        Assert.True(GameSession.RunUntil(() => ClientRole.DailyTaskInfo.AccpetRewardList.Contains(1)), UnityEngine.EngineHost.Dump());
+        Assert.Equal(iGold + 500, Count(ClientRole, 101));
+        Assert.Equal(iDiamond + 10, Count(ClientRole, 102));
+        Assert.Contains(1, ServerRole.DailyTaskInfo.AccpetRewardList);
+        Assert.Equal(iGold + 500, Count(ServerRole, 101));
+        Assert.Contains("Child0 [button disabled]", UnityEngine.EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AFinishedSeasonTasksRewardIsAccepted()
+    {
+        // 武林大会I (1001: one game, 2 season activity, 2000 of 101) was played.
+        EnterMainPastTheGuides(d => d.SeasonTaskInfo.SesaonTaskMap[1001] = new ST_SEASON_TASK_ITEM { Count = 1, IsComplete = true });
+        CloseTheSignIn();
+        long iGold = Count(ClientRole, 101);
+        GameSession.Click("UIMainMenu", "Button_Task");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainTask")));
+        GameSession.Click("UIMainTask", "UISub_Button_Option", "赛季任务");
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"赛季活跃度：\"")));
+        GameSession.Click("UIMainTask", "Button_ReceiveRewards", "领取");
+
+        Assert.True(GameSession.RunUntil(() => ClientRole.SeasonTaskInfo.TotalScore == 2), UnityEngine.EngineHost.Dump());
+        Assert.Equal(iGold + 2000, Count(ClientRole, 101));
+        Assert.True(ServerRole.SeasonTaskInfo.SesaonTaskMap[1001].IsAccept);
+        Assert.Equal(2, ServerRole.SeasonTaskInfo.TotalScore);
+        Assert.Equal(iGold + 2000, Count(ServerRole, 101));
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"已领取\"")));
     }
 
     [Fact]
