@@ -72,6 +72,12 @@ public class GameSession : IDisposable
         m_kServers = null;
     }
 
+    /// <summary> A line on the servers' console (see GameGateway.OnCommand). </summary>
+    public void ServerCommand(string kLine)
+    {
+        m_kServers.StandardInput.WriteLine(kLine);
+    }
+
     public string ServerLog
     {
         get { lock (m_kServerLog) return m_kServerLog.ToString(); }
@@ -229,5 +235,20 @@ public class GameSession : IDisposable
         bool bClicked = EngineHost.Click(kPath);
         kTarget.name = kName;
         Assert.True(bClicked, kPath);
+    }
+
+    /// <summary>
+    /// A touch on kChild of the open screen kUI as the engine's touch input reports it to the
+    /// scripts (dialogues, tips and the fight screen listen to it): the names of the objects
+    /// under the finger, from the touched one up.
+    /// </summary>
+    public static void Tap(string kUI, string kChild)
+    {
+        string kPath = PathOf(kUI, kChild);
+        Assert.True(kPath != null, kUI + "/" + kChild);
+        System.Collections.Generic.List<string> kNames = new System.Collections.Generic.List<string>(kPath.Split('/'));
+        kNames.Reverse();
+        SynchronizationContext.SetSynchronizationContext(null);
+        EventLib.Broadcast(UIManager_Event.TouchInput_Down, kNames);
     }
 }
