@@ -1,0 +1,126 @@
+using System;
+using Protocol;
+using Servers;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+/// <summary>
+/// The fight jobs from the main menu's game-mode screen, against the stand-in servers in their own
+/// process. The servers' console command "hurry" ends the running fight states at once where a
+/// test would otherwise wait out the states' real-time timers.
+/// </summary>
+[Collection("Engine")]
+public class FightJobTests : IDisposable
+{
+    readonly GameSession m_kGame = new GameSession();
+    public void Dispose() { m_kGame.Dispose(); }
+
+    /// <summary> Clicks kChild of kUI as soon as it is there and its screen takes input. </summary>
+    static void ClickWhenReady(string kUI, string kChild)
+    {
+        Assert.True(GameSession.RunUntil(() => GameSession.PathOf(kUI, kChild) != null && EngineHost.Click(GameSession.PathOf(kUI, kChild))), kUI + "/" + kChild + "\n" + EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// A returning player in the main menu: the role is made on a first login, then given the
+    /// first-run guides as done (the question, the first fight, the rename) and its character as
+    /// already greeted, and logged in again; the day's sign-in award is taken.
+    /// </summary>
+    void EnterMainAsReturningPlayer(string kName)
+    {
+        m_kGame.EnterMain(kName, "secret12");
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        AccountStore kStore = m_kGame.Store;
+        Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+            kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        kStore.Save();
+        if (!LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Contains(kRole.DetailedData.CharacterID))
+            LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(kRole.DetailedData.CharacterID);
+        m_kGame.EnterMain(kName, "secret12");
+        ClickWhenReady("UICommon_ReceiveAward", "Button_Enter");
+        ClickWhenReady("UIMainSignIn", "Button_Close");
+    }
+
+    /// <summary> The game mode picked on the main menu's game-mode screen. </summary>
+    static void PickGameMode(string kButton)
+    {
+        ClickWhenReady("UIMainMenu", "Button_Start_Recreation");
+        ClickWhenReady("UIMainGameMode", kButton);
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainGameMode")));
+    }
+
+    static FightInstance Fight { get { return FightManager.Instance.m_kFightInstance; } }
+
+    static FightRoleItem Player { get { return FightManager.Instance.FightPlayerRoleItem; } }
+
+    /// <summary>
+    /// From the main menu, a score race is matched (no other player comes, the battle field's
+    /// NPCs take the places), loads and stands in its first ready phase with the line-up screen.
+    /// </summary>
+    void MatchScoreRaceToReady(string kName)
+    {
+        EnterMainAsReturningPlayer(kName);
+        PickGameMode("Button_PVPMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && Fight != null
+            && Fight.m_kFightState.m_kCurrentState == FIGHT_STATE.Readly && GameSession.IsOpen("UIAuraField")), EngineHost.Dump() + m_kGame.ServerLog);
+    }
+
+    /// <summary> The first card of the shop panel, bought by a click on it. </summary>
+    static void ClickFirstShopCard()
+    {
+        ClickWhenReady("UIAuraFiald_Shop_SkillCard", "Button_BK");
+    }
+
+    /// <summary> A pointer pressed on kChild of kUI, moved by kMove screen pixels and let go. </summary>
+    static void Drag(string kUI, string kChild, Vector2 kMove)
+    {
+        GameObject kObject = GameObject.Find(GameSession.PathOf(kUI, kChild));
+        PointerEventData kData = new PointerEventData(EventSystem.current) { position = Vector2.zero };
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerDownHandler);
+        kData.position = kMove;
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.dragHandler);
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerUpHandler);
+    }
+
+    /// <summary>
+    /// With the placeholder layout every slot and the sell area stand at the origin: a card let go
+    /// 80 away lands on the nearest slot (within 110), the first of the line-up, and clear of the
+    /// sell area (within 50); let go 30 away it falls on the sell area.
+    /// </summary>
+    static readonly Vector2 kToLineUp = new Vector2(80, 0);
+    static readonly Vector2 kToSellArea = new Vector2(30, 0);
+
+    [Fact]
+    public void AScoreRaceIsFoughtWithABoughtAndPlacedCardToItsAccount()
+    {
+        MatchScoreRaceToReady("fight01");
+        int iCoin = Player.m_iCoin;
+        int iPrice = Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice;
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iCoin - iPrice && GameSession.IsOpen("UISubAuraKongFu")), $"{iCoin} {iPrice} {Player.m_iCoin} {Player.m_kRoleSkillPointList.FindAll(p => p.m_kSkillItem != null).Count} {GameSession.IsOpen("UISubAuraKongFu")}");
+        FightRoleSkillPoint kBench = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null);
+        Assert.NotNull(kBench);
+
+        // The card is dragged from the bench onto the line-up.
+        Drag("UIAuraField", "UISubAuraKongFu", kToLineUp);
+        Assert.True(GameSession.RunUntil(() => Player.m_iCurrentLineUpCount == 1), EngineHost.Dump());
+        Assert.Null(kBench.m_kSkillItem);
+
+        // The rounds play on to the finish and the account shows the result.
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameManager.Instance.CurrentGameState == GAME_STATE.FightAccount && GameSession.IsOpen("UIPlayerFightAccount");
+        }), EngineHost.Dump());
+        Assert.Contains("Text_WinLose", EngineHost.Dump());
+
+        // Back to the main menu.
+        ClickWhenReady("UIPlayerFightAccount", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu")), EngineHost.Dump());
+    }
+}
