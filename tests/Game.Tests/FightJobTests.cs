@@ -69,6 +69,18 @@ public class FightJobTests : IDisposable
             && Fight.m_kFightState.m_kCurrentState == FIGHT_STATE.Readly && GameSession.IsOpen("UIAuraField")), EngineHost.Dump() + m_kGame.ServerLog);
     }
 
+    /// <summary> The fight hurried on, one state at a time, to kState of round iRound. </summary>
+    void HurryTo(int iRound, FIGHT_STATE kState)
+    {
+        while (Fight.m_iFightRound != iRound || Fight.m_kFightState.m_kCurrentState != kState)
+        {
+            FIGHT_STATE kNow = Fight.m_kFightState.m_kCurrentState;
+            m_kGame.ServerCommand("hurry");
+            Assert.True(GameSession.RunUntil(() => Fight.m_kFightState.m_kCurrentState != kNow), EngineHost.Dump());
+        }
+        Assert.True(GameSession.RunUntil(() => kState != FIGHT_STATE.Readly || GameSession.IsOpen("UIAuraField")), EngineHost.Dump());
+    }
+
     /// <summary> The first card of the shop panel, bought by a click on it. </summary>
     static void ClickFirstShopCard()
     {
@@ -122,5 +134,102 @@ public class FightJobTests : IDisposable
         // Back to the main menu.
         ClickWhenReady("UIPlayerFightAccount", "Button_Close");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void BuyingWithoutCoinIsRefusedWithItsTip()
+    {
+        MatchScoreRaceToReady("fight02");
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        // Cards are bought from the front of the shop while the coin lasts.
+        while (Player.m_iCoin >= Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice)
+        {
+            int iCoin = Player.m_iCoin;
+            ClickFirstShopCard();
+            Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin), EngineHost.Dump());
+        }
+        int iLeft = Player.m_iCoin;
+        int iShopCount = Player.m_kShopSkillPointList.FindAll(p => p?.m_kSkillItem != null).Count;
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => EngineHost.Dump().Contains("红玉不足")), EngineHost.Dump());
+        GameSession.RunFrames(10);
+        Assert.Equal(iLeft, Player.m_iCoin);
+        Assert.Equal(iShopCount, Player.m_kShopSkillPointList.FindAll(p => p?.m_kSkillItem != null).Count);
+    }
+
+    [Fact]
+    public void ACardDraggedOntoTheSellAreaIsSold()
+    {
+        MatchScoreRaceToReady("fight03");
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        int iCoin = Player.m_iCoin;
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin && GameSession.IsOpen("UISubAuraKongFu")), EngineHost.Dump());
+        FightRoleSkillItem kCard = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillItem != null).m_kSkillItem;
+        int iBought = Player.m_iCoin;
+        Drag("UIAuraField", "UISubAuraKongFu", kToSellArea);
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iBought + kCard.SkillSell), EngineHost.Dump());
+        Assert.DoesNotContain(Player.m_kRoleSkillPointList, p => p.m_kSkillItem != null);
+        Assert.False(GameSession.IsOpen("UISubAuraKongFu"));
+    }
+
+    [Fact]
+    public void TheShopIsLockedAndRefreshed()
+    {
+        MatchScoreRaceToReady("fight04");
+        ClickWhenReady("UIAuraField", "Button_UnLock");
+        Assert.True(GameSession.RunUntil(() => Player.m_bLockRefresh), EngineHost.Dump());
+        ClickWhenReady("UIAuraField", "Button_UnLock");
+        Assert.True(GameSession.RunUntil(() => !Player.m_bLockRefresh), EngineHost.Dump());
+
+        int iCoin = Player.m_iCoin;
+        var kShop = Player.m_kShopSkillPointList.ConvertAll(p => p?.m_kSkillItem?.m_iLogicID);
+        ClickWhenReady("UIAuraField", "Button_Refresh");
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iCoin - FightConfig.UPDATE_SHOP_COST), EngineHost.Dump());
+        Assert.NotEqual(kShop, Player.m_kShopSkillPointList.ConvertAll(p => p?.m_kSkillItem?.m_iLogicID));
+    }
+
+    [Fact]
+    public void ExpIsBoughtAndTheWuXingSwitched()
+    {
+        MatchScoreRaceToReady("fight05");
+        // The first round's coin does not buy exp: on to the second round's ready phase.
+        HurryTo(2, FIGHT_STATE.Readly);
+        int iCoin = Player.m_iCoin;
+        int iExp = Player.m_iExp;
+        ClickWhenReady("UIAuraField", "Button_Exp");
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin), EngineHost.Dump());
+        Assert.True(Player.m_iExp > iExp || Player.m_iLevel > 1);
+
+        ClickWhenReady("UIAuraField", "Button_CurrentWuXing");
+        ClickWhenReady("UIAuraField", "Button_WuXingHuo");
+        Assert.True(GameSession.RunUntil(() => Player.m_kWuXing == WuXingType.HUO), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ABigEmojiIsSentAndAQuizAnswered()
+    {
+        MatchScoreRaceToReady("fight06");
+        // No screen of the build shows the fight's floating chat: the relayed emoji is seen on the
+        // event its handler broadcasts.
+        MG_CG_NOTIFY_SEND_BIGEMOJI kEmoji = null;
+        Action<MG_CG_NOTIFY_SEND_BIGEMOJI> kListener = k => kEmoji = k;
+        Common.EventLib.AddListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
+        try
+        {
+            ClickWhenReady("UIAuraField", "Button_FightEmoji");
+            ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_BigEmoji");
+            Assert.True(GameSession.RunUntil(() => kEmoji != null), EngineHost.Dump());
+        }
+        finally
+        {
+            Common.EventLib.RemoveListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
+        }
+        Assert.Equal(UserManager.Instance.RoleLogicID, kEmoji.RoleID);
+        Assert.Contains(kEmoji.EmojiId, Config_ChatBigEmoji.Instance.m_kAllObject.Keys);
+
+        ClickWhenReady("UIAuraField", "Button_OpenQuizSelect");
+        ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_QuizSelect");
+        Assert.True(GameSession.RunUntil(() => Fight.m_kQuizInfoDict.ContainsKey(UserManager.Instance.RoleLogicID)), EngineHost.Dump());
     }
 }
