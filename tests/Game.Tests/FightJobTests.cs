@@ -232,4 +232,69 @@ public class FightJobTests : IDisposable
         ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_QuizSelect");
         Assert.True(GameSession.RunUntil(() => Fight.m_kQuizInfoDict.ContainsKey(UserManager.Instance.RoleLogicID)), EngineHost.Dump());
     }
+
+    [Fact]
+    public void ASingleFightStartsFromTheTeachModeAndLoads()
+    {
+        EnterMainAsReturningPlayer("fight07");
+        PickGameMode("Button_TeachMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        ClickWhenReady("UICommon_MessageBox", "Button_Enter");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && GameSession.IsOpen("UIFight")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(FIGHT_TYPE.Guide, Fight.m_kFightType);
+        Assert.Equal(FIGHT_STATE.Loading, Fight.m_kFightState.m_kCurrentState);
+        Assert.Equal(2, Fight.m_kRoleItemDict.Count);
+        // After the loading the first round's ready phase comes; the teach fight's guide pauses it
+        // there on the server.
+        Assert.True(GameSession.RunUntil(() => Fight.m_kFightState.m_kCurrentState == FIGHT_STATE.Readly && Fight.IsPause), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AScoreRaceIsMatchedAndTheMatchingCancelled()
+    {
+        EnterMainAsReturningPlayer("fight08");
+        PickGameMode("Button_PVPMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsMatching && GameSession.IsOpen("Button_Matching")), EngineHost.Dump());
+        Assert.False(GameSession.IsOpen("Button_Start"));
+        ClickWhenReady("UIMainMenu", "Button_Matching");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsIdle), EngineHost.Dump());
+        // The matching's time goes by with no fight.
+        DateTime kEnd = DateTime.Now.AddSeconds(4);
+        Assert.True(GameSession.RunUntil(() => DateTime.Now > kEnd || GameManager.Instance.CurrentGameState != GAME_STATE.Main));
+        Assert.Equal(GAME_STATE.Main, GameManager.Instance.CurrentGameState);
+        Assert.Null(Fight);
+    }
+
+    [Fact]
+    public void AScoreRaceRoomIsCreatedAndLeft()
+    {
+        EnterMainAsReturningPlayer("fight09");
+        // The team recruitment of the chat makes the room for its message.
+        ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
+        ClickWhenReady("UIMainChat", "Button_TeamRecruit");
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Send");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache != null), EngineHost.Dump());
+        Assert.Equal(UserManager.Instance.RoleLogicID, UserManager.Instance.m_kScoreRaceRoomCache.RoomOwenerID);
+        Assert.Equal(UserManager.Instance.m_kScoreRaceRoomCache.RoomID, UserManager.Instance.m_kUserAsset.m_iRoomID);
+        // The main menu shows its leave button only with a mate in the room: alone, the player
+        // leaves with the request that button sends.
+        new AutoGen.Client2GameServer_ReqExitScoreRaceRoom_Sender().Send(NetHelper.GetGameServerSession());
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache == null && UserManager.Instance.m_kUserAsset.m_iRoomID == 0), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void APlayerOutOfTheFightLeavesItEarly()
+    {
+        MatchScoreRaceToReady("fight10");
+        // With nothing on the line-up the player falls in some rounds and is offered to leave.
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameSession.IsOpen("UIFight_RoleDead");
+        }), EngineHost.Dump());
+        Assert.NotEqual(FIGHT_STATE.Finish, Fight.m_kFightState.m_kCurrentState);
+        ClickWhenReady("UIFight_RoleDead", "Button_Confirm");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState != GAME_STATE.Fight), EngineHost.Dump());
+    }
 }
