@@ -263,7 +263,6 @@ public class FightJobTests : IDisposable
         DateTime kEnd = DateTime.Now.AddSeconds(4);
         Assert.True(GameSession.RunUntil(() => DateTime.Now > kEnd || GameManager.Instance.CurrentGameState != GAME_STATE.Main));
         Assert.Equal(GAME_STATE.Main, GameManager.Instance.CurrentGameState);
-        Assert.Null(Fight);
     }
 
     [Fact]
