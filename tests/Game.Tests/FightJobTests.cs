@@ -1,0 +1,299 @@
+using System;
+using Protocol;
+using Servers;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+/// <summary>
+/// The fight jobs from the main menu's game-mode screen, against the stand-in servers in their own
+/// process. The servers' console command "hurry" ends the running fight states at once where a
+/// test would otherwise wait out the states' real-time timers.
+/// </summary>
+[Collection("Engine")]
+public class FightJobTests : IDisposable
+{
+    readonly GameSession m_kGame = new GameSession();
+    public void Dispose() { m_kGame.Dispose(); }
+
+    /// <summary> Clicks kChild of kUI as soon as it is there and its screen takes input. </summary>
+    static void ClickWhenReady(string kUI, string kChild)
+    {
+        Assert.True(GameSession.RunUntil(() => GameSession.PathOf(kUI, kChild) != null && EngineHost.Click(GameSession.PathOf(kUI, kChild))), kUI + "/" + kChild + "\n" + EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// A returning player in the main menu: the role is made on a first login, then given the
+    /// first-run guides as done (the question, the first fight, the rename) and its character as
+    /// already greeted, and logged in again; the day's sign-in award is taken.
+    /// </summary>
+    void EnterMainAsReturningPlayer(string kName)
+    {
+        m_kGame.EnterMain(kName, "secret12");
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        AccountStore kStore = m_kGame.Store;
+        Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
+        foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
+            kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        kStore.Save();
+        if (!LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Contains(kRole.DetailedData.CharacterID))
+            LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(kRole.DetailedData.CharacterID);
+        m_kGame.EnterMain(kName, "secret12");
+        ClickWhenReady("UICommon_ReceiveAward", "Button_Enter");
+        ClickWhenReady("UIMainSignIn", "Button_Close");
+    }
+
+    /// <summary> The game mode picked on the main menu's game-mode screen. </summary>
+    static void PickGameMode(string kButton)
+    {
+        ClickWhenReady("UIMainMenu", "Button_Start_Recreation");
+        ClickWhenReady("UIMainGameMode", kButton);
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainGameMode")));
+    }
+
+    static FightInstance Fight { get { return FightManager.Instance.m_kFightInstance; } }
+
+    static FightRoleItem Player { get { return FightManager.Instance.FightPlayerRoleItem; } }
+
+    /// <summary>
+    /// From the main menu, a score race is matched (no other player comes, the battle field's
+    /// NPCs take the places), loads and stands in its first ready phase with the line-up screen.
+    /// </summary>
+    void MatchScoreRaceToReady(string kName)
+    {
+        EnterMainAsReturningPlayer(kName);
+        PickGameMode("Button_PVPMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && Fight != null
+            && Fight.m_kFightState.m_kCurrentState == FIGHT_STATE.Readly && GameSession.IsOpen("UIAuraField")), EngineHost.Dump() + m_kGame.ServerLog);
+    }
+
+    /// <summary> The fight hurried on, one state at a time, to kState of round iRound. </summary>
+    void HurryTo(int iRound, FIGHT_STATE kState)
+    {
+        while (Fight.m_iFightRound != iRound || Fight.m_kFightState.m_kCurrentState != kState)
+        {
+            FIGHT_STATE kNow = Fight.m_kFightState.m_kCurrentState;
+            m_kGame.ServerCommand("hurry");
+            Assert.True(GameSession.RunUntil(() => Fight.m_kFightState.m_kCurrentState != kNow), EngineHost.Dump());
+        }
+        Assert.True(GameSession.RunUntil(() => kState != FIGHT_STATE.Readly || GameSession.IsOpen("UIAuraField")), EngineHost.Dump());
+    }
+
+    /// <summary> The first card of the shop panel, bought by a click on it. </summary>
+    static void ClickFirstShopCard()
+    {
+        ClickWhenReady("UIAuraFiald_Shop_SkillCard", "Button_BK");
+    }
+
+    /// <summary> A pointer pressed on kChild of kUI, moved by kMove screen pixels and let go. </summary>
+    static void Drag(string kUI, string kChild, Vector2 kMove)
+    {
+        GameObject kObject = GameObject.Find(GameSession.PathOf(kUI, kChild));
+        PointerEventData kData = new PointerEventData(EventSystem.current) { position = Vector2.zero };
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerDownHandler);
+        kData.position = kMove;
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.dragHandler);
+        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerUpHandler);
+    }
+
+    /// <summary>
+    /// With the placeholder layout every slot and the sell area stand at the origin: a card let go
+    /// 80 away lands on the nearest slot (within 110), the first of the line-up, and clear of the
+    /// sell area (within 50); let go 30 away it falls on the sell area.
+    /// </summary>
+    static readonly Vector2 kToLineUp = new Vector2(80, 0);
+    static readonly Vector2 kToSellArea = new Vector2(30, 0);
+
+    [Fact]
+    public void AScoreRaceIsFoughtWithABoughtAndPlacedCardToItsAccount()
+    {
+        MatchScoreRaceToReady("fight01");
+        int iCoin = Player.m_iCoin;
+        int iPrice = Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice;
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iCoin - iPrice && GameSession.IsOpen("UISubAuraKongFu")), $"{iCoin} {iPrice} {Player.m_iCoin} {Player.m_kRoleSkillPointList.FindAll(p => p.m_kSkillItem != null).Count} {GameSession.IsOpen("UISubAuraKongFu")}");
+        FightRoleSkillPoint kBench = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null);
+        Assert.NotNull(kBench);
+
+        // The card is dragged from the bench onto the line-up.
+        Drag("UIAuraField", "UISubAuraKongFu", kToLineUp);
+        Assert.True(GameSession.RunUntil(() => Player.m_iCurrentLineUpCount == 1), EngineHost.Dump());
+        Assert.Null(kBench.m_kSkillItem);
+
+        // The rounds play on to the finish and the account shows the result.
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameManager.Instance.CurrentGameState == GAME_STATE.FightAccount && GameSession.IsOpen("UIPlayerFightAccount");
+        }), EngineHost.Dump());
+        Assert.Contains("Text_WinLose", EngineHost.Dump());
+
+        // Back to the main menu.
+        ClickWhenReady("UIPlayerFightAccount", "Button_Close");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void BuyingWithoutCoinIsRefusedWithItsTip()
+    {
+        MatchScoreRaceToReady("fight02");
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        // Cards are bought from the front of the shop while the coin lasts.
+        while (Player.m_iCoin >= Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice)
+        {
+            int iCoin = Player.m_iCoin;
+            ClickFirstShopCard();
+            Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin), EngineHost.Dump());
+        }
+        int iLeft = Player.m_iCoin;
+        int iShopCount = Player.m_kShopSkillPointList.FindAll(p => p?.m_kSkillItem != null).Count;
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => EngineHost.Dump().Contains("红玉不足")), EngineHost.Dump());
+        GameSession.RunFrames(10);
+        Assert.Equal(iLeft, Player.m_iCoin);
+        Assert.Equal(iShopCount, Player.m_kShopSkillPointList.FindAll(p => p?.m_kSkillItem != null).Count);
+    }
+
+    [Fact]
+    public void ACardDraggedOntoTheSellAreaIsSold()
+    {
+        MatchScoreRaceToReady("fight03");
+        ClickWhenReady("UIAuraField", "Button_PanelShop");
+        int iCoin = Player.m_iCoin;
+        ClickFirstShopCard();
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin && GameSession.IsOpen("UISubAuraKongFu")), EngineHost.Dump());
+        FightRoleSkillItem kCard = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillItem != null).m_kSkillItem;
+        int iBought = Player.m_iCoin;
+        Drag("UIAuraField", "UISubAuraKongFu", kToSellArea);
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iBought + kCard.SkillSell), EngineHost.Dump());
+        Assert.DoesNotContain(Player.m_kRoleSkillPointList, p => p.m_kSkillItem != null);
+        Assert.False(GameSession.IsOpen("UISubAuraKongFu"));
+    }
+
+    [Fact]
+    public void TheShopIsLockedAndRefreshed()
+    {
+        MatchScoreRaceToReady("fight04");
+        ClickWhenReady("UIAuraField", "Button_UnLock");
+        Assert.True(GameSession.RunUntil(() => Player.m_bLockRefresh), EngineHost.Dump());
+        ClickWhenReady("UIAuraField", "Button_UnLock");
+        Assert.True(GameSession.RunUntil(() => !Player.m_bLockRefresh), EngineHost.Dump());
+
+        int iCoin = Player.m_iCoin;
+        var kShop = Player.m_kShopSkillPointList.ConvertAll(p => p?.m_kSkillItem?.m_iLogicID);
+        ClickWhenReady("UIAuraField", "Button_Refresh");
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iCoin - FightConfig.UPDATE_SHOP_COST), EngineHost.Dump());
+        Assert.NotEqual(kShop, Player.m_kShopSkillPointList.ConvertAll(p => p?.m_kSkillItem?.m_iLogicID));
+    }
+
+    [Fact]
+    public void ExpIsBoughtAndTheWuXingSwitched()
+    {
+        MatchScoreRaceToReady("fight05");
+        // The first round's coin does not buy exp: on to the second round's ready phase.
+        HurryTo(2, FIGHT_STATE.Readly);
+        int iCoin = Player.m_iCoin;
+        int iExp = Player.m_iExp;
+        ClickWhenReady("UIAuraField", "Button_Exp");
+        Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin), EngineHost.Dump());
+        Assert.True(Player.m_iExp > iExp || Player.m_iLevel > 1);
+
+        ClickWhenReady("UIAuraField", "Button_CurrentWuXing");
+        ClickWhenReady("UIAuraField", "Button_WuXingHuo");
+        Assert.True(GameSession.RunUntil(() => Player.m_kWuXing == WuXingType.HUO), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ABigEmojiIsSentAndAQuizAnswered()
+    {
+        MatchScoreRaceToReady("fight06");
+        // No screen of the build shows the fight's floating chat: the relayed emoji is seen on the
+        // event its handler broadcasts.
+        MG_CG_NOTIFY_SEND_BIGEMOJI kEmoji = null;
+        Action<MG_CG_NOTIFY_SEND_BIGEMOJI> kListener = k => kEmoji = k;
+        Common.EventLib.AddListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
+        try
+        {
+            ClickWhenReady("UIAuraField", "Button_FightEmoji");
+            ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_BigEmoji");
+            Assert.True(GameSession.RunUntil(() => kEmoji != null), EngineHost.Dump());
+        }
+        finally
+        {
+            Common.EventLib.RemoveListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
+        }
+        Assert.Equal(UserManager.Instance.RoleLogicID, kEmoji.RoleID);
+        Assert.Contains(kEmoji.EmojiId, Config_ChatBigEmoji.Instance.m_kAllObject.Keys);
+
+        ClickWhenReady("UIAuraField", "Button_OpenQuizSelect");
+        ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_QuizSelect");
+        Assert.True(GameSession.RunUntil(() => Fight.m_kQuizInfoDict.ContainsKey(UserManager.Instance.RoleLogicID)), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ASingleFightStartsFromTheTeachModeAndLoads()
+    {
+        EnterMainAsReturningPlayer("fight07");
+        PickGameMode("Button_TeachMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        ClickWhenReady("UICommon_MessageBox", "Button_Enter");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && GameSession.IsOpen("UIFight")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(FIGHT_TYPE.Guide, Fight.m_kFightType);
+        Assert.Equal(FIGHT_STATE.Loading, Fight.m_kFightState.m_kCurrentState);
+        Assert.Equal(2, Fight.m_kRoleItemDict.Count);
+        // After the loading the first round's ready phase comes; the teach fight's guide pauses it
+        // there on the server.
+        Assert.True(GameSession.RunUntil(() => Fight.m_kFightState.m_kCurrentState == FIGHT_STATE.Readly && Fight.IsPause), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AScoreRaceIsMatchedAndTheMatchingCancelled()
+    {
+        EnterMainAsReturningPlayer("fight08");
+        PickGameMode("Button_PVPMode");
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsMatching && GameSession.IsOpen("Button_Matching")), EngineHost.Dump());
+        Assert.False(GameSession.IsOpen("Button_Start"));
+        ClickWhenReady("UIMainMenu", "Button_Matching");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsIdle), EngineHost.Dump());
+        // The matching's time goes by with no fight.
+        DateTime kEnd = DateTime.Now.AddSeconds(4);
+        Assert.True(GameSession.RunUntil(() => DateTime.Now > kEnd || GameManager.Instance.CurrentGameState != GAME_STATE.Main));
+        Assert.Equal(GAME_STATE.Main, GameManager.Instance.CurrentGameState);
+    }
+
+    [Fact]
+    public void AScoreRaceRoomIsCreatedAndLeft()
+    {
+        EnterMainAsReturningPlayer("fight09");
+        // The team recruitment of the chat makes the room for its message.
+        ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
+        ClickWhenReady("UIMainChat", "Button_TeamRecruit");
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Send");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache != null), EngineHost.Dump());
+        Assert.Equal(UserManager.Instance.RoleLogicID, UserManager.Instance.m_kScoreRaceRoomCache.RoomOwenerID);
+        Assert.Equal(UserManager.Instance.m_kScoreRaceRoomCache.RoomID, UserManager.Instance.m_kUserAsset.m_iRoomID);
+        // The main menu shows its leave button only with a mate in the room: alone, the player
+        // leaves with the request that button sends.
+        new AutoGen.Client2GameServer_ReqExitScoreRaceRoom_Sender().Send(NetHelper.GetGameServerSession());
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache == null && UserManager.Instance.m_kUserAsset.m_iRoomID == 0), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void APlayerOutOfTheFightLeavesItEarly()
+    {
+        MatchScoreRaceToReady("fight10");
+        // With nothing on the line-up the player falls in some rounds and is offered to leave.
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameSession.IsOpen("UIFight_RoleDead");
+        }), EngineHost.Dump());
+        Assert.NotEqual(FIGHT_STATE.Finish, Fight.m_kFightState.m_kCurrentState);
+        ClickWhenReady("UIFight_RoleDead", "Button_Confirm");
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState != GAME_STATE.Fight), EngineHost.Dump());
+    }
+}
