@@ -121,13 +121,18 @@ public class GameSession : IDisposable
     {
         GameManager.Instance.End();
         NetManager.Instance.End();
+        // The screens end, so that none of them still listens to the static events (a later
+        // test's fight would reach them); then they go with the App object.
+        foreach (UIBase kUI in new System.Collections.Generic.List<UIBase>(UIManager.Instance.UIDict.Values))
+        {
+            if (kUI.m_bDestory) continue;
+            try { kUI.End(); }
+            catch (Exception e) { UnityEngine.Debug.LogException(e); }
+            kUI.m_bDestory = true;
+        }
+        UIManager.Instance.UIDict.Clear();
         if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
         m_kApp = null;
-        // The screens went with the App object; the UI manager and NetManager, which outlive it,
-        // see them as destroyed.
-        foreach (UIBase kUI in UIManager.Instance.UIDict.Values)
-            kUI.m_bDestory = true;
-        UIManager.Instance.UIDict.Clear();
     }
 
     /// <summary>
