@@ -5,6 +5,7 @@ using Xunit.Abstractions;
 using System.Collections.Generic;
 using System.Linq;
 using Servers;
+using UnityEngine;
 using static GameSession;
 
 [Collection("Engine")]
@@ -54,9 +55,9 @@ public class RecordsTests : IDisposable
     /// <summary>
     /// A score race of the role against the battle field's NPCs, run to its end as the game
     /// server runs it (each state moved on with a draw of the fight's seed), kept as the server
-    /// keeps it; kResult gets each role's final rank.
+    /// keeps it; kFight is the finished fight.
     /// </summary>
-    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out Dictionary<long, int> kResult)
+    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFight)
     {
         Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(4002);
         MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 42 };
@@ -71,7 +72,7 @@ public class RecordsTests : IDisposable
                 RoleType = kNPC == null ? FIGHT_ROLE_TYPE.FrtFighter : FIGHT_ROLE_TYPE.FrtNpc,
             });
         }
-        FightInstance kFight = new FightInstance(kStart, kField);
+        kFight = new FightInstance(kStart, kField);
         kFight.Start();
         while (kFight.m_kFightState.m_kNextState != FIGHT_STATE.None)
         {
@@ -82,7 +83,6 @@ public class RecordsTests : IDisposable
             });
         }
         kRoleRecord = MatchFightHelper.GenerateUserFightRecord(kFight, kFight.m_kRoleItemDict[iRoleID]);
-        kResult = kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => k.Value.m_iRank);
         ST_FIGHT_RECORD_DETAILED_DATA kData = new ST_FIGHT_RECORD_DETAILED_DATA { BattleId = kField.iID };
         kData.FightMessageList.Add(kFight.m_kMessageList);
         return new DB_FIGHT_RECORD_INFO { FightLogicID = kStart.FightLogicID, DetailedData = kData };
@@ -90,16 +90,16 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// A role past the guide with one score race in its records, kept by the server; in the main
-    /// menu. kResult: the recorded fight's final ranks.
+    /// menu. kFight: the recorded fight.
     /// </summary>
-    void EnterWithRecord(string kName, out Dictionary<long, int> kResult)
+    void EnterWithRecord(string kName, out FightInstance kFight)
     {
         AccountStore kStore = m_kGame.Store;
         Account kAccount = kStore.AddAccount(kName, "pw123456", ACCOUNT_TYPE.AtUsername);
         kAccount.RealName = "张三";
         kAccount.IdentityCard = "11010519491231002X";
         kStore.Save();
-        DB_FIGHT_RECORD_INFO kRecord = RunFight(kAccount.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kResult);
+        DB_FIGHT_RECORD_INFO kRecord = RunFight(kAccount.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
         m_kGame.EnterMain(kName, "pw123456");
         m_kGame.EndApp();
         m_kGame.StopServers();
@@ -110,22 +110,71 @@ public class RecordsTests : IDisposable
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
         kData.ScoreRaceRecordItemList.Add(kRoleRecord);
         kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
+        // The day signed in already, so that no sign-in comes up over the menu.
+        var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+        for (int i = 0; i < kSignIn.Count; i++)
+            kSignIn[i] = true;
         kStore.Save();
         m_kGame.EnterMain(kName, "pw123456");
+        // The greeting comes first.
         Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
+    }
+
+    /// <summary> From the main menu: the role's fight records, the first one played back. </summary>
+    void PlayFirstRecord()
+    {
+        Assert.True(EngineHost.Click(PathOf("UIMainMenu", "Button_HeadFrame")), EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), UnityEngine.EngineHost.Dump());
+        // The tab's toggle may come on from an earlier opening (no toggle group in the stand-in's
+        // layout turns it off): then it is clicked off and on again.
+        Click("UIPlayerInformation", "Toggle_AllFightRecord");
+        if (!GameObject.Find(PathOf("UIPlayerInformation", "Toggle_AllFightRecord")).GetComponent<UnityEngine.UI.Toggle>().isOn)
+            Click("UIPlayerInformation", "Toggle_AllFightRecord");
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), UnityEngine.EngineHost.Dump());
+        Click("UIPlayerInformation", "Button_Playback");
+        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+    }
+
+    static Dictionary<long, (int, int)> Result(FightInstance kFight)
+    {
+        return kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => (k.Value.m_iRank, (int)k.Value.m_iCurrentHP));
     }
 
     [Fact]
     public void PlayBack()
     {
-        EnterWithRecord("play1", out Dictionary<long, int> kResult);
-        Click("UIMainMenu", "Button_HeadFrame");
-        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), UnityEngine.EngineHost.Dump());
-        Click("UIPlayerInformation", "Toggle_AllFightRecord");
-        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), UnityEngine.EngineHost.Dump());
-        Click("UIPlayerInformation", "Button_Playback");
-        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+        EnterWithRecord("play1", out FightInstance kFight);
+        PlayFirstRecord();
+        Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
+        Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+    }
+
+    /// <summary> The report of the last round of a played back fight: its two last fighters' skills. </summary>
+    [Fact]
+    public void Report()
+    {
+        EnterWithRecord("report1", out FightInstance kFight);
+        PlayFirstRecord();
+        for (int i = 1; i < kFight.m_iFightRound; i++)
+            Click("UIFight_PlayBack", "Button_Add");
+        RunFrames(5);
+        Click("UIFight", "Button_FightReport");
+        Assert.True(RunUntil(() => IsOpen("UIFightReport")), UnityEngine.EngineHost.Dump());
+
+        Assert.Equal("第" + UILib.NumberToChinese(kFight.m_iFightRound) + "轮战报", Text("UIFightReport", "Text_Count"));
+        string[] kLast = kFight.m_kRoleItemDict.Values.Where(r => r.m_iRank <= 2).Select(r => r.m_kRoleName).OrderBy(n => n).ToArray();
+        Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
+        Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
+
+        Click("UIFightReport", "Button_Details");
+        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), UnityEngine.EngineHost.Dump());
+        Click("UIFightReport", "Button_Fates");
+        RunFrames(2);
         o.WriteLine(UnityEngine.EngineHost.Dump());
-        Assert.Equal(kResult, FightManager.Instance.m_kFightInstance.m_kRoleItemDict.ToDictionary(k => k.Key, k => k.Value.m_iRank));
+    }
+
+    static string Text(string kUI, string kChild)
+    {
+        return Find(UnityEngine.GameObject.Find(PathOf(kUI, kChild)).transform.parent, kChild).GetComponent<UnityEngine.UI.Text>().text;
     }
 }
