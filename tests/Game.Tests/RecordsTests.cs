@@ -44,12 +44,93 @@ public class RecordsTests : IDisposable
         Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), UnityEngine.EngineHost.Dump());
         RunFrames(3);
         Click("UIGuide_MainMenu_EnterGame", "Fx_ui_zhiyin");
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && IsOpen("UIGuide_SimpleFight_01_Welcome")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
-        Assert.True(TapUntil(() => !IsOpen("UIDialogue")), UnityEngine.EngineHost.Dump());
-        RunFrames(3);
-        for (int i = 0; i < 3; i++) { Click("UIGuide_SimpleFight_01_Welcome", "Fx_ui_zhiyin"); RunFrames(5); }
-        Assert.True(RunUntil(() => IsOpen("UIGuide_SimpleFight_02_LineUpSkill")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+
+        // The guided fight, step by step: each dialogue tapped on, each step's hand followed (a
+        // card bought, dragged on the line-up...), the states hurried on while the fight runs.
+        List<string> kSteps = new List<string>();
+        int iFrame = 0;
+        for (int i = 0; i < 2 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
+        {
+            RunUntil(() =>
+            {
+                if (GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight))
+                    return true;
+                if (++iFrame % 10 != 0)
+                    return false;
+                LayOutLineUp();
+                UIBase kStep = UIManager.Instance.UIDict.Values.FirstOrDefault(u => u is UIGuide_FightCommon && !u.m_bDestory);
+                if (kStep != null && !kSteps.Contains(kStep.GetType().Name))
+                    kSteps.Add(kStep.GetType().Name);
+                if (IsOpen("UIDialogue"))
+                    Tap("UIDialogue", "Image_BK");
+                else if (kStep != null && PathOf(kStep.GetType().Name, "Fx_ui_zhiyin") != null)
+                    Drag(kStep.GetType().Name, "Fx_ui_zhiyin", HandMove(kStep));
+                else
+                    m_kGame.ServerCommand("hurry");
+                return false;
+            });
+        }
+        o.WriteLine(string.Join(" ", kSteps));
+        var kF = FightManager.Instance.m_kFightInstance;
+        o.WriteLine($"state {GameManager.Instance.CurrentGameState} fight {kF?.m_iFightRound} {kF?.m_kFightState?.m_kCurrentState} pause {kF?.IsPause}");
+        foreach (var m in kF.m_kMessageList) if (m.MessageType == FIGHT_MESSAGE_TYPE.FmtUserPauseFight) o.WriteLine($"pause {m.Round} {m.FightState} {MG_CG_RLT_PAUSE_FIGHT.Parser.ParseFrom(m.FightMessage).IsPause}");
+        Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight), string.Join(" ", kSteps) + "\n" + EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
+    /// placeholders stand all at the origin): the screen reads them when it opens each round.
+    /// </summary>
+    static void LayOutLineUp()
+    {
+        string kPath = PathOf("UIAuraField", "LightNode_Center");
+        if (kPath == null)
+            return;
+        Transform kCenter = GameObject.Find(kPath).transform;
+        for (int i = 1; i <= 21; i++)
+        {
+            Transform kNode = Find(kCenter, "Image_L" + i);
+            if (kNode != null)
+                ((RectTransform)kNode).anchoredPosition = new Vector2(i * 150, 0);
+        }
+    }
+
+    /// <summary>
+    /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
+    /// first free slot of the line-up, as the slots stand on the screen; else a short move.
+    /// </summary>
+    static Vector2 HandMove(UIBase kStep)
+    {
+        var kField = kStep.GetType().GetField("m_iCurrentSelectAuraindex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        UIAuraField kAura = UIManager.Instance.GetSingleUI<UIAuraField>();
+        if (kField == null || kAura == null)
+            return new Vector2(80, 0);
+        List<Vector2> kSlots = (List<Vector2>)typeof(UIAuraField).GetField("m_kPawnItemDefaultPosList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(kAura);
+        int iSource = (int)kField.GetValue(kStep);
+        int iTarget = Enumerable.Range(0, 9).FirstOrDefault(i => !kAura.m_kAuraKongFuDic.ContainsKey(i));
+        Vector2 kDelta = kSlots[iTarget] - kSlots[iSource];
+        if (kDelta.magnitude < 5)
+            return new Vector2(80, 0);
+        // Screen pixels to the screen's units.
+        Vector2 kUnit = UILib.ScreenToUiPoint(new Vector2(1000, 1000)) - UILib.ScreenToUiPoint(Vector2.zero);
+        return new Vector2(kDelta.x * 1000 / kUnit.x, kDelta.y * 1000 / kUnit.y);
+    }
+
+    /// <summary>
+    /// A pointer pressed on kChild of kUI, moved by kMove and let go. With the placeholder layout
+    /// every slot stands at the origin: a card let go 80 away lands on the first slot of the
+    /// line-up, clear of the sell area.
+    /// </summary>
+    static void Drag(string kUI, string kChild, Vector2 kMove)
+    {
+        GameObject kObject = GameObject.Find(PathOf(kUI, kChild));
+        UnityEngine.EventSystems.PointerEventData kData = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = Vector2.zero };
+        System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+        kData.position = kMove;
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
     }
 
     /// <summary>
