@@ -87,12 +87,19 @@ public class JiangHuJobTests : IDisposable
         m_kGame.EnterMain(kName, kPassword);
     }
 
-    /// <summary> The hero's line-up: the two skills in its first grids. </summary>
+    /// <summary> The role's own character as a JiangHu hero with the two skills in its first grids. </summary>
+    static ST_JIANGHU_CHAR_ITEM Hero(ST_ROLE_DETAILED_DATA kData)
+    {
+        ST_JIANGHU_CHAR_ITEM kHero = new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kData.CharacterItemMap[kData.CharacterID].UseSkinID, WuXing = 1 };
+        kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
+        kHero.SkillItemMap[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+        return kHero;
+    }
+
+    /// <summary> The hero lined up. </summary>
     static void LineUp(ST_ROLE_DETAILED_DATA kData)
     {
-        var kSkills = kData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
-        kSkills[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
-        kSkills[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+        kData.JiangHuInfo.JiangHuCharItemList[0] = Hero(kData);
     }
 
     /// <summary> The start point 2 chosen. </summary>
@@ -179,13 +186,13 @@ public class JiangHuJobTests : IDisposable
         OpenPointMenu();
         Assert.Contains("\"占领\"", EngineHost.Dump());
 
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UISubJiangHu_Point_Menu", "Button_Occupy");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
-        System.IO.File.WriteAllText("/tmp/jh3/prefight.txt", EngineHost.Dump());
         Click("UIJiangHuPreFight", "Button_Fight");
 
         // The attack on the map lasts five seconds, then the win is shown.
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(3));
@@ -193,9 +200,13 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
-        // The first occupation's reward, given on both sides.
-        Assert.Equal(1100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
-        Assert.Equal(1100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        // The first occupation's reward, in the report and given on both sides (what it completes
+        // of the achievements may add to it).
+        ST_JIANGHU_REPORT_ITEM kReport = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0];
+        Assert.True(kReport.IsVictory);
+        Assert.Equal(100, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
+        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 100);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
     [Fact]
@@ -223,21 +234,23 @@ public class JiangHuJobTests : IDisposable
         OpenPointMenu();
         Click("UISubJiangHu_Point_Menu", "Button_Fight");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
-        System.IO.File.WriteAllText("/tmp/jh3/peerage.txt", EngineHost.Dump());
         Assert.Contains("职位人数：0/12", EngineHost.Dump());
+        // A free seat is held by the point's NPCs and may be challenged.
+        WaitFor(() => EngineHost.Dump().Contains("\"挑战\""));
 
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuPeerage", "Button_Challenge");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
         Click("UIJiangHuPreFight", "Button_Fight");
 
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
         Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
         // The seat's cost: row 1001's 100 gold and 5 strength.
-        Assert.Equal(900, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold - 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
-        Assert.Equal(900, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
         // The world, asked again, has the role on the seat.
         WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
     }
@@ -251,27 +264,31 @@ public class JiangHuJobTests : IDisposable
             Occupied(kData);
             ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
             ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
+            kAttack.FightCharItemList.Add(Hero(kData));
+            kDefense.FightCharItemList.Add(Hero(kData));
             ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
             kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
             kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
         });
         EnterJiangHu();
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuMain", "Button_FightReport");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
-        System.IO.File.WriteAllText("/tmp/jh3/account.txt", EngineHost.Dump());
-        Click("UIJiangHuAccount", "Child0(Clone)");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuFight"));
-        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
-        System.IO.File.WriteAllText("/tmp/jh3/fight.txt", EngineHost.Dump());
-        Click("UIJiangHuFight", "Button_Close");
-        WaitFor(() => !GameSession.IsOpen("UIJiangHuFight"));
+        Assert.Contains("\"路人\"", EngineHost.Dump());
         Click("UIJiangHuAccount", "Button_ReceiveAssers");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(1030, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Click("UIJiangHuAccount", "Button_AutoRead");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 30);
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(1030, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+
+        // Taken once: a second accept is refused by the server.
+        new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession());
+        GameSession.RunFrames(30);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], ServerRole.AssetItemMap[AssetItemsHelper.m_iGold]);
     }
 
     [Fact]
@@ -281,11 +298,19 @@ public class JiangHuJobTests : IDisposable
         EnterJiangHu();
         Click("UIJiangHuMain", "Button_AuraField");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
-        System.IO.File.WriteAllText("/tmp/jh3/aura.txt", EngineHost.Dump());
+
+        // A skill of the shop bought into the hero's line-up, and the field left, which saves it.
         Click("UIJiangHuAuraField", "Button_BK");
+        bool bSaved = false;
+        Action<Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnSaved = k => bSaved = true;
+        Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
         Click("UIJiangHuAuraField", "Button_Return");
-        WaitFor(() => !GameSession.IsOpen("UIJiangHuAuraField"));
-        GameSession.RunFrames(30);
-        Assert.Single(ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap);
+        WaitFor(() => bSaved);
+        Common.EventLib.RemoveListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
+
+        var kLineUp = ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
+        Assert.Single(kLineUp);
+        Assert.Contains(kLineUp[0].ConfigID, new[] { 1001, 1002 });
+        Assert.Equal(kLineUp[0].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[0].ConfigID);
     }
 }
