@@ -77,6 +77,7 @@ namespace Servers
         async Task OnReceive(Session kSession, AppType kFrom, AppType kTo, short kOpCode, byte[] kBytes, int iOffset, int iCount)
         {
             await Task.CompletedTask;
+            BeginRequest(kSession);
             switch ((MessageID)(ushort)kOpCode)
             {
                 case MessageID.Client_2_GameServer_ReqLogin:
@@ -177,6 +178,8 @@ namespace Servers
                     if (OnReceiveFight(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     if (OnReceiveProgress(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
+                        break;
+                    if (OnReceiveRecords(kSession, (MessageID)(ushort)kOpCode, kBytes, iOffset, iCount))
                         break;
                     LoggerLib.Warn($"game gateway: no reply for message {(ushort)kOpCode}");
                     break;
@@ -299,7 +302,7 @@ namespace Servers
         /// A new role: level 1, every character of the table listed, the chosen one unlocked with
         /// its default skin, and every part of the role present and empty.
         /// </summary>
-        static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
+        public static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
         {
             ST_ROLE_DETAILED_DATA kData = (ST_ROLE_DETAILED_DATA)NewMessage(typeof(ST_ROLE_DETAILED_DATA), new HashSet<Type>());
             kData.Level = 1;
