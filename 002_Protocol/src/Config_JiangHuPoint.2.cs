@@ -9,14 +9,14 @@ public partial class Config_JiangHuPoint
     /// Values by position: ID, name, icon, map position, connected points, description, battle
     /// skin, point score, born point, level, occupy NPCs, occupy strength, first and daily occupy
     /// reward ({asset, count} pairs), lord rows, difficult strength, difficult NPCs, first and
-    /// daily difficult reward. Point 1 and 2 are born points; 3 is the difficult point. Point 2,
+    /// daily difficult reward. Point 1 and 2 are born points; 2 and 3 have a difficult challenge. Point 2,
     /// the born point of the novice guide's first region, is the first row (the map's first marker).
     /// </summary>
     public Config_JiangHuPoint()
     {
         m_kAllObject.Add(2, new Config_JiangHuPoint_Object(2, "茶肆", "", new List<int>() { 200, 0 }, new List<int>() { 1, 3 }, "", 1001, 10,
             true, 1, new List<int>() { 1002 }, 5, new List<int>() { 101, 100 }, new List<int>() { 101, 20 }, new List<int>() { 1001 },
-            0, null, null, null));
+            10, new List<int>() { 1101, 1102 }, new List<int>() { 101, 300 }, new List<int>() { 101, 60 }));
         m_kAllObject.Add(1, new Config_JiangHuPoint_Object(1, "村口", "", new List<int>() { 0, 0 }, new List<int>() { 2, 3 }, "", 1001, 10,
             true, 1, new List<int>() { 1001 }, 5, new List<int>() { 101, 100 }, new List<int>() { 101, 20 }, new List<int>() { 1001, 1002 },
             0, null, null, null));

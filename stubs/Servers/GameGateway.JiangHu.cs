@@ -23,6 +23,25 @@ namespace Servers
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = kError });
         }
 
+        /// <summary>
+        /// The strength the role's time has earned back, counted on each heartbeat as the client
+        /// counts it on the reply (a role never counted gets its first strength).
+        /// </summary>
+        void JiangHuRecoverStrength(Session kSession)
+        {
+            UserAsset kUserAsset = GetUserAsset(kSession);
+            if (kUserAsset == null)
+            {
+                return;
+            }
+            long iStrength = kUserAsset.GetAssetItemCount(AssetItemsHelper.m_iStrength);
+            kUserAsset.CheckRecoveryStrength(Tick);
+            if (kUserAsset.GetAssetItemCount(AssetItemsHelper.m_iStrength) != iStrength)
+            {
+                m_kStore.Save();
+            }
+        }
+
         /// <summary> A point with a seat list for each lord layer, as many seats as the layer's row. </summary>
         ST_GAME_SERVER_JIANGHU_POINT JiangHuPoint(int iPointID)
         {
@@ -416,6 +435,7 @@ namespace Servers
                         RoleID = kRole.RoleID,
                         Name = kRole.RoleName,
                         CharacterID = kData.CharacterID,
+                        CharSkinID = kData.CharacterItemMap.TryGetValue(kData.CharacterID, out ST_CHARACTER_ITEM kChar) ? kChar.UseSkinID : 0,
                         CharacterHeadIconID = kData.CharacterHeadIconID,
                         CharacterFrameID = kData.CharacterFrameID,
                         Level = kData.Level,

@@ -87,6 +87,7 @@ namespace Servers
                     CreatorRole(kSession, MG_CG_REQ_CREATOR_ROLE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     break;
                 case MessageID.Client_2_GameServer_ReqHeartBeat:
+                    JiangHuRecoverStrength(kSession);
                     kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltHeartBeat, new MG_CG_RLT_HEART_BEAT { Tick = Tick });
                     break;
                 case MessageID.Client_2_GameServer_ReqReConnect:

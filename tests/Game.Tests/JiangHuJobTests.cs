@@ -1,3 +1,4 @@
+using Google.Protobuf;
 using System;
 using Protocol;
 using Servers;
@@ -17,6 +18,8 @@ public class JiangHuJobTests : IDisposable
 
     readonly GameSession m_kGame = new GameSession();
     long m_iRoleID;
+    /// <summary> Another role a seed may add to the servers' store. </summary>
+    Role m_kOtherRole;
 
     /// <summary>
     /// The screens are ended as leaving a state ends them: the map keeps its markers in statics
@@ -52,7 +55,7 @@ public class JiangHuJobTests : IDisposable
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
     /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
-    /// today signed in, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
@@ -73,6 +76,8 @@ public class JiangHuJobTests : IDisposable
         kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
         kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
+        // Its strength counted back just now.
+        kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
         kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
         var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         if (kSignIn.Count > 0)
@@ -82,6 +87,10 @@ public class JiangHuJobTests : IDisposable
         ST_CHARACTER_ITEM kChar = kData.CharacterItemMap[kData.CharacterID];
         kData.JiangHuInfo.JiangHuCharItemList.Add(new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kChar.UseSkinID, WuXing = 1 });
         kSeed?.Invoke(kData);
+        if (m_kOtherRole != null)
+        {
+            kStore.AddRole(m_kOtherRole);
+        }
         kStore.Save();
 
         m_kGame.EnterMain(kName, kPassword);
@@ -224,6 +233,75 @@ public class JiangHuJobTests : IDisposable
         GameSession.RunFrames(30);
         Assert.False(JiangHuManager.Instance.Anim_IsAttack());
         Assert.Empty(ServerRole.JiangHuInfo.JiangHuReportItemList);
+    }
+
+    [Fact]
+    public void ADifficultPointIsChallengedThroughItsFight()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Challenge");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsPasDifficulty);
+        Assert.Equal(90, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsPasDifficulty);
+        Assert.Equal(90, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        // Its report, with the first pass's reward.
+        ST_JIANGHU_REPORT_ITEM kReport = kServer.JiangHuInfo.JiangHuReportItemList[0];
+        Assert.Equal(JIANGHU_FIGHT_REPORT.JfrChallengediffcult, kReport.ReportType);
+        Assert.Equal(300, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void StrengthIsBoughtWithDiamonds()
+    {
+        EnterMain(kData => { Started(kData); kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 10; kData.AssetItemMap[AssetItemsHelper.m_iDiamond] = 80; });
+        EnterJiangHu();
+        Click("Common_JiangHu_Strength", "Button_BuyStrength");
+        WaitFor(() => GameSession.IsOpen("Common_JiangHu_Strength_Detail"));
+        Click("Common_JiangHu_Strength_Detail", "Button_Buy");
+
+        WaitFor(() => Client.GetAssetItemCount(AssetItemsHelper.m_iStrength) == 10 + JiangHuHelper.BUG_STRENGTH_NUM);
+        Assert.Equal(80 - JiangHuHelper.BUG_STRENGTH_PRICE, Client.GetAssetItemCount(AssetItemsHelper.m_iDiamond));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(10 + JiangHuHelper.BUG_STRENGTH_NUM, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        Assert.Equal(80 - JiangHuHelper.BUG_STRENGTH_PRICE, kServer.AssetItemMap[AssetItemsHelper.m_iDiamond]);
+
+        // A second would cost more diamonds than are left: the screen offers none.
+        WaitFor(() => EngineHost.Dump().Contains("Button_Buy [button disabled]"));
+        Assert.Equal(1, ServerRole.JiangHuInfo.RoleJiangHuInfo.BuyStrengthCount);
+    }
+
+    [Fact]
+    public void TheRankListsRankTheRolesScores()
+    {
+        EnterMain(kData =>
+        {
+            Occupied(kData);
+            // Another role of the area, with two points occupied.
+            ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
+            kOther.JiangHuInfo.JiangHuPointItemMap[1].IsOccupy = true;
+            m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
+        });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_RankList");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuRankList") && EngineHost.Dump().Contains("我的排名："));
+        // The lord score list first: no seat held by either.
+        Assert.Contains("\"职位：\"", EngineHost.Dump());
+
+        Click("UIJiangHuRankList", "Button_PointScoreList");
+        WaitFor(() => EngineHost.Dump().Contains("\"我的排名：2\""));
+        string kDump = EngineHost.Dump();
+        Assert.Contains("\"占领：\"", kDump);
+        // Each row: its score, the name, then the rank.
+        Assert.Contains("Text_RankScore \"20\"", kDump.Substring(0, kDump.IndexOf("\"对手\"")));
+        Assert.StartsWith("Text_Ranking \"1\"", kDump.Substring(kDump.IndexOf("\"对手\"") + 5).TrimStart());
+        Assert.StartsWith("Text_Ranking \"2\"", kDump.Substring(kDump.IndexOf("\"无名少侠\"") + 7).TrimStart());
     }
 
     [Fact]
