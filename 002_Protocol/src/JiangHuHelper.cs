@@ -583,7 +583,7 @@ public static class JiangHuHelper
         kJiangHuInfo.JiangHuPointItemMap[iPointID].Adventure = iAdventureID;
         kJiangHuInfo.AdventureInfo.RisidueCount -= 1;
         EventLib.Broadcast(JiangHuHelper_Event.JiangHuPointItemMapDirty, iPointID);
-        EventLib.Broadcast(JiangHuHelper_Event.RandomOccuptAdventurePoint, iPointID);
+        EventLib.Broadcast(JiangHuHelper_Event.RandomOccuptAdventurePoint, iPointID, iAdventureID);
     }
 
     /// <summary>

@@ -68,6 +68,8 @@ public class JiangHuJobTests : IDisposable
 
         AccountStore kStore = m_kGame.Store;
         m_iRoleID = kStore.GetAccount(kName).RoleID;
+        // The random the client and the server share, the same in every run.
+        kStore.GetRole(m_iRoleID).Seed = 7;
         ST_ROLE_DETAILED_DATA kData = kStore.GetRole(m_iRoleID).DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
         {
@@ -302,6 +304,40 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("Text_RankScore \"20\"", kDump.Substring(0, kDump.IndexOf("\"对手\"")));
         Assert.StartsWith("Text_Ranking \"1\"", kDump.Substring(kDump.IndexOf("\"对手\"") + 5).TrimStart());
         Assert.StartsWith("Text_Ranking \"2\"", kDump.Substring(kDump.IndexOf("\"无名少侠\"") + 7).TrimStart());
+    }
+
+    [Fact]
+    public void AnAdventureIsTriggeredAndExecutedAtAPoint()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_Adventure");
+        // The only occupied point, 2, gets it.
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Adventure"));
+        int iAdventureID = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].Adventure;
+        Assert.Equal(iAdventureID, ServerRole.JiangHuInfo.JiangHuPointItemMap[2].Adventure);
+        Assert.Equal(4, ServerRole.JiangHuInfo.AdventureInfo.RisidueCount);
+
+        Click("UISubJiangHu_Point_Adventure", "Button_Adventure");
+        // Its story, tapped through.
+        WaitFor(() =>
+        {
+            if (!GameSession.IsOpen("UIDialogue")) return true;
+            GameSession.Tap("UIDialogue", "Image_BK");
+            return false;
+        });
+        // With the role's seed, it is the trial (3): a fight against its NPCs for 5 strength.
+        Assert.Equal(3, iAdventureID);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].Adventure == 0);
+        Assert.False(GameSession.IsOpen("UISubJiangHu_Point_Adventure"));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(0, kServer.JiangHuInfo.JiangHuPointItemMap[2].Adventure);
+        Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
     [Fact]
