@@ -208,10 +208,11 @@ public class LoginTests : IDisposable
     public void HeartbeatsKeepTheGameServersTime()
     {
         AddAccount("player05", "secret12");
+        // A beat's reply may be on its way while the main state opens.
+        long iServerTick = GameGateway.Tick;
         EnterMain("player05", "secret12");
 
         long iLastBeat = UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime;
-        long iServerTick = GameGateway.Tick;
         // Heartbeats go every 3 s of frame time; the reply carries the server's clock.
         Assert.True(RunUntil(() => UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime != iLastBeat));
         Assert.InRange(UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime, iServerTick, GameGateway.Tick);
