@@ -76,6 +76,14 @@ public class LogTipsManager
         m_kTipsList.Clear();
         m_kContentQueue.Clear();
         m_fIntervalTime = 0;
+        EventLib.RemoveListener<int>(AssetItemsHelper_Event.AssetItemHint, onEventCallBack_AssetItemHint);
+        EventLib.AddListener<int>(AssetItemsHelper_Event.AssetItemHint, onEventCallBack_AssetItemHint);
+    }
+
+    /// <summary> 资产不足的提示 </summary>
+    private void onEventCallBack_AssetItemHint(int iConfigID)
+    {
+        AddTipsContent(AssetItemsHelper.GetAssetItemCsvObj(iConfigID)?.kName + "不足");
     }
 
     public void AddTipsContent(string kContent)

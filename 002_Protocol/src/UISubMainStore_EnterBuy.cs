@@ -204,7 +204,6 @@ public class UISubMainStore_EnterBuy : UIBase
                     // since the colour was chosen.
                     if (!AssetItemsHelper.CheckAssetItemIsEnough(UserManager.Instance.m_kUserAsset, assetID, iNowPrice, true))
                     {
-                        LogTipsManager.Instance.AddTipsContent(AssetItemsHelper.GetAssetItemCsvObj(assetID)?.kName + "不足");
                         return;                      
                     }
                     Send_EnterBuy(assetID);
