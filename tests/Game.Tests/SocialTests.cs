@@ -101,16 +101,22 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => EngineHost.Type(PathOf(kUI, kChild), kText)), kUI + "/" + kChild + "\n" + EngineHost.Dump());
     }
 
-    /// <summary> The texts shown in the open screen kUI, or "" if it is not open. </summary>
+    /// <summary> The open screen kUI's part of the dump (its objects with their texts), or "" if it is not open. </summary>
     static string TextsOf(string kUI)
     {
-        Transform kScreen = Find(GameObject.Find("App/Canvas").transform, kUI);
-        if (kScreen == null)
-            return "";
-        List<string> kTexts = new List<string>();
-        foreach (Text kText in kScreen.GetComponentsInChildren<Text>())
-            kTexts.Add(kText.text);
-        return string.Join("\n", kTexts);
+        string[] kLines = EngineHost.Dump().Split('\n');
+        for (int i = 0; i < kLines.Length; i++)
+        {
+            string kName = kLines[i].TrimStart();
+            if (kName != kUI && !kName.StartsWith(kUI + " "))
+                continue;
+            int iDepth = kLines[i].Length - kName.Length;
+            List<string> kPart = new List<string> { kLines[i] };
+            for (int j = i + 1; j < kLines.Length && kLines[j].Length - kLines[j].TrimStart().Length > iDepth; j++)
+                kPart.Add(kLines[j]);
+            return string.Join("\n", kPart);
+        }
+        return "";
     }
 
     /// <summary> Another player's game on its own link: its role logs in with a session the login server gave it. </summary>
@@ -406,14 +412,19 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIChangeInformation")), EngineHost.Dump());
         // The icons are listed in their table's order: icon 0 first.
         Press("UIChangeInformation", "UISubChangeInformation_Item_ToggleFrame");
-        Assert.True(RunUntil(() => TextsOf("UIChangeInformation").Split('\n')[0] != "使用中"), EngineHost.Dump());
+        Assert.True(RunUntil(() => UseHeadPictureText() != "使用中"), EngineHost.Dump());
         Press("UIChangeInformation", "Button_UseHeadPicture");
 
         // The "in use" mark moves to icon 0, and the role keeps it.
         Assert.True(RunUntil(() => Find(GameObject.Find(PathOf("UIChangeInformation", "HeadPictureLayoutGroup")).transform, "Image_Using")?.parent.GetSiblingIndex() == 0), EngineHost.Dump());
-        Assert.Equal("使用中", TextsOf("UIChangeInformation").Split('\n')[0]);
+        Assert.Equal("使用中", UseHeadPictureText());
         m_kGame.StopServers();
         Assert.Equal(0, m_kGame.Store.GetRole(m_iSelfID).DetailedData.CharacterHeadIconID);
+    }
+
+    static string UseHeadPictureText()
+    {
+        return GameObject.Find(PathOf("UIChangeInformation", "Button_UseHeadPicture")).GetComponentInChildren<Text>().text;
     }
 
     [Fact]
