@@ -200,7 +200,7 @@ namespace Servers
                     var kReq = MG_CG_REQ_UPDATE_SKILL_STAGE.Parser.ParseFrom(kBytes, iOffset, iCount);
                     var kReply = new MG_CG_RLT_UPDATE_SKILL_STAGE { SkillLogicID = kReq.SkillLogicID };
                     kReply.MatSkillLogicID.Add(kReq.MatSkillLogicID);
-                    Answer(kSession, u => SkillItemsHelper.CheckUpdateSkillItemStage(u, kReq.SkillLogicID, kReq.MatSkillLogicID),
+                    Answer(kSession, u => NoneLocked(u, kReq.MatSkillLogicID) && SkillItemsHelper.CheckUpdateSkillItemStage(u, kReq.SkillLogicID, kReq.MatSkillLogicID),
                         u => SkillItemsHelper.ExcuteUpdateSkillItemStage(u, kReq.SkillLogicID, kReq.MatSkillLogicID),
                         MessageID.GameServer_2_Client_RltUpdateSKillStage, kReply);
                     return true;
@@ -219,7 +219,7 @@ namespace Servers
                     var kReq = MG_CG_REQ_RESOLVE_SKILL.Parser.ParseFrom(kBytes, iOffset, iCount);
                     var kReply = new MG_CG_RLT_RESOLVE_SKILL { AutoResolveType = kReq.AutoResolveType };
                     kReply.SkillLogicID.Add(kReq.SkillLogicID);
-                    Answer(kSession, u => SkillItemsHelper.CheckResolveSkillItem(u, kReq.SkillLogicID, kReq.AutoResolveType),
+                    Answer(kSession, u => NoneLocked(u, kReq.SkillLogicID) && SkillItemsHelper.CheckResolveSkillItem(u, kReq.SkillLogicID, kReq.AutoResolveType),
                         u => kReply.SkillPieces = SkillItemsHelper.ExcuteResolveSkillItem(u, kReq.SkillLogicID, kReq.AutoResolveType),
                         MessageID.GameServer_2_Client_RltResolveSkill, kReply);
                     return true;
@@ -235,6 +235,20 @@ namespace Servers
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// A protected card is neither resolved nor used up as a material: the screens ask for it
+        /// to be unprotected first.
+        /// </summary>
+        static bool NoneLocked(UserAsset kUserAsset, IEnumerable<long> kLogicIDs)
+        {
+            foreach (long iLogicID in kLogicIDs)
+            {
+                if (kUserAsset.m_kRoleDetailedData.SkillItemMap.TryGetValue(iLogicID, out ST_ROLE_SKILL_ITEM kSkillItem) && kSkillItem.IsLock)
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ public class CollectionMainMenuTests : IDisposable
 
     /// <summary>
     /// A role of character 1001, past the first-run guides, holding kAssets (id, count, ...) and
-    /// kSkills (config id, ...; their logic ids count from 1).
+    /// kSkills (config id, ...) as new unprotected cards (their logic ids count from 1).
     /// </summary>
     static ST_ROLE_DETAILED_DATA NewRole(long[] kAssets, params int[] kSkills)
     {
@@ -36,7 +36,8 @@ public class CollectionMainMenuTests : IDisposable
         for (int i = 0; i < kAssets.Length; i += 2)
             kData.AssetItemMap[(int)kAssets[i]] = kAssets[i + 1];
         for (int i = 0; i < kSkills.Length; i++)
-            kData.SkillItemMap[i + 1] = new ST_ROLE_SKILL_ITEM { LogicID = i + 1, ConfigID = kSkills[i], Stage = 1, Level = 1 };
+            kData.SkillItemMap[i + 1] = new ST_ROLE_SKILL_ITEM { LogicID = i + 1, ConfigID = kSkills[i] };
+        kData.SkillLogicIDGenerater = kSkills.Length;
         return kData;
     }
 
@@ -177,14 +178,14 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_BK", Config_Skill.Instance.Get(1001).kName);
         Assert.True(RunUntil(() => IsOpen("UISub_Common_DetailSkill")), EngineHost.Dump());
-        Assert.Contains("Text_Level \"等级:<color=#a0d6ff>1</color>\"", EngineHost.Dump());
+        Assert.Contains("Text_Level \"等级:<color=#a0d6ff>0</color>\"", EngineHost.Dump());
         long iPieces = Held(ClientRole, AssetItemsHelper.m_iSkillPieces);
         Click("UISub_Common_DetailSkill", "Button_LevelUp");
 
-        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Level \"等级:<color=#a0d6ff>2</color>\"")), EngineHost.Dump() + m_kGame.ServerLog);
-        Assert.Equal(2, ClientRole.SkillItemMap[1].Level);
-        Assert.Equal(2, ServerRole.SkillItemMap[1].Level);
-        long iCost = Config_SkillLevelUp.Instance.Get(1).iMaxExp;
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Level \"等级:<color=#a0d6ff>1</color>\"")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(1, ClientRole.SkillItemMap[1].Level);
+        Assert.Equal(1, ServerRole.SkillItemMap[1].Level);
+        long iCost = Config_SkillLevelUp.Instance.Get(0).iMaxExp;
         Assert.Equal(iPieces - iCost, Held(ClientRole, AssetItemsHelper.m_iSkillPieces));
         Assert.Equal(iPieces - iCost, Held(ServerRole, AssetItemsHelper.m_iSkillPieces));
     }
@@ -229,5 +230,108 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(RunUntil(() => ClientRole.CharacterItemMap[1001].UseSkinID == 100102), EngineHost.Dump() + m_kGame.ServerLog);
         Assert.Equal(100102, ServerRole.CharacterItemMap[1001].UseSkinID);
         Assert.Equal(100102, UserManager.Instance.MainCharSkinID);
+    }
+
+    [Fact]
+    public void ABattleFieldSkinIsBoughtInItsPreviewAndPutInUse()
+    {
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDiamond, 1000 }));
+        Click("UIMainMenu", "Button_FightScene");
+        Assert.True(RunUntil(() => IsOpen("UIMainStorePreview")), EngineHost.Dump());
+        // 村口茶肆 春, 780 diamonds at its discount.
+        Config_Shop_Object kShop = Config_Shop.Instance.Get(4001002);
+        Click("UIMainStorePreview", "UISubMainStore_Commodity_Scene", kShop.kName);
+        Assert.Contains("Text_NowPrice \"780\"", EngineHost.Dump());
+        Click("UIMainStorePreview", "Button_Enter");
+
+        Assert.True(RunUntil(() => ClientRole.BattleFieldSkinID == kShop.iSkinId), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(kShop.iSkinId, ServerRole.BattleFieldSkinID);
+        Assert.Contains(kShop.iSkinId, ServerRole.BattleFieldSkinList);
+        Assert.Equal(220, Held(ServerRole, AssetItemsHelper.m_iDiamond));
+        Assert.Equal(220, Held(ClientRole, AssetItemsHelper.m_iDiamond));
+    }
+
+    [Fact]
+    public void AutoResolveIsToggledForTheDraws()
+    {
+        EnterMain(NewRole(new long[0]));
+        Click("UIMainMenu", "Button_LotterySkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill")), EngineHost.Dump());
+        Assert.Contains("Toggle_TransExp [toggle off]", EngineHost.Dump());
+        Click("UIMainLotterySkill", "Toggle_TransExp");
+
+        Assert.True(RunUntil(() => ClientRole.UserSetting.IsAutoResolve), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(ServerRole.UserSetting.IsAutoResolve);
+        Assert.Contains("Toggle_TransExp [toggle on]", EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ASkillsStageIsRaisedWithACopyOfIt()
+    {
+        EnterMain(NewRole(new long[0], 1001, 1001));
+        LayOutOwnerSkillFilters();
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        string kName = Config_Skill.Instance.Get(1001).kName;
+        Click("UIMainOwnerSkill", "Button_BK", kName);
+        Click("UISub_Common_DetailSkill", "Button_StageUp");
+        Assert.True(RunUntil(() => IsOpen("UIMainSkillStageUp")), EngineHost.Dump());
+        // The other copy, the only card in the material list.
+        Click("UIMainSkillStageUp", "Button_BK", kName);
+        Assert.Contains("Text_StageCount \"1/5\"", EngineHost.Dump());
+        Click("UIMainSkillStageUp", "Button_StageUp");
+
+        Assert.True(RunUntil(() => ClientRole.SkillItemMap.Count == 1), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Single(ServerRole.SkillItemMap);
+        foreach (var kPair in ServerRole.SkillItemMap)
+        {
+            Assert.Equal(1, kPair.Value.Stage);
+            Assert.Equal(1, ClientRole.SkillItemMap[kPair.Key].Stage);
+        }
+    }
+
+    [Fact]
+    public void ALockedSkillIsNotResolved()
+    {
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001));
+        LayOutOwnerSkillFilters();
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        string kName = Config_Skill.Instance.Get(1001).kName;
+        Click("UIMainOwnerSkill", "Button_BK", kName);
+        Click("UISub_Common_DetailSkill", "Toggle_Lock");
+        Assert.True(RunUntil(() => ClientRole.SkillItemMap[1].IsLock), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(ServerRole.SkillItemMap[1].IsLock);
+        Assert.Contains("Text_Lock \"已保护\"", EngineHost.Dump());
+        Click("UISub_Common_DetailSkill", "Button_Return");
+
+        Click("UIMainOwnerSkill", "Button_AddSkillPieces");
+        Assert.True(RunUntil(() => IsOpen("UIMainResolveSkill")), EngineHost.Dump());
+        Click("UIMainResolveSkill", "Button_BK", kName);
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"上锁保护中\"")), EngineHost.Dump());
+        Assert.Contains("Text_ResolveCount \"0/10\"", EngineHost.Dump());
+
+        // Nor does the server resolve it.
+        long iGold = Held(ClientRole, AssetItemsHelper.m_iGold);
+        var kSender = new AutoGen.Client2GameServer_ReqResolveSkill_Sender();
+        kSender.m_kMessage.SkillLogicID.Add(1);
+        kSender.Send(NetHelper.GetGameServerSession());
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"未知错误\"")), EngineHost.Dump());
+        Assert.True(ServerRole.SkillItemMap.ContainsKey(1));
+        Assert.Equal(iGold, Held(ServerRole, AssetItemsHelper.m_iGold));
+    }
+
+    [Fact]
+    public void AnotherHeroIsChosen()
+    {
+        EnterMain(NewRole(new long[0]));
+        Click("UIMainMenu", "Button_Hero");
+        Assert.True(RunUntil(() => IsOpen("UIMainHero")), EngineHost.Dump());
+        // The first other hero the role holds.
+        Click("UIMainHero", "Button_Fight", "出战");
+
+        Assert.True(RunUntil(() => ClientRole.CharacterID != 1001), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(ClientRole.CharacterItemMap[ClientRole.CharacterID].IsUnLock);
+        Assert.Equal(ClientRole.CharacterID, ServerRole.CharacterID);
     }
 }
