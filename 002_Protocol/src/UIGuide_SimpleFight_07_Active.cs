@@ -100,9 +100,10 @@ public class UIGuide_SimpleFight_07_Active : UIGuide_FightCommon
 		};
 	}
 
+	// 新回合也继续，直到战斗胜利
 	void onEventCallback_ReadlyState(int iRound)
 	{
-
+		ReqPause(false);
 	}
 
 	protected override void onDragUp(Vector2 pos)

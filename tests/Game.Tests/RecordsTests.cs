@@ -27,6 +27,12 @@ public class RecordsTests : IDisposable
         });
     }
 
+    /// <summary>
+    /// A new role: the question guide comes over the main menu; its step (the stand-in's layout
+    /// has no answer buttons, so it is sent as the question sends it at its end) is kept over a
+    /// new login, which goes on to the guided first fight: played through to its win, its step
+    /// kept in turn, so that a later login shows neither.
+    /// </summary>
     [Fact]
     public void Guide()
     {
@@ -39,18 +45,17 @@ public class RecordsTests : IDisposable
 
         m_kGame.EnterMain("guide1", "pw123456");
         RunFrames(2);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
         Assert.False(IsOpen("UIGuide_Question"));
-        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), UnityEngine.EngineHost.Dump());
+        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), EngineHost.Dump());
         RunFrames(3);
         Click("UIGuide_MainMenu_EnterGame", "Fx_ui_zhiyin");
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), EngineHost.Dump() + m_kGame.ServerLog);
 
         // The guided fight, step by step: each dialogue tapped on, each step's hand followed (a
         // card bought, dragged on the line-up...), the states hurried on while the fight runs.
         List<string> kSteps = new List<string>();
         int iFrame = 0;
-        for (int i = 0; i < 2 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
+        for (int i = 0; i < 4 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
         {
             RunUntil(() =>
             {
@@ -71,11 +76,19 @@ public class RecordsTests : IDisposable
                 return false;
             });
         }
-        o.WriteLine(string.Join(" ", kSteps));
-        var kF = FightManager.Instance.m_kFightInstance;
-        o.WriteLine($"state {GameManager.Instance.CurrentGameState} fight {kF?.m_iFightRound} {kF?.m_kFightState?.m_kCurrentState} pause {kF?.IsPause}");
-        foreach (var m in kF.m_kMessageList) if (m.MessageType == FIGHT_MESSAGE_TYPE.FmtUserPauseFight) o.WriteLine($"pause {m.Round} {m.FightState} {MG_CG_RLT_PAUSE_FIGHT.Parser.ParseFrom(m.FightMessage).IsPause}");
         Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight), string.Join(" ", kSteps) + "\n" + EngineHost.Dump());
+        Assert.Equal(7, kSteps.Count);
+
+        // Kept by the server: after a new login neither the question nor the guided fight comes
+        // again; the rename, the next first-run step, does.
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        Assert.Equal(new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight },
+            m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide1").RoleID).DetailedData.GuideList.Where(g => g.IsComplete).Select(g => g.GuideType).ToArray());
+        m_kGame.EnterMain("guide1", "pw123456");
+        RunFrames(30);
+        Assert.True(IsOpen("UiMainRename"), EngineHost.Dump());
+        Assert.False(IsOpen("UIGuide_Question") || IsOpen("UIGuide_MainMenu_EnterGame"));
     }
 
     /// <summary>
@@ -205,15 +218,15 @@ public class RecordsTests : IDisposable
     void PlayFirstRecord()
     {
         Assert.True(EngineHost.Click(PathOf("UIMainMenu", "Button_HeadFrame")), EngineHost.Dump());
-        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), EngineHost.Dump());
         // The tab's toggle may come on from an earlier opening (no toggle group in the stand-in's
         // layout turns it off): then it is clicked off and on again.
         Click("UIPlayerInformation", "Toggle_AllFightRecord");
         if (!GameObject.Find(PathOf("UIPlayerInformation", "Toggle_AllFightRecord")).GetComponent<UnityEngine.UI.Toggle>().isOn)
             Click("UIPlayerInformation", "Toggle_AllFightRecord");
-        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), EngineHost.Dump());
         Click("UIPlayerInformation", "Button_Playback");
-        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), EngineHost.Dump() + m_kGame.ServerLog);
     }
 
     static Dictionary<long, (int, int)> Result(FightInstance kFight)
@@ -240,7 +253,7 @@ public class RecordsTests : IDisposable
             Click("UIFight_PlayBack", "Button_Add");
         RunFrames(5);
         Click("UIFight", "Button_FightReport");
-        Assert.True(RunUntil(() => IsOpen("UIFightReport")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIFightReport")), EngineHost.Dump());
 
         Assert.Equal("第" + UILib.NumberToChinese(kFight.m_iFightRound) + "轮战报", Text("UIFightReport", "Text_Count"));
         string[] kLast = kFight.m_kRoleItemDict.Values.Where(r => r.m_iRank <= 2).Select(r => r.m_kRoleName).OrderBy(n => n).ToArray();
@@ -248,10 +261,10 @@ public class RecordsTests : IDisposable
         Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
 
         Click("UIFightReport", "Button_Details");
-        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
         Click("UIFightReport", "Button_Fates");
         RunFrames(2);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
+        o.WriteLine(EngineHost.Dump());
     }
 
     static string Text(string kUI, string kChild)
