@@ -183,34 +183,25 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// A role past the guide with one score race in its records, kept by the server; in the main
-    /// menu. kFight: the recorded fight.
+    /// A role past the guide, its day signed in, in the main menu; kSeed adds to the role's data
+    /// and the servers' store before it logs in again.
     /// </summary>
-    void EnterWithRecord(string kName, out FightInstance kFight)
+    void EnterAsReturningPlayer(string kName, Action<AccountStore, Role> kSeed = null)
     {
-        AccountStore kStore = m_kGame.Store;
-        Account kAccount = kStore.AddAccount(kName, "pw123456", ACCOUNT_TYPE.AtUsername);
-        kAccount.RealName = "张三";
-        kAccount.IdentityCard = "11010519491231002X";
-        kStore.Save();
-        DB_FIGHT_RECORD_INFO kRecord = RunFight(kAccount.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
         m_kGame.EnterMain(kName, "pw123456");
         m_kGame.EndApp();
         m_kGame.StopServers();
-
-        kStore = m_kGame.Store;
-        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(kAccount.RoleID).DetailedData;
+        AccountStore kStore = m_kGame.Store;
+        Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
-            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
-        kData.ScoreRaceRecordItemList.Add(kRoleRecord);
-        kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
-        // The day signed in already, so that no sign-in comes up over the menu.
-        var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+            kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        var kSignIn = kRole.DetailedData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         for (int i = 0; i < kSignIn.Count; i++)
             kSignIn[i] = true;
+        kSeed?.Invoke(kStore, kRole);
         kStore.Save();
         m_kGame.EnterMain(kName, "pw123456");
-        // The greeting comes first.
+        // The character's greeting comes first.
         Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
     }
 
@@ -234,20 +225,40 @@ public class RecordsTests : IDisposable
         return kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => (k.Value.m_iRank, (int)k.Value.m_iCurrentHP));
     }
 
+    /// <summary>
+    /// A role with a score race in its records, kept by the server: played back from the role's
+    /// records, to the same ranks and HP, round for round.
+    /// </summary>
     [Fact]
     public void PlayBack()
     {
-        EnterWithRecord("play1", out FightInstance kFight);
+        FightInstance kFight = EnterWithRecord("play1");
         PlayFirstRecord();
         Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
         Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
     }
 
-    /// <summary> The report of the last round of a played back fight: its two last fighters' skills. </summary>
+    /// <summary> A returning player with one score race (RunFight) in its records; the fight. </summary>
+    FightInstance EnterWithRecord(string kName)
+    {
+        FightInstance kFight = null;
+        EnterAsReturningPlayer(kName, (kStore, kRole) =>
+        {
+            DB_FIGHT_RECORD_INFO kRecord = RunFight(kRole.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
+            kRole.DetailedData.ScoreRaceRecordItemList.Add(kRoleRecord);
+            kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
+        });
+        return kFight;
+    }
+
+    /// <summary>
+    /// The report of a finished fight (played back from the records) on its last round: the two
+    /// last fighters, their skills by place, a skill's rounds, their fates.
+    /// </summary>
     [Fact]
     public void Report()
     {
-        EnterWithRecord("report1", out FightInstance kFight);
+        FightInstance kFight = EnterWithRecord("report1");
         PlayFirstRecord();
         for (int i = 1; i < kFight.m_iFightRound; i++)
             Click("UIFight_PlayBack", "Button_Add");
@@ -260,15 +271,17 @@ public class RecordsTests : IDisposable
         Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
         Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
 
+        // A skill's rounds, and the fates.
         Click("UIFightReport", "Button_Details");
         Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
+        Assert.StartsWith("第一回合", Text("UITipsReportKongFuDetail", "Text_Content"));
+        Assert.Null(PathOf("Panel_FateList", "UISubFightReport_Left"));
         Click("UIFightReport", "Button_Fates");
-        RunFrames(2);
-        o.WriteLine(EngineHost.Dump());
+        Assert.True(RunUntil(() => PathOf("Panel_FateList", "UISubFightReport_Left") != null), EngineHost.Dump());
     }
 
     static string Text(string kUI, string kChild)
     {
-        return Find(UnityEngine.GameObject.Find(PathOf(kUI, kChild)).transform.parent, kChild).GetComponent<UnityEngine.UI.Text>().text;
+        return GameObject.Find(PathOf(kUI, kChild)).GetComponent<UnityEngine.UI.Text>().text;
     }
 }
