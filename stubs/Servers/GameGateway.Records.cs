@@ -16,7 +16,7 @@ namespace Servers
 {
     public partial class GameGateway
     {
-        /// <summary> Each kept fight's players' final line-ups: the skill config ids by place. </summary>
+        /// <summary> Each kept fight's fighters' final line-ups (the skill config ids by place), as found. </summary>
         readonly Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>> m_kFightLineUpDict = new Dictionary<long, List<Dictionary<FIGHT_SKILL_POS, List<int>>>>();
         /// <summary> The watchers of each running fight by fight logic id. </summary>
         readonly Dictionary<long, List<long>> m_kFightWatchDict = new Dictionary<long, List<long>>();
@@ -62,7 +62,6 @@ namespace Servers
             };
             kData.FightMessageList.Add(kInstance.m_kMessageList);
 
-            List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList = new List<Dictionary<FIGHT_SKILL_POS, List<int>>>();
             foreach (FightRoleItem kRole in kInstance.m_kRoleItemDict.Values)
             {
                 ST_ROLE_DETAILED_RECORD_ITEM kItem = new ST_ROLE_DETAILED_RECORD_ITEM
@@ -84,25 +83,83 @@ namespace Servers
                 };
                 kItem.SkillRecordList.Add(MatchFightHelper.GenerateUserFightRecord(kInstance, kRole).SkillRecordList);
                 kData.RoleRecordList.Add(kItem);
-
-                // The line-ups the analysis counts are the fighters', not the NPCs' set ones.
-                if (kFight.m_kStartMessage.FightRoleList.Any(r => r.BaseInfo.RoleID == kRole.m_iLogicID && r.RoleType == FIGHT_ROLE_TYPE.FrtFighter))
-                {
-                    Dictionary<FIGHT_SKILL_POS, List<int>> kLineUp = new Dictionary<FIGHT_SKILL_POS, List<int>>();
-                    foreach (FightRoleSkillPoint kPoint in kRole.m_kRoleSkillPointList)
-                    {
-                        if (kPoint.m_kSkillItem == null || kPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
-                            continue;
-                        if (!kLineUp.TryGetValue(kPoint.m_kSkillPos, out List<int> kPlace))
-                            kLineUp.Add(kPoint.m_kSkillPos, kPlace = new List<int>());
-                        kPlace.Add(kPoint.m_kSkillItem.m_iConfigID);
-                    }
-                    kLineUpList.Add(kLineUp);
-                }
             }
             m_kStore.m_kFightRecordDict[kInstance.m_iFightLogicID] = new DB_FIGHT_RECORD_INFO { FightLogicID = kInstance.m_iFightLogicID, DetailedData = kData };
             m_kStore.Save();
-            m_kFightLineUpDict[kInstance.m_iFightLogicID] = kLineUpList;
+            m_kFightLineUpDict[kInstance.m_iFightLogicID] = LineUps(kFight.m_kStartMessage, kInstance);
+        }
+
+        /// <summary>
+        /// The fighters' line-ups as the fight stands (the NPCs' set ones are not counted): the
+        /// skill config ids by place.
+        /// </summary>
+        static List<Dictionary<FIGHT_SKILL_POS, List<int>>> LineUps(MG_CG_NOTIFY_FIGHT_START kStart, FightInstance kInstance)
+        {
+            List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList = new List<Dictionary<FIGHT_SKILL_POS, List<int>>>();
+            foreach (ST_FIGHT_ROLE_INFO kInfo in kStart.FightRoleList)
+            {
+                if (kInfo.RoleType != FIGHT_ROLE_TYPE.FrtFighter || !kInstance.m_kRoleItemDict.TryGetValue(kInfo.BaseInfo.RoleID, out FightRoleItem kRole))
+                    continue;
+                Dictionary<FIGHT_SKILL_POS, List<int>> kLineUp = new Dictionary<FIGHT_SKILL_POS, List<int>>();
+                foreach (FightRoleSkillPoint kPoint in kRole.m_kRoleSkillPointList)
+                {
+                    if (kPoint.m_kSkillItem == null || kPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
+                        continue;
+                    if (!kLineUp.TryGetValue(kPoint.m_kSkillPos, out List<int> kPlace))
+                        kLineUp.Add(kPoint.m_kSkillPos, kPlace = new List<int>());
+                    kPlace.Add(kPoint.m_kSkillItem.m_iConfigID);
+                }
+                kLineUpList.Add(kLineUp);
+            }
+            return kLineUpList;
+        }
+
+        /// <summary>
+        /// A kept fight played through from its record as the playback plays it (each state
+        /// change with its draw of the fight's seed); its fighters' final line-ups.
+        /// </summary>
+        static List<Dictionary<FIGHT_SKILL_POS, List<int>>> ReplayLineUps(DB_FIGHT_RECORD_INFO kRecord)
+        {
+            var kList = kRecord.DetailedData.FightMessageList;
+            MG_CG_NOTIFY_FIGHT_START kStart = MG_CG_NOTIFY_FIGHT_START.Parser.ParseFrom(kList[0].FightMessage);
+            FightInstance kInstance = new FightInstance(kStart, Config_BattleFields.Instance.Get(kStart.BattleID));
+            kInstance.Start();
+            for (int i = 1; i < kList.Count; i++)
+            {
+                Google.Protobuf.ByteString kBytes = kList[i].FightMessage;
+                switch (kList[i].MessageType)
+                {
+                    case FIGHT_MESSAGE_TYPE.FmtNextFightState:
+                        kInstance.m_kRandomSeed.Next(0, 10000);
+                        kInstance.ExcuteEnterNextState(MG_CG_NOTIFY_NEXT_FIGHT_STATE.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtUpdateShopList:
+                        kInstance.ExecuteUpdateShopList(MG_CG_NOTIFY_UPDATE_SHOP_LIST.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtEnhanceRoleExp:
+                        kInstance.ExecuteEnhanceExp(MG_CG_NOTIFY_ENHANCE_ROLE_EXP.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtPaySkillItem:
+                        kInstance.ExecutePaySkillItem(MG_CG_NOTIFY_PAY_SKILL_ITEM.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtUpdateSkillPos:
+                        kInstance.ExecuteUpdateSkillPos(MG_CG_NOTIFY_UPDATE_SKILL_POS.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtSellSkill:
+                        kInstance.ExecuteSellSkill(MG_CG_NOTIFY_SELL_SKILL.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtSwitchLockShop:
+                        kInstance.ExecuteSwitchLockShop(MG_CG_NOTIFY_SWITCH_LOCK_SHOP.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtSwitchWuxing:
+                        kInstance.ExecuteSwitchWuXing(MG_CG_NOTIFY_SWITCH_WUXING.Parser.ParseFrom(kBytes));
+                        break;
+                    case FIGHT_MESSAGE_TYPE.FmtUserExitFight:
+                        kInstance.ExecuteUserExitFight(MG_CG_NOTIFY_USER_EXIT_FIGHT.Parser.ParseFrom(kBytes));
+                        break;
+                }
+            }
+            return LineUps(kStart, kInstance);
         }
 
         /// <summary> The fight is over: its record is kept and its watchers let go. </summary>
@@ -124,7 +181,7 @@ namespace Servers
 
         /// <summary>
         /// For the skill asked (0: every skill placed): how often it stood in each place of the
-        /// kept line-ups, and the skills that stood in each place beside it.
+        /// kept fights' final line-ups, and the skills that stood in each place beside it.
         /// </summary>
         void FightDataAnalyze(Session kSession, MG_CG_REQ_FIGHTDATA_ANALYZE kReq)
         {
@@ -134,8 +191,10 @@ namespace Servers
                 return;
             }
             MG_CG_RLT_FIGHTDATA_ANALYZE kRlt = new MG_CG_RLT_FIGHTDATA_ANALYZE();
-            foreach (List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList in m_kFightLineUpDict.Values)
+            foreach (DB_FIGHT_RECORD_INFO kRecord in m_kStore.m_kFightRecordDict.Values)
             {
+                if (!m_kFightLineUpDict.TryGetValue(kRecord.FightLogicID, out List<Dictionary<FIGHT_SKILL_POS, List<int>>> kLineUpList))
+                    m_kFightLineUpDict[kRecord.FightLogicID] = kLineUpList = ReplayLineUps(kRecord);
                 foreach (Dictionary<FIGHT_SKILL_POS, List<int>> kLineUp in kLineUpList)
                 {
                     foreach (var kPlace in kLineUp)

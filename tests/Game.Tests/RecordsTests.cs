@@ -148,25 +148,25 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// A score race of the role against the battle field's NPCs, run to its end as the game
-    /// server runs it (each state moved on with a draw of the fight's seed), kept as the server
-    /// keeps it; kFight is the finished fight.
+    /// server runs it (each state moved on with a draw of the fight's seed, the role's requests
+    /// checked and applied), kept as the server keeps it; kFight is the finished fight.
     /// </summary>
-    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFight)
+    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFightOut)
     {
         Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(4002);
-        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 42 };
+        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 1 };
         foreach (long iID in new[] { iRoleID }.Concat(kField.kFightNPCList.Select(i => (long)i)))
         {
-            Config_FightNPC_Object kNPC = Config_FightNPC.Instance.Get((int)iID);
+            Config_FightNPC_Object kNPC = iID == iRoleID ? null : Config_FightNPC.Instance.Get((int)iID);
             kStart.FightRoleList.Add(new ST_FIGHT_ROLE_INFO
             {
                 BaseInfo = new ST_ROLE_BASE_INFO { RoleID = iID, Name = kNPC?.kName ?? "me", CharacterID = kNPC?.iID ?? 1001, CharSkinID = kNPC?.iSkinID ?? Config_PlayerCharacter.Instance.Get(1001).kSkinList[0] },
                 MaxHP = kField.iRoleHP, DefaultCoin = kField.iDefaultCoin, RoundAddExp = kField.iRoundAddExp, RoundAddCoin = kField.iRoundAddCoin, WinAddCoin = kField.iWinAddCoin,
-                IsAutoLineup = true,
+                IsAutoLineup = kNPC != null,
                 RoleType = kNPC == null ? FIGHT_ROLE_TYPE.FrtFighter : FIGHT_ROLE_TYPE.FrtNpc,
             });
         }
-        kFight = new FightInstance(kStart, kField);
+        FightInstance kFight = kFightOut = new FightInstance(kStart, kField);
         kFight.Start();
         while (kFight.m_kFightState.m_kNextState != FIGHT_STATE.None)
         {
@@ -175,6 +175,23 @@ public class RecordsTests : IDisposable
                 FightRound = kFight.m_kFightState.m_kNextState == FIGHT_STATE.Readly ? kFight.m_iFightRound + 1 : kFight.m_iFightRound,
                 NextRandomSeed = kFight.m_kRandomSeed.Next(0, 10000),
             });
+            if (kFight.m_kFightState.m_kCurrentState != FIGHT_STATE.Readly)
+                continue;
+            // The player buys what it can of the shop and puts it on the line-up, as its
+            // requests would have the server do.
+            for (int iShop = 0; iShop < 5; iShop++)
+            {
+                if (kFight.m_kRoleItemDict[iRoleID].m_kShopSkillPointList[iShop].m_kSkillItem != null && kFight.CheckPaySkillItem(iRoleID, iShop))
+                    kFight.ExecutePaySkillItem(new MG_CG_NOTIFY_PAY_SKILL_ITEM { RoleID = iRoleID, TargetPos = iShop });
+            }
+            List<FightRoleSkillPoint> kPoints = kFight.m_kRoleItemDict[iRoleID].m_kRoleSkillPointList;
+            foreach (FightRoleSkillPoint kBench in kPoints.Where(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null).ToList())
+            {
+                FightRoleSkillPoint kFree = kPoints.FirstOrDefault(p => p.m_kSkillPos != FIGHT_SKILL_POS.Bench && p.m_kSkillItem == null
+                    && kFight.CheckUpdateSkillPos(iRoleID, kBench.m_kSkillGridPos, p.m_kSkillGridPos));
+                if (kFree != null)
+                    kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = iRoleID, SourcePos = kBench.m_kSkillGridPos, TargetPos = kFree.m_kSkillGridPos });
+            }
         }
         kRoleRecord = MatchFightHelper.GenerateUserFightRecord(kFight, kFight.m_kRoleItemDict[iRoleID]);
         ST_FIGHT_RECORD_DETAILED_DATA kData = new ST_FIGHT_RECORD_DETAILED_DATA { BattleId = kField.iID };
@@ -278,6 +295,38 @@ public class RecordsTests : IDisposable
         Assert.Null(PathOf("Panel_FateList", "UISubFightReport_Left"));
         Click("UIFightReport", "Button_Fates");
         Assert.True(RunUntil(() => PathOf("Panel_FateList", "UISubFightReport_Left") != null), EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// The data analysis of a skill of the role's line-up, asked from its tips in the playback of
+    /// the role's fight: the server counts the skill's places in the kept fights' final
+    /// line-ups (here the one fight's).
+    /// </summary>
+    [Fact]
+    public void DataAnalysis()
+    {
+        FightInstance kFight = EnterWithRecord("analyze1");
+        PlayFirstRecord();
+        // The tips of a skill the role's line-up holds at the end.
+        List<FightRoleSkillPoint> kLineUp = kFight.m_kRoleItemDict[UserManager.Instance.RoleLogicID].m_kRoleSkillPointList.FindAll(p => p.m_kSkillItem != null && p.m_kSkillPos != FIGHT_SKILL_POS.Bench);
+        List<FightRoleSkillPoint> kPlaced = null;
+        for (int i = 0; i < 6 && (kPlaced == null || kPlaced.Count == 0); i++)
+        {
+            Click("UIFight", "UIFight_PlayerInfo_SkillInfo_Item_" + i);
+            Assert.True(RunUntil(() => IsOpen("UITipsSkill")), EngineHost.Dump());
+            string kName = Text("UITipsSkill", "Text_SkillName");
+            kPlaced = kLineUp.FindAll(p => p.m_kSkillItem.m_kSkillObject.kName == kName);
+        }
+        Assert.NotEmpty(kPlaced);
+        Click("UITipsSkill", "Button_SkillRecommend ");
+        Assert.True(RunUntil(() => IsOpen("UITipsSkillRecommend")), EngineHost.Dump() + m_kGame.ServerLog);
+
+        Assert.Equal(kPlaced[0].m_kSkillItem.m_kSkillObject.kName + "  使用推荐", Text("UITipsSkillRecommend", "Text_Title"));
+        Func<FIGHT_SKILL_POS, string> kPercent = kPos => (kPlaced.Count(p => p.m_kSkillPos == kPos) * 1f / kPlaced.Count).ToString("0.00%");
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DanTian), Text("UITipsSkillRecommend", "Text_DanTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.XiaoZhouTian), Text("UITipsSkillRecommend", "Text_XiaoZhouTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DaZhouTian), Text("UITipsSkillRecommend", "Text_DaZhouTian_Percent"));
+        Assert.Equal("以上推荐根据大数据统计，仅做参考！", Text("UITipsSkillRecommend", "Text_Tips"));
     }
 
     static string Text(string kUI, string kChild)
