@@ -27,6 +27,12 @@ public class RecordsTests : IDisposable
         });
     }
 
+    /// <summary>
+    /// A new role: the question guide comes over the main menu; its step (the stand-in's layout
+    /// has no answer buttons, so it is sent as the question sends it at its end) is kept over a
+    /// new login, which goes on to the guided first fight: played through to its win, its step
+    /// kept in turn, so that a later login shows neither.
+    /// </summary>
     [Fact]
     public void Guide()
     {
@@ -39,18 +45,17 @@ public class RecordsTests : IDisposable
 
         m_kGame.EnterMain("guide1", "pw123456");
         RunFrames(2);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
         Assert.False(IsOpen("UIGuide_Question"));
-        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), UnityEngine.EngineHost.Dump());
+        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), EngineHost.Dump());
         RunFrames(3);
         Click("UIGuide_MainMenu_EnterGame", "Fx_ui_zhiyin");
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), EngineHost.Dump() + m_kGame.ServerLog);
 
         // The guided fight, step by step: each dialogue tapped on, each step's hand followed (a
         // card bought, dragged on the line-up...), the states hurried on while the fight runs.
         List<string> kSteps = new List<string>();
         int iFrame = 0;
-        for (int i = 0; i < 2 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
+        for (int i = 0; i < 4 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
         {
             RunUntil(() =>
             {
@@ -71,11 +76,19 @@ public class RecordsTests : IDisposable
                 return false;
             });
         }
-        o.WriteLine(string.Join(" ", kSteps));
-        var kF = FightManager.Instance.m_kFightInstance;
-        o.WriteLine($"state {GameManager.Instance.CurrentGameState} fight {kF?.m_iFightRound} {kF?.m_kFightState?.m_kCurrentState} pause {kF?.IsPause}");
-        foreach (var m in kF.m_kMessageList) if (m.MessageType == FIGHT_MESSAGE_TYPE.FmtUserPauseFight) o.WriteLine($"pause {m.Round} {m.FightState} {MG_CG_RLT_PAUSE_FIGHT.Parser.ParseFrom(m.FightMessage).IsPause}");
         Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight), string.Join(" ", kSteps) + "\n" + EngineHost.Dump());
+        Assert.Equal(7, kSteps.Count);
+
+        // Kept by the server: after a new login neither the question nor the guided fight comes
+        // again; the rename, the next first-run step, does.
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        Assert.Equal(new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight },
+            m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide1").RoleID).DetailedData.GuideList.Where(g => g.IsComplete).Select(g => g.GuideType).ToArray());
+        m_kGame.EnterMain("guide1", "pw123456");
+        RunFrames(30);
+        Assert.True(IsOpen("UiMainRename"), EngineHost.Dump());
+        Assert.False(IsOpen("UIGuide_Question") || IsOpen("UIGuide_MainMenu_EnterGame"));
     }
 
     /// <summary>
@@ -135,25 +148,25 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// A score race of the role against the battle field's NPCs, run to its end as the game
-    /// server runs it (each state moved on with a draw of the fight's seed), kept as the server
-    /// keeps it; kFight is the finished fight.
+    /// server runs it (each state moved on with a draw of the fight's seed, the role's requests
+    /// checked and applied), kept as the server keeps it; kFight is the finished fight.
     /// </summary>
-    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFight)
+    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFightOut)
     {
         Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(4002);
-        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 42 };
+        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 1 };
         foreach (long iID in new[] { iRoleID }.Concat(kField.kFightNPCList.Select(i => (long)i)))
         {
-            Config_FightNPC_Object kNPC = Config_FightNPC.Instance.Get((int)iID);
+            Config_FightNPC_Object kNPC = iID == iRoleID ? null : Config_FightNPC.Instance.Get((int)iID);
             kStart.FightRoleList.Add(new ST_FIGHT_ROLE_INFO
             {
                 BaseInfo = new ST_ROLE_BASE_INFO { RoleID = iID, Name = kNPC?.kName ?? "me", CharacterID = kNPC?.iID ?? 1001, CharSkinID = kNPC?.iSkinID ?? Config_PlayerCharacter.Instance.Get(1001).kSkinList[0] },
                 MaxHP = kField.iRoleHP, DefaultCoin = kField.iDefaultCoin, RoundAddExp = kField.iRoundAddExp, RoundAddCoin = kField.iRoundAddCoin, WinAddCoin = kField.iWinAddCoin,
-                IsAutoLineup = true,
+                IsAutoLineup = kNPC != null,
                 RoleType = kNPC == null ? FIGHT_ROLE_TYPE.FrtFighter : FIGHT_ROLE_TYPE.FrtNpc,
             });
         }
-        kFight = new FightInstance(kStart, kField);
+        FightInstance kFight = kFightOut = new FightInstance(kStart, kField);
         kFight.Start();
         while (kFight.m_kFightState.m_kNextState != FIGHT_STATE.None)
         {
@@ -162,6 +175,23 @@ public class RecordsTests : IDisposable
                 FightRound = kFight.m_kFightState.m_kNextState == FIGHT_STATE.Readly ? kFight.m_iFightRound + 1 : kFight.m_iFightRound,
                 NextRandomSeed = kFight.m_kRandomSeed.Next(0, 10000),
             });
+            if (kFight.m_kFightState.m_kCurrentState != FIGHT_STATE.Readly)
+                continue;
+            // The player buys what it can of the shop and puts it on the line-up, as its
+            // requests would have the server do.
+            for (int iShop = 0; iShop < 5; iShop++)
+            {
+                if (kFight.m_kRoleItemDict[iRoleID].m_kShopSkillPointList[iShop].m_kSkillItem != null && kFight.CheckPaySkillItem(iRoleID, iShop))
+                    kFight.ExecutePaySkillItem(new MG_CG_NOTIFY_PAY_SKILL_ITEM { RoleID = iRoleID, TargetPos = iShop });
+            }
+            List<FightRoleSkillPoint> kPoints = kFight.m_kRoleItemDict[iRoleID].m_kRoleSkillPointList;
+            foreach (FightRoleSkillPoint kBench in kPoints.Where(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null).ToList())
+            {
+                FightRoleSkillPoint kFree = kPoints.FirstOrDefault(p => p.m_kSkillPos != FIGHT_SKILL_POS.Bench && p.m_kSkillItem == null
+                    && kFight.CheckUpdateSkillPos(iRoleID, kBench.m_kSkillGridPos, p.m_kSkillGridPos));
+                if (kFree != null)
+                    kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = iRoleID, SourcePos = kBench.m_kSkillGridPos, TargetPos = kFree.m_kSkillGridPos });
+            }
         }
         kRoleRecord = MatchFightHelper.GenerateUserFightRecord(kFight, kFight.m_kRoleItemDict[iRoleID]);
         ST_FIGHT_RECORD_DETAILED_DATA kData = new ST_FIGHT_RECORD_DETAILED_DATA { BattleId = kField.iID };
@@ -170,34 +200,25 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// A role past the guide with one score race in its records, kept by the server; in the main
-    /// menu. kFight: the recorded fight.
+    /// A role past the guide, its day signed in, in the main menu; kSeed adds to the role's data
+    /// and the servers' store before it logs in again.
     /// </summary>
-    void EnterWithRecord(string kName, out FightInstance kFight)
+    void EnterAsReturningPlayer(string kName, Action<AccountStore, Role> kSeed = null)
     {
-        AccountStore kStore = m_kGame.Store;
-        Account kAccount = kStore.AddAccount(kName, "pw123456", ACCOUNT_TYPE.AtUsername);
-        kAccount.RealName = "张三";
-        kAccount.IdentityCard = "11010519491231002X";
-        kStore.Save();
-        DB_FIGHT_RECORD_INFO kRecord = RunFight(kAccount.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
         m_kGame.EnterMain(kName, "pw123456");
         m_kGame.EndApp();
         m_kGame.StopServers();
-
-        kStore = m_kGame.Store;
-        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(kAccount.RoleID).DetailedData;
+        AccountStore kStore = m_kGame.Store;
+        Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
-            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
-        kData.ScoreRaceRecordItemList.Add(kRoleRecord);
-        kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
-        // The day signed in already, so that no sign-in comes up over the menu.
-        var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+            kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        var kSignIn = kRole.DetailedData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         for (int i = 0; i < kSignIn.Count; i++)
             kSignIn[i] = true;
+        kSeed?.Invoke(kStore, kRole);
         kStore.Save();
         m_kGame.EnterMain(kName, "pw123456");
-        // The greeting comes first.
+        // The character's greeting comes first.
         Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
     }
 
@@ -205,15 +226,15 @@ public class RecordsTests : IDisposable
     void PlayFirstRecord()
     {
         Assert.True(EngineHost.Click(PathOf("UIMainMenu", "Button_HeadFrame")), EngineHost.Dump());
-        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), EngineHost.Dump());
         // The tab's toggle may come on from an earlier opening (no toggle group in the stand-in's
         // layout turns it off): then it is clicked off and on again.
         Click("UIPlayerInformation", "Toggle_AllFightRecord");
         if (!GameObject.Find(PathOf("UIPlayerInformation", "Toggle_AllFightRecord")).GetComponent<UnityEngine.UI.Toggle>().isOn)
             Click("UIPlayerInformation", "Toggle_AllFightRecord");
-        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), EngineHost.Dump());
         Click("UIPlayerInformation", "Button_Playback");
-        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), EngineHost.Dump() + m_kGame.ServerLog);
     }
 
     static Dictionary<long, (int, int)> Result(FightInstance kFight)
@@ -221,41 +242,95 @@ public class RecordsTests : IDisposable
         return kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => (k.Value.m_iRank, (int)k.Value.m_iCurrentHP));
     }
 
+    /// <summary>
+    /// A role with a score race in its records, kept by the server: played back from the role's
+    /// records, to the same ranks and HP, round for round.
+    /// </summary>
     [Fact]
     public void PlayBack()
     {
-        EnterWithRecord("play1", out FightInstance kFight);
+        FightInstance kFight = EnterWithRecord("play1");
         PlayFirstRecord();
         Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
         Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
     }
 
-    /// <summary> The report of the last round of a played back fight: its two last fighters' skills. </summary>
+    /// <summary> A returning player with one score race (RunFight) in its records; the fight. </summary>
+    FightInstance EnterWithRecord(string kName)
+    {
+        FightInstance kFight = null;
+        EnterAsReturningPlayer(kName, (kStore, kRole) =>
+        {
+            DB_FIGHT_RECORD_INFO kRecord = RunFight(kRole.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
+            kRole.DetailedData.ScoreRaceRecordItemList.Add(kRoleRecord);
+            kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
+        });
+        return kFight;
+    }
+
+    /// <summary>
+    /// The report of a finished fight (played back from the records) on its last round: the two
+    /// last fighters, their skills by place, a skill's rounds, their fates.
+    /// </summary>
     [Fact]
     public void Report()
     {
-        EnterWithRecord("report1", out FightInstance kFight);
+        FightInstance kFight = EnterWithRecord("report1");
         PlayFirstRecord();
         for (int i = 1; i < kFight.m_iFightRound; i++)
             Click("UIFight_PlayBack", "Button_Add");
         RunFrames(5);
         Click("UIFight", "Button_FightReport");
-        Assert.True(RunUntil(() => IsOpen("UIFightReport")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIFightReport")), EngineHost.Dump());
 
         Assert.Equal("第" + UILib.NumberToChinese(kFight.m_iFightRound) + "轮战报", Text("UIFightReport", "Text_Count"));
         string[] kLast = kFight.m_kRoleItemDict.Values.Where(r => r.m_iRank <= 2).Select(r => r.m_kRoleName).OrderBy(n => n).ToArray();
         Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
         Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
 
+        // A skill's rounds, and the fates.
         Click("UIFightReport", "Button_Details");
-        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
+        Assert.StartsWith("第一回合", Text("UITipsReportKongFuDetail", "Text_Content"));
+        Assert.Null(PathOf("Panel_FateList", "UISubFightReport_Left"));
         Click("UIFightReport", "Button_Fates");
-        RunFrames(2);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => PathOf("Panel_FateList", "UISubFightReport_Left") != null), EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// The data analysis of a skill of the role's line-up, asked from its tips in the playback of
+    /// the role's fight: the server counts the skill's places in the kept fights' final
+    /// line-ups (here the one fight's).
+    /// </summary>
+    [Fact]
+    public void DataAnalysis()
+    {
+        FightInstance kFight = EnterWithRecord("analyze1");
+        PlayFirstRecord();
+        // The tips of a skill the role's line-up holds at the end.
+        List<FightRoleSkillPoint> kLineUp = kFight.m_kRoleItemDict[UserManager.Instance.RoleLogicID].m_kRoleSkillPointList.FindAll(p => p.m_kSkillItem != null && p.m_kSkillPos != FIGHT_SKILL_POS.Bench);
+        List<FightRoleSkillPoint> kPlaced = null;
+        for (int i = 0; i < 6 && (kPlaced == null || kPlaced.Count == 0); i++)
+        {
+            Click("UIFight", "UIFight_PlayerInfo_SkillInfo_Item_" + i);
+            Assert.True(RunUntil(() => IsOpen("UITipsSkill")), EngineHost.Dump());
+            string kName = Text("UITipsSkill", "Text_SkillName");
+            kPlaced = kLineUp.FindAll(p => p.m_kSkillItem.m_kSkillObject.kName == kName);
+        }
+        Assert.NotEmpty(kPlaced);
+        Click("UITipsSkill", "Button_SkillRecommend ");
+        Assert.True(RunUntil(() => IsOpen("UITipsSkillRecommend")), EngineHost.Dump() + m_kGame.ServerLog);
+
+        Assert.Equal(kPlaced[0].m_kSkillItem.m_kSkillObject.kName + "  使用推荐", Text("UITipsSkillRecommend", "Text_Title"));
+        Func<FIGHT_SKILL_POS, string> kPercent = kPos => (kPlaced.Count(p => p.m_kSkillPos == kPos) * 1f / kPlaced.Count).ToString("0.00%");
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DanTian), Text("UITipsSkillRecommend", "Text_DanTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.XiaoZhouTian), Text("UITipsSkillRecommend", "Text_XiaoZhouTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DaZhouTian), Text("UITipsSkillRecommend", "Text_DaZhouTian_Percent"));
+        Assert.Equal("以上推荐根据大数据统计，仅做参考！", Text("UITipsSkillRecommend", "Text_Tips"));
     }
 
     static string Text(string kUI, string kChild)
     {
-        return Find(UnityEngine.GameObject.Find(PathOf(kUI, kChild)).transform.parent, kChild).GetComponent<UnityEngine.UI.Text>().text;
+        return GameObject.Find(PathOf(kUI, kChild)).GetComponent<UnityEngine.UI.Text>().text;
     }
 }
