@@ -1,5 +1,6 @@
 using Google.Protobuf;
 using System;
+using System.Linq;
 using Protocol;
 using Servers;
 using UnityEngine;
@@ -54,12 +55,14 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
+    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 900 gold,
     /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
         m_kGame.EnterMain(kName, kPassword);
+        // The login's own requests answered: the free biographies it unlocks (with their reward).
+        WaitFor(() => Config_Biographies.Instance.m_kAllObject.Values.All(k => k.kUnLockPrice != null || Client.m_kRoleDetailedData.UnLockBiographiesList.Contains(k.iID)));
         // The greeting of the chosen character was seen on that first login.
         LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(UserManager.Instance.CharacterID);
         UIManager.Instance.TryClear();
@@ -80,7 +83,8 @@ public class JiangHuJobTests : IDisposable
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
         // Its strength counted back just now.
         kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
-        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
+        // Less than the biography bought with gold at login costs.
+        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 900;
         var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         if (kSignIn.Count > 0)
         {
@@ -211,13 +215,12 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
-        // The first occupation's reward, in the report and given on both sides (what it completes
-        // of the achievements may add to it).
+        // The first occupation's reward, in the report and given on both sides.
         ST_JIANGHU_REPORT_ITEM kReport = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0];
         Assert.True(kReport.IsVictory);
         Assert.Equal(100, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
-        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 100);
-        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
     }
 
     [Fact]
@@ -340,24 +343,29 @@ public class JiangHuJobTests : IDisposable
         Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
-    [Fact]
-    public void ALordIsAttackedAndHisSeatTaken()
+    /// <summary> Point 2's first lord seat attacked from the point's peerage screen, as the menu leads. </summary>
+    void AttackTheFirstSeat()
     {
-        EnterMain(kData => { LineUp(kData); Occupied(kData); });
-        EnterJiangHu();
         OpenPointMenu();
         Click("UISubJiangHu_Point_Menu", "Button_Fight");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
         Assert.Contains("职位人数：0/12", EngineHost.Dump());
         // A free seat is held by the point's NPCs and may be challenged.
         WaitFor(() => EngineHost.Dump().Contains("\"挑战\""));
-
-        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuPeerage", "Button_Challenge");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
         Click("UIJiangHuPreFight", "Button_Fight");
-
         WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
+    }
+
+    [Fact]
+    public void ALordIsAttackedAndHisSeatTaken()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
+        AttackTheFirstSeat();
+
         Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
         // The seat's cost: row 1001's 100 gold and 5 strength.
         Assert.Equal(iGold - 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
@@ -367,6 +375,25 @@ public class JiangHuJobTests : IDisposable
         Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
         // The world, asked again, has the role on the seat.
         WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+    }
+
+    [Fact]
+    public void AHeldSeatIsShownAmongTheRolesLordsUnderItsProtection()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        AttackTheFirstSeat();
+        Click("UIJiangHuAwradWindow", "Button_Close");
+
+        Click("UIJiangHuMain", "Button_Lord");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLord") && EngineHost.Dump().Contains("茶肆  一级职位"));
+        string kDump = EngineHost.Dump();
+        Assert.Contains("1/3", kDump);
+        // Row 1001's first seat: 90 gold an hour.
+        Assert.Contains("90/小时", kDump);
+        // A seat just taken can be neither given up nor harvested within its protected hour.
+        Assert.Contains("Button_GiveUp [button disabled]", kDump);
+        Assert.Contains("Button_Receive [button disabled]", kDump);
     }
 
     [Fact]
@@ -393,11 +420,11 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
         Click("UIJiangHuAccount", "Button_AutoRead");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
-        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 30);
+        Assert.Equal(iGold + 30, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 30, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
 
         // Taken once: a second accept is refused by the server.
         new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession());
