@@ -16,6 +16,8 @@ namespace Servers
     {
         /// <summary> The world: each point's lord seats, made on first look. </summary>
         readonly MapField<int, ST_GAME_SERVER_JIANGHU_POINT> m_kJiangHuPointDict = new MapField<int, ST_GAME_SERVER_JIANGHU_POINT>();
+        /// <summary> The world trend's events by their row, made on first look. </summary>
+        readonly MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> m_kJiangHuWorldTrendDict = new MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND>();
         readonly Random m_kJiangHuRandom = new Random();
 
         void JiangHuRefuse(Session kSession, GameError kError)
@@ -86,7 +88,65 @@ namespace Servers
                     kRlt.PointDict.Add(iPointID, kPoint);
                 }
             }
+            if (kReq.IsNeedWordTrend)
+            {
+                kRlt.WorldTrendData.Add(JiangHuWorldTrend());
+            }
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltJiangHuWorldInfo, kRlt);
+        }
+
+        /// <summary>
+        /// The world trend: the table's events in order, the first begun when the world was first
+        /// looked at; each begins when the one before completes.
+        /// </summary>
+        MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> JiangHuWorldTrend()
+        {
+            if (m_kJiangHuWorldTrendDict.Count == 0)
+            {
+                foreach (int iConfigID in Config_JiangHuWorldTrend.Instance.m_kAllObject.Keys)
+                {
+                    m_kJiangHuWorldTrendDict.Add(iConfigID, new ST_GAME_SERVER_JIANGHU_WORLD_TREND { ConfigId = iConfigID, StartTime = m_kJiangHuWorldTrendDict.Count == 0 ? Tick : 0 });
+                }
+            }
+            return m_kJiangHuWorldTrendDict;
+        }
+
+        /// <summary>
+        /// A point occupied counts for the running event that counts occupations (type 1: {0} times
+        /// a point of level {1}); reaching its count completes it and begins the next.
+        /// </summary>
+        void JiangHuWorldTrendOccupied(int iPointID)
+        {
+            Config_JiangHuPoint_Object kPoint = Config_JiangHuPoint.Instance.Get(iPointID);
+            ST_GAME_SERVER_JIANGHU_WORLD_TREND kRunning = null;
+            foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in JiangHuWorldTrend().Values)
+            {
+                if (kTrend.StartTime > 0 && kTrend.CompleteTime == 0)
+                {
+                    kRunning = kTrend;
+                }
+            }
+            Config_JiangHuWorldTrend_Object kObject = kRunning == null ? null : Config_JiangHuWorldTrend.Instance.Get(kRunning.ConfigId);
+            if (kObject == null || kObject.iType != 1 || kPoint == null || kPoint.iPointLevel != kObject.kPrams[1])
+            {
+                return;
+            }
+            kRunning.Value += 1;
+            if (kRunning.Value < kObject.kPrams[0])
+            {
+                return;
+            }
+            kRunning.CompleteTime = Tick;
+            bool bNext = false;
+            foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in m_kJiangHuWorldTrendDict.Values)
+            {
+                if (bNext)
+                {
+                    kTrend.StartTime = Tick;
+                    break;
+                }
+                bNext = kTrend == kRunning;
+            }
         }
 
         /// <summary> Only a born point, and only while the role has no point yet. </summary>
@@ -244,6 +304,7 @@ namespace Servers
             if (kReport.IsVictory)
             {
                 JiangHuHelper.AddOccupyPointItem(kUserAsset, kReq.ConfigID);
+                JiangHuWorldTrendOccupied(kReq.ConfigID);
             }
             JiangHuKeepReport(kUserAsset, kReport);
             m_kStore.Save();

@@ -221,6 +221,13 @@ public class JiangHuJobTests : IDisposable
         Assert.Equal(100, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
         Assert.Equal(iGold + 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         Assert.Equal(iGold + 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+
+        // The world trend's first event counts occupations of level 1 points.
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuAwradWindow_Anim"));
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        Click("UIJiangHuMain", "Button_BigEvent");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuWorldTrend") && EngineHost.Dump().Contains("当前进度：1/1000"));
+        Assert.Contains("夜袭青城", EngineHost.Dump());
     }
 
     [Fact]
