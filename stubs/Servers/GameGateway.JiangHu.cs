@@ -774,14 +774,14 @@ namespace Servers
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltSignInDay);
         }
 
-        /// <summary> Every role's shown skill. </summary>
+        /// <summary> Every other role's shown skill (one's own may not be borrowed). </summary>
         void JiangHuGetShowSkillInfos(Session kSession)
         {
             MG_CG_RLT_GET_SHOWSKILL_INFOS kRlt = new MG_CG_RLT_GET_SHOWSKILL_INFOS();
             foreach (Role kRole in m_kStore.m_kRoleDict.Values)
             {
                 ST_ROLE_JIANGHU_SHOWSKILL_INFO kShow = kRole.DetailedData?.JiangHuInfo?.RoleJiangHuInfo?.ShowskillInfo;
-                if (kShow != null && kShow.ConfigID > 0)
+                if (kShow != null && kShow.ConfigID > 0 && kRole.RoleID != kSession.UID)
                 {
                     kRlt.ShowSkillInfosMap[kRole.RoleID] = kShow;
                 }

@@ -440,6 +440,44 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
+    public void ASkillIsBorrowedAndOneShown()
+    {
+        EnterMain(kData =>
+        {
+            Started(kData);
+            // Another role of the area shows its skill 1003.
+            ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
+            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1003, Level = 1, Stage = 1 };
+            m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
+        });
+        EnterJiangHu();
+        int iCount = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillCount;
+        Click("UIJiangHuMain", "Button_LeaseSkill");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLeaseSkill"));
+
+        // The shown skills of the others, one borrowed.
+        Click("UIJiangHuLeaseSkill", "Button_GetLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("\"对手\""));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1003);
+        // One of today's borrows used (the server counts them).
+        ST_ROLE_JIANGHU_INFO kServer = ServerRole.JiangHuInfo.RoleJiangHuInfo;
+        Assert.Equal(1003, kServer.BorrowskillInfo.ConfigID);
+        Assert.Equal(iCount - 1, kServer.BorrowskillCount);
+        // The borrowed skill is offered in the aura field's shop beside the role's own.
+        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1003);
+
+        // One of the role's own skills shown to the others.
+        Click("UIJiangHuLeaseSkill", "Button_ShowLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("选择武学分享给好友"));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo?.ConfigID > 0);
+        int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
+        Assert.Contains(iShown, new[] { 1001, 1002 });
+        Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
     public void TheAuraFieldsLineUpChanges()
     {
         EnterMain(Started);
