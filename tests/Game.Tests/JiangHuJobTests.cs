@@ -1,6 +1,7 @@
 using Google.Protobuf;
 using System;
 using System.Linq;
+using System.Threading;
 using Protocol;
 using Servers;
 using UnityEngine;
@@ -245,6 +246,38 @@ public class JiangHuJobTests : IDisposable
         GameSession.RunFrames(30);
         Assert.False(JiangHuManager.Instance.Anim_IsAttack());
         Assert.Empty(ServerRole.JiangHuInfo.JiangHuReportItemList);
+    }
+
+    [Fact]
+    public void AHurtHerosHpIsRecoveredWithJiTui()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 4;
+            kData.AssetItemMap[AssetItemsHelper.m_iJiTui] = 20;
+        });
+        EnterJiangHu();
+        int iCharacterID = UserManager.Instance.CharacterID;
+        int iMaxHP = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iHeroHP;
+        // From the hero's card before a fight.
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_AddHP");
+        WaitFor(() => GameSession.IsOpen("UITips_Common_JiangHu_Recover"));
+
+        // The slider dragged to the HP missing; one 机缘 a point.
+        SynchronizationContext.SetSynchronizationContext(null);
+        GameSession.Find(GameObject.Find("App/Canvas").transform, "Slider_JiTui").GetComponent<UnityEngine.UI.Slider>().value = iMaxHP - 4;
+        Click("UITips_Common_JiangHu_Recover", "Button_OK");
+
+        WaitFor(() => JiangHuHelper.GetJiangHuHeroHP(Client, iCharacterID) == iMaxHP);
+        Assert.Equal(20 - (iMaxHP - 4), Client.GetAssetItemCount(AssetItemsHelper.m_iJiTui));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(iMaxHP, kServer.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[iCharacterID]);
+        Assert.Equal(20 - (iMaxHP - 4), kServer.AssetItemMap[AssetItemsHelper.m_iJiTui]);
     }
 
     [Fact]
