@@ -281,6 +281,21 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
+    public void AHeroWithoutHpIsRefusedWithItsTip()
+    {
+        EnterMain(kData => { LineUp(kData); Started(kData); kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 0; });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => EngineHost.Dump().Contains("侠客血量不足，请先恢复"));
+        Assert.True(GameSession.IsOpen("UIJiangHuPreFight"));
+        Assert.Equal(100, ServerRole.AssetItemMap[AssetItemsHelper.m_iStrength]);
+    }
+
+    [Fact]
     public void ADifficultPointIsChallengedThroughItsFight()
     {
         EnterMain(kData => { LineUp(kData); Occupied(kData); });
@@ -508,6 +523,27 @@ public class JiangHuJobTests : IDisposable
         int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
         Assert.Contains(iShown, new[] { 1001, 1002 });
         Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void ASkillBeyondTheGouYuLeftIsRefusedWithItsTip()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+
+        // The first skill of the shop bought until the score tier's 勾玉 run short.
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+        for (int i = 0; i < iGouYu && !EngineHost.Dump().Contains("勾玉不足"); i++)
+        {
+            Click("UIJiangHuAuraField", "Button_BK");
+            GameSession.RunFrames(2);
+        }
+        WaitFor(() => EngineHost.Dump().Contains("勾玉不足"));
+        var (_, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Assert.InRange(iLeft, 0, iGouYu);
+        Assert.Contains("Text_GouYu \"" + iLeft + "\"", EngineHost.Dump());
     }
 
     [Fact]
