@@ -1,5 +1,7 @@
 using Google.Protobuf;
 using System;
+using System.Linq;
+using System.Threading;
 using Protocol;
 using Servers;
 using UnityEngine;
@@ -54,12 +56,14 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
+    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 900 gold,
     /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
         m_kGame.EnterMain(kName, kPassword);
+        // The login's own requests answered: the free biographies it unlocks (with their reward).
+        WaitFor(() => Config_Biographies.Instance.m_kAllObject.Values.All(k => k.kUnLockPrice != null || Client.m_kRoleDetailedData.UnLockBiographiesList.Contains(k.iID)));
         // The greeting of the chosen character was seen on that first login.
         LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(UserManager.Instance.CharacterID);
         UIManager.Instance.TryClear();
@@ -80,7 +84,8 @@ public class JiangHuJobTests : IDisposable
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
         // Its strength counted back just now.
         kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
-        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
+        // Less than the biography bought with gold at login costs.
+        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 900;
         var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         if (kSignIn.Count > 0)
         {
@@ -211,13 +216,19 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
-        // The first occupation's reward, in the report and given on both sides (what it completes
-        // of the achievements may add to it).
+        // The first occupation's reward, in the report and given on both sides.
         ST_JIANGHU_REPORT_ITEM kReport = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0];
         Assert.True(kReport.IsVictory);
         Assert.Equal(100, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
-        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 100);
-        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+
+        // The world trend's first event counts occupations of level 1 points.
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuAwradWindow_Anim"));
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        Click("UIJiangHuMain", "Button_BigEvent");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuWorldTrend") && EngineHost.Dump().Contains("当前进度：1/1000"));
+        Assert.Contains("夜袭青城", EngineHost.Dump());
     }
 
     [Fact]
@@ -235,6 +246,53 @@ public class JiangHuJobTests : IDisposable
         GameSession.RunFrames(30);
         Assert.False(JiangHuManager.Instance.Anim_IsAttack());
         Assert.Empty(ServerRole.JiangHuInfo.JiangHuReportItemList);
+    }
+
+    [Fact]
+    public void AHurtHerosHpIsRecoveredWithJiTui()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 4;
+            kData.AssetItemMap[AssetItemsHelper.m_iJiTui] = 20;
+        });
+        EnterJiangHu();
+        int iCharacterID = UserManager.Instance.CharacterID;
+        int iMaxHP = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iHeroHP;
+        // From the hero's card before a fight.
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_AddHP");
+        WaitFor(() => GameSession.IsOpen("UITips_Common_JiangHu_Recover"));
+
+        // The slider dragged to the HP missing; one 机缘 a point.
+        SynchronizationContext.SetSynchronizationContext(null);
+        GameSession.Find(GameObject.Find("App/Canvas").transform, "Slider_JiTui").GetComponent<UnityEngine.UI.Slider>().value = iMaxHP - 4;
+        Click("UITips_Common_JiangHu_Recover", "Button_OK");
+
+        WaitFor(() => JiangHuHelper.GetJiangHuHeroHP(Client, iCharacterID) == iMaxHP);
+        Assert.Equal(20 - (iMaxHP - 4), Client.GetAssetItemCount(AssetItemsHelper.m_iJiTui));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(iMaxHP, kServer.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[iCharacterID]);
+        Assert.Equal(20 - (iMaxHP - 4), kServer.AssetItemMap[AssetItemsHelper.m_iJiTui]);
+    }
+
+    [Fact]
+    public void AHeroWithoutHpIsRefusedWithItsTip()
+    {
+        EnterMain(kData => { LineUp(kData); Started(kData); kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 0; });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => EngineHost.Dump().Contains("侠客血量不足，请先恢复"));
+        Assert.True(GameSession.IsOpen("UIJiangHuPreFight"));
+        Assert.Equal(100, ServerRole.AssetItemMap[AssetItemsHelper.m_iStrength]);
     }
 
     [Fact]
@@ -340,24 +398,29 @@ public class JiangHuJobTests : IDisposable
         Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
     }
 
-    [Fact]
-    public void ALordIsAttackedAndHisSeatTaken()
+    /// <summary> Point 2's first lord seat attacked from the point's peerage screen, as the menu leads. </summary>
+    void AttackTheFirstSeat()
     {
-        EnterMain(kData => { LineUp(kData); Occupied(kData); });
-        EnterJiangHu();
         OpenPointMenu();
         Click("UISubJiangHu_Point_Menu", "Button_Fight");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
         Assert.Contains("职位人数：0/12", EngineHost.Dump());
         // A free seat is held by the point's NPCs and may be challenged.
         WaitFor(() => EngineHost.Dump().Contains("\"挑战\""));
-
-        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuPeerage", "Button_Challenge");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
         Click("UIJiangHuPreFight", "Button_Fight");
-
         WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
+    }
+
+    [Fact]
+    public void ALordIsAttackedAndHisSeatTaken()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
+        AttackTheFirstSeat();
+
         Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
         // The seat's cost: row 1001's 100 gold and 5 strength.
         Assert.Equal(iGold - 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
@@ -367,6 +430,25 @@ public class JiangHuJobTests : IDisposable
         Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
         // The world, asked again, has the role on the seat.
         WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+    }
+
+    [Fact]
+    public void AHeldSeatIsShownAmongTheRolesLordsUnderItsProtection()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        AttackTheFirstSeat();
+        Click("UIJiangHuAwradWindow", "Button_Close");
+
+        Click("UIJiangHuMain", "Button_Lord");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLord") && EngineHost.Dump().Contains("茶肆  一级职位"));
+        string kDump = EngineHost.Dump();
+        Assert.Contains("1/3", kDump);
+        // Row 1001's first seat: 90 gold an hour.
+        Assert.Contains("90/小时", kDump);
+        // A seat just taken can be neither given up nor harvested within its protected hour.
+        Assert.Contains("Button_GiveUp [button disabled]", kDump);
+        Assert.Contains("Button_Receive [button disabled]", kDump);
     }
 
     [Fact]
@@ -393,16 +475,75 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
         Click("UIJiangHuAccount", "Button_AutoRead");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
-        Assert.True(Client.GetAssetItemCount(AssetItemsHelper.m_iGold) >= iGold + 30);
+        Assert.Equal(iGold + 30, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 30, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
 
         // Taken once: a second accept is refused by the server.
         new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession());
         GameSession.RunFrames(30);
         Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], ServerRole.AssetItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void ASkillIsBorrowedAndOneShown()
+    {
+        EnterMain(kData =>
+        {
+            Started(kData);
+            // Another role of the area shows its skill 1003.
+            ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
+            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1003, Level = 1, Stage = 1 };
+            m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
+        });
+        EnterJiangHu();
+        int iCount = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillCount;
+        Click("UIJiangHuMain", "Button_LeaseSkill");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLeaseSkill"));
+
+        // The shown skills of the others, one borrowed.
+        Click("UIJiangHuLeaseSkill", "Button_GetLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("\"对手\""));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1003);
+        // One of today's borrows used (the server counts them).
+        ST_ROLE_JIANGHU_INFO kServer = ServerRole.JiangHuInfo.RoleJiangHuInfo;
+        Assert.Equal(1003, kServer.BorrowskillInfo.ConfigID);
+        Assert.Equal(iCount - 1, kServer.BorrowskillCount);
+        // The borrowed skill is offered in the aura field's shop beside the role's own.
+        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1003);
+
+        // One of the role's own skills shown to the others.
+        Click("UIJiangHuLeaseSkill", "Button_ShowLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("选择武学分享给好友"));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo?.ConfigID > 0);
+        int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
+        Assert.Contains(iShown, new[] { 1001, 1002 });
+        Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void ASkillBeyondTheGouYuLeftIsRefusedWithItsTip()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+
+        // The first skill of the shop bought until the score tier's 勾玉 run short.
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+        for (int i = 0; i < iGouYu && !EngineHost.Dump().Contains("勾玉不足"); i++)
+        {
+            Click("UIJiangHuAuraField", "Button_BK");
+            GameSession.RunFrames(2);
+        }
+        WaitFor(() => EngineHost.Dump().Contains("勾玉不足"));
+        var (_, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Assert.InRange(iLeft, 0, iGouYu);
+        Assert.Contains("Text_GouYu \"" + iLeft + "\"", EngineHost.Dump());
     }
 
     [Fact]
