@@ -348,7 +348,10 @@ namespace Servers
                 yield return GetRoleAsset(iRoleID);
         }
 
-        /// <summary> A name by the client's rules that no other role has; a paid change costs as the client reckons. </summary>
+        /// <summary>
+        /// A name by the client's rules that no other role has; the first-run change is free, a later
+        /// one costs as the client reckons.
+        /// </summary>
         void ChangeRoleName(Session kSession, MG_CG_REQ_CHANGE_ROLE_NAME kReq)
         {
             UserAsset kUserAsset = GetUserAsset(kSession);
@@ -357,8 +360,10 @@ namespace Servers
                 Refuse(kSession);
                 return;
             }
+            // Free only as the first-run rename, while its guide is not done.
             bool bSuccess = UserHelper.CheckChangeRoleName(kUserAsset, kReq.RoleName)
-                && (kReq.IsFree || AssetItemsHelper.CheckAssetItemIsEnough(kUserAsset, AssetItemsHelper.m_iYuFu, 100));
+                && (kReq.IsFree ? !GuideHelper.CheckIsCompleteGuide(kUserAsset, USER_GUIDE_TYPE.UgtFirstChangename)
+                    : AssetItemsHelper.CheckAssetItemIsEnough(kUserAsset, AssetItemsHelper.m_iYuFu, 100));
             foreach (UserAsset kOther in AllRoles())
             {
                 if (kOther.m_kRoleName == kReq.RoleName)

@@ -38,7 +38,8 @@ public class SocialTests : IDisposable
     /// <summary>
     /// Makes the roles on their accounts' first login ("player", and "other" if kOtherRoleName is
     /// given), names them, marks their first-run guides and today's sign-in done and lets kSeed
-    /// change them in the data file; then the player logs in to the main menu, and the other player, if any, on its link.
+    /// change them in the data file; then the player logs in to the main menu and reads its opening
+    /// dialogue through, and the other player, if any, logs in on its link.
     /// </summary>
     void EnterMain(string kRoleName, string kOtherRoleName = null, Action<Role, Role> kSeed = null)
     {
@@ -61,10 +62,15 @@ public class SocialTests : IDisposable
         kStore.Save();
         m_iSelfID = kSelf.RoleID;
         m_iOtherID = kOther?.RoleID ?? 0;
-        // This device showed the character's greeting before.
-        LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(kSelf.DetailedData.CharacterID);
 
         m_kGame.EnterMain("player", Password);
+        // The dialogue the menu may open with (a greeting) is read through.
+        Assert.True(RunUntil(() =>
+        {
+            if (IsOpen("UIDialogue"))
+                Tap("UIDialogue", "Image_BK");
+            return !IsOpen("UIDialogue");
+        }), EngineHost.Dump());
         if (kOther != null)
             m_kOther = new OtherPlayer(m_iOtherID, OtherLoginSession);
     }
@@ -425,6 +431,31 @@ public class SocialTests : IDisposable
     static string UseHeadPictureText()
     {
         return GameObject.Find(PathOf("UIChangeInformation", "Button_UseHeadPicture")).GetComponentInChildren<Text>().text;
+    }
+
+    [Fact]
+    public void TheFirstRunRenameIsFree()
+    {
+        // The first-run rename is what is left of the role's guides.
+        EnterMain("卯一", kSeed: (kSelf, kOther) => kSelf.DetailedData.GuideList.RemoveAt(2));
+        Enter("UiMainRename", "InputField", "少侠阿四");
+        Press("UiMainRename", "Button_Enter");
+        Assert.True(RunUntil(() => !IsOpen("UiMainRename") && TextsOf("UIMainMenu").Contains("少侠阿四")), EngineHost.Dump());
+        // The client then marks the first-run rename done.
+        Assert.True(RunUntil(() => GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstChangename)));
+
+        m_kGame.StopServers();
+        Role kRole = m_kGame.Store.GetRole(m_iSelfID);
+        Assert.Equal("少侠阿四", kRole.RoleName);
+        Assert.Contains(kRole.DetailedData.GuideList, g => g.GuideType == USER_GUIDE_TYPE.UgtFirstChangename && g.IsComplete);
+    }
+
+    [Fact]
+    public void AFreeRenameAfterTheFirstRunIsRefused()
+    {
+        EnterMain("辰二", "巳三");
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqChangeRoleName, new MG_CG_REQ_CHANGE_ROLE_NAME { RoleName = "白拿名字", IsFree = true });
+        Assert.False(m_kOther.WaitFor(MessageID.GameServer_2_Client_RltChangeRoleName, MG_CG_RLT_CHANGE_ROLE_NAME.Parser).Success);
     }
 
     [Fact]
