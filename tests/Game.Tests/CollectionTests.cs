@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +75,41 @@ public class CollectionTests : IDisposable
         Assert.Contains("Text_QiLiang \"2187\"", kDump);
         Assert.Contains("Text_NeiPu \"0\"", kDump);
         UnityEngine.Object.DestroyImmediate(kPar);
+    }
+
+    [Fact]
+    public void HandBookListsTheSkillsTheSectsLinkedSkillsAndTheHeroesOfASect()
+    {
+        // A player's role, as a fight or JiangHu has it when the handbook opens there.
+        UserManager.Instance.Start();
+        UserManager.Instance.m_kUserAsset.m_kRoleDetailedData = Servers.GameGateway.NewRoleDetailedData(1001);
+        UIHandBook kScreen = UIManager.Instance.CreateSingleUI<UIHandBook>(UI_LAYOUT.Normal);
+        // Three skills a row, every skill but the wooden ones.
+        int iSkills = 0;
+        foreach (Config_Skill_Object kSkill in Config_Skill.Instance.m_kAllObject.Values)
+            if (!CSVHelper.IsWoodSkillCard(kSkill)) iSkills++;
+        Assert.Equal((iSkills + 2) / 3, kScreen.RC.Get("Content_SKill").transform.childCount);
+
+        // The links tab opens on sect 1; a sect's icon shows its linked skills.
+        Config_Sects_Object kSect = Config_Sects.Instance.Get(2);
+        Transform kSects = kScreen.RC.Get("Panel_Sect").transform;
+        kSects.GetChild(1).GetComponent<ReferenceCollector>().Get("Button_Icon").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        string kDump = EngineHost.Dump();
+        Assert.Contains("Text_SectName \"" + kSect.kName + "\"", kDump);
+        int iLinked = 0;
+        foreach (Config_Skill_Object kSkill in Config_Skill.Instance.m_kAllObject.Values)
+            if (!CSVHelper.IsWoodSkillCard(kSkill) && kSkill.iSect == kSect.iID) iLinked++;
+        Assert.Equal(iLinked, CountActive(kScreen.RC.Get("Panel_SkillList").transform));
+
+        // The heroes' tab shows the first hero of the first sect.
+        string kPath = "App/Canvas/Root_" + (int)UI_LAYOUT.Normal + "/UIHandBook/Button_Hero";
+        Assert.True(EngineHost.Click(kPath));
+        foreach (Config_PlayerCharacter_Object kHero in Config_PlayerCharacter.Instance.m_kAllObject.Values)
+        {
+            if (kHero.iSect != Config_Sects.Instance.m_kAllObject.Values.First().iID) continue;
+            Assert.Contains("Text_HeroName \"" + kHero.kName + "\"", EngineHost.Dump());
+            break;
+        }
     }
 
     static int CountActive(Transform kParent)
