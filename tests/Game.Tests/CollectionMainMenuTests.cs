@@ -334,4 +334,60 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(ClientRole.CharacterItemMap[ClientRole.CharacterID].IsUnLock);
         Assert.Equal(ClientRole.CharacterID, ServerRole.CharacterID);
     }
+
+    [Fact]
+    public void TheOwnedSkillsKeepTheirSortForTheNextTime()
+    {
+        LocalSave.Instance.m_kSaveData.m_kUserSetting.m_iDefaultOwnerSkillSort = 0;
+        ST_ROLE_DETAILED_DATA kData = NewRole(new long[0], 1001, 1002);
+        kData.SkillItemMap[2].Level = 2;
+        EnterMain(kData);
+        LayOutOwnerSkillFilters();
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Assert.True(ShownBefore(1001, 1002));
+        Click("UIMainOwnerSkill", "Button_OpenPanel");
+        Click("UIMainOwnerSkill", "Button_SortByLevel");
+        Assert.True(ShownBefore(1002, 1001));
+        Click("UIMainOwnerSkill", "Button_Return");
+        Assert.True(RunUntil(() => !IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Assert.True(ShownBefore(1002, 1001));
+        Assert.Equal(2, LocalSave.Instance.m_kSaveData.m_kUserSetting.m_iDefaultOwnerSkillSort);
+    }
+
+    /// <summary> In the owned skills' list, skill iFirst's card is laid out before skill iSecond's. </summary>
+    static bool ShownBefore(int iFirst, int iSecond)
+    {
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainOwnerSkill"), "Content_Skills");
+        Vector3 kFirst = Vector3.zero, kSecond = Vector3.zero;
+        for (int i = 0; i < kList.childCount; i++)
+        {
+            Transform kCard = kList.GetChild(i);
+            if (!kCard.gameObject.activeSelf) continue;
+            string kName = Find(kCard, "Text_Name").GetComponent<UnityEngine.UI.Text>().text;
+            if (kName == Config_Skill.Instance.Get(iFirst).kName) kFirst = kCard.localPosition;
+            if (kName == Config_Skill.Instance.Get(iSecond).kName) kSecond = kCard.localPosition;
+        }
+        return kFirst.y > kSecond.y || (kFirst.y == kSecond.y && kFirst.x < kSecond.x);
+    }
+
+    [Fact]
+    public void ARechargeWithMoneyIsNotOpen()
+    {
+        EnterMain(NewRole(new long[0]));
+        Click("UIMainMenu", "Button_Buy");
+        Assert.True(RunUntil(() => IsOpen("UIMainBuyDiamond")), EngineHost.Dump());
+        Click("UIMainBuyDiamond", "Root_Item");
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("暂未开放")), EngineHost.Dump());
+        Assert.Equal(0, Held(ClientRole, AssetItemsHelper.m_iYuFu));
+
+        // Nor does the server take one (the game has no request of it): a recharge is never paid here.
+        NetHelper.GetGameServerSession().SendMessage((ushort)AutoGen.MessageID.Client_2_GameServer_ReqBuyDiamond);
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"未知错误\"")), EngineHost.Dump());
+        Assert.Equal(0, Held(ServerRole, AssetItemsHelper.m_iYuFu));
+        Assert.Equal(0, Held(ServerRole, AssetItemsHelper.m_iDiamond));
+    }
 }
