@@ -26,7 +26,16 @@ namespace DG.Tweening
             foreach (Tween t in s_kTweens.ToArray())
             {
                 if (t.m_kSequence == null)
-                    t.Step(fDelta);
+                {
+                    // As DOTween's safe mode: a tween that fails (its target destroyed) is killed,
+                    // and the others play on.
+                    try { t.Step(fDelta); }
+                    catch (System.Exception e)
+                    {
+                        Debug.LogWarning("DOTween: a tween failed and was killed: " + e.Message);
+                        t.Kill();
+                    }
+                }
             }
             s_kTweens.RemoveAll(t => !t.m_bActive || (t.m_kSequence != null && !t.m_kSequence.m_bActive));
         }
