@@ -16,11 +16,32 @@ namespace Servers
     {
         /// <summary> The world: each point's lord seats, made on first look. </summary>
         readonly MapField<int, ST_GAME_SERVER_JIANGHU_POINT> m_kJiangHuPointDict = new MapField<int, ST_GAME_SERVER_JIANGHU_POINT>();
+        /// <summary> The world trend's events by their row, made on first look. </summary>
+        readonly MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> m_kJiangHuWorldTrendDict = new MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND>();
         readonly Random m_kJiangHuRandom = new Random();
 
         void JiangHuRefuse(Session kSession, GameError kError)
         {
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = kError });
+        }
+
+        /// <summary>
+        /// The strength the role's time has earned back, counted on each heartbeat as the client
+        /// counts it on the reply (a role never counted gets its first strength).
+        /// </summary>
+        void JiangHuRecoverStrength(Session kSession)
+        {
+            UserAsset kUserAsset = GetUserAsset(kSession);
+            if (kUserAsset == null)
+            {
+                return;
+            }
+            long iStrength = kUserAsset.GetAssetItemCount(AssetItemsHelper.m_iStrength);
+            kUserAsset.CheckRecoveryStrength(Tick);
+            if (kUserAsset.GetAssetItemCount(AssetItemsHelper.m_iStrength) != iStrength)
+            {
+                m_kStore.Save();
+            }
         }
 
         /// <summary> A point with a seat list for each lord layer, as many seats as the layer's row. </summary>
@@ -67,7 +88,65 @@ namespace Servers
                     kRlt.PointDict.Add(iPointID, kPoint);
                 }
             }
+            if (kReq.IsNeedWordTrend)
+            {
+                kRlt.WorldTrendData.Add(JiangHuWorldTrend());
+            }
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltJiangHuWorldInfo, kRlt);
+        }
+
+        /// <summary>
+        /// The world trend: the table's events in order, the first begun when the world was first
+        /// looked at; each begins when the one before completes.
+        /// </summary>
+        MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> JiangHuWorldTrend()
+        {
+            if (m_kJiangHuWorldTrendDict.Count == 0)
+            {
+                foreach (int iConfigID in Config_JiangHuWorldTrend.Instance.m_kAllObject.Keys)
+                {
+                    m_kJiangHuWorldTrendDict.Add(iConfigID, new ST_GAME_SERVER_JIANGHU_WORLD_TREND { ConfigId = iConfigID, StartTime = m_kJiangHuWorldTrendDict.Count == 0 ? Tick : 0 });
+                }
+            }
+            return m_kJiangHuWorldTrendDict;
+        }
+
+        /// <summary>
+        /// A point occupied counts for the running event that counts occupations (type 1: {0} times
+        /// a point of level {1}); reaching its count completes it and begins the next.
+        /// </summary>
+        void JiangHuWorldTrendOccupied(int iPointID)
+        {
+            Config_JiangHuPoint_Object kPoint = Config_JiangHuPoint.Instance.Get(iPointID);
+            ST_GAME_SERVER_JIANGHU_WORLD_TREND kRunning = null;
+            foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in JiangHuWorldTrend().Values)
+            {
+                if (kTrend.StartTime > 0 && kTrend.CompleteTime == 0)
+                {
+                    kRunning = kTrend;
+                }
+            }
+            Config_JiangHuWorldTrend_Object kObject = kRunning == null ? null : Config_JiangHuWorldTrend.Instance.Get(kRunning.ConfigId);
+            if (kObject == null || kObject.iType != 1 || kPoint == null || kPoint.iPointLevel != kObject.kPrams[1])
+            {
+                return;
+            }
+            kRunning.Value += 1;
+            if (kRunning.Value < kObject.kPrams[0])
+            {
+                return;
+            }
+            kRunning.CompleteTime = Tick;
+            bool bNext = false;
+            foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in m_kJiangHuWorldTrendDict.Values)
+            {
+                if (bNext)
+                {
+                    kTrend.StartTime = Tick;
+                    break;
+                }
+                bNext = kTrend == kRunning;
+            }
         }
 
         /// <summary> Only a born point, and only while the role has no point yet. </summary>
@@ -225,6 +304,7 @@ namespace Servers
             if (kReport.IsVictory)
             {
                 JiangHuHelper.AddOccupyPointItem(kUserAsset, kReq.ConfigID);
+                JiangHuWorldTrendOccupied(kReq.ConfigID);
             }
             JiangHuKeepReport(kUserAsset, kReport);
             m_kStore.Save();
@@ -416,6 +496,7 @@ namespace Servers
                         RoleID = kRole.RoleID,
                         Name = kRole.RoleName,
                         CharacterID = kData.CharacterID,
+                        CharSkinID = kData.CharacterItemMap.TryGetValue(kData.CharacterID, out ST_CHARACTER_ITEM kChar) ? kChar.UseSkinID : 0,
                         CharacterHeadIconID = kData.CharacterHeadIconID,
                         CharacterFrameID = kData.CharacterFrameID,
                         Level = kData.Level,
@@ -693,14 +774,14 @@ namespace Servers
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltSignInDay);
         }
 
-        /// <summary> Every role's shown skill. </summary>
+        /// <summary> Every other role's shown skill (one's own may not be borrowed). </summary>
         void JiangHuGetShowSkillInfos(Session kSession)
         {
             MG_CG_RLT_GET_SHOWSKILL_INFOS kRlt = new MG_CG_RLT_GET_SHOWSKILL_INFOS();
             foreach (Role kRole in m_kStore.m_kRoleDict.Values)
             {
                 ST_ROLE_JIANGHU_SHOWSKILL_INFO kShow = kRole.DetailedData?.JiangHuInfo?.RoleJiangHuInfo?.ShowskillInfo;
-                if (kShow != null && kShow.ConfigID > 0)
+                if (kShow != null && kShow.ConfigID > 0 && kRole.RoleID != kSession.UID)
                 {
                     kRlt.ShowSkillInfosMap[kRole.RoleID] = kShow;
                 }

@@ -1,4 +1,7 @@
+using Google.Protobuf;
 using System;
+using System.Linq;
+using System.Threading;
 using Protocol;
 using Servers;
 using UnityEngine;
@@ -17,6 +20,8 @@ public class JiangHuJobTests : IDisposable
 
     readonly GameSession m_kGame = new GameSession();
     long m_iRoleID;
+    /// <summary> Another role a seed may add to the servers' store. </summary>
+    Role m_kOtherRole;
 
     /// <summary>
     /// The screens are ended as leaving a state ends them: the map keeps its markers in statics
@@ -51,12 +56,14 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 1000 gold,
-    /// today signed in, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 900 gold,
+    /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
         m_kGame.EnterMain(kName, kPassword);
+        // The login's own requests answered: the free biographies it unlocks (with their reward).
+        WaitFor(() => Config_Biographies.Instance.m_kAllObject.Values.All(k => k.kUnLockPrice != null || Client.m_kRoleDetailedData.UnLockBiographiesList.Contains(k.iID)));
         // The greeting of the chosen character was seen on that first login.
         LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(UserManager.Instance.CharacterID);
         UIManager.Instance.TryClear();
@@ -65,6 +72,8 @@ public class JiangHuJobTests : IDisposable
 
         AccountStore kStore = m_kGame.Store;
         m_iRoleID = kStore.GetAccount(kName).RoleID;
+        // The random the client and the server share, the same in every run.
+        kStore.GetRole(m_iRoleID).Seed = 7;
         ST_ROLE_DETAILED_DATA kData = kStore.GetRole(m_iRoleID).DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
         {
@@ -73,7 +82,10 @@ public class JiangHuJobTests : IDisposable
         kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
         kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
-        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 1000;
+        // Its strength counted back just now.
+        kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
+        // Less than the biography bought with gold at login costs.
+        kData.AssetItemMap[AssetItemsHelper.m_iGold] = 900;
         var kSignIn = kData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
         if (kSignIn.Count > 0)
         {
@@ -82,17 +94,28 @@ public class JiangHuJobTests : IDisposable
         ST_CHARACTER_ITEM kChar = kData.CharacterItemMap[kData.CharacterID];
         kData.JiangHuInfo.JiangHuCharItemList.Add(new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kChar.UseSkinID, WuXing = 1 });
         kSeed?.Invoke(kData);
+        if (m_kOtherRole != null)
+        {
+            kStore.AddRole(m_kOtherRole);
+        }
         kStore.Save();
 
         m_kGame.EnterMain(kName, kPassword);
     }
 
-    /// <summary> The hero's line-up: the two skills in its first grids. </summary>
+    /// <summary> The role's own character as a JiangHu hero with the two skills in its first grids. </summary>
+    static ST_JIANGHU_CHAR_ITEM Hero(ST_ROLE_DETAILED_DATA kData)
+    {
+        ST_JIANGHU_CHAR_ITEM kHero = new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kData.CharacterItemMap[kData.CharacterID].UseSkinID, WuXing = 1 };
+        kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
+        kHero.SkillItemMap[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+        return kHero;
+    }
+
+    /// <summary> The hero lined up. </summary>
     static void LineUp(ST_ROLE_DETAILED_DATA kData)
     {
-        var kSkills = kData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
-        kSkills[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
-        kSkills[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+        kData.JiangHuInfo.JiangHuCharItemList[0] = Hero(kData);
     }
 
     /// <summary> The start point 2 chosen. </summary>
@@ -179,13 +202,13 @@ public class JiangHuJobTests : IDisposable
         OpenPointMenu();
         Assert.Contains("\"占领\"", EngineHost.Dump());
 
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UISubJiangHu_Point_Menu", "Button_Occupy");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
-        System.IO.File.WriteAllText("/tmp/jh3/prefight.txt", EngineHost.Dump());
         Click("UIJiangHuPreFight", "Button_Fight");
 
         // The attack on the map lasts five seconds, then the win is shown.
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(1));
         Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(3));
@@ -193,9 +216,19 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsOccupy);
         Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
-        // The first occupation's reward, given on both sides.
-        Assert.Equal(1100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
-        Assert.Equal(1100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        // The first occupation's reward, in the report and given on both sides.
+        ST_JIANGHU_REPORT_ITEM kReport = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0];
+        Assert.True(kReport.IsVictory);
+        Assert.Equal(100, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(iGold + 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold + 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+
+        // The world trend's first event counts occupations of level 1 points.
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuAwradWindow_Anim"));
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        Click("UIJiangHuMain", "Button_BigEvent");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuWorldTrend") && EngineHost.Dump().Contains("当前进度：1/1000"));
+        Assert.Contains("夜袭青城", EngineHost.Dump());
     }
 
     [Fact]
@@ -216,30 +249,206 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
-    public void ALordIsAttackedAndHisSeatTaken()
+    public void AHurtHerosHpIsRecoveredWithJiTui()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 4;
+            kData.AssetItemMap[AssetItemsHelper.m_iJiTui] = 20;
+        });
+        EnterJiangHu();
+        int iCharacterID = UserManager.Instance.CharacterID;
+        int iMaxHP = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iHeroHP;
+        // From the hero's card before a fight.
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_AddHP");
+        WaitFor(() => GameSession.IsOpen("UITips_Common_JiangHu_Recover"));
+
+        // The slider dragged to the HP missing; one 机缘 a point.
+        SynchronizationContext.SetSynchronizationContext(null);
+        GameSession.Find(GameObject.Find("App/Canvas").transform, "Slider_JiTui").GetComponent<UnityEngine.UI.Slider>().value = iMaxHP - 4;
+        Click("UITips_Common_JiangHu_Recover", "Button_OK");
+
+        WaitFor(() => JiangHuHelper.GetJiangHuHeroHP(Client, iCharacterID) == iMaxHP);
+        Assert.Equal(20 - (iMaxHP - 4), Client.GetAssetItemCount(AssetItemsHelper.m_iJiTui));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(iMaxHP, kServer.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[iCharacterID]);
+        Assert.Equal(20 - (iMaxHP - 4), kServer.AssetItemMap[AssetItemsHelper.m_iJiTui]);
+    }
+
+    [Fact]
+    public void AHeroWithoutHpIsRefusedWithItsTip()
+    {
+        EnterMain(kData => { LineUp(kData); Started(kData); kData.JiangHuInfo.RoleJiangHuInfo.HeroHPMap[kData.CharacterID] = 0; });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => EngineHost.Dump().Contains("侠客血量不足，请先恢复"));
+        Assert.True(GameSession.IsOpen("UIJiangHuPreFight"));
+        Assert.Equal(100, ServerRole.AssetItemMap[AssetItemsHelper.m_iStrength]);
+    }
+
+    [Fact]
+    public void ADifficultPointIsChallengedThroughItsFight()
     {
         EnterMain(kData => { LineUp(kData); Occupied(kData); });
         EnterJiangHu();
         OpenPointMenu();
-        Click("UISubJiangHu_Point_Menu", "Button_Fight");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
-        System.IO.File.WriteAllText("/tmp/jh3/peerage.txt", EngineHost.Dump());
-        Assert.Contains("职位人数：0/12", EngineHost.Dump());
-
-        Click("UIJiangHuPeerage", "Button_Challenge");
+        Click("UISubJiangHu_Point_Menu", "Button_Challenge");
         WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
         Click("UIJiangHuPreFight", "Button_Fight");
 
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"), 0.25f);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].IsPasDifficulty);
+        Assert.Equal(90, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.True(kServer.JiangHuInfo.JiangHuPointItemMap[2].IsPasDifficulty);
+        Assert.Equal(90, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        // Its report, with the first pass's reward.
+        ST_JIANGHU_REPORT_ITEM kReport = kServer.JiangHuInfo.JiangHuReportItemList[0];
+        Assert.Equal(JIANGHU_FIGHT_REPORT.JfrChallengediffcult, kReport.ReportType);
+        Assert.Equal(300, kReport.RewardItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void StrengthIsBoughtWithDiamonds()
+    {
+        EnterMain(kData => { Started(kData); kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 10; kData.AssetItemMap[AssetItemsHelper.m_iDiamond] = 80; });
+        EnterJiangHu();
+        Click("Common_JiangHu_Strength", "Button_BuyStrength");
+        WaitFor(() => GameSession.IsOpen("Common_JiangHu_Strength_Detail"));
+        Click("Common_JiangHu_Strength_Detail", "Button_Buy");
+
+        WaitFor(() => Client.GetAssetItemCount(AssetItemsHelper.m_iStrength) == 10 + JiangHuHelper.BUG_STRENGTH_NUM);
+        Assert.Equal(80 - JiangHuHelper.BUG_STRENGTH_PRICE, Client.GetAssetItemCount(AssetItemsHelper.m_iDiamond));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(10 + JiangHuHelper.BUG_STRENGTH_NUM, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        Assert.Equal(80 - JiangHuHelper.BUG_STRENGTH_PRICE, kServer.AssetItemMap[AssetItemsHelper.m_iDiamond]);
+
+        // A second would cost more diamonds than are left: the screen offers none.
+        WaitFor(() => EngineHost.Dump().Contains("Button_Buy [button disabled]"));
+        Assert.Equal(1, ServerRole.JiangHuInfo.RoleJiangHuInfo.BuyStrengthCount);
+    }
+
+    [Fact]
+    public void TheRankListsRankTheRolesScores()
+    {
+        EnterMain(kData =>
+        {
+            Occupied(kData);
+            // Another role of the area, with two points occupied.
+            ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
+            kOther.JiangHuInfo.JiangHuPointItemMap[1].IsOccupy = true;
+            m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
+        });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_RankList");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuRankList") && EngineHost.Dump().Contains("我的排名："));
+        // The lord score list first: no seat held by either.
+        Assert.Contains("\"职位：\"", EngineHost.Dump());
+
+        Click("UIJiangHuRankList", "Button_PointScoreList");
+        WaitFor(() => EngineHost.Dump().Contains("\"我的排名：2\""));
+        string kDump = EngineHost.Dump();
+        Assert.Contains("\"占领：\"", kDump);
+        // Each row: its score, the name, then the rank.
+        Assert.Contains("Text_RankScore \"20\"", kDump.Substring(0, kDump.IndexOf("\"对手\"")));
+        Assert.StartsWith("Text_Ranking \"1\"", kDump.Substring(kDump.IndexOf("\"对手\"") + 5).TrimStart());
+        Assert.StartsWith("Text_Ranking \"2\"", kDump.Substring(kDump.IndexOf("\"无名少侠\"") + 7).TrimStart());
+    }
+
+    [Fact]
+    public void AnAdventureIsTriggeredAndExecutedAtAPoint()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_Adventure");
+        // The only occupied point, 2, gets it.
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Adventure"));
+        int iAdventureID = Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].Adventure;
+        Assert.Equal(iAdventureID, ServerRole.JiangHuInfo.JiangHuPointItemMap[2].Adventure);
+        Assert.Equal(4, ServerRole.JiangHuInfo.AdventureInfo.RisidueCount);
+
+        Click("UISubJiangHu_Point_Adventure", "Button_Adventure");
+        // Its story, tapped through.
+        WaitFor(() =>
+        {
+            if (!GameSession.IsOpen("UIDialogue")) return true;
+            GameSession.Tap("UIDialogue", "Image_BK");
+            return false;
+        });
+        // With the role's seed, it is the trial (3): a fight against its NPCs for 5 strength.
+        Assert.Equal(3, iAdventureID);
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap[2].Adventure == 0);
+        Assert.False(GameSession.IsOpen("UISubJiangHu_Point_Adventure"));
+        Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
+        ST_ROLE_DETAILED_DATA kServer = ServerRole;
+        Assert.Equal(0, kServer.JiangHuInfo.JiangHuPointItemMap[2].Adventure);
+        Assert.Equal(95, kServer.AssetItemMap[AssetItemsHelper.m_iStrength]);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+    }
+
+    /// <summary> Point 2's first lord seat attacked from the point's peerage screen, as the menu leads. </summary>
+    void AttackTheFirstSeat()
+    {
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage"));
+        Assert.Contains("职位人数：0/12", EngineHost.Dump());
+        // A free seat is held by the point's NPCs and may be challenged.
+        WaitFor(() => EngineHost.Dump().Contains("\"挑战\""));
+        Click("UIJiangHuPeerage", "Button_Challenge");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        Click("UIJiangHuPreFight", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAwradWindow"));
+    }
+
+    [Fact]
+    public void ALordIsAttackedAndHisSeatTaken()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
+        AttackTheFirstSeat();
+
         Assert.Single(Client.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList);
         // The seat's cost: row 1001's 100 gold and 5 strength.
-        Assert.Equal(900, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Assert.Equal(iGold - 100, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         Assert.Equal(95, Client.GetAssetItemCount(AssetItemsHelper.m_iStrength));
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
-        Assert.Equal(900, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
         // The world, asked again, has the role on the seat.
         WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+    }
+
+    [Fact]
+    public void AHeldSeatIsShownAmongTheRolesLordsUnderItsProtection()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        AttackTheFirstSeat();
+        Click("UIJiangHuAwradWindow", "Button_Close");
+
+        Click("UIJiangHuMain", "Button_Lord");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLord") && EngineHost.Dump().Contains("茶肆  一级职位"));
+        string kDump = EngineHost.Dump();
+        Assert.Contains("1/3", kDump);
+        // Row 1001's first seat: 90 gold an hour.
+        Assert.Contains("90/小时", kDump);
+        // A seat just taken can be neither given up nor harvested within its protected hour.
+        Assert.Contains("Button_GiveUp [button disabled]", kDump);
+        Assert.Contains("Button_Receive [button disabled]", kDump);
     }
 
     [Fact]
@@ -251,27 +460,90 @@ public class JiangHuJobTests : IDisposable
             Occupied(kData);
             ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
             ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
+            kAttack.FightCharItemList.Add(Hero(kData));
+            kDefense.FightCharItemList.Add(Hero(kData));
             ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
             kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
             kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
         });
         EnterJiangHu();
+        long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuMain", "Button_FightReport");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
-        System.IO.File.WriteAllText("/tmp/jh3/account.txt", EngineHost.Dump());
-        Click("UIJiangHuAccount", "Child0(Clone)");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuFight"));
-        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
-        System.IO.File.WriteAllText("/tmp/jh3/fight.txt", EngineHost.Dump());
-        Click("UIJiangHuFight", "Button_Close");
-        WaitFor(() => !GameSession.IsOpen("UIJiangHuFight"));
+        Assert.Contains("\"路人\"", EngineHost.Dump());
         Click("UIJiangHuAccount", "Button_ReceiveAssers");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(1030, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
+        Click("UIJiangHuAccount", "Button_AutoRead");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList[0].IsRead);
+        Assert.Equal(iGold + 30, Client.GetAssetItemCount(AssetItemsHelper.m_iGold));
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsRead);
         Assert.True(kServer.JiangHuInfo.JiangHuReportItemList[0].IsAccept);
-        Assert.Equal(1030, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+        Assert.Equal(iGold + 30, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
+
+        // Taken once: a second accept is refused by the server.
+        new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession());
+        GameSession.RunFrames(30);
+        Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], ServerRole.AssetItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    [Fact]
+    public void ASkillIsBorrowedAndOneShown()
+    {
+        EnterMain(kData =>
+        {
+            Started(kData);
+            // Another role of the area shows its skill 1003.
+            ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
+            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1003, Level = 1, Stage = 1 };
+            m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
+        });
+        EnterJiangHu();
+        int iCount = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillCount;
+        Click("UIJiangHuMain", "Button_LeaseSkill");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLeaseSkill"));
+
+        // The shown skills of the others, one borrowed.
+        Click("UIJiangHuLeaseSkill", "Button_GetLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("\"对手\""));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1003);
+        // One of today's borrows used (the server counts them).
+        ST_ROLE_JIANGHU_INFO kServer = ServerRole.JiangHuInfo.RoleJiangHuInfo;
+        Assert.Equal(1003, kServer.BorrowskillInfo.ConfigID);
+        Assert.Equal(iCount - 1, kServer.BorrowskillCount);
+        // The borrowed skill is offered in the aura field's shop beside the role's own.
+        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1003);
+
+        // One of the role's own skills shown to the others.
+        Click("UIJiangHuLeaseSkill", "Button_ShowLeaseSkill");
+        WaitFor(() => EngineHost.Dump().Contains("选择武学分享给好友"));
+        Click("UIJiangHuLeaseSkill", "Button_BK");
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo?.ConfigID > 0);
+        int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
+        Assert.Contains(iShown, new[] { 1001, 1002 });
+        Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void ASkillBeyondTheGouYuLeftIsRefusedWithItsTip()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+
+        // The first skill of the shop bought until the score tier's 勾玉 run short.
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+        for (int i = 0; i < iGouYu && !EngineHost.Dump().Contains("勾玉不足"); i++)
+        {
+            Click("UIJiangHuAuraField", "Button_BK");
+            GameSession.RunFrames(2);
+        }
+        WaitFor(() => EngineHost.Dump().Contains("勾玉不足"));
+        var (_, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Assert.InRange(iLeft, 0, iGouYu);
+        Assert.Contains("Text_GouYu \"" + iLeft + "\"", EngineHost.Dump());
     }
 
     [Fact]
@@ -281,11 +553,19 @@ public class JiangHuJobTests : IDisposable
         EnterJiangHu();
         Click("UIJiangHuMain", "Button_AuraField");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
-        System.IO.File.WriteAllText("/tmp/jh3/aura.txt", EngineHost.Dump());
+
+        // A skill of the shop bought into the hero's line-up, and the field left, which saves it.
         Click("UIJiangHuAuraField", "Button_BK");
+        bool bSaved = false;
+        Action<Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnSaved = k => bSaved = true;
+        Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
         Click("UIJiangHuAuraField", "Button_Return");
-        WaitFor(() => !GameSession.IsOpen("UIJiangHuAuraField"));
-        GameSession.RunFrames(30);
-        Assert.Single(ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap);
+        WaitFor(() => bSaved);
+        Common.EventLib.RemoveListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
+
+        var kLineUp = ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
+        Assert.Single(kLineUp);
+        Assert.Contains(kLineUp[0].ConfigID, new[] { 1001, 1002 });
+        Assert.Equal(kLineUp[0].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[0].ConfigID);
     }
 }

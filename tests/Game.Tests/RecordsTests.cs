@@ -5,6 +5,7 @@ using Xunit.Abstractions;
 using System.Collections.Generic;
 using System.Linq;
 using Servers;
+using UnityEngine;
 using static GameSession;
 
 [Collection("Engine")]
@@ -26,6 +27,12 @@ public class RecordsTests : IDisposable
         });
     }
 
+    /// <summary>
+    /// A new role: the question guide comes over the main menu; its step (the stand-in's layout
+    /// has no answer buttons, so it is sent as the question sends it at its end) is kept over a
+    /// new login, which goes on to the guided first fight: played through to its win, its step
+    /// kept in turn, so that a later login shows neither.
+    /// </summary>
     [Fact]
     public void Guide()
     {
@@ -38,40 +45,128 @@ public class RecordsTests : IDisposable
 
         m_kGame.EnterMain("guide1", "pw123456");
         RunFrames(2);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
         Assert.False(IsOpen("UIGuide_Question"));
-        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), UnityEngine.EngineHost.Dump());
+        Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), EngineHost.Dump());
         RunFrames(3);
         Click("UIGuide_MainMenu_EnterGame", "Fx_ui_zhiyin");
-        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && IsOpen("UIGuide_SimpleFight_01_Welcome")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
-        Assert.True(TapUntil(() => !IsOpen("UIDialogue")), UnityEngine.EngineHost.Dump());
-        RunFrames(3);
-        for (int i = 0; i < 3; i++) { Click("UIGuide_SimpleFight_01_Welcome", "Fx_ui_zhiyin"); RunFrames(5); }
-        Assert.True(RunUntil(() => IsOpen("UIGuide_SimpleFight_02_LineUpSkill")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), EngineHost.Dump() + m_kGame.ServerLog);
+
+        // The guided fight, step by step: each dialogue tapped on, each step's hand followed (a
+        // card bought, dragged on the line-up...), the states hurried on while the fight runs.
+        List<string> kSteps = new List<string>();
+        int iFrame = 0;
+        for (int i = 0; i < 4 && !GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight); i++)
+        {
+            RunUntil(() =>
+            {
+                if (GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight))
+                    return true;
+                if (++iFrame % 10 != 0)
+                    return false;
+                LayOutLineUp();
+                UIBase kStep = UIManager.Instance.UIDict.Values.FirstOrDefault(u => u is UIGuide_FightCommon && !u.m_bDestory);
+                if (kStep != null && !kSteps.Contains(kStep.GetType().Name))
+                    kSteps.Add(kStep.GetType().Name);
+                if (IsOpen("UIDialogue"))
+                    Tap("UIDialogue", "Image_BK");
+                else if (kStep != null && PathOf(kStep.GetType().Name, "Fx_ui_zhiyin") != null)
+                    Drag(kStep.GetType().Name, "Fx_ui_zhiyin", HandMove(kStep));
+                else
+                    m_kGame.ServerCommand("hurry");
+                return false;
+            });
+        }
+        Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight), string.Join(" ", kSteps) + "\n" + EngineHost.Dump());
+        Assert.Equal(7, kSteps.Count);
+
+        // Kept by the server: after a new login neither the question nor the guided fight comes
+        // again; the rename, the next first-run step, does.
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        Assert.Equal(new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight },
+            m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide1").RoleID).DetailedData.GuideList.Where(g => g.IsComplete).Select(g => g.GuideType).ToArray());
+        m_kGame.EnterMain("guide1", "pw123456");
+        RunFrames(30);
+        Assert.True(IsOpen("UiMainRename"), EngineHost.Dump());
+        Assert.False(IsOpen("UIGuide_Question") || IsOpen("UIGuide_MainMenu_EnterGame"));
+    }
+
+    /// <summary>
+    /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
+    /// placeholders stand all at the origin): the screen reads them when it opens each round.
+    /// </summary>
+    static void LayOutLineUp()
+    {
+        string kPath = PathOf("UIAuraField", "LightNode_Center");
+        if (kPath == null)
+            return;
+        Transform kCenter = GameObject.Find(kPath).transform;
+        for (int i = 1; i <= 21; i++)
+        {
+            Transform kNode = Find(kCenter, "Image_L" + i);
+            if (kNode != null)
+                ((RectTransform)kNode).anchoredPosition = new Vector2(i * 150, 0);
+        }
+    }
+
+    /// <summary>
+    /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
+    /// first free slot of the line-up, as the slots stand on the screen; else a short move.
+    /// </summary>
+    static Vector2 HandMove(UIBase kStep)
+    {
+        var kField = kStep.GetType().GetField("m_iCurrentSelectAuraindex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        UIAuraField kAura = UIManager.Instance.GetSingleUI<UIAuraField>();
+        if (kField == null || kAura == null)
+            return new Vector2(80, 0);
+        List<Vector2> kSlots = (List<Vector2>)typeof(UIAuraField).GetField("m_kPawnItemDefaultPosList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(kAura);
+        int iSource = (int)kField.GetValue(kStep);
+        int iTarget = Enumerable.Range(0, 9).FirstOrDefault(i => !kAura.m_kAuraKongFuDic.ContainsKey(i));
+        Vector2 kDelta = kSlots[iTarget] - kSlots[iSource];
+        if (kDelta.magnitude < 5)
+            return new Vector2(80, 0);
+        // Screen pixels to the screen's units.
+        Vector2 kUnit = UILib.ScreenToUiPoint(new Vector2(1000, 1000)) - UILib.ScreenToUiPoint(Vector2.zero);
+        return new Vector2(kDelta.x * 1000 / kUnit.x, kDelta.y * 1000 / kUnit.y);
+    }
+
+    /// <summary>
+    /// A pointer pressed on kChild of kUI, moved by kMove and let go. With the placeholder layout
+    /// every slot stands at the origin: a card let go 80 away lands on the first slot of the
+    /// line-up, clear of the sell area.
+    /// </summary>
+    static void Drag(string kUI, string kChild, Vector2 kMove)
+    {
+        GameObject kObject = GameObject.Find(PathOf(kUI, kChild));
+        UnityEngine.EventSystems.PointerEventData kData = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = Vector2.zero };
+        System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+        kData.position = kMove;
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
     }
 
     /// <summary>
     /// A score race of the role against the battle field's NPCs, run to its end as the game
-    /// server runs it (each state moved on with a draw of the fight's seed), kept as the server
-    /// keeps it; kResult gets each role's final rank.
+    /// server runs it (each state moved on with a draw of the fight's seed, the role's requests
+    /// checked and applied), kept as the server keeps it; kFight is the finished fight.
     /// </summary>
-    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out Dictionary<long, int> kResult)
+    static DB_FIGHT_RECORD_INFO RunFight(long iRoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out FightInstance kFightOut)
     {
         Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(4002);
-        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 42 };
+        MG_CG_NOTIFY_FIGHT_START kStart = new MG_CG_NOTIFY_FIGHT_START { FightLogicID = 4242, BattleID = kField.iID, Seed = 1 };
         foreach (long iID in new[] { iRoleID }.Concat(kField.kFightNPCList.Select(i => (long)i)))
         {
-            Config_FightNPC_Object kNPC = Config_FightNPC.Instance.Get((int)iID);
+            Config_FightNPC_Object kNPC = iID == iRoleID ? null : Config_FightNPC.Instance.Get((int)iID);
             kStart.FightRoleList.Add(new ST_FIGHT_ROLE_INFO
             {
                 BaseInfo = new ST_ROLE_BASE_INFO { RoleID = iID, Name = kNPC?.kName ?? "me", CharacterID = kNPC?.iID ?? 1001, CharSkinID = kNPC?.iSkinID ?? Config_PlayerCharacter.Instance.Get(1001).kSkinList[0] },
                 MaxHP = kField.iRoleHP, DefaultCoin = kField.iDefaultCoin, RoundAddExp = kField.iRoundAddExp, RoundAddCoin = kField.iRoundAddCoin, WinAddCoin = kField.iWinAddCoin,
-                IsAutoLineup = true,
+                IsAutoLineup = kNPC != null,
                 RoleType = kNPC == null ? FIGHT_ROLE_TYPE.FrtFighter : FIGHT_ROLE_TYPE.FrtNpc,
             });
         }
-        FightInstance kFight = new FightInstance(kStart, kField);
+        FightInstance kFight = kFightOut = new FightInstance(kStart, kField);
         kFight.Start();
         while (kFight.m_kFightState.m_kNextState != FIGHT_STATE.None)
         {
@@ -80,52 +175,162 @@ public class RecordsTests : IDisposable
                 FightRound = kFight.m_kFightState.m_kNextState == FIGHT_STATE.Readly ? kFight.m_iFightRound + 1 : kFight.m_iFightRound,
                 NextRandomSeed = kFight.m_kRandomSeed.Next(0, 10000),
             });
+            if (kFight.m_kFightState.m_kCurrentState != FIGHT_STATE.Readly)
+                continue;
+            // The player buys what it can of the shop and puts it on the line-up, as its
+            // requests would have the server do.
+            for (int iShop = 0; iShop < 5; iShop++)
+            {
+                if (kFight.m_kRoleItemDict[iRoleID].m_kShopSkillPointList[iShop].m_kSkillItem != null && kFight.CheckPaySkillItem(iRoleID, iShop))
+                    kFight.ExecutePaySkillItem(new MG_CG_NOTIFY_PAY_SKILL_ITEM { RoleID = iRoleID, TargetPos = iShop });
+            }
+            List<FightRoleSkillPoint> kPoints = kFight.m_kRoleItemDict[iRoleID].m_kRoleSkillPointList;
+            foreach (FightRoleSkillPoint kBench in kPoints.Where(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null).ToList())
+            {
+                FightRoleSkillPoint kFree = kPoints.FirstOrDefault(p => p.m_kSkillPos != FIGHT_SKILL_POS.Bench && p.m_kSkillItem == null
+                    && kFight.CheckUpdateSkillPos(iRoleID, kBench.m_kSkillGridPos, p.m_kSkillGridPos));
+                if (kFree != null)
+                    kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = iRoleID, SourcePos = kBench.m_kSkillGridPos, TargetPos = kFree.m_kSkillGridPos });
+            }
         }
         kRoleRecord = MatchFightHelper.GenerateUserFightRecord(kFight, kFight.m_kRoleItemDict[iRoleID]);
-        kResult = kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => k.Value.m_iRank);
         ST_FIGHT_RECORD_DETAILED_DATA kData = new ST_FIGHT_RECORD_DETAILED_DATA { BattleId = kField.iID };
         kData.FightMessageList.Add(kFight.m_kMessageList);
         return new DB_FIGHT_RECORD_INFO { FightLogicID = kStart.FightLogicID, DetailedData = kData };
     }
 
     /// <summary>
-    /// A role past the guide with one score race in its records, kept by the server; in the main
-    /// menu. kResult: the recorded fight's final ranks.
+    /// A role past the guide, its day signed in, in the main menu; kSeed adds to the role's data
+    /// and the servers' store before it logs in again.
     /// </summary>
-    void EnterWithRecord(string kName, out Dictionary<long, int> kResult)
+    void EnterAsReturningPlayer(string kName, Action<AccountStore, Role> kSeed = null)
     {
-        AccountStore kStore = m_kGame.Store;
-        Account kAccount = kStore.AddAccount(kName, "pw123456", ACCOUNT_TYPE.AtUsername);
-        kAccount.RealName = "张三";
-        kAccount.IdentityCard = "11010519491231002X";
-        kStore.Save();
-        DB_FIGHT_RECORD_INFO kRecord = RunFight(kAccount.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kResult);
         m_kGame.EnterMain(kName, "pw123456");
         m_kGame.EndApp();
         m_kGame.StopServers();
-
-        kStore = m_kGame.Store;
-        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(kAccount.RoleID).DetailedData;
+        AccountStore kStore = m_kGame.Store;
+        Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
-            kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
-        kData.ScoreRaceRecordItemList.Add(kRoleRecord);
-        kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
+            kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        var kSignIn = kRole.DetailedData.JiangHuInfo.RoleJiangHuInfo.SignInDayList;
+        for (int i = 0; i < kSignIn.Count; i++)
+            kSignIn[i] = true;
+        kSeed?.Invoke(kStore, kRole);
         kStore.Save();
         m_kGame.EnterMain(kName, "pw123456");
+        // The character's greeting comes first.
         Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
     }
 
+    /// <summary> From the main menu: the role's fight records, the first one played back. </summary>
+    void PlayFirstRecord()
+    {
+        Assert.True(EngineHost.Click(PathOf("UIMainMenu", "Button_HeadFrame")), EngineHost.Dump());
+        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), EngineHost.Dump());
+        // The tab's toggle may come on from an earlier opening (no toggle group in the stand-in's
+        // layout turns it off): then it is clicked off and on again.
+        Click("UIPlayerInformation", "Toggle_AllFightRecord");
+        if (!GameObject.Find(PathOf("UIPlayerInformation", "Toggle_AllFightRecord")).GetComponent<UnityEngine.UI.Toggle>().isOn)
+            Click("UIPlayerInformation", "Toggle_AllFightRecord");
+        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), EngineHost.Dump());
+        Click("UIPlayerInformation", "Button_Playback");
+        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), EngineHost.Dump() + m_kGame.ServerLog);
+    }
+
+    static Dictionary<long, (int, int)> Result(FightInstance kFight)
+    {
+        return kFight.m_kRoleItemDict.ToDictionary(k => k.Key, k => (k.Value.m_iRank, (int)k.Value.m_iCurrentHP));
+    }
+
+    /// <summary>
+    /// A role with a score race in its records, kept by the server: played back from the role's
+    /// records, to the same ranks and HP, round for round.
+    /// </summary>
     [Fact]
     public void PlayBack()
     {
-        EnterWithRecord("play1", out Dictionary<long, int> kResult);
-        Click("UIMainMenu", "Button_HeadFrame");
-        Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), UnityEngine.EngineHost.Dump());
-        Click("UIPlayerInformation", "Toggle_AllFightRecord");
-        Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), UnityEngine.EngineHost.Dump());
-        Click("UIPlayerInformation", "Button_Playback");
-        Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), UnityEngine.EngineHost.Dump() + m_kGame.ServerLog);
-        o.WriteLine(UnityEngine.EngineHost.Dump());
-        Assert.Equal(kResult, FightManager.Instance.m_kFightInstance.m_kRoleItemDict.ToDictionary(k => k.Key, k => k.Value.m_iRank));
+        FightInstance kFight = EnterWithRecord("play1");
+        PlayFirstRecord();
+        Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
+        Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+    }
+
+    /// <summary> A returning player with one score race (RunFight) in its records; the fight. </summary>
+    FightInstance EnterWithRecord(string kName)
+    {
+        FightInstance kFight = null;
+        EnterAsReturningPlayer(kName, (kStore, kRole) =>
+        {
+            DB_FIGHT_RECORD_INFO kRecord = RunFight(kRole.RoleID, out ST_ROLE_FIGHT_RECORD_ITEM kRoleRecord, out kFight);
+            kRole.DetailedData.ScoreRaceRecordItemList.Add(kRoleRecord);
+            kStore.m_kFightRecordDict[kRecord.FightLogicID] = kRecord;
+        });
+        return kFight;
+    }
+
+    /// <summary>
+    /// The report of a finished fight (played back from the records) on its last round: the two
+    /// last fighters, their skills by place, a skill's rounds, their fates.
+    /// </summary>
+    [Fact]
+    public void Report()
+    {
+        FightInstance kFight = EnterWithRecord("report1");
+        PlayFirstRecord();
+        for (int i = 1; i < kFight.m_iFightRound; i++)
+            Click("UIFight_PlayBack", "Button_Add");
+        RunFrames(5);
+        Click("UIFight", "Button_FightReport");
+        Assert.True(RunUntil(() => IsOpen("UIFightReport")), EngineHost.Dump());
+
+        Assert.Equal("第" + UILib.NumberToChinese(kFight.m_iFightRound) + "轮战报", Text("UIFightReport", "Text_Count"));
+        string[] kLast = kFight.m_kRoleItemDict.Values.Where(r => r.m_iRank <= 2).Select(r => r.m_kRoleName).OrderBy(n => n).ToArray();
+        Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
+        Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
+
+        // A skill's rounds, and the fates.
+        Click("UIFightReport", "Button_Details");
+        Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
+        Assert.StartsWith("第一回合", Text("UITipsReportKongFuDetail", "Text_Content"));
+        Assert.Null(PathOf("Panel_FateList", "UISubFightReport_Left"));
+        Click("UIFightReport", "Button_Fates");
+        Assert.True(RunUntil(() => PathOf("Panel_FateList", "UISubFightReport_Left") != null), EngineHost.Dump());
+    }
+
+    /// <summary>
+    /// The data analysis of a skill of the role's line-up, asked from its tips in the playback of
+    /// the role's fight: the server counts the skill's places in the kept fights' final
+    /// line-ups (here the one fight's).
+    /// </summary>
+    [Fact]
+    public void DataAnalysis()
+    {
+        FightInstance kFight = EnterWithRecord("analyze1");
+        PlayFirstRecord();
+        // The tips of a skill the role's line-up holds at the end.
+        List<FightRoleSkillPoint> kLineUp = kFight.m_kRoleItemDict[UserManager.Instance.RoleLogicID].m_kRoleSkillPointList.FindAll(p => p.m_kSkillItem != null && p.m_kSkillPos != FIGHT_SKILL_POS.Bench);
+        List<FightRoleSkillPoint> kPlaced = null;
+        for (int i = 0; i < 6 && (kPlaced == null || kPlaced.Count == 0); i++)
+        {
+            Click("UIFight", "UIFight_PlayerInfo_SkillInfo_Item_" + i);
+            Assert.True(RunUntil(() => IsOpen("UITipsSkill")), EngineHost.Dump());
+            string kName = Text("UITipsSkill", "Text_SkillName");
+            kPlaced = kLineUp.FindAll(p => p.m_kSkillItem.m_kSkillObject.kName == kName);
+        }
+        Assert.NotEmpty(kPlaced);
+        Click("UITipsSkill", "Button_SkillRecommend ");
+        Assert.True(RunUntil(() => IsOpen("UITipsSkillRecommend")), EngineHost.Dump() + m_kGame.ServerLog);
+
+        Assert.Equal(kPlaced[0].m_kSkillItem.m_kSkillObject.kName + "  使用推荐", Text("UITipsSkillRecommend", "Text_Title"));
+        Func<FIGHT_SKILL_POS, string> kPercent = kPos => (kPlaced.Count(p => p.m_kSkillPos == kPos) * 1f / kPlaced.Count).ToString("0.00%");
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DanTian), Text("UITipsSkillRecommend", "Text_DanTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.XiaoZhouTian), Text("UITipsSkillRecommend", "Text_XiaoZhouTian_Percent"));
+        Assert.Equal(kPercent(FIGHT_SKILL_POS.DaZhouTian), Text("UITipsSkillRecommend", "Text_DaZhouTian_Percent"));
+        Assert.Equal("以上推荐根据大数据统计，仅做参考！", Text("UITipsSkillRecommend", "Text_Tips"));
+    }
+
+    static string Text(string kUI, string kChild)
+    {
+        return GameObject.Find(PathOf(kUI, kChild)).GetComponent<UnityEngine.UI.Text>().text;
     }
 }
