@@ -78,6 +78,8 @@ public class LogTipsManager
         m_fIntervalTime = 0;
         EventLib.RemoveListener<int>(AssetItemsHelper_Event.AssetItemHint, onEventCallBack_AssetItemHint);
         EventLib.AddListener<int>(AssetItemsHelper_Event.AssetItemHint, onEventCallBack_AssetItemHint);
+        EventLib.RemoveListener<string>(UserAsset_Event.NormalHint, AddTipsContent);
+        EventLib.AddListener<string>(UserAsset_Event.NormalHint, AddTipsContent);
     }
 
     /// <summary> 资产不足的提示 </summary>
