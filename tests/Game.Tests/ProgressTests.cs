@@ -122,10 +122,11 @@ public class ProgressTests : IDisposable
             Assert.Equal(Count(ClientRole, kv.Key), Count(ServerRole, kv.Key));
         Assert.True(ServerRole.DailyTaskInfo.DailyTaskMap[1001].IsAccept);
 
-        // The second click is refused on the client, and the same request sent anyway is refused
-        // by the server: nothing more is given on either side.
+        // The second click is refused on the client, which says so, and the same request sent
+        // anyway is refused by the server: nothing more is given on either side.
         var kAssets = new Dictionary<int, long>(ServerRole.AssetItemMap);
         GameSession.Click("UIMainTask", "Button_ReceiveRewards", "已领取");
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"已领取奖励\"")));
         new Client2GameServer_ReqAcceptDailyTaskReward_Sender { m_kMessage = { TaskID = 1001 } }.Send(NetHelper.GetGameServerSession());
         Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"未知错误\"")));
         Assert.Equal(kAssets, new Dictionary<int, long>(ServerRole.AssetItemMap));
