@@ -210,6 +210,26 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void AnAchievementIsChosenForTheFirstShownPlace()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        Config_Achievement_Object kAchievement = Config_Achievement.Instance.Get(1);
+        GameSession.Click("UIMainMenu", "Button_Acc");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainAchievement")));
+        // The six shown places are blank; the first is clicked, and an achievement with progress
+        // chosen for it.
+        Assert.True(UnityEngine.EngineHost.Click(GameSession.PathOf("UIMainAchievement", "Panel_AchieveGroup") + "/UISubAchievementListIconFrame/Button_BK"));
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UISubAchievement_SelectShow")));
+        GameSession.Click("UISubAchievement_SelectShow", "Button_BK", kAchievement.kName);
+
+        Assert.True(GameSession.RunUntil(() => ClientRole.ShowAchieveList.Count == 6 && ClientRole.ShowAchieveList[0] == kAchievement.iID), UnityEngine.EngineHost.Dump());
+        Assert.Equal(kAchievement.iID, ServerRole.ShowAchieveList[0]);
+        Assert.False(GameSession.IsOpen("UISubAchievement_SelectShow"));
+        Assert.Equal(kAchievement.kName, GameSession.Find(UnityEngine.GameObject.Find(GameSession.PathOf("UIMainAchievement", "Panel_AchieveGroup")).transform, "Text_Name").GetComponent<UnityEngine.UI.Text>().text);
+    }
+
+    [Fact]
     public void TheRankListShowsTheRoles()
     {
         EnterMainPastTheGuides();
