@@ -139,6 +139,11 @@ public class GameSession : IDisposable
         UIManager.Instance.UIDict.Clear();
         if (m_kApp != null) UnityEngine.Object.DestroyImmediate(m_kApp);
         m_kApp = null;
+        // The objects pooled for reuse go too (a screen recycled there keeps what was done to it,
+        // e.g. a guide's hidden buttons or moved slots): screens fetched later are made anew.
+        GameObject kPoolRoot = (GameObject)typeof(ObjectPool).GetField("m_kPoolRoot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ObjectPool.Instance);
+        for (int i = kPoolRoot.transform.childCount - 1; i >= 0; --i)
+            UnityEngine.Object.DestroyImmediate(kPoolRoot.transform.GetChild(i).gameObject);
     }
 
     /// <summary>
