@@ -489,19 +489,36 @@ namespace Servers
         /// <summary> Out of the room; the others are told, with the owner passed on if it left. </summary>
         void ExitScoreRaceRoom(Session kSession)
         {
-            if (!m_kRoleRoomDict.TryGetValue(kSession.UID, out ST_SCORE_RACE_ROOM kRoom))
+            if (!m_kRoleRoomDict.ContainsKey(kSession.UID))
             {
                 Refuse(kSession);
                 return;
             }
-            m_kRoleRoomDict.Remove(kSession.UID);
-            for (int i = kRoom.RoleInfoList.Count - 1; i >= 0; --i)
-                if (kRoom.RoleInfoList[i].RoleInfo.RoleID == kSession.UID)
-                    kRoom.RoleInfoList.RemoveAt(i);
-            if (kRoom.RoomOwenerID == kSession.UID && kRoom.RoleInfoList.Count > 0)
-                kRoom.RoomOwenerID = kRoom.RoleInfoList[0].RoleInfo.RoleID;
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitScoreRaceRoom);
-            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = kSession.UID, RoomOwenerID = kRoom.RoomOwenerID });
+            LeaveScoreRaceRoom(kSession.UID);
+        }
+
+        void LeaveScoreRaceRoom(long iRoleID)
+        {
+            if (!m_kRoleRoomDict.TryGetValue(iRoleID, out ST_SCORE_RACE_ROOM kRoom))
+                return;
+            m_kRoleRoomDict.Remove(iRoleID);
+            for (int i = kRoom.RoleInfoList.Count - 1; i >= 0; --i)
+                if (kRoom.RoleInfoList[i].RoleInfo.RoleID == iRoleID)
+                    kRoom.RoleInfoList.RemoveAt(i);
+            if (kRoom.RoomOwenerID == iRoleID && kRoom.RoleInfoList.Count > 0)
+                kRoom.RoomOwenerID = kRoom.RoleInfoList[0].RoleInfo.RoleID;
+            SendToRoom(kRoom, MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, new MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM { RoleID = iRoleID, RoomOwenerID = kRoom.RoomOwenerID });
+        }
+
+        /// <summary>
+        /// A role whose link closed leaves its room and stops its own matching; a fight it is in
+        /// goes on without it.
+        /// </summary>
+        void FightRoleOffline(long iRoleID)
+        {
+            m_kMatchingList.RemoveAll(m => m.m_iRoleID == iRoleID && m.m_kRoom == null);
+            LeaveScoreRaceRoom(iRoleID);
         }
 
         /// <summary>

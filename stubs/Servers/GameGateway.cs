@@ -71,7 +71,10 @@ namespace Servers
         {
             LoggerLib.Info($"game gateway: close {kSession.Id}");
             if (m_kOnlineDict.TryGetValue(kSession.UID, out Session kOnline) && kOnline == kSession)
+            {
                 m_kOnlineDict.Remove(kSession.UID);
+                FightRoleOffline(kSession.UID);
+            }
         }
 
         async Task OnReceive(Session kSession, AppType kFrom, AppType kTo, short kOpCode, byte[] kBytes, int iOffset, int iCount)
