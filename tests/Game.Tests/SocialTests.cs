@@ -229,6 +229,24 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void ATeamRecruitGoesToTheWorldChatWithItsRoom()
+    {
+        EnterMain("寅三");
+        Press("UIMainMenu", "Button_Chat");
+        Press("UIMainChat", "Button_World");
+        Press("UIMainChat", "Button_TeamRecruit");
+        Assert.True(RunUntil(() => IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
+        Press("UISubMainChat_RecruitTeam", "Toggle_World");
+        Press("UISubMainChat_RecruitTeam", "Button_Send");
+
+        // A room is made for the team first; the recruit names it, and the screen closes once it is out.
+        Assert.True(RunUntil(() => !IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
+        Assert.NotNull(UserManager.Instance.m_kScoreRaceRoomCache);
+        Assert.True(RunUntil(() => TextsOf("UIMainChat").Contains("[组队招募]")), EngineHost.Dump());
+        Assert.Contains("[$" + UserManager.Instance.m_kScoreRaceRoomCache.RoomID + "]", TextsOf("UIMainChat"));
+    }
+
+    [Fact]
     public void APrivateMessageReachesBothLists()
     {
         EnterMain("丙三", "丁四", Befriend);
@@ -294,10 +312,38 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void AConfirmationWithoutARequestIsRefused()
+    {
+        EnterMain("卯四", "辰五");
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotAgreeFriend });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyGameServerError, MG_CG_NOTIFY_GAME_SERVER_ERROR.Parser);
+
+        Press("UIMainMenu", "Button_Friend");
+        Assert.True(RunUntil(() => PathOf("UIMainFriend", "Image_NoFriend") != null), EngineHost.Dump());
+        m_kOther.Dispose();
+        m_kOther = null;
+        m_kGame.StopServers();
+        Assert.Empty(m_kGame.Store.GetRole(m_iSelfID).DetailedData.RelationShipItemMap);
+        Assert.Empty(m_kGame.Store.GetRole(m_iOtherID).DetailedData.RelationShipItemMap);
+    }
+
+    [Fact]
+    public void AMailWithItemsItsSenderLacksIsRefused()
+    {
+        EnterMain("巳六", "午七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 10);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "空礼", RewardItemMap = { { AssetItemsHelper.m_iYuFu, 30 } } });
+        m_kOther.WaitFor(MessageID.GameServer_2_Client_NotifyGameServerError, MG_CG_NOTIFY_GAME_SERVER_ERROR.Parser);
+        m_kOther.Dispose();
+        m_kOther = null;
+        m_kGame.StopServers();
+        Assert.Empty(m_kGame.Store.GetRole(m_iSelfID).DetailedData.EmailItemList);
+    }
+
+    [Fact]
     public void AMailFromAnotherRoleIsPushedReadItsItemsAddedAndDeleted()
     {
-        EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iGold] = 500);
-        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "贺礼", Content = "金币一百", RewardItemMap = { { AssetItemsHelper.m_iGold, 100 } } });
+        EnterMain("己六", "庚七", (kSelf, kOther) => kOther.DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu] = 100);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendEmail, new MG_CG_REQ_SEND_EMAIL { ReceviedID = m_iSelfID, Title = "贺礼", Content = "玉符三十", RewardItemMap = { { AssetItemsHelper.m_iYuFu, 30 } } });
         m_kOther.WaitFor(MessageID.GameServer_2_Client_RltSendEmail, MG_CG_RLT_SEND_EMAIL.Parser);
         Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.EmailItemList.Count == 1), EngineHost.Dump());
 
@@ -306,11 +352,11 @@ public class SocialTests : IDisposable
         Press("UIMainEmail", "Button_FriendEmail");
         Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
         Press("UIMainEmail", "UISubEmail_Item");
-        Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("金币一百")), EngineHost.Dump());
-        string kGold = GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text;
+        Assert.True(RunUntil(() => TextsOf("UISubEmail_ReadAndReceive").Contains("玉符三十")), EngineHost.Dump());
+        Assert.Equal("0", GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text);
         Press("UISubEmail_ReadAndReceive", "Button_Receive");
         Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
-        Assert.Equal((long.Parse(kGold) + 100).ToString(), GameObject.Find(PathOf("UIMainMenu", "Text_Gold")).GetComponent<Text>().text);
+        Assert.Equal("30", GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text);
 
         Press("UIMainEmail", "UISubEmail_Item");
         Assert.True(RunUntil(() => IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
@@ -338,6 +384,9 @@ public class SocialTests : IDisposable
 
         Assert.True(RunUntil(() => TextsOf("UICommon_AllSeverMessage").Contains("辛八")), EngineHost.Dump());
         Assert.Contains("【" + kCard.kName + "】", TextsOf("UICommon_AllSeverMessage"));
+        // Accepted, hence read: deleting the read mail empties the box.
+        Press("UIMainEmail", "Button_DeleteReaded");
+        Assert.True(RunUntil(() => !TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump());
     }
 
     [Fact]
