@@ -14,7 +14,13 @@ public class RecordsTests : IDisposable
     readonly GameSession m_kGame = new GameSession();
     readonly ITestOutputHelper o;
     public RecordsTests(ITestOutputHelper x) { o = x; }
-    public void Dispose() { m_kGame.Dispose(); }
+    public void Dispose()
+    {
+        m_kGame.Dispose();
+        // The fight screens the guide laid out and hid buttons of are not pooled for later tests.
+        foreach (GameObject kObject in m_kGuidedScreens)
+            if (kObject != null) UnityEngine.Object.DestroyImmediate(kObject);
+    }
 
     /// <summary> Taps the open dialogues on until kCheck passes. </summary>
     static bool TapUntil(Func<bool> kCheck)
@@ -64,13 +70,19 @@ public class RecordsTests : IDisposable
                 if (++iFrame % 10 != 0)
                     return false;
                 LayOutLineUp();
+                foreach (UIBase kScreen in new UIBase[] { UIManager.Instance.GetSingleUI<UIAuraField>(), UIManager.Instance.GetSingleUI<UIFight>() })
+                    if (kScreen != null) m_kGuidedScreens.Add(kScreen.m_kUIObject);
                 UIBase kStep = UIManager.Instance.UIDict.Values.FirstOrDefault(u => u is UIGuide_FightCommon && !u.m_bDestory);
                 if (kStep != null && !kSteps.Contains(kStep.GetType().Name))
                     kSteps.Add(kStep.GetType().Name);
                 if (IsOpen("UIDialogue"))
                     Tap("UIDialogue", "Image_BK");
                 else if (kStep != null && PathOf(kStep.GetType().Name, "Fx_ui_zhiyin") != null)
-                    Drag(kStep.GetType().Name, "Fx_ui_zhiyin", HandMove(kStep));
+                {
+                    Vector2? kMove = HandMove(kStep);
+                    if (kMove != null)
+                        Drag(kStep.GetType().Name, "Fx_ui_zhiyin", kMove.Value);
+                }
                 else
                     m_kGame.ServerCommand("hurry");
                 return false;
@@ -95,7 +107,9 @@ public class RecordsTests : IDisposable
     /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
     /// placeholders stand all at the origin): the screen reads them when it opens each round.
     /// </summary>
-    static void LayOutLineUp()
+    readonly HashSet<GameObject> m_kGuidedScreens = new HashSet<GameObject>();
+
+    void LayOutLineUp()
     {
         string kPath = PathOf("UIAuraField", "LightNode_Center");
         if (kPath == null)
@@ -111,9 +125,10 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
-    /// first free slot of the line-up, as the slots stand on the screen; else a short move.
+    /// first free slot of the line-up, as the slots stand on the screen; else a short move. Null
+    /// while the hand is not yet on the card it leads to next.
     /// </summary>
-    static Vector2 HandMove(UIBase kStep)
+    static Vector2? HandMove(UIBase kStep)
     {
         var kField = kStep.GetType().GetField("m_iCurrentSelectAuraindex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         UIAuraField kAura = UIManager.Instance.GetSingleUI<UIAuraField>();
@@ -121,6 +136,8 @@ public class RecordsTests : IDisposable
             return new Vector2(80, 0);
         List<Vector2> kSlots = (List<Vector2>)typeof(UIAuraField).GetField("m_kPawnItemDefaultPosList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(kAura);
         int iSource = (int)kField.GetValue(kStep);
+        if (!kAura.m_kAuraKongFuDic.ContainsKey(iSource))
+            return null;
         int iTarget = Enumerable.Range(0, 9).FirstOrDefault(i => !kAura.m_kAuraKongFuDic.ContainsKey(i));
         Vector2 kDelta = kSlots[iTarget] - kSlots[iSource];
         if (kDelta.magnitude < 5)
