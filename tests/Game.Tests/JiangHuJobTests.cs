@@ -56,7 +56,7 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 900 gold,
+    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens with two), 100 strength, 900 gold,
     /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
@@ -79,8 +79,8 @@ public class JiangHuJobTests : IDisposable
         {
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
         }
-        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
-        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1003, Stage = 1, Level = 1 };
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
         // Its strength counted back just now.
         kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
@@ -138,6 +138,15 @@ public class JiangHuJobTests : IDisposable
     {
         Assert.True(GameSession.PathOf(kUI, kChild) != null, kUI + "/" + kChild + "\n" + EngineHost.Dump());
         GameSession.Click(kUI, kChild);
+    }
+
+    /// <summary> The first skill of the aura field's shop bought (the field's cards have the same button). </summary>
+    static void BuyFirstShopSkill()
+    {
+        string kShop = GameSession.PathOf("UIJiangHuAuraField", "Content_Shop");
+        Assert.True(kShop != null, EngineHost.Dump());
+        SynchronizationContext.SetSynchronizationContext(null);
+        Assert.True(EngineHost.Click(kShop + "/Child0(Clone)/Button_BK"), EngineHost.Dump());
     }
 
     static void WaitFor(Func<bool> kCheck, float kDelta = 1f / 30f)
@@ -493,9 +502,9 @@ public class JiangHuJobTests : IDisposable
         EnterMain(kData =>
         {
             Started(kData);
-            // Another role of the area shows its skill 1003.
+            // Another role of the area shows its skill 1004.
             ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
-            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1003, Level = 1, Stage = 1 };
+            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1004, Level = 1, Stage = 1 };
             m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
         });
         EnterJiangHu();
@@ -507,13 +516,13 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuLeaseSkill", "Button_GetLeaseSkill");
         WaitFor(() => EngineHost.Dump().Contains("\"对手\""));
         Click("UIJiangHuLeaseSkill", "Button_BK");
-        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1003);
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1004);
         // One of today's borrows used (the server counts them).
         ST_ROLE_JIANGHU_INFO kServer = ServerRole.JiangHuInfo.RoleJiangHuInfo;
-        Assert.Equal(1003, kServer.BorrowskillInfo.ConfigID);
+        Assert.Equal(1004, kServer.BorrowskillInfo.ConfigID);
         Assert.Equal(iCount - 1, kServer.BorrowskillCount);
         // The borrowed skill is offered in the aura field's shop beside the role's own.
-        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1003);
+        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1004);
 
         // One of the role's own skills shown to the others.
         Click("UIJiangHuLeaseSkill", "Button_ShowLeaseSkill");
@@ -521,7 +530,7 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuLeaseSkill", "Button_BK");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo?.ConfigID > 0);
         int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
-        Assert.Contains(iShown, new[] { 1001, 1002 });
+        Assert.Contains(iShown, new[] { 1002, 1003 });
         Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
     }
 
@@ -533,16 +542,16 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuMain", "Button_AuraField");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
 
-        // The first skill of the shop bought until the score tier's 勾玉 run short.
+        // The first skill of the shop (3 or 4 勾玉) bought until the score tier's 勾玉 run short.
         int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
         for (int i = 0; i < iGouYu && !EngineHost.Dump().Contains("勾玉不足"); i++)
         {
-            Click("UIJiangHuAuraField", "Button_BK");
+            BuyFirstShopSkill();
             GameSession.RunFrames(2);
         }
         WaitFor(() => EngineHost.Dump().Contains("勾玉不足"));
         var (_, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
-        Assert.InRange(iLeft, 0, iGouYu);
+        Assert.InRange(iLeft, 0, 3);
         Assert.Contains("Text_GouYu \"" + iLeft + "\"", EngineHost.Dump());
     }
 
@@ -555,7 +564,7 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
 
         // A skill of the shop bought into the hero's line-up, and the field left, which saves it.
-        Click("UIJiangHuAuraField", "Button_BK");
+        BuyFirstShopSkill();
         bool bSaved = false;
         Action<Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnSaved = k => bSaved = true;
         Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
@@ -565,7 +574,7 @@ public class JiangHuJobTests : IDisposable
 
         var kLineUp = ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
         Assert.Single(kLineUp);
-        Assert.Contains(kLineUp[0].ConfigID, new[] { 1001, 1002 });
+        Assert.Contains(kLineUp[0].ConfigID, new[] { 1002, 1003 });
         Assert.Equal(kLineUp[0].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[0].ConfigID);
     }
 }
