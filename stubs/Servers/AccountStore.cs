@@ -159,7 +159,9 @@ namespace Servers
             foreach (DB_FIGHT_RECORD_INFO kRecord in m_kFightRecordDict.Values)
                 kFile.FightRecords.Add(Convert.ToBase64String(kRecord.ToByteArray()));
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(m_kFilePath)));
-            File.WriteAllText(m_kFilePath, JsonSerializer.Serialize(kFile));
+            // Written beside it and moved over it, so that a reader never finds it half written.
+            File.WriteAllText(m_kFilePath + ".new", JsonSerializer.Serialize(kFile));
+            File.Move(m_kFilePath + ".new", m_kFilePath, true);
         }
     }
 }
