@@ -306,9 +306,13 @@ public class SocialTests : IDisposable
         Enter("UIMainFriend", "InputField_PlayerNameOrID", "无此人");
         Press("UIMainFriend", "Button_Search");
         Assert.True(m_kOther.RunUntil(() => EngineHost.Dump().Contains("没有找到该玩家")), EngineHost.Dump());
+        // The name's search answers with the role, which the client keeps as looked at (in place of
+        // what the recommendation brought) and lists in place of the recommended row.
+        ST_LOOK_ROLE_INFO kRecommended = UserManager.Instance.m_kChatAsset.GetCacheLookRole(m_iOtherID);
         Enter("UIMainFriend", "InputField_PlayerNameOrID", "侠客丁");
         Press("UIMainFriend", "Button_Search");
-        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
+        Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(m_iOtherID) != kRecommended), EngineHost.Dump());
+        Assert.Contains("侠客丁", TextsOf("UISubFriend_AddFriend_Item"));
 
         // The request reaches the other player, who confirms it.
         Press("UIMainFriend", "Button_AddFriend");
@@ -317,8 +321,7 @@ public class SocialTests : IDisposable
         m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotAgreeFriend });
 
         Press("UIMainFriend", "Button_FriendsList");
-        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainFriend").Contains("侠客丁")), EngineHost.Dump());
-        Assert.True(RunUntil(() => PathOf("UIMainFriend", "Button_PlayerDetailes") != null), EngineHost.Dump());
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UISubFriend_FriendList_Item").Contains("侠客丁")), EngineHost.Dump());
         Press("UIMainFriend", "Button_PlayerDetailes");
         Assert.True(m_kOther.RunUntil(() => TextsOf("UIPlayerInformation").Contains("侠客丁")), EngineHost.Dump());
     }
