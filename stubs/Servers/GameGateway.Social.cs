@@ -1,8 +1,8 @@
 // Stand-in for the game server's social part: world chat relayed to every online role, private
-// chat and friend requests between roles, mail (between roles, and from the backstage), looking
+// chat and friend requests between roles, mail (a role's box, and mail between roles), looking
 // roles up, head icon, frame and name, and the server-wide notice of a role that gained a top
-// card. Each request is checked and applied with the game's own helpers on the
-// server's copy of each role, and answered with the reply the client's handler reads.
+// card. Each request is checked and applied with the game's own helpers on the server's copy of
+// each role, and answered with the reply the client's handler reads.
 using System.Collections.Generic;
 using AutoGen;
 using Common;
