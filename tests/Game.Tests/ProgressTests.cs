@@ -122,10 +122,11 @@ public class ProgressTests : IDisposable
             Assert.Equal(Count(ClientRole, kv.Key), Count(ServerRole, kv.Key));
         Assert.True(ServerRole.DailyTaskInfo.DailyTaskMap[1001].IsAccept);
 
-        // The second click is refused on the client, and the same request sent anyway is refused
-        // by the server: nothing more is given on either side.
+        // The second click is refused on the client, which says so, and the same request sent
+        // anyway is refused by the server: nothing more is given on either side.
         var kAssets = new Dictionary<int, long>(ServerRole.AssetItemMap);
         GameSession.Click("UIMainTask", "Button_ReceiveRewards", "已领取");
+        Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"已领取奖励\"")));
         new Client2GameServer_ReqAcceptDailyTaskReward_Sender { m_kMessage = { TaskID = 1001 } }.Send(NetHelper.GetGameServerSession());
         Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"未知错误\"")));
         Assert.Equal(kAssets, new Dictionary<int, long>(ServerRole.AssetItemMap));
@@ -206,6 +207,26 @@ public class ProgressTests : IDisposable
         Assert.Equal(iBefore + 500, Count(ServerRole, 101));
         // The ones not reached stay as they were.
         Assert.False(ServerRole.RoleAchievementItemDict[1002].IsAcceptReward);
+    }
+
+    [Fact]
+    public void AnAchievementIsChosenForTheFirstShownPlace()
+    {
+        EnterMainPastTheGuides();
+        CloseTheSignIn();
+        Config_Achievement_Object kAchievement = Config_Achievement.Instance.Get(1);
+        GameSession.Click("UIMainMenu", "Button_Acc");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainAchievement")));
+        // The six shown places are blank; the first is clicked, and an achievement with progress
+        // chosen for it.
+        Assert.True(UnityEngine.EngineHost.Click(GameSession.PathOf("UIMainAchievement", "Panel_AchieveGroup") + "/UISubAchievementListIconFrame/Button_BK"));
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UISubAchievement_SelectShow")));
+        GameSession.Click("UISubAchievement_SelectShow", "Button_BK", kAchievement.kName);
+
+        Assert.True(GameSession.RunUntil(() => ClientRole.ShowAchieveList.Count == 6 && ClientRole.ShowAchieveList[0] == kAchievement.iID), UnityEngine.EngineHost.Dump());
+        Assert.Equal(kAchievement.iID, ServerRole.ShowAchieveList[0]);
+        Assert.False(GameSession.IsOpen("UISubAchievement_SelectShow"));
+        Assert.Equal(kAchievement.kName, GameSession.Find(UnityEngine.GameObject.Find(GameSession.PathOf("UIMainAchievement", "Panel_AchieveGroup")).transform, "Text_Name").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     [Fact]
