@@ -129,7 +129,11 @@ public class FightJobTests : IDisposable
             m_kGame.ServerCommand("hurry");
             return GameManager.Instance.CurrentGameState == GAME_STATE.FightAccount && GameSession.IsOpen("UIPlayerFightAccount");
         }), EngineHost.Dump());
-        Assert.Contains("Text_WinLose", EngineHost.Dump());
+        // Every role of the fight is listed with its result, the player among them with its rank.
+        string kDump = EngineHost.Dump();
+        Assert.Contains($"Text_PlayerName \"{UserManager.Instance.m_kUserAsset.m_kRoleName}\"", kDump);
+        Assert.Contains("Text_PlayerName \"困难电脑1\"", kDump);
+        Assert.InRange(Player.m_iRank, 1, 8);
 
         // Back to the main menu.
         ClickWhenReady("UIPlayerFightAccount", "Button_Close");
