@@ -187,6 +187,42 @@ public class FightRuleTests
     }
 
     [Fact]
+    public void BuyingWithTheBenchAndTheLineUpFullIsRefusedWithItsTip()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        List<string> kTips = CatchTips();
+        FightShopSkillItem kCard = kMe.m_kShopSkillPointList[0].m_kSkillItem;
+        // Every bench slot and the line-up's places (2 at level 1) hold other cards.
+        int iLogicID = 900;
+        foreach (FightRoleSkillPoint kPoint in kMe.m_kRoleSkillPointList)
+            if (kPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
+                kPoint.GenerateSkillItem(++iLogicID, kCard.m_iConfigID == 1001 ? 1002 : 1001, 0, 0, 1);
+        kMe.m_iCurrentLineUpCount = kMe.m_iMaxLineUpCount;
+
+        Assert.False(kFight.CheckPaySkillItem(ME, 0));
+        Assert.Contains("当前空余穴位不足", kTips);
+    }
+
+    [Fact]
+    public void ALockedShopIsKeptOverTheNextReadyPhaseOnly()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        var kShop = kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID);
+        kFight.ExecuteSwitchLockShop(new MG_CG_NOTIFY_SWITCH_LOCK_SHOP { RoleID = ME, IsSwitchOn = true });
+
+        NextState(kFight, 1);                          // action
+        NextState(kFight, 1);                          // summary
+        NextState(kFight, 2);                          // ready: the locked shop stays, the lock goes
+        Assert.Equal(kShop, kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID));
+        Assert.False(kMe.m_bLockRefresh);
+
+        NextState(kFight, 2);
+        NextState(kFight, 2);
+        NextState(kFight, 3);                          // ready: a new shop
+        Assert.NotEqual(kShop, kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID));
+    }
+
+    [Fact]
     public void BuyingTheThirdCopyComposesATwoStarCard()
     {
         FightInstance kFight = ReadyFight(out FightRoleItem kMe);
