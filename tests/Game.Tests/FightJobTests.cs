@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using AutoGen;
+using Common;
 using Protocol;
 using Servers;
 using UnityEngine;
@@ -27,7 +31,7 @@ public class FightJobTests : IDisposable
     /// first-run guides as done (the question, the first fight, the rename) and its character as
     /// already greeted, and logged in again; the day's sign-in award is taken.
     /// </summary>
-    void EnterMainAsReturningPlayer(string kName)
+    void EnterMainAsReturningPlayer(string kName, string kMateName = null)
     {
         m_kGame.EnterMain(kName, "secret12");
         m_kGame.EndApp();
@@ -36,12 +40,85 @@ public class FightJobTests : IDisposable
         Role kRole = kStore.GetRole(kStore.GetAccount(kName).RoleID);
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kRole.DetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
+        if (kMateName != null)
+        {
+            // Another player's account, handed a login session as the login server would.
+            Account kMate = kStore.AddAccount(kMateName, "secret12", ACCOUNT_TYPE.AtUsername);
+            kMate.LoginSessionID = kStore.NewSessionID();
+        }
         kStore.Save();
         if (!LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Contains(kRole.DetailedData.CharacterID))
             LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(kRole.DetailedData.CharacterID);
         m_kGame.EnterMain(kName, "secret12");
         ClickWhenReady("UICommon_ReceiveAward", "Button_Enter");
         ClickWhenReady("UIMainSignIn", "Button_Close");
+    }
+
+    /// <summary>
+    /// Another player on the same servers: the project's network library on a link of its own to
+    /// the game gateway, logged in with the session the login server handed out (a new role made
+    /// on the way); what the gateway sends it is kept, not handled.
+    /// </summary>
+    sealed class Mate : IDisposable
+    {
+        readonly Common.Network m_kNetwork = new Common.Network();
+        readonly ConcurrentQueue<(MessageID, byte[])> m_kReceived = new ConcurrentQueue<(MessageID, byte[])>();
+        Session m_kSession;
+        public long RoleID;
+
+        public Mate(GameSession kGame, string kName)
+        {
+            Account kAccount = kGame.Store.GetAccount(kName);
+            RoleID = kAccount.RoleID;
+            m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
+                NetworkHelper.ToIPEndPoint("127.0.0.1", ServerSettings.Load().GameGatewayPort),
+                (kSession, kFrom, kTo, kOpCode, kBytes, iOffset, iCount) =>
+                {
+                    m_kReceived.Enqueue(((MessageID)(ushort)kOpCode, kBytes.Skip(iOffset).Take(iCount).ToArray()));
+                    return System.Threading.Tasks.Task.CompletedTask;
+                },
+                kSession =>
+                {
+                    m_kSession = kSession;
+                    new Client2GameServer_ReqLogin_Sender { m_kMessage = { RoleID = kAccount.RoleID, SessionID = kAccount.LoginSessionID } }.Send(kSession);
+                },
+                kSession => { });
+            Assert.NotNull(WaitFor(MessageID.GameServer_2_Client_RltLogin));
+            new Client2GameServer_ReqCreatorRole_Sender { m_kMessage = { RoleName = kName, CharacterID = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First() } }.Send(m_kSession);
+            Assert.NotNull(WaitFor(MessageID.GameServer_2_Client_RltCreatorRole));
+        }
+
+        public void Send(IMessageSender kSender)
+        {
+            kSender.Send(m_kSession);
+        }
+
+        /// <summary> The next message of that id sent to this player (others are passed over), or null after 15 s. </summary>
+        public byte[] WaitFor(MessageID kID)
+        {
+            byte[] kFound = null;
+            GameSession.RunUntil(() =>
+            {
+                m_kNetwork.Update();
+                while (kFound == null && m_kReceived.TryDequeue(out var kItem))
+                    if (kItem.Item1 == kID)
+                        kFound = kItem.Item2;
+                return kFound != null;
+            });
+            return kFound;
+        }
+
+        public T WaitFor<T>(MessageID kID, Google.Protobuf.MessageParser<T> kParser) where T : Google.Protobuf.IMessage, new()
+        {
+            byte[] kBytes = WaitFor(kID);
+            Assert.NotNull(kBytes);
+            return kParser.ParseFrom(kBytes, 0, kBytes.Length);
+        }
+
+        public void Dispose()
+        {
+            m_kNetwork.Dispose();
+        }
     }
 
     /// <summary> The game mode picked on the main menu's game-mode screen. </summary>
@@ -299,5 +376,59 @@ public class FightJobTests : IDisposable
         Assert.NotEqual(FIGHT_STATE.Finish, Fight.m_kFightState.m_kCurrentState);
         ClickWhenReady("UIFight_RoleDead", "Button_Confirm");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState != GAME_STATE.Fight), EngineHost.Dump());
+    }
+
+    /// <summary> The main menu's room made through the chat's team recruitment. </summary>
+    static ST_SCORE_RACE_ROOM CreateRoom()
+    {
+        ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
+        ClickWhenReady("UIMainChat", "Button_TeamRecruit");
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Send");
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache != null), EngineHost.Dump());
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Return");
+        ClickWhenReady("UIMainChat", "Button_ColseDetails");
+        return UserManager.Instance.m_kScoreRaceRoomCache;
+    }
+
+    [Fact]
+    public void AMateJoinsTheRoomGetsReadyAndIsKicked()
+    {
+        EnterMainAsReturningPlayer("fight11", "mate11");
+        long iRoomID = CreateRoom().RoomID;
+        using (Mate kMate = new Mate(m_kGame, "mate11"))
+        {
+            kMate.Send(new Client2GameServer_ReqJoinScoreRaceRoom_Sender { m_kMessage = { RoomID = iRoomID } });
+            ST_SCORE_RACE_ROOM kMateRoom = kMate.WaitFor(MessageID.GameServer_2_Client_RltJoinScoreRaceRoom, MG_CG_RLT_JOIN_SCORE_RACE_ROOM.Parser).RoomInfo;
+            Assert.Equal(2, kMateRoom.RoleInfoList.Count);
+            // The owner's main menu shows the mate in the first place, not ready.
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList.Count == 2 && GameSession.IsOpen("Panel_Role_1")), EngineHost.Dump());
+            Assert.Contains("Text_MateName \"mate11\"", EngineHost.Dump());
+
+            kMate.Send(new Client2GameServer_ReqChangeScoreraceRoomState_Sender { m_kMessage = { RoomID = iRoomID, IsReady = true, BattleMode = kMateRoom.BattleMode } });
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList.First(r => r.RoleInfo.RoleID == kMate.RoleID).IsReady), EngineHost.Dump());
+
+            // The owner kicks the mate from the mate's menu.
+            ClickWhenReady("UISubMainMenu_MateTitleInfo1", "Button_OpenMiniMenu");
+            ClickWhenReady("UITips_Common_MiniMenu", "Button_KickTeam");
+            Assert.Equal(kMate.RoleID, kMate.WaitFor(MessageID.GameServer_2_Client_NotifyKickScoreRaceRoom, MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM.Parser).RoleID);
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList.Count == 1 && !GameSession.IsOpen("Panel_Role_1")), EngineHost.Dump());
+        }
+    }
+
+    [Fact]
+    public void TheOwnerLeavesTheRoomToTheMate()
+    {
+        EnterMainAsReturningPlayer("fight12", "mate12");
+        long iRoomID = CreateRoom().RoomID;
+        using (Mate kMate = new Mate(m_kGame, "mate12"))
+        {
+            kMate.Send(new Client2GameServer_ReqJoinScoreRaceRoom_Sender { m_kMessage = { RoomID = iRoomID } });
+            Assert.NotNull(kMate.WaitFor(MessageID.GameServer_2_Client_RltJoinScoreRaceRoom));
+            ClickWhenReady("UIMainMenu", "Button_ReturnTeam");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache == null && UserManager.Instance.m_kUserAsset.m_iRoomID == 0), EngineHost.Dump());
+            MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM kNotice = kMate.WaitFor(MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM.Parser);
+            Assert.Equal(UserManager.Instance.RoleLogicID, kNotice.RoleID);
+            Assert.Equal(kMate.RoleID, kNotice.RoomOwenerID);
+        }
     }
 }
