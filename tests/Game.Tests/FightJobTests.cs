@@ -350,11 +350,7 @@ public class FightJobTests : IDisposable
     public void AScoreRaceRoomIsCreatedAndLeft()
     {
         EnterMainAsReturningPlayer("fight09");
-        // The team recruitment of the chat makes the room for its message.
-        ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
-        ClickWhenReady("UIMainChat", "Button_TeamRecruit");
-        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Send");
-        Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache != null), EngineHost.Dump());
+        CreateRoom();
         Assert.Equal(UserManager.Instance.RoleLogicID, UserManager.Instance.m_kScoreRaceRoomCache.RoomOwenerID);
         Assert.Equal(UserManager.Instance.m_kScoreRaceRoomCache.RoomID, UserManager.Instance.m_kUserAsset.m_iRoomID);
         // The main menu shows its leave button only with a mate in the room: alone, the player
@@ -378,7 +374,7 @@ public class FightJobTests : IDisposable
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState != GAME_STATE.Fight), EngineHost.Dump());
     }
 
-    /// <summary> The main menu's room made through the chat's team recruitment. </summary>
+    /// <summary> A room made through the chat's team recruitment (which makes one for its message). </summary>
     static ST_SCORE_RACE_ROOM CreateRoom()
     {
         ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
