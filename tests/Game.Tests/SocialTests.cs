@@ -38,7 +38,8 @@ public class SocialTests : IDisposable
     /// <summary>
     /// Makes the roles on their accounts' first login ("player", and "other" if kOtherRoleName is
     /// given), names them, marks their first-run guides and today's sign-in done and lets kSeed
-    /// change them in the data file; then the player logs in to the main menu, and the other player, if any, on its link.
+    /// change them in the data file; then the player logs in to the main menu and reads its opening
+    /// dialogue through, and the other player, if any, logs in on its link.
     /// </summary>
     void EnterMain(string kRoleName, string kOtherRoleName = null, Action<Role, Role> kSeed = null)
     {
@@ -61,10 +62,15 @@ public class SocialTests : IDisposable
         kStore.Save();
         m_iSelfID = kSelf.RoleID;
         m_iOtherID = kOther?.RoleID ?? 0;
-        // This device showed the character's greeting before.
-        LocalSave.Instance.m_kSaveData.m_kUserCache.m_kSelectedCharacterId.Add(kSelf.DetailedData.CharacterID);
 
         m_kGame.EnterMain("player", Password);
+        // The dialogue the menu may open with (a greeting) is read through.
+        Assert.True(RunUntil(() =>
+        {
+            if (IsOpen("UIDialogue"))
+                Tap("UIDialogue", "Image_BK");
+            return !IsOpen("UIDialogue");
+        }), EngineHost.Dump());
         if (kOther != null)
             m_kOther = new OtherPlayer(m_iOtherID, OtherLoginSession);
     }
@@ -101,16 +107,22 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => EngineHost.Type(PathOf(kUI, kChild), kText)), kUI + "/" + kChild + "\n" + EngineHost.Dump());
     }
 
-    /// <summary> The texts shown in the open screen kUI, or "" if it is not open. </summary>
+    /// <summary> The open screen kUI's part of the dump (its objects with their texts), or "" if it is not open. </summary>
     static string TextsOf(string kUI)
     {
-        Transform kScreen = Find(GameObject.Find("App/Canvas").transform, kUI);
-        if (kScreen == null)
-            return "";
-        List<string> kTexts = new List<string>();
-        foreach (Text kText in kScreen.GetComponentsInChildren<Text>())
-            kTexts.Add(kText.text);
-        return string.Join("\n", kTexts);
+        string[] kLines = EngineHost.Dump().Split('\n');
+        for (int i = 0; i < kLines.Length; i++)
+        {
+            string kName = kLines[i].TrimStart();
+            if (kName != kUI && !kName.StartsWith(kUI + " "))
+                continue;
+            int iDepth = kLines[i].Length - kName.Length;
+            List<string> kPart = new List<string> { kLines[i] };
+            for (int j = i + 1; j < kLines.Length && kLines[j].Length - kLines[j].TrimStart().Length > iDepth; j++)
+                kPart.Add(kLines[j]);
+            return string.Join("\n", kPart);
+        }
+        return "";
     }
 
     /// <summary> Another player's game on its own link: its role logs in with a session the login server gave it. </summary>
@@ -406,14 +418,44 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIChangeInformation")), EngineHost.Dump());
         // The icons are listed in their table's order: icon 0 first.
         Press("UIChangeInformation", "UISubChangeInformation_Item_ToggleFrame");
-        Assert.True(RunUntil(() => TextsOf("UIChangeInformation").Split('\n')[0] != "使用中"), EngineHost.Dump());
+        Assert.True(RunUntil(() => UseHeadPictureText() != "使用中"), EngineHost.Dump());
         Press("UIChangeInformation", "Button_UseHeadPicture");
 
         // The "in use" mark moves to icon 0, and the role keeps it.
         Assert.True(RunUntil(() => Find(GameObject.Find(PathOf("UIChangeInformation", "HeadPictureLayoutGroup")).transform, "Image_Using")?.parent.GetSiblingIndex() == 0), EngineHost.Dump());
-        Assert.Equal("使用中", TextsOf("UIChangeInformation").Split('\n')[0]);
+        Assert.Equal("使用中", UseHeadPictureText());
         m_kGame.StopServers();
         Assert.Equal(0, m_kGame.Store.GetRole(m_iSelfID).DetailedData.CharacterHeadIconID);
+    }
+
+    static string UseHeadPictureText()
+    {
+        return GameObject.Find(PathOf("UIChangeInformation", "Button_UseHeadPicture")).GetComponentInChildren<Text>().text;
+    }
+
+    [Fact]
+    public void TheFirstRunRenameIsFree()
+    {
+        // The first-run rename is what is left of the role's guides.
+        EnterMain("卯一", kSeed: (kSelf, kOther) => kSelf.DetailedData.GuideList.RemoveAt(2));
+        Enter("UiMainRename", "InputField", "少侠阿四");
+        Press("UiMainRename", "Button_Enter");
+        Assert.True(RunUntil(() => !IsOpen("UiMainRename") && TextsOf("UIMainMenu").Contains("少侠阿四")), EngineHost.Dump());
+        // The client then marks the first-run rename done.
+        Assert.True(RunUntil(() => GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstChangename)));
+
+        m_kGame.StopServers();
+        Role kRole = m_kGame.Store.GetRole(m_iSelfID);
+        Assert.Equal("少侠阿四", kRole.RoleName);
+        Assert.Contains(kRole.DetailedData.GuideList, g => g.GuideType == USER_GUIDE_TYPE.UgtFirstChangename && g.IsComplete);
+    }
+
+    [Fact]
+    public void AFreeRenameAfterTheFirstRunIsRefused()
+    {
+        EnterMain("辰二", "巳三");
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqChangeRoleName, new MG_CG_REQ_CHANGE_ROLE_NAME { RoleName = "白拿名字", IsFree = true });
+        Assert.False(m_kOther.WaitFor(MessageID.GameServer_2_Client_RltChangeRoleName, MG_CG_RLT_CHANGE_ROLE_NAME.Parser).Success);
     }
 
     [Fact]
