@@ -298,7 +298,7 @@ namespace Servers
                         kSession.SendMessage((ushort)kID, kMessage);
                 }
             }
-            SendToWatchers(kFight, kID, kMessage);
+            FightMessageSent(kFight, kID, kMessage);
         }
 
         /// <summary>

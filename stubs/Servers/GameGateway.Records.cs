@@ -2,10 +2,11 @@
 // store when it ends (or when a player leaves it) as its record, the fight's own message list from
 // the start message on, which is what the client's playback replays, with each role's final
 // standing; a record is handed out by its fight id (fight ids start from the server's start time,
-// so they stay apart across restarts). The data analysis counts, over the kept fights' players, where a skill was
-// placed and which skills stood beside it. Watching: a role joins a running fight as a watcher,
-// gets its messages so far and then every message the players get, until it leaves or the fight
-// ends. The new-player guide: each completed step is kept in the role's data.
+// so they stay apart across restarts). The data analysis counts, over the kept fights' fighters'
+// final line-ups, where a skill stood and which skills stood beside it. Watching: the players'
+// friends learn the fight they are in; a role joins a running fight as a watcher, gets its
+// messages so far and then every message the players get, until it leaves or the fight ends. The
+// new-player guide: each completed step is kept in the role's data.
 using System.Collections.Generic;
 using System.Linq;
 using AutoGen;
@@ -162,10 +163,11 @@ namespace Servers
             return LineUps(kStart, kInstance);
         }
 
-        /// <summary> The fight is over: its record is kept and its watchers let go. </summary>
+        /// <summary> The fight is over: its record is kept, its watchers let go, the friends told. </summary>
         void FightRecordEnd(ServerFight kFight)
         {
             KeepFightRecord(kFight);
+            TellFriendsFightState(kFight, 0);
             m_kFightWatchDict.Remove(kFight.m_kInstance.m_iFightLogicID);
         }
 
@@ -290,9 +292,14 @@ namespace Servers
             return null;
         }
 
-        /// <summary> What the fight's players get, its watchers get too. </summary>
-        void SendToWatchers(ServerFight kFight, MessageID kID, Google.Protobuf.IMessage kMessage)
+        /// <summary>
+        /// What the fight's players get, its watchers get too; the start of the fight is told to
+        /// the players' friends, so that they may watch.
+        /// </summary>
+        void FightMessageSent(ServerFight kFight, MessageID kID, Google.Protobuf.IMessage kMessage)
         {
+            if (kID == MessageID.GameServer_2_Client_NotifyFightStart)
+                TellFriendsFightState(kFight, kFight.m_kInstance.m_iFightLogicID);
             if (!m_kFightWatchDict.TryGetValue(kFight.m_kInstance.m_iFightLogicID, out List<long> kWatchList))
                 return;
             foreach (long iRoleID in kWatchList)
@@ -303,6 +310,29 @@ namespace Servers
                         kSession.SendMessage((ushort)kID);
                     else
                         kSession.SendMessage((ushort)kID, kMessage);
+                }
+            }
+        }
+
+        /// <summary> The fight's players' online friends learn the fight they are in (0: none). </summary>
+        void TellFriendsFightState(ServerFight kFight, long iFightLogicID)
+        {
+            foreach (long iRoleID in kFight.m_kPlayerList)
+            {
+                UserAsset kUserAsset = GetRoleAsset(iRoleID);
+                if (kUserAsset == null)
+                    continue;
+                MG_CG_NOTIFY_FRIEND_FIGHT_STATE kNotice = new MG_CG_NOTIFY_FRIEND_FIGHT_STATE
+                {
+                    RoleID = iRoleID,
+                    FightLogicID = iFightLogicID,
+                    Level = kUserAsset.m_kRoleDetailedData.Level,
+                    ScoreRaceRankScore = kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore,
+                };
+                foreach (var kPair in kUserAsset.m_kRoleDetailedData.RelationShipItemMap)
+                {
+                    if (kPair.Value.CurrentType == RELATIONSHIP_TYPE.RtFriend)
+                        OnlineSession(kPair.Key)?.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyFriendFightState, kNotice);
                 }
             }
         }
