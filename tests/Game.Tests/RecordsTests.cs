@@ -1,4 +1,8 @@
 using System;
+using System.Threading.Tasks;
+using AutoGen;
+using Common;
+using Google.Protobuf;
 using Protocol;
 using Xunit;
 using Xunit.Abstractions;
@@ -344,6 +348,101 @@ public class RecordsTests : IDisposable
         Assert.Equal(kPercent(FIGHT_SKILL_POS.XiaoZhouTian), Text("UITipsSkillRecommend", "Text_XiaoZhouTian_Percent"));
         Assert.Equal(kPercent(FIGHT_SKILL_POS.DaZhouTian), Text("UITipsSkillRecommend", "Text_DaZhouTian_Percent"));
         Assert.Equal("以上推荐根据大数据统计，仅做参考！", Text("UITipsSkillRecommend", "Text_Tips"));
+    }
+
+    /// <summary> The friend's game, on its own link to the game server. </summary>
+    class FriendLink : IDisposable
+    {
+        readonly Common.Network m_kNetwork = new Common.Network();
+        public readonly List<(MessageID, byte[])> m_kReceived = new List<(MessageID, byte[])>();
+        Session m_kSession;
+
+        /// <summary> Logs the role in with the session the login server handed it. </summary>
+        public FriendLink(long iRoleID, long iLoginSession)
+        {
+            ServerSettings kSettings = ServerSettings.Load();
+            m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
+                NetworkHelper.ToIPEndPoint(kSettings.GameGatewayIP, kSettings.GameGatewayPort),
+                (s, a, b, op, bytes, offset, count) =>
+                {
+                    lock (m_kReceived)
+                        m_kReceived.Add(((MessageID)(ushort)op, bytes.AsSpan(offset, count).ToArray()));
+                    return Task.CompletedTask;
+                },
+                s => m_kSession = s, s => { });
+            Assert.True(RunUntil(() => m_kSession != null));
+            m_kSession.SendMessage((ushort)MessageID.Client_2_GameServer_ReqLogin, new MG_CG_REQ_LOGIN { RoleID = iRoleID, SessionID = iLoginSession });
+            Assert.True(RunUntil(() => Has(MessageID.GameServer_2_Client_RltLogin)));
+        }
+
+        public void Send(MessageID kID, IMessage kMessage)
+        {
+            m_kSession.SendMessage((ushort)kID, kMessage);
+        }
+
+        public bool Has(MessageID kID)
+        {
+            lock (m_kReceived)
+                return m_kReceived.Exists(m => m.Item1 == kID);
+        }
+
+        /// <summary> The client's frames until kCheck, this link kept going. </summary>
+        public bool RunUntil(Func<bool> kCheck)
+        {
+            return GameSession.RunUntil(() => { m_kNetwork.Update(); return kCheck(); });
+        }
+
+        public void Dispose()
+        {
+            m_kNetwork.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A friend's single fight watched from the main menu's friend list: the watcher gets the
+    /// fight so far, follows the friend and its next rounds; the friend is told of the watcher
+    /// coming and going, and the watcher, stopping, is back in the main menu.
+    /// </summary>
+    [Fact]
+    public void WatchAFriend()
+    {
+        const long FRIEND_LOGIN_SESSION = 20261214;
+        m_kGame.EnterMain("friend1", "pw123456");
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        long iFriendID = 0;
+        EnterAsReturningPlayer("watch1", (kStore, kRole) =>
+        {
+            Account kFriend = kStore.GetAccount("friend1");
+            iFriendID = kFriend.RoleID;
+            kFriend.LoginSessionID = FRIEND_LOGIN_SESSION;
+            kRole.DetailedData.RelationShipItemMap.Add(iFriendID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
+            kStore.GetRole(iFriendID).DetailedData.RelationShipItemMap.Add(kRole.RoleID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
+        });
+        using FriendLink kFriendLink = new FriendLink(iFriendID, FRIEND_LOGIN_SESSION);
+        kFriendLink.Send(MessageID.Client_2_GameServer_ReqStartSingleFight, new MG_CG_REQ_START_SINGLE_FIGHT { BattleID = 1001 });
+        // The friend shows as fighting in the friend list: watched.
+        Assert.True(kFriendLink.RunUntil(() => PathOf("UIMainMenu", "Button_Watch") != null), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(kFriendLink.RunUntil(() => EngineHost.Click(PathOf("UIMainMenu", "Button_Watch"))));
+        Assert.True(kFriendLink.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(UserManager.Instance.m_kUserAsset.m_iFightWatchLogicID != 0);
+        Assert.Equal(iFriendID, UIFight.m_iSelectedRolelogicID);
+        Assert.True(kFriendLink.RunUntil(() => kFriendLink.Has(MessageID.GameServer_2_Client_NotifyEnterWatchFight)));
+
+        // The friend's next rounds reach the watcher as they reach the friend.
+        int iRound = FightManager.Instance.m_kFightInstance.m_iFightRound;
+        Assert.True(kFriendLink.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return FightManager.Instance.m_kFightInstance.m_iFightRound >= iRound + 2;
+        }), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(GAME_STATE.Fight, GameManager.Instance.CurrentGameState);
+
+        // Stopping: back in the main menu; the friend is told.
+        new Client2GameServer_ReqExitWatchFight_Sender { m_kMessage = { FightLogicID = UserManager.Instance.m_kUserAsset.m_iFightWatchLogicID } }.Send(NetHelper.GetGameServerSession());
+        Assert.True(kFriendLink.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Equal(0, UserManager.Instance.m_kUserAsset.m_iFightWatchLogicID);
+        Assert.True(kFriendLink.RunUntil(() => kFriendLink.Has(MessageID.GameServer_2_Client_NotifyExitWatchFight)));
     }
 
     static string Text(string kUI, string kChild)
