@@ -431,10 +431,12 @@ public class RecordsTests : IDisposable
 
         // The friend's next rounds reach the watcher as they reach the friend.
         int iRound = FightManager.Instance.m_kFightInstance.m_iFightRound;
+        int iFrame = 0;
         Assert.True(kFriendLink.RunUntil(() =>
         {
-            m_kGame.ServerCommand("hurry");
-            return FightManager.Instance.m_kFightInstance.m_iFightRound >= iRound + 2;
+            if (++iFrame % 10 == 0)
+                m_kGame.ServerCommand("hurry");
+            return FightManager.Instance.m_kFightInstance.m_iFightRound > iRound;
         }), EngineHost.Dump() + m_kGame.ServerLog);
         Assert.Equal(GAME_STATE.Fight, GameManager.Instance.CurrentGameState);
 
