@@ -95,10 +95,18 @@ public class RecordsTests : IDisposable
         Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight), string.Join(" ", kSteps) + "\n" + EngineHost.Dump());
         Assert.Equal(7, kSteps.Count);
 
+        // The fight plays out to its account; the server keeps its record.
+        Assert.True(RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameManager.Instance.CurrentGameState != GAME_STATE.Fight;
+        }), EngineHost.Dump());
+
         // Kept by the server: after a new login neither the question nor the guided fight comes
         // again; the rename, the next first-run step, does.
         m_kGame.EndApp();
         m_kGame.StopServers();
+        Assert.Contains(m_kGame.Store.m_kFightRecordDict.Values, r => r.DetailedData.BattleId == 10002 && r.DetailedData.FightMessageList.Count > 1);
         Assert.Equal(new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight },
             m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide1").RoleID).DetailedData.GuideList.Where(g => g.IsComplete).Select(g => g.GuideType).ToArray());
         m_kGame.EnterMain("guide1", "pw123456");
@@ -348,6 +356,19 @@ public class RecordsTests : IDisposable
         Assert.Equal(kPercent(FIGHT_SKILL_POS.XiaoZhouTian), Text("UITipsSkillRecommend", "Text_XiaoZhouTian_Percent"));
         Assert.Equal(kPercent(FIGHT_SKILL_POS.DaZhouTian), Text("UITipsSkillRecommend", "Text_DaZhouTian_Percent"));
         Assert.Equal("以上推荐根据大数据统计，仅做参考！", Text("UITipsSkillRecommend", "Text_Tips"));
+    }
+
+    /// <summary> A guide step is kept once: completing it again is refused and changes nothing. </summary>
+    [Fact]
+    public void AGuideStepIsKeptOnce()
+    {
+        EnterAsReturningPlayer("guide2");
+        new Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstFight } }.Send(NetHelper.GetGameServerSession());
+        Assert.True(RunUntil(() => PathOf("UICommon_LogTips", "Text_Content") != null && Text("UICommon_LogTips", "Text_Content") == "未知错误"), EngineHost.Dump());
+        Assert.Single(UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.GuideList, g => g.GuideType == USER_GUIDE_TYPE.UgtFirstFight);
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        Assert.Single(m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide2").RoleID).DetailedData.GuideList, g => g.GuideType == USER_GUIDE_TYPE.UgtFirstFight);
     }
 
     /// <summary> The friend's game, on its own link to the game server. </summary>
