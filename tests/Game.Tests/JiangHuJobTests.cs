@@ -44,13 +44,26 @@ public class JiangHuJobTests : IDisposable
         get { return UserManager.Instance.m_kUserAsset; }
     }
 
-    /// <summary> The role as the servers keep it in their data file. </summary>
+    /// <summary>
+    /// The role as the servers keep it in their data file. The servers write the whole file on each
+    /// change, so a read that meets a write in progress is tried again.
+    /// </summary>
     ST_ROLE_DETAILED_DATA ServerRole
     {
         get
         {
-            AccountStore kStore = m_kGame.Store;
-            return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    AccountStore kStore = m_kGame.Store;
+                    return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
+                }
+                catch (Exception e) when (i < 50 && (e is System.Text.Json.JsonException || e is System.IO.IOException))
+                {
+                    Thread.Sleep(10);
+                }
+            }
         }
     }
 
@@ -532,6 +545,42 @@ public class JiangHuJobTests : IDisposable
         int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
         Assert.Contains(iShown, new[] { 1002, 1003 });
         Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void TheHeroesFightingOrderIsChangedBeforeAFight()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            // A second hero, another character of the table, lined up the same.
+            int iOther = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First(k => k != kData.CharacterID);
+            ST_JIANGHU_CHAR_ITEM kHero = Hero(kData);
+            kHero.ConfigID = iOther;
+            kHero.CharSkinID = Config_PlayerCharacter.Instance.Get(iOther).kSkinList[0];
+            kData.JiangHuInfo.JiangHuCharItemList.Add(kHero);
+        });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        // The role's own hero first, moved down; the screen keeps the order it leaves with.
+        Click("UIJiangHuPreFight", "Button_Down");
+        string kDump = EngineHost.Dump();
+        string kOwn = "\"" + Config_PlayerCharacter.Instance.Get(UserManager.Instance.CharacterID).kName + "\"";
+        string kOther = "\"" + Config_PlayerCharacter.Instance.Get(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[1].ConfigID).kName + "\"";
+        Assert.True(kDump.IndexOf(kOther) < kDump.IndexOf(kOwn), kDump);
+        Click("UIJiangHuPreFight", "Button_Close");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuPreFight"));
+
+        Assert.Equal(new[] { 1, 0 }, Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        WaitFor(() => ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft.Count == 2);
+        Assert.Equal(new[] { 1, 0 }, ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        // The next fight sends the second hero first.
+        var kFighters = new Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>();
+        JiangHuHelper.PushFightCharList(kFighters, Client);
+        Assert.NotEqual(UserManager.Instance.CharacterID, kFighters[0].ConfigID);
     }
 
     [Fact]
