@@ -584,6 +584,41 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
+    public void SkillsAreComposedAndSoldInTheAuraField()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+
+        // Three of one skill, composed into one of two stars (the card tapped, then 合成).
+        for (int i = 0; i < FightConfig.COMPOSE_COUNT; i++)
+        {
+            BuyFirstShopSkill();
+            GameSession.RunFrames(2);
+        }
+        var (kList, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Func<int> kCards = () => kList.Sum(k => k.SkillItemMap.Count);
+        Assert.Equal(FightConfig.COMPOSE_COUNT, kCards());
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Compose"));
+        Click("UIJiangHuAuraField", "Button_Compose");
+        WaitFor(() => kCards() == 1);
+        Assert.Equal(2, kList[0].SkillItemMap.Values.First().StarLevel);
+        Assert.Equal(iLeft, JiangHuHelper.SafeGetChatData(Client).Item3);
+
+        // The two-star card sold back for the 勾玉 of its three.
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Garbage"));
+        Click("UIJiangHuAuraField", "Button_Garbage");
+        WaitFor(() => kCards() == 0);
+        Assert.Equal(iGouYu, JiangHuHelper.SafeGetChatData(Client).Item3);
+        // The coin flies to the count, which then shows it.
+        WaitFor(() => EngineHost.Dump().Contains("Text_GouYu \"" + iGouYu + "\""));
+    }
+
+    [Fact]
     public void ASkillBeyondTheGouYuLeftIsRefusedWithItsTip()
     {
         EnterMain(Started);
