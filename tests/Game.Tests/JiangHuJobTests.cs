@@ -69,8 +69,9 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens with two), 100 strength, 900 gold,
-    /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens
+    /// with two), 100 strength, 900 gold, today signed in, its strength just counted, a JiangHu
+    /// hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
@@ -191,9 +192,13 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("\"村口\"", kDump);
         Assert.Contains("\"山寨\"", kDump);
         Assert.Contains("UISubJiangHu_PointLine", kDump);
-        // The world's points, each with the lord layers of its rows.
+        // The world's points, each with the lord layers of its rows and a seat for each of the
+        // row's shares, all free.
         WaitFor(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(2));
-        Assert.Single(UserManager.Instance.m_kPointDict[2].PointLordLayerList);
+        var kLayers = UserManager.Instance.m_kPointDict[2].PointLordLayerList;
+        Assert.Single(kLayers);
+        Assert.Equal(12, kLayers[0].PointLordIndexList.Count);
+        Assert.All(kLayers[0].PointLordIndexList, k => Assert.Null(k.OccupyRoleItem));
         // A player with no point yet is offered the start.
         Assert.True(GameSession.IsOpen("UIJiangHuNoviceGuide"));
     }
@@ -450,8 +455,12 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
         Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
-        // The world, asked again, has the role on the seat.
-        WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+        // The point's peerage, asked again, has the role on the seat.
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage") && EngineHost.Dump().Contains("职位人数：1/12"));
+        Assert.Equal(UserManager.Instance.RoleLogicID, JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0).OccupyRoleItem.LogicID);
     }
 
     [Fact]
