@@ -44,26 +44,13 @@ public class JiangHuJobTests : IDisposable
         get { return UserManager.Instance.m_kUserAsset; }
     }
 
-    /// <summary>
-    /// The role as the servers keep it in their data file. The servers write the whole file on each
-    /// change, so a read that meets a write in progress is tried again.
-    /// </summary>
+    /// <summary> The role as the servers keep it in their data file. </summary>
     ST_ROLE_DETAILED_DATA ServerRole
     {
         get
         {
-            for (int i = 0; ; i++)
-            {
-                try
-                {
-                    AccountStore kStore = m_kGame.Store;
-                    return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
-                }
-                catch (Exception e) when (i < 50 && (e is System.Text.Json.JsonException || e is System.IO.IOException))
-                {
-                    Thread.Sleep(10);
-                }
-            }
+            AccountStore kStore = m_kGame.Store;
+            return kStore.GetRole(kStore.GetAccount(kName).RoleID).DetailedData;
         }
     }
 
