@@ -1,6 +1,7 @@
 // The engine's part, and no more: the App GameObject with its App component, the engine stand-in's frames at about
 // 30 a second, and lines on standard input acted on between frames:
 //   click PATH        press the button (or toggle) at PATH, e.g. App/Canvas/Root_2/UILogin/Button_Enter
+//   touch PATH        put a finger on PATH and lift it (screens that listen to touches, e.g. the guide's dialogues)
 //   type PATH TEXT    set the text of the input field at PATH
 //   dump              print the active scene tree with each Text's text
 //   wait N            run N frames before the next line
@@ -83,6 +84,9 @@ static class Program
         {
             case "click":
                 Console.WriteLine(EngineHost.Click(kParts[1]) ? "clicked " + kParts[1] : "cannot click " + kParts[1]);
+                break;
+            case "touch":
+                Console.WriteLine(EngineHost.Touch(kParts[1]) ? "touched " + kParts[1] : "cannot touch " + kParts[1]);
                 break;
             case "type":
                 string kText = kParts.Length > 2 ? kParts[2] : "";

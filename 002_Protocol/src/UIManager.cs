@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -53,9 +54,13 @@ public class UIManager
         return m_kLayoutRootDict[kLayout];
     }
 
-    /// <summary> 更新所有界面，已经关闭的界面从列表中移除 </summary>
+    /// <summary> 更新所有界面，已经关闭的界面从列表中移除；手指按下与抬起时广播手指下的物体名 </summary>
     public void Update(float dt)
     {
+        if (Input.GetMouseButtonDown(0))
+            EventLib.Broadcast(UIManager_Event.TouchInput_Down, GetTouchNames());
+        if (Input.GetMouseButtonUp(0))
+            EventLib.Broadcast(UIManager_Event.TouchInput_Up, GetTouchNames());
         foreach (var kPair in new List<KeyValuePair<int, UIBase>>(UIDict))
         {
             if (kPair.Value.m_bDestory)
@@ -65,6 +70,17 @@ public class UIManager
             }
             kPair.Value.Update(dt);
         }
+    }
+
+    /// <summary> 手指下的界面物体名，最上面的在前 </summary>
+    List<string> GetTouchNames()
+    {
+        List<RaycastResult> kResults = new List<RaycastResult>();
+        EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = Input.mousePosition }, kResults);
+        List<string> kNames = new List<string>();
+        foreach (RaycastResult kResult in kResults)
+            kNames.Add(kResult.gameObject.name);
+        return kNames;
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the engine's device classes: Screen (a fixed landscape screen of the UI's 1334x750 reference size),
-// Input (no pointer is down and no finger touches: the host acts through EngineHost.Click/Type), SystemInfo (a stable
+// Input (the mouse button goes down and up on what EngineHost.Touch names; the host clicks and types through EngineHost), SystemInfo (a stable
 // device id, no battery reading) and GUIUtility's copy buffer.
 using System;
 using System.Security.Cryptography;
@@ -26,7 +26,13 @@ namespace UnityEngine
         public static int touchCount { get { return 0; } }
 
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        /// <summary>The object EngineHost.Touch put the finger on, and the frames left of that touch: 2 in the frame
+        /// it goes down, 1 in the frame it lifts.</summary>
+        internal static GameObject s_kTouched;
+        internal static int s_iTouchFrames;
+
+        public static bool GetMouseButtonDown(int button) { return button == 0 && s_iTouchFrames == 2; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && s_iTouchFrames == 1; }
     }
 
     public static class SystemInfo

@@ -101,6 +101,17 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>A finger on the object at the path: the mouse button is down in the next frame and up in the one
+        /// after, over it. False if it is not there, not active or no pointer reaches it.</summary>
+        public static bool Touch(string path)
+        {
+            GameObject go = SceneRunner.FindByRootPath(path);
+            if (go == null || !go.activeInHierarchy || !ReachesRaycast(go)) return false;
+            Input.s_kTouched = go;
+            Input.s_iTouchFrames = 2;
+            return true;
+        }
+
         /// <summary>A pointer reaches the object unless the nearest GraphicRaycaster at or above it is disabled.</summary>
         static bool ReachesRaycast(GameObject go)
         {

@@ -1,6 +1,8 @@
 // Stand-in for UnityEngine.EventSystems: UIBehaviour (the base of the UI components, with the life cycle methods they
-// override), the pointer event data and handler interfaces, EventSystem, and ExecuteEvents, which delivers an event
+// override), the pointer event data and handler interfaces, EventSystem (with what lies under the finger), and ExecuteEvents, which delivers an event
 // to the enabled handlers on an object.
+using System.Collections.Generic;
+
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
@@ -41,6 +43,19 @@ namespace UnityEngine.EventSystems
                 return s_kCurrent;
             }
         }
+
+        /// <summary>What lies under the finger: the touched object and each one above it, the touched first.</summary>
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            for (Transform t = Input.s_kTouched == null ? null : Input.s_kTouched.transform; t != null; t = t.parent)
+                raycastResults.Add(new RaycastResult { gameObject = t.gameObject });
+        }
+    }
+
+    public struct RaycastResult
+    {
+        public GameObject gameObject { get; set; }
     }
 
     public static class ExecuteEvents

@@ -397,6 +397,7 @@ namespace UnityEngine
                     Call(mb, "LateUpdate");
                 }
                 EngineHost.RaiseFrame(Time.deltaTime);
+                if (Input.s_iTouchFrames > 0) Input.s_iTouchFrames--;
 
                 s_ePhase = Phase.EndOfFrame;
                 foreach (Coroutine co in s_kCoroutines.ToArray())

@@ -247,18 +247,9 @@ public class GameSession : IDisposable
         Assert.True(bClicked, kPath);
     }
 
-    /// <summary>
-    /// A touch on kChild of the open screen kUI as the engine's touch input reports it to the
-    /// scripts (dialogues, tips and the fight screen listen to it): the names of the objects
-    /// under the finger, from the touched one up.
-    /// </summary>
+    /// <summary> A finger on kChild of the open screen kUI, down in the next frame and lifted in the one after. </summary>
     public static void Tap(string kUI, string kChild)
     {
-        string kPath = PathOf(kUI, kChild);
-        Assert.True(kPath != null, kUI + "/" + kChild);
-        System.Collections.Generic.List<string> kNames = new System.Collections.Generic.List<string>(kPath.Split('/'));
-        kNames.Reverse();
-        SynchronizationContext.SetSynchronizationContext(null);
-        EventLib.Broadcast(UIManager_Event.TouchInput_Down, kNames);
+        Assert.True(EngineHost.Touch(PathOf(kUI, kChild)), kUI + "/" + kChild);
     }
 }
