@@ -33,6 +33,8 @@ public class AchievementManager
         m_kAchiItemDict = null;
         EventLib.RemoveListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);
         EventLib.AddListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.UpdateAchievement, onEventCallback_UpdateAchievement);
+        EventLib.RemoveListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.GatherAchievement, onEventCallback_GatherAchievement);
+        EventLib.AddListener<ST_ROLE_ACHIEVEMENT_ITEM>(UserAsset_Event.GatherAchievement, onEventCallback_GatherAchievement);
     }
 
     public void Update(float unscaledDeltaTime)
@@ -67,6 +69,12 @@ public class AchievementManager
             return;
         SetItem(kItem, kRoleItem);
         (m_iAchiPoint, m_kAchiMedalCount) = AchievementHelper.CalAchiPoint(UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.RoleAchievementItemDict);
+    }
+
+    /// <summary> A condition just reached is shown for a moment. </summary>
+    void onEventCallback_GatherAchievement(ST_ROLE_ACHIEVEMENT_ITEM kRoleItem)
+    {
+        UIManager.Instance.CreateUI<UIAchievementGather>(UI_LAYOUT.Tip, kRoleItem.ConfigID);
     }
 
     /// <summary> The share of the conditions that are complete, 0 to 1. </summary>

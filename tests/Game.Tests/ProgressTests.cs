@@ -254,6 +254,8 @@ public class ProgressTests : IDisposable
         // Level 1 gives 15000 of 101 to every pass.
         Assert.True(GameSession.RunUntil(() => Count(ClientRole, 101) == iBefore + 15000), UnityEngine.EngineHost.Dump());
         Assert.Equal(iBefore + 15000, Count(ServerRole, 101));
+        // With it, 10000 of 101 were gained in all: 积少成多, of 富甲一方, is reached and shown.
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIAchievementGather") && UnityEngine.EngineHost.Dump().Contains("\"富甲一方\"")));
         Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("Button_ReceivAllAward")));
     }
 
