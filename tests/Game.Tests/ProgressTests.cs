@@ -81,9 +81,9 @@ public class ProgressTests : IDisposable
     [Fact]
     public void TheDaysSignInIsTakenOnEnteringTheMainMenu()
     {
-        EnterMainPastTheGuides();
         // The first day's row: 1001 gives 5000 of 101.
-        long iBefore = Count(ClientRole, 101);
+        long iBefore = 0;
+        EnterMainPastTheGuides(d => iBefore = Count(d, 101));
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn") && ClientRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]), UnityEngine.EngineHost.Dump());
         Assert.Equal(iBefore + 5000, Count(ClientRole, 101));
         Assert.True(ServerRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]);
