@@ -1,8 +1,8 @@
 // Stand-in for the game server's social part: world chat relayed to every online role, private
-// chat and friend requests between roles, mail (between roles, and from the backstage), looking
+// chat and friend requests between roles, mail (a role's box, and mail between roles), looking
 // roles up, head icon, frame and name, and the server-wide notice of a role that gained a top
-// card. Each request is checked and applied with the game's own helpers on the
-// server's copy of each role, and answered with the reply the client's handler reads.
+// card. Each request is checked and applied with the game's own helpers on the server's copy of
+// each role, and answered with the reply the client's handler reads.
 using System.Collections.Generic;
 using AutoGen;
 using Common;
@@ -348,7 +348,10 @@ namespace Servers
                 yield return GetRoleAsset(iRoleID);
         }
 
-        /// <summary> A name by the client's rules that no other role has; a paid change costs as the client reckons. </summary>
+        /// <summary>
+        /// A name by the client's rules that no other role has; the first-run change is free, a later
+        /// one costs as the client reckons.
+        /// </summary>
         void ChangeRoleName(Session kSession, MG_CG_REQ_CHANGE_ROLE_NAME kReq)
         {
             UserAsset kUserAsset = GetUserAsset(kSession);
@@ -357,8 +360,10 @@ namespace Servers
                 Refuse(kSession);
                 return;
             }
+            // Free only as the first-run rename, while its guide is not done.
             bool bSuccess = UserHelper.CheckChangeRoleName(kUserAsset, kReq.RoleName)
-                && (kReq.IsFree || AssetItemsHelper.CheckAssetItemIsEnough(kUserAsset, AssetItemsHelper.m_iYuFu, 100));
+                && (kReq.IsFree ? !GuideHelper.CheckIsCompleteGuide(kUserAsset, USER_GUIDE_TYPE.UgtFirstChangename)
+                    : AssetItemsHelper.CheckAssetItemIsEnough(kUserAsset, AssetItemsHelper.m_iYuFu, 100));
             foreach (UserAsset kOther in AllRoles())
             {
                 if (kOther.m_kRoleName == kReq.RoleName)

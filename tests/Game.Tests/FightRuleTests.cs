@@ -158,6 +158,71 @@ public class FightRuleTests
     }
 
     [Fact]
+    public void DifferentCardsOfASectOnTheLineUpActivateItsFateUntilOneLeaves()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        // A sect whose first fate asks for two different cards, and two of its cards.
+        Config_Sects_Object kSect = null;
+        List<Config_Skill_Object> kCards = null;
+        foreach (Config_Sects_Object kObject in Config_Sects.Instance.m_kAllObject.Values)
+        {
+            kCards = new List<Config_Skill_Object>(Config_Skill.Instance.m_kAllObject.Values).FindAll(k => k.iSect == kObject.iID);
+            if (kObject.kRequired.Count > 0 && kObject.kRequired[0] == 2 && kCards.Count >= 2)
+            {
+                kSect = kObject;
+                break;
+            }
+        }
+        Assert.NotNull(kSect);
+        kMe.m_kRoleSkillPointList[9].GenerateSkillItem(901, kCards[0].iID, 0, 0, 1);
+        kMe.m_kRoleSkillPointList[10].GenerateSkillItem(902, kCards[1].iID, 0, 0, 1);
+
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 9, TargetPos = 0 });
+        Assert.DoesNotContain(kSect.iFates[0], kMe.TakeEffectFateList);
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 10, TargetPos = 1 });
+        Assert.Contains(kSect.iFates[0], kMe.TakeEffectFateList);
+
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 1, TargetPos = 10 });
+        Assert.DoesNotContain(kSect.iFates[0], kMe.TakeEffectFateList);
+    }
+
+    [Fact]
+    public void BuyingWithTheBenchAndTheLineUpFullIsRefusedWithItsTip()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        List<string> kTips = CatchTips();
+        FightShopSkillItem kCard = kMe.m_kShopSkillPointList[0].m_kSkillItem;
+        // Every bench slot and the line-up's places (2 at level 1) hold other cards.
+        int iLogicID = 900;
+        foreach (FightRoleSkillPoint kPoint in kMe.m_kRoleSkillPointList)
+            if (kPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
+                kPoint.GenerateSkillItem(++iLogicID, kCard.m_iConfigID == 1001 ? 1002 : 1001, 0, 0, 1);
+        kMe.m_iCurrentLineUpCount = kMe.m_iMaxLineUpCount;
+
+        Assert.False(kFight.CheckPaySkillItem(ME, 0));
+        Assert.Contains("当前空余穴位不足", kTips);
+    }
+
+    [Fact]
+    public void ALockedShopIsKeptOverTheNextReadyPhaseOnly()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        var kShop = kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID);
+        kFight.ExecuteSwitchLockShop(new MG_CG_NOTIFY_SWITCH_LOCK_SHOP { RoleID = ME, IsSwitchOn = true });
+
+        NextState(kFight, 1);                          // action
+        NextState(kFight, 1);                          // summary
+        NextState(kFight, 2);                          // ready: the locked shop stays, the lock goes
+        Assert.Equal(kShop, kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID));
+        Assert.False(kMe.m_bLockRefresh);
+
+        NextState(kFight, 2);
+        NextState(kFight, 2);
+        NextState(kFight, 3);                          // ready: a new shop
+        Assert.NotEqual(kShop, kMe.m_kShopSkillPointList.ConvertAll(p => p.m_kSkillItem?.m_iLogicID));
+    }
+
+    [Fact]
     public void BuyingTheThirdCopyComposesATwoStarCard()
     {
         FightInstance kFight = ReadyFight(out FightRoleItem kMe);

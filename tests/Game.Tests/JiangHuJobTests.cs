@@ -56,8 +56,9 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (JiangHu opens with two), 100 strength, 900 gold,
-    /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens
+    /// with two), 100 strength, 900 gold, today signed in, its strength just counted, a JiangHu
+    /// hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
@@ -79,8 +80,8 @@ public class JiangHuJobTests : IDisposable
         {
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
         }
-        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Stage = 1, Level = 1 };
-        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.SkillItemMap[1] = new ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1002, Stage = 1, Level = 1 };
+        kData.SkillItemMap[2] = new ST_ROLE_SKILL_ITEM { LogicID = 2, ConfigID = 1003, Stage = 1, Level = 1 };
         kData.AssetItemMap[AssetItemsHelper.m_iStrength] = 100;
         // Its strength counted back just now.
         kData.JiangHuInfo.RoleJiangHuInfo.PreStrengthRecoverTime = GameGateway.Tick;
@@ -140,6 +141,15 @@ public class JiangHuJobTests : IDisposable
         GameSession.Click(kUI, kChild);
     }
 
+    /// <summary> The first skill of the aura field's shop bought (the field's cards have the same button). </summary>
+    static void BuyFirstShopSkill()
+    {
+        string kShop = GameSession.PathOf("UIJiangHuAuraField", "Content_Shop");
+        Assert.True(kShop != null, EngineHost.Dump());
+        SynchronizationContext.SetSynchronizationContext(null);
+        Assert.True(EngineHost.Click(kShop + "/Child0(Clone)/Button_BK"), EngineHost.Dump());
+    }
+
     static void WaitFor(Func<bool> kCheck, float kDelta = 1f / 30f)
     {
         Assert.True(GameSession.RunUntil(kCheck, kDelta), EngineHost.Dump());
@@ -169,9 +179,13 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("\"村口\"", kDump);
         Assert.Contains("\"山寨\"", kDump);
         Assert.Contains("UISubJiangHu_PointLine", kDump);
-        // The world's points, each with the lord layers of its rows.
+        // The world's points, each with the lord layers of its rows and a seat for each of the
+        // row's shares, all free.
         WaitFor(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(2));
-        Assert.Single(UserManager.Instance.m_kPointDict[2].PointLordLayerList);
+        var kLayers = UserManager.Instance.m_kPointDict[2].PointLordLayerList;
+        Assert.Single(kLayers);
+        Assert.Equal(12, kLayers[0].PointLordIndexList.Count);
+        Assert.All(kLayers[0].PointLordIndexList, k => Assert.Null(k.OccupyRoleItem));
         // A player with no point yet is offered the start.
         Assert.True(GameSession.IsOpen("UIJiangHuNoviceGuide"));
     }
@@ -428,8 +442,12 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
         Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
-        // The world, asked again, has the role on the seat.
-        WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+        // The point's peerage, asked again, has the role on the seat.
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage") && EngineHost.Dump().Contains("职位人数：1/12"));
+        Assert.Equal(UserManager.Instance.RoleLogicID, JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0).OccupyRoleItem.LogicID);
     }
 
     [Fact]
@@ -493,9 +511,9 @@ public class JiangHuJobTests : IDisposable
         EnterMain(kData =>
         {
             Started(kData);
-            // Another role of the area shows its skill 1003.
+            // Another role of the area shows its skill 1004.
             ST_ROLE_DETAILED_DATA kOther = ST_ROLE_DETAILED_DATA.Parser.ParseFrom(kData.ToByteString());
-            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1003, Level = 1, Stage = 1 };
+            kOther.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo = new ST_ROLE_JIANGHU_SHOWSKILL_INFO { RoleID = m_iRoleID + 100, Name = "对手", ConfigID = 1004, Level = 1, Stage = 1 };
             m_kOtherRole = new Role { RoleID = m_iRoleID + 100, RoleName = "对手", DetailedData = kOther };
         });
         EnterJiangHu();
@@ -507,13 +525,13 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuLeaseSkill", "Button_GetLeaseSkill");
         WaitFor(() => EngineHost.Dump().Contains("\"对手\""));
         Click("UIJiangHuLeaseSkill", "Button_BK");
-        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1003);
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.BorrowskillInfo?.ConfigID == 1004);
         // One of today's borrows used (the server counts them).
         ST_ROLE_JIANGHU_INFO kServer = ServerRole.JiangHuInfo.RoleJiangHuInfo;
-        Assert.Equal(1003, kServer.BorrowskillInfo.ConfigID);
+        Assert.Equal(1004, kServer.BorrowskillInfo.ConfigID);
         Assert.Equal(iCount - 1, kServer.BorrowskillCount);
         // The borrowed skill is offered in the aura field's shop beside the role's own.
-        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1003);
+        Assert.True(SkillItemsHelper.TryGetJiangHuRoleSkillRoleMaxProp(Client, out var kSkills) == 1004);
 
         // One of the role's own skills shown to the others.
         Click("UIJiangHuLeaseSkill", "Button_ShowLeaseSkill");
@@ -521,8 +539,79 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuLeaseSkill", "Button_BK");
         WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo?.ConfigID > 0);
         int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
-        Assert.Contains(iShown, new[] { 1001, 1002 });
+        Assert.Contains(iShown, new[] { 1002, 1003 });
         Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void TheHeroesFightingOrderIsChangedBeforeAFight()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            // A second hero, another character of the table, lined up the same.
+            int iOther = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First(k => k != kData.CharacterID);
+            ST_JIANGHU_CHAR_ITEM kHero = Hero(kData);
+            kHero.ConfigID = iOther;
+            kHero.CharSkinID = Config_PlayerCharacter.Instance.Get(iOther).kSkinList[0];
+            kData.JiangHuInfo.JiangHuCharItemList.Add(kHero);
+        });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        // The role's own hero first, moved down; the screen keeps the order it leaves with.
+        Click("UIJiangHuPreFight", "Button_Down");
+        string kDump = EngineHost.Dump();
+        string kOwn = "\"" + Config_PlayerCharacter.Instance.Get(UserManager.Instance.CharacterID).kName + "\"";
+        string kOther = "\"" + Config_PlayerCharacter.Instance.Get(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[1].ConfigID).kName + "\"";
+        Assert.True(kDump.IndexOf(kOther) < kDump.IndexOf(kOwn), kDump);
+        Click("UIJiangHuPreFight", "Button_Close");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuPreFight"));
+
+        Assert.Equal(new[] { 1, 0 }, Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        WaitFor(() => ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft.Count == 2);
+        Assert.Equal(new[] { 1, 0 }, ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        // The next fight sends the second hero first.
+        var kFighters = new Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>();
+        JiangHuHelper.PushFightCharList(kFighters, Client);
+        Assert.NotEqual(UserManager.Instance.CharacterID, kFighters[0].ConfigID);
+    }
+
+    [Fact]
+    public void SkillsAreComposedAndSoldInTheAuraField()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+
+        // Three of one skill, composed into one of two stars (the card tapped, then 合成).
+        for (int i = 0; i < FightConfig.COMPOSE_COUNT; i++)
+        {
+            BuyFirstShopSkill();
+            GameSession.RunFrames(2);
+        }
+        var (kList, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Func<int> kCards = () => kList.Sum(k => k.SkillItemMap.Count);
+        Assert.Equal(FightConfig.COMPOSE_COUNT, kCards());
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Compose"));
+        Click("UIJiangHuAuraField", "Button_Compose");
+        WaitFor(() => kCards() == 1);
+        Assert.Equal(2, kList[0].SkillItemMap.Values.First().StarLevel);
+        Assert.Equal(iLeft, JiangHuHelper.SafeGetChatData(Client).Item3);
+
+        // The two-star card sold back for the 勾玉 of its three.
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Garbage"));
+        Click("UIJiangHuAuraField", "Button_Garbage");
+        WaitFor(() => kCards() == 0);
+        Assert.Equal(iGouYu, JiangHuHelper.SafeGetChatData(Client).Item3);
+        // The coin flies to the count, which then shows it.
+        WaitFor(() => EngineHost.Dump().Contains("Text_GouYu \"" + iGouYu + "\""));
     }
 
     [Fact]
@@ -533,16 +622,16 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuMain", "Button_AuraField");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
 
-        // The first skill of the shop bought until the score tier's 勾玉 run short.
+        // The first skill of the shop (3 or 4 勾玉) bought until the score tier's 勾玉 run short.
         int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
         for (int i = 0; i < iGouYu && !EngineHost.Dump().Contains("勾玉不足"); i++)
         {
-            Click("UIJiangHuAuraField", "Button_BK");
+            BuyFirstShopSkill();
             GameSession.RunFrames(2);
         }
         WaitFor(() => EngineHost.Dump().Contains("勾玉不足"));
         var (_, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
-        Assert.InRange(iLeft, 0, iGouYu);
+        Assert.InRange(iLeft, 0, 3);
         Assert.Contains("Text_GouYu \"" + iLeft + "\"", EngineHost.Dump());
     }
 
@@ -555,7 +644,7 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
 
         // A skill of the shop bought into the hero's line-up, and the field left, which saves it.
-        Click("UIJiangHuAuraField", "Button_BK");
+        BuyFirstShopSkill();
         bool bSaved = false;
         Action<Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnSaved = k => bSaved = true;
         Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
@@ -565,7 +654,7 @@ public class JiangHuJobTests : IDisposable
 
         var kLineUp = ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
         Assert.Single(kLineUp);
-        Assert.Contains(kLineUp[0].ConfigID, new[] { 1001, 1002 });
+        Assert.Contains(kLineUp[0].ConfigID, new[] { 1002, 1003 });
         Assert.Equal(kLineUp[0].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[0].ConfigID);
     }
 }
