@@ -3,7 +3,8 @@
 // start message and seed as the client's), moves it to its next state when the state's time is up,
 // and sends each state change with the draw of the shared seed the client checks. Each player's
 // fight request is checked on the server's copy, applied there and relayed as the notice the
-// client's handler applies. When the finish state's time is up the fight ends for the player.
+// client's handler applies. When the finish state's time is up the fight ends for the player,
+// settled on its role as its client settles it.
 // Score-race rooms: create, join, ready state, kick, exit; matching and its cancel. A fight quiz
 // is checked and applied on the server's copy like the other fight requests.
 using System;
@@ -338,12 +339,20 @@ namespace Servers
             }
         }
 
+        /// <summary>
+        /// The fight's end is settled on each player's role as its client settles it (rewards,
+        /// record, tasks) and kept.
+        /// </summary>
         void EndFight(ServerFight kFight)
         {
             SendToFight(kFight, MessageID.GameServer_2_Client_NotifyExitFight, null);
             FightRecordEnd(kFight);
             foreach (long iRoleID in kFight.m_kPlayerList)
+            {
                 m_kRoleFightDict.Remove(iRoleID);
+                FightHelper.ExcuteExitFight(GetRoleAsset(iRoleID), kFight.m_kInstance);
+            }
+            m_kStore.Save();
             m_kFightDict.Remove(kFight.m_kInstance.m_iFightLogicID);
         }
 
@@ -360,6 +369,8 @@ namespace Servers
             KeepFightRecord(kFight);
             kFight.m_kPlayerList.Remove(kSession.UID);
             m_kRoleFightDict.Remove(kSession.UID);
+            FightHelper.ExcuteExitFight(GetRoleAsset(kSession.UID), kFight.m_kInstance);
+            m_kStore.Save();
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltExitFight);
             SendToFight(kFight, MessageID.GameServer_2_Client_NotifyUserExitFight, kNotice);
             if (kFight.m_kPlayerList.Count == 0)

@@ -215,6 +215,14 @@ public class FightJobTests : IDisposable
         // Back to the main menu.
         ClickWhenReady("UIPlayerFightAccount", "Button_Close");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu")), EngineHost.Dump());
+
+        // The servers kept the fight on the role as the client settled it.
+        ST_ROLE_DETAILED_DATA kClient = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData;
+        m_kGame.StopServers();
+        ST_ROLE_DETAILED_DATA kKept = m_kGame.Store.GetRole(UserManager.Instance.RoleLogicID).DetailedData;
+        Assert.Single(kKept.RecreationRecordItemList);
+        Assert.Equal(kClient.RecreationRecordItemList[0].Rank, kKept.RecreationRecordItemList[0].Rank);
+        Assert.Equal(kClient.ScoreRaceRankScore, kKept.ScoreRaceRankScore);
     }
 
     [Fact]
