@@ -299,7 +299,7 @@ namespace Servers
                         kSession.SendMessage((ushort)kID, kMessage);
                 }
             }
-            SendToWatchers(kFight, kID, kMessage);
+            FightMessageSent(kFight, kID, kMessage);
         }
 
         /// <summary>

@@ -56,8 +56,9 @@ public class JiangHuJobTests : IDisposable
 
     /// <summary>
     /// A player who has played before: the role made on a first login, then, with the servers
-    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens with two), 100 strength, 900 gold,
-    /// today signed in, its strength just counted, a JiangHu hero (its own character) and what kSeed adds; then logged in again.
+    /// stopped, given its guides done, two skills (1002 and 1003, of 3 and 4 勾玉; JiangHu opens
+    /// with two), 100 strength, 900 gold, today signed in, its strength just counted, a JiangHu
+    /// hero (its own character) and what kSeed adds; then logged in again.
     /// </summary>
     void EnterMain(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
     {
@@ -178,9 +179,13 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("\"村口\"", kDump);
         Assert.Contains("\"山寨\"", kDump);
         Assert.Contains("UISubJiangHu_PointLine", kDump);
-        // The world's points, each with the lord layers of its rows.
+        // The world's points, each with the lord layers of its rows and a seat for each of the
+        // row's shares, all free.
         WaitFor(() => UserManager.Instance.m_kPointDict != null && UserManager.Instance.m_kPointDict.ContainsKey(2));
-        Assert.Single(UserManager.Instance.m_kPointDict[2].PointLordLayerList);
+        var kLayers = UserManager.Instance.m_kPointDict[2].PointLordLayerList;
+        Assert.Single(kLayers);
+        Assert.Equal(12, kLayers[0].PointLordIndexList.Count);
+        Assert.All(kLayers[0].PointLordIndexList, k => Assert.Null(k.OccupyRoleItem));
         // A player with no point yet is offered the start.
         Assert.True(GameSession.IsOpen("UIJiangHuNoviceGuide"));
     }
@@ -437,8 +442,12 @@ public class JiangHuJobTests : IDisposable
         ST_ROLE_DETAILED_DATA kServer = ServerRole;
         Assert.Single(kServer.JiangHuInfo.JianghuLordItemCacheList);
         Assert.Equal(iGold - 100, kServer.AssetItemMap[AssetItemsHelper.m_iGold]);
-        // The world, asked again, has the role on the seat.
-        WaitFor(() => JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0)?.OccupyRoleItem?.LogicID == UserManager.Instance.RoleLogicID);
+        // The point's peerage, asked again, has the role on the seat.
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Fight");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPeerage") && EngineHost.Dump().Contains("职位人数：1/12"));
+        Assert.Equal(UserManager.Instance.RoleLogicID, JiangHuHelper.SafeGetJiangHuPointLord(UserManager.Instance.m_kPointDict, 2, 0, 0).OccupyRoleItem.LogicID);
     }
 
     [Fact]
@@ -532,6 +541,77 @@ public class JiangHuJobTests : IDisposable
         int iShown = Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID;
         Assert.Contains(iShown, new[] { 1002, 1003 });
         Assert.Equal(iShown, ServerRole.JiangHuInfo.RoleJiangHuInfo.ShowskillInfo.ConfigID);
+    }
+
+    [Fact]
+    public void TheHeroesFightingOrderIsChangedBeforeAFight()
+    {
+        EnterMain(kData =>
+        {
+            LineUp(kData);
+            Started(kData);
+            // A second hero, another character of the table, lined up the same.
+            int iOther = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First(k => k != kData.CharacterID);
+            ST_JIANGHU_CHAR_ITEM kHero = Hero(kData);
+            kHero.ConfigID = iOther;
+            kHero.CharSkinID = Config_PlayerCharacter.Instance.Get(iOther).kSkinList[0];
+            kData.JiangHuInfo.JiangHuCharItemList.Add(kHero);
+        });
+        EnterJiangHu();
+        OpenPointMenu();
+        Click("UISubJiangHu_Point_Menu", "Button_Occupy");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuPreFight"));
+        // The role's own hero first, moved down; the screen keeps the order it leaves with.
+        Click("UIJiangHuPreFight", "Button_Down");
+        string kDump = EngineHost.Dump();
+        string kOwn = "\"" + Config_PlayerCharacter.Instance.Get(UserManager.Instance.CharacterID).kName + "\"";
+        string kOther = "\"" + Config_PlayerCharacter.Instance.Get(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[1].ConfigID).kName + "\"";
+        Assert.True(kDump.IndexOf(kOther) < kDump.IndexOf(kOwn), kDump);
+        Click("UIJiangHuPreFight", "Button_Close");
+        WaitFor(() => !GameSession.IsOpen("UIJiangHuPreFight"));
+
+        Assert.Equal(new[] { 1, 0 }, Client.m_kRoleDetailedData.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        WaitFor(() => ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft.Count == 2);
+        Assert.Equal(new[] { 1, 0 }, ServerRole.JiangHuInfo.RoleJiangHuInfo.JiangHuHeroSoft);
+        // The next fight sends the second hero first.
+        var kFighters = new Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>();
+        JiangHuHelper.PushFightCharList(kFighters, Client);
+        Assert.NotEqual(UserManager.Instance.CharacterID, kFighters[0].ConfigID);
+    }
+
+    [Fact]
+    public void SkillsAreComposedAndSoldInTheAuraField()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
+
+        // Three of one skill, composed into one of two stars (the card tapped, then 合成).
+        for (int i = 0; i < FightConfig.COMPOSE_COUNT; i++)
+        {
+            BuyFirstShopSkill();
+            GameSession.RunFrames(2);
+        }
+        var (kList, _, iLeft) = JiangHuHelper.SafeGetChatData(Client);
+        Func<int> kCards = () => kList.Sum(k => k.SkillItemMap.Count);
+        Assert.Equal(FightConfig.COMPOSE_COUNT, kCards());
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Compose"));
+        Click("UIJiangHuAuraField", "Button_Compose");
+        WaitFor(() => kCards() == 1);
+        Assert.Equal(2, kList[0].SkillItemMap.Values.First().StarLevel);
+        Assert.Equal(iLeft, JiangHuHelper.SafeGetChatData(Client).Item3);
+
+        // The two-star card sold back for the 勾玉 of its three.
+        Click("UIJiangHuAuraField", "UISubAuraKongFu");
+        WaitFor(() => GameSession.IsOpen("Button_Garbage"));
+        Click("UIJiangHuAuraField", "Button_Garbage");
+        WaitFor(() => kCards() == 0);
+        Assert.Equal(iGouYu, JiangHuHelper.SafeGetChatData(Client).Item3);
+        // The coin flies to the count, which then shows it.
+        WaitFor(() => EngineHost.Dump().Contains("Text_GouYu \"" + iGouYu + "\""));
     }
 
     [Fact]
