@@ -71,7 +71,7 @@ public class FightJobTests : IDisposable
             Account kAccount = kGame.Store.GetAccount(kName);
             RoleID = kAccount.RoleID;
             m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
-                NetworkHelper.ToIPEndPoint("127.0.0.1", ServerSettings.Load().GameGatewayPort),
+                NetworkHelper.ToIPEndPoint(ServerSettings.Load().GameGatewayIP, ServerSettings.Load().GameGatewayPort),
                 (kSession, kFrom, kTo, kOpCode, kBytes, iOffset, iCount) =>
                 {
                     m_kReceived.Enqueue(((MessageID)(ushort)kOpCode, kBytes.Skip(iOffset).Take(iCount).ToArray()));
