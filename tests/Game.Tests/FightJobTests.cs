@@ -71,7 +71,7 @@ public class FightJobTests : IDisposable
             Account kAccount = kGame.Store.GetAccount(kName);
             RoleID = kAccount.RoleID;
             m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
-                NetworkHelper.ToIPEndPoint("127.0.0.1", ServerSettings.Load().GameGatewayPort),
+                NetworkHelper.ToIPEndPoint(ServerSettings.Load().GameGatewayIP, ServerSettings.Load().GameGatewayPort),
                 (kSession, kFrom, kTo, kOpCode, kBytes, iOffset, iCount) =>
                 {
                     m_kReceived.Enqueue(((MessageID)(ushort)kOpCode, kBytes.Skip(iOffset).Take(iCount).ToArray()));
@@ -215,6 +215,14 @@ public class FightJobTests : IDisposable
         // Back to the main menu.
         ClickWhenReady("UIPlayerFightAccount", "Button_Close");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu")), EngineHost.Dump());
+
+        // The servers kept the fight on the role as the client settled it.
+        ST_ROLE_DETAILED_DATA kClient = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData;
+        m_kGame.StopServers();
+        ST_ROLE_DETAILED_DATA kKept = m_kGame.Store.GetRole(UserManager.Instance.RoleLogicID).DetailedData;
+        Assert.Single(kKept.RecreationRecordItemList);
+        Assert.Equal(kClient.RecreationRecordItemList[0].Rank, kKept.RecreationRecordItemList[0].Rank);
+        Assert.Equal(kClient.ScoreRaceRankScore, kKept.ScoreRaceRankScore);
     }
 
     [Fact]
