@@ -441,6 +441,9 @@ public class RecordsTests : IDisposable
             kStore.GetRole(iFriendID).DetailedData.RelationShipItemMap.Add(kRole.RoleID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
         });
         using FriendLink kFriendLink = new FriendLink(iFriendID, FRIEND_LOGIN_SESSION);
+        // The friend list has the friend before the friend's fight starts (a friend looked up
+        // later does not come with the fight it is in).
+        Assert.True(kFriendLink.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(iFriendID) != null));
         kFriendLink.Send(MessageID.Client_2_GameServer_ReqStartSingleFight, new MG_CG_REQ_START_SINGLE_FIGHT { BattleID = 1001 });
         // The friend shows as fighting in the friend list: watched.
         Assert.True(kFriendLink.RunUntil(() => PathOf("UIMainMenu", "Button_Watch") != null), EngineHost.Dump() + m_kGame.ServerLog);
