@@ -1,23 +1,28 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using AutoGen;
 using Common;
 using Google.Protobuf;
 using Protocol;
-using Xunit;
-using Xunit.Abstractions;
-using System.Collections.Generic;
-using System.Linq;
 using Servers;
 using UnityEngine;
+using Xunit;
 using static GameSession;
 
+/// <summary>
+/// The fight records' jobs against the stand-in servers in their own process: the new-player
+/// guide with its guided first fight, a fight played back from the role's records, its report,
+/// the data analysis of a skill, watching a friend's fight.
+/// </summary>
 [Collection("Engine")]
 public class RecordsTests : IDisposable
 {
     readonly GameSession m_kGame = new GameSession();
-    readonly ITestOutputHelper o;
-    public RecordsTests(ITestOutputHelper x) { o = x; }
+    /// <summary> The fight screens of the guided fight (see Dispose). </summary>
+    readonly HashSet<GameObject> m_kGuidedScreens = new HashSet<GameObject>();
+
     public void Dispose()
     {
         m_kGame.Dispose();
@@ -48,7 +53,7 @@ public class RecordsTests : IDisposable
     {
         m_kGame.EnterMain("guide1", "pw123456");
         Assert.True(IsOpen("UIGuide_Question") && IsOpen("UIDialogue"));
-        new AutoGen.Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu } }.Send(NetHelper.GetGameServerSession());
+        new Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu } }.Send(NetHelper.GetGameServerSession());
         Assert.True(RunUntil(() => GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstEnterMainmenu)));
         m_kGame.EndApp();
         m_kGame.StopServers();
@@ -119,9 +124,7 @@ public class RecordsTests : IDisposable
     /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
     /// placeholders stand all at the origin): the screen reads them when it opens each round.
     /// </summary>
-    readonly HashSet<GameObject> m_kGuidedScreens = new HashSet<GameObject>();
-
-    void LayOutLineUp()
+    static void LayOutLineUp()
     {
         string kPath = PathOf("UIAuraField", "LightNode_Center");
         if (kPath == null)
@@ -137,7 +140,8 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
-    /// first free slot of the line-up, as the slots stand on the screen; else a short move. Null
+    /// first free slot of the line-up, as the slots stand on the screen; else a short move (with
+    /// the slots still at the origin, 80 away lands on the first, clear of the sell area). Null
     /// while the hand is not yet on the card it leads to next.
     /// </summary>
     static Vector2? HandMove(UIBase kStep)
@@ -159,11 +163,7 @@ public class RecordsTests : IDisposable
         return new Vector2(kDelta.x * 1000 / kUnit.x, kDelta.y * 1000 / kUnit.y);
     }
 
-    /// <summary>
-    /// A pointer pressed on kChild of kUI, moved by kMove and let go. With the placeholder layout
-    /// every slot stands at the origin: a card let go 80 away lands on the first slot of the
-    /// line-up, clear of the sell area.
-    /// </summary>
+    /// <summary> A pointer pressed on kChild of kUI, moved by kMove and let go. </summary>
     static void Drag(string kUI, string kChild, Vector2 kMove)
     {
         GameObject kObject = GameObject.Find(PathOf(kUI, kChild));
