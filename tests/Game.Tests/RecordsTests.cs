@@ -317,7 +317,11 @@ public class RecordsTests : IDisposable
         Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
         Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
 
-        // A skill's rounds, and the fates.
+        // A skill: what it is, its rounds; then the fates.
+        string kSkill = Text("UISubFightReport_Left", "Text_Name");
+        Click("UIFightReport", "Button_SkillIcon");
+        Assert.True(RunUntil(() => IsOpen("UITipsReportSkill")), EngineHost.Dump());
+        Assert.Equal(kSkill, Text("UITipsReportSkill", "Text_SkillName"));
         Click("UIFightReport", "Button_Details");
         Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
         Assert.StartsWith("第一回合", Text("UITipsReportKongFuDetail", "Text_Content"));
