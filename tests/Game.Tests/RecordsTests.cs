@@ -272,16 +272,39 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// A role with a score race in its records, kept by the server: played back from the role's
-    /// records, to the same ranks and HP, round for round.
+    /// A score race from the main menu fought to its end (the NPCs take the other places; the
+    /// server's states hurried on once the client is in the fight), kept by the server; from
+    /// the role's records played back to the same ranks and HP, round for round.
     /// </summary>
     [Fact]
     public void PlayBack()
     {
-        FightInstance kFight = EnterWithRecord("play1");
+        EnterAsReturningPlayer("play1");
+        ClickWhenReady("UIMainMenu", "Button_Start_Recreation");
+        ClickWhenReady("UIMainGameMode", "Button_PVPMode");
+        Assert.True(RunUntil(() => !IsOpen("UIMainGameMode")));
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && FightManager.Instance.m_kFightInstance?.m_kFightState?.m_kCurrentState == FIGHT_STATE.Readly), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameManager.Instance.CurrentGameState == GAME_STATE.FightAccount;
+        }), EngineHost.Dump() + m_kGame.ServerLog);
+        FightInstance kFight = FightManager.Instance.m_kFightInstance;
+        Dictionary<long, (int, int)> kResult = Result(kFight);
+        int iRounds = kFight.m_iFightRound;
+        ClickWhenReady("UIPlayerFightAccount", "Button_Close");
+        Assert.True(TapUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu") && !IsOpen("UIDialogue")), EngineHost.Dump());
+
         PlayFirstRecord();
-        Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
-        Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+        Assert.Equal(kResult, Result(FightManager.Instance.m_kFightInstance));
+        Assert.Equal(iRounds, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+    }
+
+    /// <summary> Clicks kChild of kUI as soon as it is there and its screen takes input. </summary>
+    static void ClickWhenReady(string kUI, string kChild)
+    {
+        Assert.True(RunUntil(() => PathOf(kUI, kChild) != null && EngineHost.Click(PathOf(kUI, kChild))), kUI + "/" + kChild + "\n" + EngineHost.Dump());
     }
 
     /// <summary> A returning player with one score race (RunFight) in its records; the fight. </summary>
