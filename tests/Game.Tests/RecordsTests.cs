@@ -1,23 +1,28 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using AutoGen;
 using Common;
 using Google.Protobuf;
 using Protocol;
-using Xunit;
-using Xunit.Abstractions;
-using System.Collections.Generic;
-using System.Linq;
 using Servers;
 using UnityEngine;
+using Xunit;
 using static GameSession;
 
+/// <summary>
+/// The fight records' jobs against the stand-in servers in their own process: the new-player
+/// guide with its guided first fight, a fight played back from the role's records, its report,
+/// the data analysis of a skill, watching a friend's fight.
+/// </summary>
 [Collection("Engine")]
 public class RecordsTests : IDisposable
 {
     readonly GameSession m_kGame = new GameSession();
-    readonly ITestOutputHelper o;
-    public RecordsTests(ITestOutputHelper x) { o = x; }
+    /// <summary> The fight screens of the guided fight (see Dispose). </summary>
+    readonly HashSet<GameObject> m_kGuidedScreens = new HashSet<GameObject>();
+
     public void Dispose()
     {
         m_kGame.Dispose();
@@ -48,7 +53,7 @@ public class RecordsTests : IDisposable
     {
         m_kGame.EnterMain("guide1", "pw123456");
         Assert.True(IsOpen("UIGuide_Question") && IsOpen("UIDialogue"));
-        new AutoGen.Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu } }.Send(NetHelper.GetGameServerSession());
+        new Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu } }.Send(NetHelper.GetGameServerSession());
         Assert.True(RunUntil(() => GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstEnterMainmenu)));
         m_kGame.EndApp();
         m_kGame.StopServers();
@@ -119,9 +124,7 @@ public class RecordsTests : IDisposable
     /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
     /// placeholders stand all at the origin): the screen reads them when it opens each round.
     /// </summary>
-    readonly HashSet<GameObject> m_kGuidedScreens = new HashSet<GameObject>();
-
-    void LayOutLineUp()
+    static void LayOutLineUp()
     {
         string kPath = PathOf("UIAuraField", "LightNode_Center");
         if (kPath == null)
@@ -137,7 +140,8 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
-    /// first free slot of the line-up, as the slots stand on the screen; else a short move. Null
+    /// first free slot of the line-up, as the slots stand on the screen; else a short move (with
+    /// the slots still at the origin, 80 away lands on the first, clear of the sell area). Null
     /// while the hand is not yet on the card it leads to next.
     /// </summary>
     static Vector2? HandMove(UIBase kStep)
@@ -159,11 +163,7 @@ public class RecordsTests : IDisposable
         return new Vector2(kDelta.x * 1000 / kUnit.x, kDelta.y * 1000 / kUnit.y);
     }
 
-    /// <summary>
-    /// A pointer pressed on kChild of kUI, moved by kMove and let go. With the placeholder layout
-    /// every slot stands at the origin: a card let go 80 away lands on the first slot of the
-    /// line-up, clear of the sell area.
-    /// </summary>
+    /// <summary> A pointer pressed on kChild of kUI, moved by kMove and let go. </summary>
     static void Drag(string kUI, string kChild, Vector2 kMove)
     {
         GameObject kObject = GameObject.Find(PathOf(kUI, kChild));
@@ -272,16 +272,39 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// A role with a score race in its records, kept by the server: played back from the role's
-    /// records, to the same ranks and HP, round for round.
+    /// A score race from the main menu fought to its end (the NPCs take the other places; the
+    /// server's states hurried on once the client is in the fight), kept by the server; from
+    /// the role's records played back to the same ranks and HP, round for round.
     /// </summary>
     [Fact]
     public void PlayBack()
     {
-        FightInstance kFight = EnterWithRecord("play1");
+        EnterAsReturningPlayer("play1");
+        ClickWhenReady("UIMainMenu", "Button_Start_Recreation");
+        ClickWhenReady("UIMainGameMode", "Button_PVPMode");
+        Assert.True(RunUntil(() => !IsOpen("UIMainGameMode")));
+        ClickWhenReady("UIMainMenu", "Button_Start");
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && FightManager.Instance.m_kFightInstance?.m_kFightState?.m_kCurrentState == FIGHT_STATE.Readly), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            return GameManager.Instance.CurrentGameState == GAME_STATE.FightAccount;
+        }), EngineHost.Dump() + m_kGame.ServerLog);
+        FightInstance kFight = FightManager.Instance.m_kFightInstance;
+        Dictionary<long, (int, int)> kResult = Result(kFight);
+        int iRounds = kFight.m_iFightRound;
+        ClickWhenReady("UIPlayerFightAccount", "Button_Close");
+        Assert.True(TapUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu") && !IsOpen("UIDialogue")), EngineHost.Dump());
+
         PlayFirstRecord();
-        Assert.Equal(Result(kFight), Result(FightManager.Instance.m_kFightInstance));
-        Assert.Equal(kFight.m_iFightRound, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+        Assert.Equal(kResult, Result(FightManager.Instance.m_kFightInstance));
+        Assert.Equal(iRounds, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
+    }
+
+    /// <summary> Clicks kChild of kUI as soon as it is there and its screen takes input. </summary>
+    static void ClickWhenReady(string kUI, string kChild)
+    {
+        Assert.True(RunUntil(() => PathOf(kUI, kChild) != null && EngineHost.Click(PathOf(kUI, kChild))), kUI + "/" + kChild + "\n" + EngineHost.Dump());
     }
 
     /// <summary> A returning player with one score race (RunFight) in its records; the fight. </summary>
@@ -317,7 +340,11 @@ public class RecordsTests : IDisposable
         Assert.Equal(kLast, new[] { Text("Panel_PlayerInfo_Left", "Text_PlayerName"), Text("Panel_PlayerInfo_Right", "Text_PlayerName") }.OrderBy(n => n).ToArray());
         Assert.NotNull(PathOf("Panel_PlayerInfo_Left", "UISubFightReport_Left"));
 
-        // A skill's rounds, and the fates.
+        // A skill: what it is, its rounds; then the fates.
+        string kSkill = Text("UISubFightReport_Left", "Text_Name");
+        Click("UIFightReport", "Button_SkillIcon");
+        Assert.True(RunUntil(() => IsOpen("UITipsReportSkill")), EngineHost.Dump());
+        Assert.Equal(kSkill, Text("UITipsReportSkill", "Text_SkillName"));
         Click("UIFightReport", "Button_Details");
         Assert.True(RunUntil(() => IsOpen("UITipsReportKongFuDetail")), EngineHost.Dump());
         Assert.StartsWith("第一回合", Text("UITipsReportKongFuDetail", "Text_Content"));
@@ -441,6 +468,9 @@ public class RecordsTests : IDisposable
             kStore.GetRole(iFriendID).DetailedData.RelationShipItemMap.Add(kRole.RoleID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
         });
         using FriendLink kFriendLink = new FriendLink(iFriendID, FRIEND_LOGIN_SESSION);
+        // The friend list has the friend before the friend's fight starts (a friend looked up
+        // later does not come with the fight it is in).
+        Assert.True(kFriendLink.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(iFriendID) != null));
         kFriendLink.Send(MessageID.Client_2_GameServer_ReqStartSingleFight, new MG_CG_REQ_START_SINGLE_FIGHT { BattleID = 1001 });
         // The friend shows as fighting in the friend list: watched.
         Assert.True(kFriendLink.RunUntil(() => PathOf("UIMainMenu", "Button_Watch") != null), EngineHost.Dump() + m_kGame.ServerLog);
