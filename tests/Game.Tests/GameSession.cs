@@ -91,12 +91,14 @@ public class GameSession : IDisposable
 
     /// <summary>
     /// Adds a real-named account if the store has none of that name, starts the servers and the
-    /// game, logs in, chooses the first area and waits for the main menu.
+    /// game, logs in, chooses the first area and waits for the main menu. Running servers read their
+    /// data file only at start, so to them a new account is registered through the game instead.
     /// </summary>
     public void EnterMain(string kName, string kPassword)
     {
         AccountStore kStore = Store;
-        if (kStore.GetAccount(kName) == null)
+        bool bRegister = m_kServers != null && kStore.GetAccount(kName) == null;
+        if (kStore.GetAccount(kName) == null && !bRegister)
         {
             Account kAccount = kStore.AddAccount(kName, kPassword, ACCOUNT_TYPE.AtUsername);
             kAccount.RealName = "张三";
@@ -107,9 +109,25 @@ public class GameSession : IDisposable
             StartServers();
         StartApp();
         Assert.True(RunUntil(() => IsOpen("UILoginUserName") && NetHelper.GetLoginServerSession() != null), EngineHost.Dump());
-        Type("UILoginUserName", "InputField_UserName", kName);
-        Type("UILoginUserName", "InputField_Password", kPassword);
-        Click("UILoginUserName", "Button_Login");
+        if (bRegister)
+        {
+            Click("UILoginUserName", "Button_Register");
+            Assert.True(RunUntil(() => IsOpen("UILoginRegisterUserName")), EngineHost.Dump());
+            Type("UILoginRegisterUserName", "InputField_UserName", kName);
+            Type("UILoginRegisterUserName", "InputField_Password", kPassword);
+            Type("UILoginRegisterUserName", "InputField_Password2", kPassword);
+            Click("UILoginRegisterUserName", "Button_Register");
+            Assert.True(RunUntil(() => IsOpen("UIRealName")), EngineHost.Dump());
+            Type("UIRealName", "InputField_RealName", "张三");
+            Type("UIRealName", "InputField_Identify", "11010519491231002X");
+            Click("UIRealName", "Button_Enter");
+        }
+        else
+        {
+            Type("UILoginUserName", "InputField_UserName", kName);
+            Type("UILoginUserName", "InputField_Password", kPassword);
+            Click("UILoginUserName", "Button_Login");
+        }
         Assert.True(RunUntil(() => IsOpen("UILoginAreaSelect")), EngineHost.Dump());
         Click("UILoginAreaSelect", "Button_Login");
         Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu")), EngineHost.Dump() + ServerLog);
