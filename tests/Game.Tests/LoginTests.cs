@@ -261,4 +261,20 @@ public class LoginTests : IDisposable
         Assert.True(RunUntil(() => { kNetwork.Update(); return EngineHost.Dump().Contains("GeOtherLogin") || EngineHost.Dump().Contains("其他"); }), EngineHost.Dump());
         kNetwork.Dispose();
     }
+
+    [Fact]
+    public void AnotherAccountAndThenTheFirstAgainLogInOnTheSameServers()
+    {
+        // The servers run as their own process, all three logins long.
+        m_kServers.Stop();
+        m_kRunner.m_kHost = null;
+        m_kGame.EnterMain("player08", "secret12");
+        m_kGame.EndApp();
+        m_kGame.EnterMain("player09", "secret12");
+        Assert.Equal(m_kGame.Store.GetAccount("player09").RoleID, UserManager.Instance.RoleLogicID);
+        m_kGame.EndApp();
+        m_kGame.EnterMain("player08", "secret12");
+        Assert.Equal(m_kGame.Store.GetAccount("player08").RoleID, UserManager.Instance.RoleLogicID);
+        Assert.Single(m_kGame.ServerLog.Split('\n'), l => l.StartsWith("servers:"));
+    }
 }
