@@ -273,8 +273,8 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// A score race from the main menu fought to its end (the NPCs take the other places; the
-    /// server's states hurried on once the client is in the fight), kept by the server; from
-    /// the role's records played back to the same ranks and HP, round for round.
+    /// server's states hurried on once the client is in the fight), kept by the server; after a
+    /// new login, from the role's records played back to the same ranks and HP, round for round.
     /// </summary>
     [Fact]
     public void PlayBack()
@@ -296,6 +296,11 @@ public class RecordsTests : IDisposable
         ClickWhenReady("UIPlayerFightAccount", "Button_Close");
         Assert.True(TapUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Main && IsOpen("UIMainMenu") && !IsOpen("UIDialogue")), EngineHost.Dump());
 
+        // A new login on restarted servers: the role's records come from the server.
+        m_kGame.EndApp();
+        m_kGame.StopServers();
+        m_kGame.EnterMain("play1", "pw123456");
+        Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
         PlayFirstRecord();
         Assert.Equal(kResult, Result(FightManager.Instance.m_kFightInstance));
         Assert.Equal(iRounds, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
