@@ -159,11 +159,12 @@ public class FightRecordRoleItem
             FightRecordFateItem kRecordFateItem = new FightRecordFateItem(kRoleItem, iSkillLogicId, kFateList[i]);
             m_kLineUpRecordFateDict.Add(iSkillLogicId, kRecordFateItem);
         }
-        // The character's own aura is stored under a separate logic ID next to the card auras; Add
-        // throws if that ID equals a deployed card's ID.
+        // The character's own aura is stored under a separate logic ID next to the card auras. A
+        // mirror's cards carry their source's IDs negated, so one may equal the mirror's own aura
+        // ID (-1): the character's aura then takes that entry.
         if (kRoleItem.PlayerCharacterkFate != 0) {
             FightRecordFateItem kFateSkillPoint = new FightRecordFateItem(kRoleItem, kRoleItem.m_iRoleFateLogicId, kRoleItem.PlayerCharacterkFate);
-            m_kLineUpRecordFateDict.Add(kRoleItem.m_iRoleFateLogicId, kFateSkillPoint);
+            m_kLineUpRecordFateDict[kRoleItem.m_iRoleFateLogicId] = kFateSkillPoint;
         }
 
         m_iMaxLineUpCount = kRoleItem.m_iMaxLineUpCount;
