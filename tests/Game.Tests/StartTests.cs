@@ -32,14 +32,22 @@ public class StartTests : IDisposable
         {
             while (m_kServer.IsListening)
             {
-                HttpListenerContext kContext;
-                try { kContext = m_kServer.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
-                string kPath = kContext.Request.Url.AbsolutePath;
-                byte[] kBody = kPath == new Uri(NetWorkConfig.ServerVersionUrl).AbsolutePath ? Encoding.ASCII.GetBytes(m_kVersion)
-                    : kPath.EndsWith("/Hotfix.dll") || kPath.EndsWith("/Hotfix.pdb") ? m_kHotfix : null;
-                kContext.Response.StatusCode = kBody == null ? 404 : 200;
-                kContext.Response.OutputStream.Write(kBody ?? new byte[0]);
-                kContext.Response.Close();
+                // The listener may close between the check and the call, and a client may hang up
+                // before its answer is written: either ends this server's work, not the test run.
+                try
+                {
+                    HttpListenerContext kContext = m_kServer.GetContext();
+                    string kPath = kContext.Request.Url.AbsolutePath;
+                    byte[] kBody = kPath == new Uri(NetWorkConfig.ServerVersionUrl).AbsolutePath ? Encoding.ASCII.GetBytes(m_kVersion)
+                        : kPath.EndsWith("/Hotfix.dll") || kPath.EndsWith("/Hotfix.pdb") ? m_kHotfix : null;
+                    kContext.Response.StatusCode = kBody == null ? 404 : 200;
+                    kContext.Response.OutputStream.Write(kBody ?? new byte[0]);
+                    kContext.Response.Close();
+                }
+                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException)
+                {
+                    if (!m_kServer.IsListening) return;
+                }
             }
         }) { IsBackground = true }.Start();
     }
