@@ -31,6 +31,8 @@ namespace Servers
 
         public List<GameGatewayInfo> Gateways { get; } = new List<GameGatewayInfo>();
         public bool IsRunning { get { return m_kNetwork != null; } }
+        /// <summary> The JiangHu season now running; a role of another one (a new role's is 0) is taken into it at login. </summary>
+        public int Season { get; set; }
 
         public GameGateway(AccountStore kStore)
         {
@@ -283,11 +285,14 @@ namespace Servers
         }
 
         /// <summary>
-        /// The whole role, with the previous login time; this login becomes the last one.
+        /// The whole role, with the previous login time; this login becomes the last one. The role
+        /// is taken into the running season before it goes, so the client's own season check on it
+        /// finds nothing to reset (which would wipe the day's sign-in the login day adds).
         /// </summary>
         void SendRoleAsset(Session kSession, Role kRole)
         {
             ResetUserAsset(kRole.RoleID);
+            GetUserAsset(kSession)?.CheckJiangHuSeasonAdd(Season);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyRoleAsset, new MG_CG_NOTIFY_ROLE_ASSET
             {
                 RoleName = kRole.RoleName,

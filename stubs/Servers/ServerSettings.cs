@@ -24,6 +24,11 @@ namespace Servers
         public string HotfixDir { get; set; }
         /// <summary> The account store's file, beside the program unless rooted; null keeps it in memory only. </summary>
         public string DataFile { get; set; }
+        /// <summary>
+        /// The JiangHu season now running. The tables name none: only season 2 has both the pass's
+        /// prices (Config_TaskSeasonPassPermitVIP) and its rewards (Config_TaskSeasonPassPermitReward).
+        /// </summary>
+        public int Season { get; set; }
 
         public static ServerSettings Load()
         {

@@ -49,7 +49,7 @@ public class ProgressTests : IDisposable
     /// servers down, the role is given the first-run guides as done (and kSeed's data), the client
     /// remembers its greeting as seen, and the role logs in again.
     /// </summary>
-    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null)
+    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false)
     {
         m_kGame.EnterMain(NAME, PASSWORD);
         Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Count > 0));
@@ -59,7 +59,10 @@ public class ProgressTests : IDisposable
         m_kGame.StopServers();
 
         AccountStore kStore = m_kGame.Store;
-        ST_ROLE_DETAILED_DATA kData = kStore.GetRole(kStore.GetAccount(NAME).RoleID).DetailedData;
+        Role kRole = kStore.GetRole(kStore.GetAccount(NAME).RoleID);
+        if (bLastSeenYesterday)
+            kRole.LastLoginTime -= Common.TimerManager.DAYTICK;
+        ST_ROLE_DETAILED_DATA kData = kRole.DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
         kSeed?.Invoke(kData);
@@ -262,9 +265,8 @@ public class ProgressTests : IDisposable
     [Fact]
     public void ASeasonPassLevelIsBoughtWithYuFu()
     {
-        // A level is 1000 exp, at 60 玉符 (asset 1) the 1000. Season 2's pass is priced (the new
-        // role's season 0 has no row in the price table).
-        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 100; });
+        // A level is 1000 exp, at 60 玉符 (asset 1) the 1000.
+        EnterMainPastTheGuides(d => d.AssetItemMap[1] = 100);
         CloseTheSignIn();
         GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
@@ -283,8 +285,8 @@ public class ProgressTests : IDisposable
     [Fact]
     public void TheSeasonPassIsBoughtWithYuFu()
     {
-        // Season 2's pass costs 388 玉符.
-        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 400; });
+        // The running season's pass costs 388 玉符.
+        EnterMainPastTheGuides(d => d.AssetItemMap[1] = 400);
         CloseTheSignIn();
         GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
@@ -305,7 +307,7 @@ public class ProgressTests : IDisposable
     [Fact]
     public void ThePassIsNotSoldWithoutTheYuFu()
     {
-        EnterMainPastTheGuides(d => { d.JiangHuSeasonIndex = 2; d.AssetItemMap[1] = 100; });
+        EnterMainPastTheGuides(d => d.AssetItemMap[1] = 100);
         CloseTheSignIn();
         GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
@@ -321,6 +323,28 @@ public class ProgressTests : IDisposable
         Assert.False(ServerRole.SeasonPassPermitInfo.IsVip);
         Assert.Equal(100, Count(ServerRole, 1));
         Assert.False(ClientRole.SeasonPassPermitInfo.IsVip);
+    }
+
+    [Fact]
+    public void ARoleOfAnEndedSeasonStartsTheRunningOneWithTheDaysSignIn()
+    {
+        // Last seen yesterday in season 1, with pass score and a week of sign-ins.
+        EnterMainPastTheGuides(d =>
+        {
+            d.JiangHuSeasonIndex = 1;
+            d.SeasonPassPermitInfo.TotalScore = 1000;
+            d.JiangHuInfo.RoleJiangHuInfo.SignInDayList.Add(new[] { true, true, true, true, true, true });
+        }, true);
+        CloseTheSignIn();
+
+        int iSeason = ServerSettings.Load().Season;
+        Assert.Equal(iSeason, ClientRole.JiangHuSeasonIndex);
+        Assert.Equal(0, ClientRole.SeasonPassPermitInfo.TotalScore);
+        Assert.Equal(iSeason, ServerRole.JiangHuSeasonIndex);
+        Assert.Equal(0, ServerRole.SeasonPassPermitInfo.TotalScore);
+        // The new season's first day, signed in.
+        Assert.Equal(new[] { true }, ServerRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList);
+        Assert.Equal(new[] { true }, ClientRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList);
     }
 
     [Fact]
