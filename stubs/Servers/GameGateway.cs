@@ -31,8 +31,8 @@ namespace Servers
 
         public List<GameGatewayInfo> Gateways { get; } = new List<GameGatewayInfo>();
         public bool IsRunning { get { return m_kNetwork != null; } }
-        /// <summary> The JiangHu season now running; a role of another one (a new role's is 0) is taken into it at login. </summary>
-        public int Season { get; set; }
+        /// <summary> The JiangHu season now running (Servers.json); a role of another one is taken into it at login. </summary>
+        public static readonly int Season = ServerSettings.Load().Season;
 
         public GameGateway(AccountStore kStore)
         {
@@ -309,7 +309,7 @@ namespace Servers
 
         /// <summary>
         /// A new role: level 1, every character of the table listed, the chosen one unlocked with
-        /// its default skin, and every part of the role present and empty.
+        /// its default skin, every part of the role present and empty, started in the running season.
         /// </summary>
         public static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
         {
@@ -327,6 +327,7 @@ namespace Servers
                 kData.CharacterItemMap.Add(kPair.Key, kItem);
             }
             UserHelper.FillRoleInfo(kData);
+            new UserAsset { m_kRoleDetailedData = kData }.CheckJiangHuSeasonAdd(Season);
             return kData;
         }
 

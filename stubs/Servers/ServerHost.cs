@@ -19,7 +19,7 @@ namespace Servers
         {
             m_kSettings = kSettings;
             m_kStore = new AccountStore(kSettings.DataFile);
-            m_kGameGateway = new GameGateway(m_kStore) { Season = kSettings.Season };
+            m_kGameGateway = new GameGateway(m_kStore);
             foreach (AreaSetting kArea in kSettings.Areas)
             {
                 m_kGameGateway.Gateways.Add(new GameGatewayInfo
