@@ -31,6 +31,8 @@ namespace Servers
 
         public List<GameGatewayInfo> Gateways { get; } = new List<GameGatewayInfo>();
         public bool IsRunning { get { return m_kNetwork != null; } }
+        /// <summary> The JiangHu season now running (Servers.json); a role of another one is taken into it at login. </summary>
+        public static readonly int Season = ServerSettings.Load().Season;
 
         public GameGateway(AccountStore kStore)
         {
@@ -283,11 +285,14 @@ namespace Servers
         }
 
         /// <summary>
-        /// The whole role, with the previous login time; this login becomes the last one.
+        /// The whole role, with the previous login time; this login becomes the last one. The role
+        /// is taken into the running season before it goes, so the client's own season check on it
+        /// finds nothing to reset (which would wipe the day's sign-in the login day adds).
         /// </summary>
         void SendRoleAsset(Session kSession, Role kRole)
         {
             ResetUserAsset(kRole.RoleID);
+            GetUserAsset(kSession)?.CheckJiangHuSeasonAdd(Season);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyRoleAsset, new MG_CG_NOTIFY_ROLE_ASSET
             {
                 RoleName = kRole.RoleName,
@@ -304,7 +309,7 @@ namespace Servers
 
         /// <summary>
         /// A new role: level 1, every character of the table listed, the chosen one unlocked with
-        /// its default skin, and every part of the role present and empty.
+        /// its default skin, every part of the role present and empty, started in the running season.
         /// </summary>
         public static ST_ROLE_DETAILED_DATA NewRoleDetailedData(int iCharacterID)
         {
@@ -322,6 +327,7 @@ namespace Servers
                 kData.CharacterItemMap.Add(kPair.Key, kItem);
             }
             UserHelper.FillRoleInfo(kData);
+            new UserAsset { m_kRoleDetailedData = kData }.CheckJiangHuSeasonAdd(Season);
             return kData;
         }
 
