@@ -8,6 +8,7 @@ using Xunit;
 /// The main menu's collection screens, opened through UIManager under the launch scene's canvas
 /// as the game opens them.
 /// </summary>
+[Collection("Engine")]
 public class CollectionTests : IDisposable
 {
     GameObject m_kApp;

@@ -104,12 +104,16 @@ public class JiangHuJobTests : IDisposable
         m_kGame.EnterMain(kName, kPassword);
     }
 
-    /// <summary> The role's own character as a JiangHu hero with the two skills in its first grids. </summary>
+    /// <summary>
+    /// The role's own character as a JiangHu hero with the two skills in its first grids, of two
+    /// stars: the server draws each fight's seed anew, and with one-star skills the trial (adventure
+    /// 3) and point 2's difficult fight were lost about once in 120 seeds; with two, none of 100000.
+    /// </summary>
     static ST_JIANGHU_CHAR_ITEM Hero(ST_ROLE_DETAILED_DATA kData)
     {
         ST_JIANGHU_CHAR_ITEM kHero = new ST_JIANGHU_CHAR_ITEM { ConfigID = kData.CharacterID, CharSkinID = kData.CharacterItemMap[kData.CharacterID].UseSkinID, WuXing = 1 };
-        kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 1, Stage = 1, Level = 1 };
-        kHero.SkillItemMap[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 1, Stage = 1, Level = 1 };
+        kHero.SkillItemMap[0] = new ST_JIANGHU_SKILL_ITEM { GridPos = 0, ConfigID = 1001, StarLevel = 2, Stage = 1, Level = 1 };
+        kHero.SkillItemMap[1] = new ST_JIANGHU_SKILL_ITEM { GridPos = 1, ConfigID = 1002, StarLevel = 2, Stage = 1, Level = 1 };
         return kHero;
     }
 

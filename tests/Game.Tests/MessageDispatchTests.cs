@@ -14,6 +14,7 @@ using Xunit;
 /// Senders and the two Static dispatchers over a real TCP session pair on 127.0.0.1: the client
 /// side is joined as NetManager joins it, the other side stands for the server.
 /// </summary>
+[Collection("Engine")]
 public class MessageDispatchTests
 {
     class Side

@@ -13,6 +13,7 @@ using Xunit;
 /// driven on one thread the way the game drives them: the synchronization context and each
 /// network's Update every frame.
 /// </summary>
+[Collection("Engine")]
 public class NetworkTests
 {
     class Side

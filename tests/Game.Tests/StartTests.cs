@@ -10,6 +10,7 @@ using Xunit;
 /// The start as the engine runs it: the App GameObject, frames, and the resource server's answers
 /// at NetWorkConfig's addresses (a plain HTTP listener here).
 /// </summary>
+[Collection("Engine")]
 public class StartTests : IDisposable
 {
     HttpListener m_kServer;

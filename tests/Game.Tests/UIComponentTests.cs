@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
+[Collection("Engine")]
 public class UIComponentTests
 {
     [Fact]
