@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using AutoGen;
 using Common;
@@ -54,70 +53,20 @@ public class FightJobTests : IDisposable
         ClickWhenReady("UIMainSignIn", "Button_Close");
     }
 
-    /// <summary>
-    /// Another player on the same servers: the project's network library on a link of its own to
-    /// the game gateway, logged in with the session the login server handed out (a new role made
-    /// on the way); what the gateway sends it is kept, not handled.
-    /// </summary>
-    sealed class Mate : IDisposable
+    /// <summary> Another player on the same servers, logged in with the session the login server handed out and a new role made on the way. </summary>
+    sealed class Mate : OtherPlayer
     {
-        readonly Common.Network m_kNetwork = new Common.Network();
-        readonly ConcurrentQueue<(MessageID, byte[])> m_kReceived = new ConcurrentQueue<(MessageID, byte[])>();
-        Session m_kSession;
-        public long RoleID;
+        public readonly long RoleID;
 
-        public Mate(GameSession kGame, string kName)
+        public Mate(GameSession kGame, string kName) : this(kGame.Store.GetAccount(kName), kName)
         {
-            Account kAccount = kGame.Store.GetAccount(kName);
+        }
+
+        Mate(Account kAccount, string kName) : base(kAccount.RoleID, kAccount.LoginSessionID)
+        {
             RoleID = kAccount.RoleID;
-            m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
-                NetworkHelper.ToIPEndPoint(ServerSettings.Load().GameGatewayIP, ServerSettings.Load().GameGatewayPort),
-                (kSession, kFrom, kTo, kOpCode, kBytes, iOffset, iCount) =>
-                {
-                    m_kReceived.Enqueue(((MessageID)(ushort)kOpCode, kBytes.Skip(iOffset).Take(iCount).ToArray()));
-                    return System.Threading.Tasks.Task.CompletedTask;
-                },
-                kSession =>
-                {
-                    m_kSession = kSession;
-                    new Client2GameServer_ReqLogin_Sender { m_kMessage = { RoleID = kAccount.RoleID, SessionID = kAccount.LoginSessionID } }.Send(kSession);
-                },
-                kSession => { });
-            Assert.NotNull(WaitFor(MessageID.GameServer_2_Client_RltLogin));
-            new Client2GameServer_ReqCreatorRole_Sender { m_kMessage = { RoleName = kName, CharacterID = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First() } }.Send(m_kSession);
-            Assert.NotNull(WaitFor(MessageID.GameServer_2_Client_RltCreatorRole));
-        }
-
-        public void Send(IMessageSender kSender)
-        {
-            kSender.Send(m_kSession);
-        }
-
-        /// <summary> The next message of that id sent to this player (others are passed over), or null after 15 s. </summary>
-        public byte[] WaitFor(MessageID kID)
-        {
-            byte[] kFound = null;
-            GameSession.RunUntil(() =>
-            {
-                m_kNetwork.Update();
-                while (kFound == null && m_kReceived.TryDequeue(out var kItem))
-                    if (kItem.Item1 == kID)
-                        kFound = kItem.Item2;
-                return kFound != null;
-            });
-            return kFound;
-        }
-
-        public T WaitFor<T>(MessageID kID, Google.Protobuf.MessageParser<T> kParser) where T : Google.Protobuf.IMessage, new()
-        {
-            byte[] kBytes = WaitFor(kID);
-            Assert.NotNull(kBytes);
-            return kParser.ParseFrom(kBytes, 0, kBytes.Length);
-        }
-
-        public void Dispose()
-        {
-            m_kNetwork.Dispose();
+            Send(new Client2GameServer_ReqCreatorRole_Sender { m_kMessage = { RoleName = kName, CharacterID = Config_PlayerCharacter.Instance.m_kAllObject.Keys.First() } });
+            WaitFor(MessageID.GameServer_2_Client_RltCreatorRole, MG_CG_RLT_LOGIN.Parser);
         }
     }
 
@@ -427,7 +376,7 @@ public class FightJobTests : IDisposable
         using (Mate kMate = new Mate(m_kGame, "mate12"))
         {
             kMate.Send(new Client2GameServer_ReqJoinScoreRaceRoom_Sender { m_kMessage = { RoomID = iRoomID } });
-            Assert.NotNull(kMate.WaitFor(MessageID.GameServer_2_Client_RltJoinScoreRaceRoom));
+            kMate.WaitFor(MessageID.GameServer_2_Client_RltJoinScoreRaceRoom, MG_CG_RLT_JOIN_SCORE_RACE_ROOM.Parser);
             ClickWhenReady("UIMainMenu", "Button_ReturnTeam");
             Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache == null && UserManager.Instance.m_kUserAsset.m_iRoomID == 0), EngineHost.Dump());
             MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM kNotice = kMate.WaitFor(MessageID.GameServer_2_Client_NotifyExitScoreRaceRoom, MG_CG_NOTIFY_EXIT_SCORE_RACE_ROOM.Parser);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using AutoGen;
 using Common;
 using Google.Protobuf;
@@ -403,54 +402,6 @@ public class RecordsTests : IDisposable
         Assert.Single(m_kGame.Store.GetRole(m_kGame.Store.GetAccount("guide2").RoleID).DetailedData.GuideList, g => g.GuideType == USER_GUIDE_TYPE.UgtFirstFight);
     }
 
-    /// <summary> The friend's game, on its own link to the game server. </summary>
-    class FriendLink : IDisposable
-    {
-        readonly Common.Network m_kNetwork = new Common.Network();
-        public readonly List<(MessageID, byte[])> m_kReceived = new List<(MessageID, byte[])>();
-        Session m_kSession;
-
-        /// <summary> Logs the role in with the session the login server handed it. </summary>
-        public FriendLink(long iRoleID, long iLoginSession)
-        {
-            ServerSettings kSettings = ServerSettings.Load();
-            m_kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
-                NetworkHelper.ToIPEndPoint(kSettings.GameGatewayIP, kSettings.GameGatewayPort),
-                (s, a, b, op, bytes, offset, count) =>
-                {
-                    lock (m_kReceived)
-                        m_kReceived.Add(((MessageID)(ushort)op, bytes.AsSpan(offset, count).ToArray()));
-                    return Task.CompletedTask;
-                },
-                s => m_kSession = s, s => { });
-            Assert.True(RunUntil(() => m_kSession != null));
-            m_kSession.SendMessage((ushort)MessageID.Client_2_GameServer_ReqLogin, new MG_CG_REQ_LOGIN { RoleID = iRoleID, SessionID = iLoginSession });
-            Assert.True(RunUntil(() => Has(MessageID.GameServer_2_Client_RltLogin)));
-        }
-
-        public void Send(MessageID kID, IMessage kMessage)
-        {
-            m_kSession.SendMessage((ushort)kID, kMessage);
-        }
-
-        public bool Has(MessageID kID)
-        {
-            lock (m_kReceived)
-                return m_kReceived.Exists(m => m.Item1 == kID);
-        }
-
-        /// <summary> The client's frames until kCheck, this link kept going. </summary>
-        public bool RunUntil(Func<bool> kCheck)
-        {
-            return GameSession.RunUntil(() => { m_kNetwork.Update(); return kCheck(); });
-        }
-
-        public void Dispose()
-        {
-            m_kNetwork.Dispose();
-        }
-    }
-
     /// <summary>
     /// A friend's single fight watched from the main menu's friend list: the watcher gets the
     /// fight so far, follows the friend and its next rounds; the friend is told of the watcher
@@ -472,7 +423,7 @@ public class RecordsTests : IDisposable
             kRole.DetailedData.RelationShipItemMap.Add(iFriendID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
             kStore.GetRole(iFriendID).DetailedData.RelationShipItemMap.Add(kRole.RoleID, new ST_ROLE_RELATIONSHIP_ITEM { CurrentType = RELATIONSHIP_TYPE.RtFriend });
         });
-        using FriendLink kFriendLink = new FriendLink(iFriendID, FRIEND_LOGIN_SESSION);
+        using OtherPlayer kFriendLink = new OtherPlayer(iFriendID, FRIEND_LOGIN_SESSION);
         // The friend list has the friend before the friend's fight starts (a friend looked up
         // later does not come with the fight it is in).
         Assert.True(kFriendLink.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(iFriendID) != null));
