@@ -57,6 +57,7 @@ public class GameManager
             m_kGameState.End();
             m_kGameState = null;
         }
+        TDGAManager.Instance.End();
     }
 
     /// <summary>

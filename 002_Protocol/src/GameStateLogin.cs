@@ -34,6 +34,7 @@ public class GameStateLogin : GameStateBase
         AchievementManager.Instance.Start();
         EffectManager.Instance.Start();
         AssetDirtyManager.Instance.Start();
+        TDGAManager.Instance.Start();
         MaskedWordHelper.Init();
         TaskHelper.InitTypeTaskDict();
 

@@ -319,6 +319,7 @@ public class FightJobTests : IDisposable
     [Fact]
     public void APlayerOutOfTheFightLeavesItEarly()
     {
+        int iEvents = TalkingDataGA.Events.Count;
         MatchScoreRaceToReady("fight10");
         // With nothing on the line-up the player falls in some rounds and is offered to leave.
         Assert.True(GameSession.RunUntil(() =>
@@ -329,6 +330,9 @@ public class FightJobTests : IDisposable
         Assert.NotEqual(FIGHT_STATE.Finish, Fight.m_kFightState.m_kCurrentState);
         ClickWhenReady("UIFight_RoleDead", "Button_Confirm");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState != GAME_STATE.Fight), EngineHost.Dump());
+        // The analytics (TDGAManager) keep the session the login started, the login's award and the fight.
+        Assert.True(TalkingDataGA.IsStarted);
+        Assert.Matches("获得资源.*进入战斗.*退出战斗", string.Join(",", TalkingDataGA.Events.Skip(iEvents).Select(e => e.Key)));
     }
 
     /// <summary> A room made through the chat's team recruitment (which makes one for its message). </summary>
