@@ -60,6 +60,7 @@ public class LogTipsManager
         { LoginError.LeOtherLogin, "账号被其他人登录" },
         { GameError.GeUnknown, "未知错误" },
         { GameError.GeOpearTimeout, "操作超时" },
+        { GameError.GeOtherLogin, "账号被其他人登录" },
     };
 
     private readonly Queue<string> m_kContentQueue = new Queue<string>();

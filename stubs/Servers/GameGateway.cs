@@ -194,7 +194,7 @@ namespace Servers
 
         /// <summary>
         /// Gives the account a new game session on this link. A role still playing elsewhere is
-        /// told it was logged in from another place.
+        /// told it was logged in from another place, and its link is closed.
         /// </summary>
         void BindRole(Session kSession, Account kAccount)
         {
@@ -202,6 +202,7 @@ namespace Servers
             {
                 kOther.UID = 0;
                 kOther.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = GameError.GeOtherLogin });
+                kOther.Disconnect();
             }
             m_kOnlineDict[kAccount.RoleID] = kSession;
             kSession.UID = kAccount.RoleID;
