@@ -103,6 +103,10 @@ public class UpdateVersionManager
 
             if (kOnlineVersion != new Version(ReadLocalVersion()))
             {
+                // 重连每2秒重试一次：同一个新版本只提示、重启一次
+                if (kOnlineVersion == Instance.m_kOnlineVersion)
+                    return;
+                Instance.m_kOnlineVersion = kOnlineVersion;
                 LogTipsManager.Instance.AddTipsContent("发现新版本，即将重启游戏");
                 Launch.OnApplicationRestart(2);
                 return;
