@@ -238,28 +238,45 @@ public class LoginTests : IDisposable
     }
 
     [Fact]
-    public void ALoginFromElsewhereIsShownAsATip()
+    public void ALoginFromElsewhereSendsTheFirstBackToTheLoginScreen()
     {
         Account kAccount = AddAccount("player07", "secret12");
         EnterMain("player07", "secret12");
-        // What the client asks for on entering is answered first: any answer read after the other
-        // login ends the loss of network this waits for.
-        RunFrames(30);
 
         // Another device: the login server hands it a session, and it logs the role in.
         kAccount.LoginSessionID = m_kServers.m_kStore.NewSessionID();
-        Session kOther = null;
-        Common.Network kNetwork = new Common.Network();
-        kNetwork.Connect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP,
-            NetworkHelper.ToIPEndPoint(m_kSettings.GameGatewayIP, m_kSettings.GameGatewayPort),
-            async (s, a, b, op, bytes, offset, count) => await System.Threading.Tasks.Task.CompletedTask,
-            s => kOther = s, s => { });
-        Assert.True(RunUntil(() => { kNetwork.Update(); return kOther != null; }));
-        new AutoGen.Client2GameServer_ReqLogin_Sender { m_kMessage = { RoleID = kAccount.RoleID, SessionID = kAccount.LoginSessionID } }.Send(kOther);
+        using OtherPlayer kOther = new OtherPlayer(kAccount.RoleID, kAccount.LoginSessionID);
 
-        Assert.True(RunUntil(() => { kNetwork.Update(); return NetManager.Instance.EnsureLossOfNetwork; }), EngineHost.Dump());
-        Assert.True(RunUntil(() => { kNetwork.Update(); return EngineHost.Dump().Contains("GeOtherLogin") || EngineHost.Dump().Contains("其他"); }), EngineHost.Dump());
-        kNetwork.Dispose();
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("账号被其他人登录")), EngineHost.Dump());
+        // The old link is closed and its reconnect refused: the box leads back to the login screen.
+        Assert.True(RunUntil(() => IsOpen("UICommon_MessageBox")), EngineHost.Dump());
+        Click("UICommon_MessageBox", "Button_Enter");
+        Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Login && IsOpen("UILoginUserName")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void ANewerVersionFoundOnReconnectRestartsTheGameOnce()
+    {
+        AddAccount("player10", "secret12");
+        EnterMain("player10", "secret12");
+        m_kServers.Stop();
+        m_kSettings.Version = "1.0.0.1";
+        m_kServers = new ServerHost(m_kSettings);
+        m_kRunner.Restart(m_kServers);
+
+        // The reconnect is retried every 2 s; the game restarts (its state ends) 2 s after the tip,
+        // once: 6 s past the login screen that the restart opens, no other has come.
+        int iRestarts = 0, iFrames = 0;
+        GAME_STATE kLast = GAME_STATE.Main;
+        Assert.True(RunUntil(() =>
+        {
+            if (kLast != GAME_STATE.None && GameManager.Instance.CurrentGameState == GAME_STATE.None) iRestarts++;
+            kLast = GameManager.Instance.CurrentGameState;
+            return IsOpen("UILoginUserName") && ++iFrames > 60;
+        }, 0.1f), EngineHost.Dump());
+        Assert.Equal(1, iRestarts);
+        Assert.Equal("1.0.0.1", UpdateVersionManager.ReadLocalVersion());
+        Assert.Equal(GAME_STATE.Login, GameManager.Instance.CurrentGameState);
     }
 
     [Fact]
