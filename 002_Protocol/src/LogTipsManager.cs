@@ -60,6 +60,8 @@ public class LogTipsManager
         { LoginError.LeOtherLogin, "账号被其他人登录" },
         { GameError.GeUnknown, "未知错误" },
         { GameError.GeOpearTimeout, "操作超时" },
+        { GameError.GeAssetNotEnough, "资产不足" },
+        { GameError.GeJianghuRewardNotMatch, "奖励不可领取" },
     };
 
     private readonly Queue<string> m_kContentQueue = new Queue<string>();

@@ -22,6 +22,27 @@ public static class LotterySkillPool
 	static private Dictionary<FIGHT_SKILL_QUALITY, List<int>> m_kQualitySkillDict;
 
 	/// <summary>
+	/// A chapter of the world trend opens its base pools from its start and unlocks its further
+	/// pools once complete; each pool's time runs from that moment.
+	/// </summary>
+	static public void InitJiangHuUnLockSkillPool(IEnumerable<ST_GAME_SERVER_JIANGHU_WORLD_TREND> kWorldTrendList)
+	{
+		m_kJiangHuUnLockSkillPool = new Dictionary<int, long>();
+		foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in kWorldTrendList)
+		{
+			Config_JiangHuWorldTrend_Object kTrendObject = Config_JiangHuWorldTrend.Instance.Get(kTrend.ConfigId);
+			if (kTrendObject == null)
+				continue;
+			if (kTrend.StartTime > 0 && kTrendObject.kBaseLotterySkillPool != null)
+				foreach (int iPoolID in kTrendObject.kBaseLotterySkillPool)
+					m_kJiangHuUnLockSkillPool[iPoolID] = kTrend.StartTime;
+			if (kTrend.CompleteTime > 0 && kTrendObject.kUnLockLotterySkillPool != null)
+				foreach (int iPoolID in kTrendObject.kUnLockLotterySkillPool)
+					m_kJiangHuUnLockSkillPool[iPoolID] = kTrend.CompleteTime;
+		}
+	}
+
+	/// <summary>
 	/// Returns the player's per-pool draw state, creating and storing an empty entry on first use.
 	/// Expired discounts and daily or weekly counters are reset in place, so callers see refreshed
 	/// values.

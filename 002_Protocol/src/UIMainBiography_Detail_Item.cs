@@ -44,8 +44,8 @@ public class UIMainBiography_Detail_Item : UISubBase
 
     private void onClickButton_Lock()
     {
-        // Asset id 0 is both checked and sent with the unlock request.
-        int iAssetID = 0;
+        // The price's asset (0 for a free chapter) is both checked and sent with the unlock request.
+        int iAssetID = m_kCsvObject.kUnLockPrice?.Keys.First() ?? 0;
         // The request goes to the game server only when the local check passes.
         if (UserHelper.CheckUnLockBiographies(UserManager.Instance.m_kUserAsset, m_kCsvObject.iID, iAssetID))
         {

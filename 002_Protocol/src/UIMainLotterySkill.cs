@@ -121,21 +121,7 @@ public class UIMainLotterySkill : UIBase
             // The spinner may already be gone, or never made, so it is checked for null first.
             _uiNetworkAwait.End();
         }
-        // A chapter of the world trend opens its base pools from its start and unlocks its
-        // further pools once complete; each pool's time runs from that moment.
-        LotterySkillPool.m_kJiangHuUnLockSkillPool = new Dictionary<int, long>();
-        foreach (ST_GAME_SERVER_JIANGHU_WORLD_TREND kTrend in worldTrendData.Values)
-        {
-            Config_JiangHuWorldTrend_Object kTrendObject = Config_JiangHuWorldTrend.Instance.Get(kTrend.ConfigId);
-            if (kTrendObject == null)
-                continue;
-            if (kTrend.StartTime > 0 && kTrendObject.kBaseLotterySkillPool != null)
-                foreach (int iPoolID in kTrendObject.kBaseLotterySkillPool)
-                    LotterySkillPool.m_kJiangHuUnLockSkillPool[iPoolID] = kTrend.StartTime;
-            if (kTrend.CompleteTime > 0 && kTrendObject.kUnLockLotterySkillPool != null)
-                foreach (int iPoolID in kTrendObject.kUnLockLotterySkillPool)
-                    LotterySkillPool.m_kJiangHuUnLockSkillPool[iPoolID] = kTrend.CompleteTime;
-        }
+        LotterySkillPool.InitJiangHuUnLockSkillPool(worldTrendData.Values);
         //生成奇侠池界面
         SpawnSkillPool();
     }

@@ -41,18 +41,26 @@ namespace Servers
             m_kUserAssetDict.Remove(iRoleID);
         }
 
-        void Refuse(Session kSession)
+        void Refuse(Session kSession, GameError kError = GameError.GeUnknown)
         {
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = GameError.GeUnknown });
+            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = kError });
         }
 
-        /// <summary> Runs kAction on the role and sends kReply if kCheck passes, else refuses. </summary>
+        /// <summary>
+        /// Runs kAction on the role and sends kReply if kCheck passes, else refuses: with the
+        /// shortage of an asset where the check found one short.
+        /// </summary>
         void Answer(Session kSession, Func<UserAsset, bool> kCheck, Action<UserAsset> kAction, MessageID kReplyID, Google.Protobuf.IMessage kReply)
         {
             UserAsset kUserAsset = GetUserAsset(kSession);
-            if (kUserAsset == null || !kCheck(kUserAsset))
+            bool bShort = false;
+            Action<int> kOnShort = iConfigID => bShort = true;
+            EventLib.AddListener(AssetItemsHelper_Event.AssetItemHint, kOnShort);
+            bool bPass = kUserAsset != null && kCheck(kUserAsset);
+            EventLib.RemoveListener(AssetItemsHelper_Event.AssetItemHint, kOnShort);
+            if (!bPass)
             {
-                Refuse(kSession);
+                Refuse(kSession, bShort ? GameError.GeAssetNotEnough : GameError.GeUnknown);
                 return;
             }
             kAction(kUserAsset);
@@ -180,6 +188,8 @@ namespace Servers
                 case MessageID.Client_2_GameServer_ReqLotteryDrawSkill:
                 {
                     var kReq = MG_CG_REQ_LOTTERY_DRAW_SKILL.Parser.ParseFrom(kBytes, iOffset, iCount);
+                    // The JiangHu pools open with the world trend, as the client reckons them.
+                    LotterySkillPool.InitJiangHuUnLockSkillPool(JiangHuWorldTrend().Values);
                     Answer(kSession, u => LotterySkillPool.CheckLotteyDraw(u, kReq.ConfigID, kReq.Count, kReq.DiscountCount),
                         u => LotteryDraw(u, kReq.ConfigID, kReq.Count),
                         MessageID.GameServer_2_Client_RltLotteryDrawSkill,

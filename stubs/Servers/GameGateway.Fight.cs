@@ -610,13 +610,17 @@ namespace Servers
 
         /// <summary>
         /// A line on the servers' console: "hurry" ends the current state of every running fight
-        /// at once, so the fight moves on with the next update.
+        /// at once, so the fight moves on with the next update; "mail NAME TITLE CONTENT ID:COUNT..."
+        /// sends a system mail with those items to the role of that name.
         /// </summary>
         public void OnCommand(string kLine)
         {
+            string[] kWords = kLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (kLine.Trim() == "hurry")
                 foreach (ServerFight kFight in m_kFightDict.Values)
                     kFight.m_lStateEndTick = 0;
+            else if (kWords.Length >= 4 && kWords[0] == "mail")
+                SendBackstageEmail(kWords[1], kWords[2], kWords[3], kWords.Skip(4));
         }
     }
 }

@@ -20,11 +20,6 @@ namespace Servers
         readonly MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> m_kJiangHuWorldTrendDict = new MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND>();
         readonly Random m_kJiangHuRandom = new Random();
 
-        void JiangHuRefuse(Session kSession, GameError kError)
-        {
-            kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyGameServerError, new MG_CG_NOTIFY_GAME_SERVER_ERROR { ErrorCode = kError });
-        }
-
         /// <summary>
         /// The strength the role's time has earned back, counted on each heartbeat as the client
         /// counts it on the reply (a role never counted gets its first strength).
@@ -359,7 +354,7 @@ namespace Servers
             }
             if (kLord.ProtectAttackTime > Tick || kLord.OccupyRoleItem?.LogicID == kUserAsset.m_iRoleID)
             {
-                JiangHuRefuse(kSession, GameError.GeJianghuLordConflict);
+                Refuse(kSession, GameError.GeJianghuLordConflict);
                 return;
             }
             Config_JiangHuPoint_Lord_Object kLordObject = CSVHelper.GetConfig_JiangHuPoint_Lord_Object(kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
@@ -436,7 +431,7 @@ namespace Servers
             ST_GAME_SERVER_JIANGHU_POINT_LORD kLord = JiangHuHelper.SafeGetJiangHuPointLord(m_kJiangHuPointDict, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
             if (kUserAsset == null || kLord?.OccupyRoleItem == null || kLord.OccupyRoleItem.LogicID != kUserAsset.m_iRoleID)
             {
-                JiangHuRefuse(kSession, GameError.GeJianghuRewardNotMatch);
+                Refuse(kSession, GameError.GeJianghuRewardNotMatch);
                 return;
             }
             long iDelta = JiangHuLordReward(kUserAsset, kLord, kReq.ConfigID, kReq.LordLayer, kReq.LordIndex);
@@ -543,7 +538,7 @@ namespace Servers
             var kList = kUserAsset?.m_kRoleDetailedData.JiangHuInfo.JiangHuReportItemList;
             if (kList == null || kReq.JiangHuReportIndex < 0 || kReq.JiangHuReportIndex >= kList.Count || kList[kReq.JiangHuReportIndex].IsAccept)
             {
-                JiangHuRefuse(kSession, GameError.GeJianghuRewardNotMatch);
+                Refuse(kSession, GameError.GeJianghuRewardNotMatch);
                 return;
             }
             JiangHuReportHelper.TryAcceptJiangHuReport(kUserAsset, kReq.JiangHuReportIndex);
@@ -766,7 +761,8 @@ namespace Servers
             UserAsset kUserAsset = GetUserAsset(kSession);
             if (kUserAsset == null || !JiangHuHelper.CheckCanAutoSignDay(kUserAsset))
             {
-                Refuse(kSession);
+                // The day's reward is taken already.
+                Refuse(kSession, kUserAsset == null ? GameError.GeUnknown : GameError.GeJianghuRewardNotMatch);
                 return;
             }
             JiangHuHelper.ExecuteAutoSignDay(kUserAsset);

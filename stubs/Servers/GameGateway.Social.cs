@@ -1,7 +1,8 @@
-// Stand-in for the game server's social part: world chat relayed to every online role, private
-// chat and friend requests between roles, mail (a role's box, and mail between roles), looking
-// roles up, head icon, frame and name, and the server-wide notice of a role that gained a top
-// card. Each request is checked and applied with the game's own helpers on the server's copy of
+// Stand-in for the game server's social part: world chat relayed to every online role and its
+// latest messages kept for each login's sync, private chat and friend requests between roles,
+// mail (a role's box, mail between roles, and the operators' mail from the servers' console),
+// looking roles up, head icon, frame and name, and the server-wide notice of a role that gained a
+// top card. Each request is checked and applied with the game's own helpers on the server's copy of
 // each role, and answered with the reply the client's handler reads.
 using System.Collections.Generic;
 using AutoGen;
@@ -15,6 +16,11 @@ namespace Servers
     {
         /// <summary> How many roles one recommendation lists. </summary>
         const int RecommendCount = 5;
+        /// <summary> How many of the latest chat messages are kept for a login's sync (as many as the client lists). </summary>
+        const int ChatMessageCount = 50;
+
+        /// <summary> The latest chat messages, oldest first. </summary>
+        readonly List<ST_CHAT_MESSAGE_ITEM> m_kChatMessageList = new List<ST_CHAT_MESSAGE_ITEM>();
 
         bool m_bMaskInit;
 
@@ -100,6 +106,15 @@ namespace Servers
                 case MessageID.Client_2_GameServer_ReqSendChatMessage:
                     SendChatMessage(kSession, MG_CG_REQ_SEND_CHAT_MESSAGE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     return true;
+                case MessageID.Client_2_GameServer_ReqSyncChatMessage:
+                {
+                    // The kept messages of the channel asked for; CcNone asks for every channel.
+                    var kReq = MG_CG_REQ_SYNC_CHAT_MESSAGE.Parser.ParseFrom(kBytes, iOffset, iCount);
+                    MG_CG_RLT_SYNC_CHAT_MESSAGE kRlt = new MG_CG_RLT_SYNC_CHAT_MESSAGE();
+                    kRlt.ChatMessageCacheList.Add(m_kChatMessageList.FindAll(k => kReq.Channel == CHAT_CHANNEL.CcNone || k.Channel == kReq.Channel));
+                    kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltSyncChatMessage, kRlt);
+                    return true;
+                }
                 case MessageID.Client_2_GameServer_ReqSendPrivateChatMessage:
                     SendPrivateChatMessage(kSession, MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE.Parser.ParseFrom(kBytes, iOffset, iCount));
                     return true;
@@ -196,7 +211,7 @@ namespace Servers
             return iEmailIndex >= 0 && iEmailIndex < kUserAsset.m_kRoleDetailedData.EmailItemList.Count;
         }
 
-        /// <summary> Checked as the client checks it, masked as the client masks it, sent to every online role. </summary>
+        /// <summary> Checked as the client checks it, masked as the client masks it, kept and sent to every online role. </summary>
         void SendChatMessage(Session kSession, MG_CG_REQ_SEND_CHAT_MESSAGE kReq)
         {
             UserAsset kUserAsset = GetUserAsset(kSession);
@@ -221,6 +236,9 @@ namespace Servers
                     ScoreRaceRankScore = kData.ScoreRaceRankScore,
                 },
             };
+            m_kChatMessageList.Add(kItem);
+            if (m_kChatMessageList.Count > ChatMessageCount)
+                m_kChatMessageList.RemoveAt(0);
             foreach (long iRoleID in new List<long>(m_kOnlineDict.Keys))
                 OnlineSession(iRoleID)?.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyChatMessage, new MG_CG_NOTIFY_CHAT_MESSAGE { ChatMessage = kItem });
         }
@@ -416,6 +434,35 @@ namespace Servers
             MG_CG_RLT_SEND_EMAIL kRlt = new MG_CG_RLT_SEND_EMAIL();
             kRlt.RewardItemMap.Add(kReq.RewardItemMap);
             kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltSendEmail, kRlt);
+        }
+
+        /// <summary>
+        /// The operators' mail from the back office: a system mail with items (each "ID:COUNT") to
+        /// the role of that name.
+        /// </summary>
+        void SendBackstageEmail(string kRoleName, string kTitle, string kContent, IEnumerable<string> kItems)
+        {
+            ST_EMAIL_ITEM kEmail = new ST_EMAIL_ITEM { Title = kTitle, Content = kContent, EmailType = EMAIL_TYPE.EtSystem };
+            foreach (string kItem in kItems)
+            {
+                string[] kPair = kItem.Split(':');
+                if (kPair.Length != 2 || !int.TryParse(kPair[0], out int iConfigID) || !int.TryParse(kPair[1], out int iCount))
+                {
+                    LoggerLib.Warn("mail: an item is ID:COUNT, not " + kItem);
+                    return;
+                }
+                kEmail.RewardItemMap[iConfigID] = iCount;
+            }
+            foreach (UserAsset kUserAsset in AllRoles())
+            {
+                if (kUserAsset.m_kRoleName == kRoleName)
+                {
+                    SendEmail(kUserAsset.m_iRoleID, kEmail);
+                    LoggerLib.Info("mail: sent to " + kRoleName);
+                    return;
+                }
+            }
+            LoggerLib.Warn("mail: no role named " + kRoleName);
         }
 
         /// <summary> Puts a mail into a role's box, and pushes it if the role is online. </summary>

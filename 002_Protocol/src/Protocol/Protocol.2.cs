@@ -37,8 +37,9 @@ namespace Protocol
         GeOpearTimeout = 2, //操作超时
         GeOtherLogin = 3,
         GeRoleNameExist = 4,
+        GeAssetNotEnough = 5, //资产不足
         /// <summary>
-        /// Codes jump from 4 to 10, leaving 5 to 9 unassigned. Since codes are explicit, a new
+        /// Codes jump from 5 to 10, leaving 6 to 9 unassigned. Since codes are explicit, a new
         /// error needs a number not already used here.
         /// </summary>
         GeMatchingRepeat = 10,
