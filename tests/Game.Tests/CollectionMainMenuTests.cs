@@ -122,13 +122,13 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(IsOpen("UISubMainStore_EnterBuy"));
         Assert.Equal(100, Held(ClientRole, AssetItemsHelper.m_iDebris_HeroSkin));
 
-        // The server refuses it too, should a request come.
+        // The server refuses it too, with its reason, should a request come.
         var kSender = new AutoGen.Client2GameServer_ReqUnLockCharacterSkin_Sender();
         kSender.m_kMessage.AssetID = AssetItemsHelper.m_iDebris_HeroSkin;
         kSender.m_kMessage.CharID = 1002;
         kSender.m_kMessage.SkinID = 100201;
         kSender.Send(NetHelper.GetGameServerSession());
-        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"未知错误\"")), EngineHost.Dump());
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Content \"资产不足\"")), EngineHost.Dump());
         Assert.Equal(100, Held(ServerRole, AssetItemsHelper.m_iDebris_HeroSkin));
         Assert.DoesNotContain(100201, ServerRole.CharacterItemMap[1002].SkinList);
     }
@@ -167,6 +167,23 @@ public class CollectionMainMenuTests : IDisposable
             Assert.Equal(kPair.Value.ConfigID, ServerRole.SkillItemMap[kPair.Key].ConfigID);
         Assert.Equal(iGold - 500, Held(ClientRole, AssetItemsHelper.m_iGold));
         Assert.Equal(iGold - 500, Held(ServerRole, AssetItemsHelper.m_iGold));
+    }
+
+    [Fact]
+    public void AJiangHuPoolsDrawAddsItsSkill()
+    {
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDiamond, 1000 }));
+        Click("UIMainMenu", "Button_LotterySkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Pool")), EngineHost.Dump() + m_kGame.ServerLog);
+        // 高级武学, the world trend's first JiangHu pool, the row priced 200 diamonds.
+        string kPrice = Config_LotterySkillPool.Instance.Get(120001).kCostAsset[1].ToString();
+        Click("UIMainLotterySkill", "Button_LotterySkill_One", kPrice);
+
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Report")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Single(ClientRole.SkillItemMap);
+        foreach (var kPair in ClientRole.SkillItemMap)
+            Assert.Equal(kPair.Value.ConfigID, ServerRole.SkillItemMap[kPair.Key].ConfigID);
+        Assert.Equal(1, ServerRole.LotterySkillItemMap[120001].TotalAllowCount);
     }
 
     [Fact]

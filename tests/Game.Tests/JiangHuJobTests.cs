@@ -247,6 +247,9 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuMain", "Button_BigEvent");
         WaitFor(() => GameSession.IsOpen("UIJiangHuWorldTrend") && EngineHost.Dump().Contains("当前进度：1/1000"));
         Assert.Contains("夜袭青城", EngineHost.Dump());
+        // The events that name points (type 5 after its count) show them all.
+        foreach (Config_JiangHuWorldTrend_Object kEvent in Config_JiangHuWorldTrend.Instance.m_kAllObject.Values.Where(k => k.iType == 5 || k.iType == 7))
+            Assert.Contains(string.Join("、", kEvent.kPrams.Skip(kEvent.iType == 5 ? 1 : 0).Select(i => Config_JiangHuPoint.Instance.Get(i).kName)), EngineHost.Dump());
     }
 
     [Fact]

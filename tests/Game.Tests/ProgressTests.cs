@@ -92,12 +92,12 @@ public class ProgressTests : IDisposable
         Assert.True(ServerRole.JiangHuInfo.RoleJiangHuInfo.SignInDayList[0]);
         Assert.Equal(Count(ServerRole, 101), Count(ClientRole, 101));
 
-        // Opened again from its button, it asks once more and the server refuses: nothing is added.
+        // Opened again from its button, it asks once more and the server refuses with its reason:
+        // nothing is added.
         GameSession.Click("UIMainSignIn", "Button_Close");
         Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UIMainSignIn")));
         GameSession.Click("UIMainMenu", "Button_DailySigin");
-        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn")));
-        GameSession.RunFrames(20);
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainSignIn") && UnityEngine.EngineHost.Dump().Contains("\"奖励不可领取\"")));
         Assert.Equal(iBefore + 5000, Count(ClientRole, 101));
         Assert.Equal(iBefore + 5000, Count(ServerRole, 101));
     }
@@ -348,20 +348,28 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
-    public void ABiographyUnlocksAndItsStoryPlaysToTheEnd()
+    public void ABiographyIsUnlockedForItsPriceAndItsStoryPlaysToTheEnd()
     {
         EnterMainPastTheGuides();
         CloseTheSignIn();
-        // 1001, the free first chapter of 侠客传, was unlocked on entering and gave its 500 of 101.
-        Config_Biographies_Object kChapter = Config_Biographies.Instance.Get(1001);
+        // 1001, the free first chapter of 侠客传, was unlocked on entering and gave its 500 of 101;
+        // 1002 costs 1000 of 101 and gives 20 of 102.
+        Config_Biographies_Object kChapter = Config_Biographies.Instance.Get(1002);
         Assert.Contains(1001, ServerRole.UnLockBiographiesList);
         Assert.Contains(1001, ClientRole.UnLockBiographiesList);
+        long iGold = Count(ClientRole, 101);
 
         GameSession.Click("UIMainMenu", "Button_Biography");
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography")));
         Assert.Contains("\"1/2\"", UnityEngine.EngineHost.Dump());
         GameSession.Click("UIMainBiography", "UIMainBiography_Menu", kChapter.kTitle);
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography_Detail")));
+        GameSession.Click("UIMainBiography_Detail", "Button_Lock", kChapter.kName);
+        Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Contains(1002)));
+        Assert.Contains(1002, ServerRole.UnLockBiographiesList);
+        Assert.Equal(iGold - 1000, Count(ClientRole, 101));
+        Assert.Equal(iGold - 1000, Count(ServerRole, 101));
+        Assert.Equal(20, Count(ServerRole, 102));
         GameSession.Click("UIMainBiography_Detail", "UIMainBiography_Detail_Item", kChapter.kName);
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainBiography_Explain")));
 

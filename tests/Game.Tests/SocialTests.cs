@@ -161,6 +161,25 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void WorldAndPrivateMessagesAreListedAgainAfterANewLogin()
+    {
+        EnterMain("壬九", "癸十", Befriend);
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendChatMessage, new MG_CG_REQ_SEND_CHAT_MESSAGE { Channel = CHAT_CHANNEL.CcWorld, Content = "大家好" });
+        m_kOther.Send(MessageID.Client_2_GameServer_ReqSendPrivateChatMessage, new MG_CG_REQ_SEND_PRIVATE_CHAT_MESSAGE { ReceviedID = m_iSelfID, OpearType = PRIVATE_CHAT_OPEAR_TYPE.PcotChat, Content = "在吗" });
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainMenu").Contains("癸十:大家好")), EngineHost.Dump());
+
+        // The player's game starts anew and logs in again.
+        m_kGame.EndApp();
+        m_kGame.EnterMain("player", Password);
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainMenu").Contains("癸十:大家好")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.True(m_kOther.RunUntil(() => UserManager.Instance.m_kChatAsset.GetCacheLookRole(m_iOtherID) != null));
+        Press("UIMainMenu", "Button_Chat");
+        Press("UIMainChat", "Button_Friend");
+        Press("UIMainChat", "Button_PrivateChat");
+        Assert.True(m_kOther.RunUntil(() => TextsOf("UIMainChat").Contains("在吗")), EngineHost.Dump());
+    }
+
+    [Fact]
     public void AnEmptyChatMessageIsNotSent()
     {
         EnterMain("乙二");
@@ -316,6 +335,21 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UISubEmail_ReadAndReceive")), EngineHost.Dump());
         Press("UISubEmail_ReadAndReceive", "Button_Delete");
         Assert.True(RunUntil(() => !IsOpen("UISubEmail_ReadAndReceive") && !TextsOf("UIMainEmail").Contains("贺礼")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AMailFromTheServersConsoleIsListedItsItemsAcceptedAndDeleted()
+    {
+        EnterMain("子一");
+        m_kGame.ServerCommand("mail 子一 补偿 玉符三十 " + AssetItemsHelper.m_iYuFu + ":30");
+        Press("UIMainMenu", "Button_Email");
+        Assert.True(RunUntil(() => TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump() + m_kGame.ServerLog);
+        Press("UIMainEmail", "Button_GetAllItem");
+        Assert.True(RunUntil(() => GameObject.Find(PathOf("UIMainMenu", "Text_Count")).GetComponent<Text>().text == "30"), EngineHost.Dump());
+        Press("UIMainEmail", "Button_DeleteReaded");
+        Assert.True(RunUntil(() => !TextsOf("UIMainEmail").Contains("补偿")), EngineHost.Dump());
+        m_kGame.StopServers();
+        Assert.Equal(30, m_kGame.Store.GetRole(m_iSelfID).DetailedData.AssetItemMap[AssetItemsHelper.m_iYuFu]);
     }
 
     [Fact]
