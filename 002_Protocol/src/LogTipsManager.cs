@@ -61,6 +61,7 @@ public class LogTipsManager
         { GameError.GeUnknown, "未知错误" },
         { GameError.GeOpearTimeout, "操作超时" },
         { GameError.GeOtherLogin, "账号被其他人登录" },
+        { GameError.GeJianghuRewardNotMatch, "奖励不可领取" },
     };
 
     private readonly Queue<string> m_kContentQueue = new Queue<string>();

@@ -170,6 +170,23 @@ public class CollectionMainMenuTests : IDisposable
     }
 
     [Fact]
+    public void AJiangHuPoolsDrawAddsItsSkill()
+    {
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDiamond, 1000 }));
+        Click("UIMainMenu", "Button_LotterySkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Pool")), EngineHost.Dump() + m_kGame.ServerLog);
+        // 高级武学, the world trend's first JiangHu pool, the row priced 200 diamonds.
+        string kPrice = Config_LotterySkillPool.Instance.Get(120001).kCostAsset[1].ToString();
+        Click("UIMainLotterySkill", "Button_LotterySkill_One", kPrice);
+
+        Assert.True(RunUntil(() => IsOpen("UIMainLotterySkill_Report")), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Single(ClientRole.SkillItemMap);
+        foreach (var kPair in ClientRole.SkillItemMap)
+            Assert.Equal(kPair.Value.ConfigID, ServerRole.SkillItemMap[kPair.Key].ConfigID);
+        Assert.Equal(1, ServerRole.LotterySkillItemMap[120001].TotalAllowCount);
+    }
+
+    [Fact]
     public void ASkillLevelsUpAndShowsItsLevel()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001));
