@@ -1,6 +1,6 @@
 // Stand-in for the engine's assets: Sprite, Texture (and the video's RenderTexture), Material and ScriptableObject.
 // Art is not written: an asset that no file holds is answered by a blank placeholder of the asked type, named after
-// the lookup (a prefab is a GameObject placeholder).
+// the lookup (a prefab is a GameObject placeholder, laid out as PlaceholderLayouts has it).
 using System;
 using System.IO;
 
@@ -12,7 +12,7 @@ namespace UnityEngine
         internal static Object Make(Type type, string name)
         {
             string shortName = Path.GetFileNameWithoutExtension(name.Replace('\\', '/'));
-            if (type == typeof(Object) || type == typeof(GameObject)) return GameObject.NewPlaceholder(shortName, true);
+            if (type == typeof(Object) || type == typeof(GameObject)) return PlaceholderLayouts.LayOut(GameObject.NewPlaceholder(shortName, true));
             if (typeof(Component).IsAssignableFrom(type)) return GameObject.NewPlaceholder(shortName, true).GetComponent(type);
             Object o = (Object)Activator.CreateInstance(type, true);
             o.name = shortName;

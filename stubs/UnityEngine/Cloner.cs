@@ -51,6 +51,7 @@ namespace UnityEngine
             GameObject dst = new GameObject(src.name, true, src.m_bPlaceholder);
             map[src] = dst;
             dst.m_bActiveSelf = src.m_bActiveSelf;
+            dst.m_bLaidOut = src.m_bLaidOut;
             dst.tag = src.tag;
             dst.hideFlags = src.hideFlags;
             RectTransform s = (RectTransform)src.transform, d = (RectTransform)dst.transform;

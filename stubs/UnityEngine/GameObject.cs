@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.GameObject: a named node of the scene with its Transform, components and active state.
 // The placeholder rule: a GameObject made for an asset or scene path that no file holds is a placeholder; on it a
-// missing child asked for by name or index and a missing component asked for with GetComponent are made blank on demand.
+// missing child asked for by name or index and a missing component asked for with GetComponent are made blank on demand
+// (a placeholder prefab first gets the structure PlaceholderLayouts names for it).
 using System;
 using System.Collections.Generic;
 
@@ -11,6 +12,7 @@ namespace UnityEngine
         internal readonly List<Component> m_kComponents = new List<Component>();
         internal bool m_bActiveSelf = true;
         internal bool m_bPlaceholder;
+        internal bool m_bLaidOut;
         internal bool m_bAsset;
         private Transform m_kTransform;
 

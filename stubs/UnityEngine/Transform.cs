@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Transform: parent, ordered children (sibling index), local and world position, rotation
-// and scale, Find by path and GetChild (made blank on demand on a placeholder).
+// and scale, Find by path and GetChild (made blank on demand on a placeholder; there a name it lacks is first looked
+// up among the nodes its layout put further down).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,6 +96,24 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>The node of that name that the placeholder's layout put further down (nearest first), or null.</summary>
+        Transform FindLaidOut(string childName)
+        {
+            List<Transform> kLevel = m_kChildren;
+            while (kLevel.Count > 0)
+            {
+                List<Transform> kNext = new List<Transform>();
+                foreach (Transform c in kLevel)
+                {
+                    if (c.m_bDestroyed || !c.m_kGameObject.m_bLaidOut) continue;
+                    if (c.m_kGameObject.name == childName) return c;
+                    kNext.AddRange(c.m_kChildren);
+                }
+                kLevel = kNext;
+            }
+            return null;
+        }
+
         public Transform Find(string n)
         {
             if (n == null) return null;
@@ -107,7 +126,7 @@ namespace UnityEngine
                 if (next == null)
                 {
                     if (!t.m_kGameObject.m_bPlaceholder) return null;
-                    next = t.MakePlaceholderChild(part);
+                    next = t.FindLaidOut(part) ?? t.MakePlaceholderChild(part);
                 }
                 t = next;
             }

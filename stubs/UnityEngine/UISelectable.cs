@@ -59,18 +59,27 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
 
         [SerializeField] private bool m_IsOn;
+        [SerializeField] private ToggleGroup m_Group;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
         protected Toggle() { }
 
-        /// <summary>Setting a new value fires onValueChanged.</summary>
+        /// <summary>The group of which one toggle is on at a time.</summary>
+        public ToggleGroup group { get { return m_Group; } set { m_Group = value; } }
+
+        /// <summary>Setting a new value fires onValueChanged; turned on, it first turns off the others of its group, and the
+        /// one toggle on in its group stays on.</summary>
         public bool isOn
         {
             get { return m_IsOn; }
             set
             {
                 if (m_IsOn == value) return;
+                if (m_Group != null && !value) return;
                 m_IsOn = value;
+                if (m_Group != null)
+                    foreach (Toggle t in m_Group.GetComponentsInChildren<Toggle>(true))
+                        if (t != this && t.m_Group == m_Group && t.m_IsOn) { t.m_IsOn = false; t.onValueChanged.Invoke(false); }
                 onValueChanged.Invoke(m_IsOn);
             }
         }
@@ -82,6 +91,12 @@ namespace UnityEngine.UI
             try { isOn = !isOn; }
             catch (Exception e) { Debug.LogException(e); }
         }
+    }
+
+    /// <summary>Holds toggles (on it or below) of which one is on at a time.</summary>
+    public class ToggleGroup : UIBehaviour
+    {
+        protected ToggleGroup() { }
     }
 
     public class InputField : Selectable

@@ -79,17 +79,6 @@ public class CollectionMainMenuTests : IDisposable
         return iCount;
     }
 
-    /// <summary>
-    /// The owned skills' screen as its prefab lays it out: below a title and a select-all toggle,
-    /// one filter toggle a quality (15 down to 11), a way and a sect.
-    /// </summary>
-    static void LayOutOwnerSkillFilters()
-    {
-        Transform kPanel = ((GameObject)BundleManager.Instance.LoadAsset("uiprefab", "UIMainOwnerSkill")).transform.Find("Panel_SortAndScreen");
-        foreach (var (kSub, iCount) in new[] { ("SubPanel_Quality", 5), ("SubPanel_Ways", Config_Ways.Instance.m_kAllObject.Count), ("SubPanel_Sects", Config_Sects.Instance.m_kAllObject.Count) })
-            kPanel.Find(kSub).GetChild(1 + iCount);
-    }
-
     [Fact]
     public void BuyingASkinInTheStoreCostsItsPrice()
     {
@@ -173,7 +162,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillLevelsUpAndShowsItsLevel()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_BK", Config_Skill.Instance.Get(1001).kName);
@@ -194,7 +182,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillIsResolvedIntoPieces()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001, 1002));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_AddSkillPieces");
@@ -269,7 +256,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillsStageIsRaisedWithACopyOfIt()
     {
         EnterMain(NewRole(new long[0], 1001, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         string kName = Config_Skill.Instance.Get(1001).kName;
@@ -294,7 +280,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ALockedSkillIsNotResolved()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         string kName = Config_Skill.Instance.Get(1001).kName;
@@ -342,7 +327,6 @@ public class CollectionMainMenuTests : IDisposable
         ST_ROLE_DETAILED_DATA kData = NewRole(new long[0], 1001, 1002);
         kData.SkillItemMap[2].Level = 2;
         EnterMain(kData);
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Assert.True(ShownBefore(1001, 1002));

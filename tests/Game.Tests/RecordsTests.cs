@@ -42,25 +42,19 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// A new role: the question guide comes over the main menu; its step (the stand-in's layout
-    /// has no answer buttons, so it is sent as the question sends it at its end) is kept over a
-    /// new login, which goes on to the guided first fight: played through to its win, its step
-    /// kept in turn, so that a later login shows neither.
+    /// A new role: the question guide comes over the main menu; after its dialogue the beginner's
+    /// button leads on to the guided first fight: played through to its win, both steps kept by
+    /// the server, so that a later login shows neither.
     /// </summary>
     [Fact]
     public void Guide()
     {
         m_kGame.EnterMain("guide1", "pw123456");
         Assert.True(IsOpen("UIGuide_Question") && IsOpen("UIDialogue"));
-        new Client2GameServer_ReqCompleteGuide_Sender { m_kMessage = { GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu } }.Send(NetHelper.GetGameServerSession());
-        Assert.True(RunUntil(() => GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstEnterMainmenu)));
-        m_kGame.EndApp();
-        m_kGame.StopServers();
-
-        m_kGame.EnterMain("guide1", "pw123456");
-        RunFrames(2);
-        Assert.False(IsOpen("UIGuide_Question"));
+        Assert.True(TapUntil(() => !IsOpen("UIDialogue")), EngineHost.Dump());
+        Click("UIGuide_Question", "Button_MengXin");
         Assert.True(TapUntil(() => IsOpen("UIGuide_MainMenu_EnterGame")), EngineHost.Dump());
+        Assert.False(IsOpen("UIGuide_Question"));
         RunFrames(3);
         Click("UIGuide_MainMenu_EnterGame", "Fx_ui_zhiyin");
         Assert.True(RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && UIManager.Instance.GetSingleUI<UIGuide_SimpleFight_01_Welcome>() != null), EngineHost.Dump() + m_kGame.ServerLog);
@@ -117,6 +111,25 @@ public class RecordsTests : IDisposable
         RunFrames(30);
         Assert.True(IsOpen("UiMainRename"), EngineHost.Dump());
         Assert.False(IsOpen("UIGuide_Question") || IsOpen("UIGuide_MainMenu_EnterGame"));
+    }
+
+    /// <summary>
+    /// Another new role takes the quiz: each question answered right, it ends on the rename
+    /// screen, both first steps kept.
+    /// </summary>
+    [Fact]
+    public void GuideQuiz()
+    {
+        m_kGame.EnterMain("guide2", "pw123456");
+        Assert.True(TapUntil(() => !IsOpen("UIDialogue")), EngineHost.Dump());
+        Click("UIGuide_Question", "Button_DaShen");
+        for (int i = 1; i <= 4; i++)
+        {
+            Assert.True(RunUntil(() => EngineHost.Dump().Contains("Text_Des \"" + Config_GuideQuestion.Instance.Get(i).kQuestion)), EngineHost.Dump());
+            Click("UIGuide_Question", "Button_Answer" + Config_GuideQuestion.Instance.Get(i).iAnswerIndex);
+        }
+        Assert.True(RunUntil(() => IsOpen("UiMainRename") && GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstFight)), EngineHost.Dump());
+        Assert.True(GuideHelper.CheckIsCompleteGuide(UserManager.Instance.m_kUserAsset, USER_GUIDE_TYPE.UgtFirstEnterMainmenu));
     }
 
     /// <summary>
