@@ -364,7 +364,7 @@ public class CollectionMainMenuTests : IDisposable
         EnterMain(NewRole(new long[0]));
         Click("UIMainMenu", "Button_Buy");
         Assert.True(RunUntil(() => IsOpen("UIMainBuyDiamond")), EngineHost.Dump());
-        Click("UIMainBuyDiamond", "Root_Item");
+        Click("UIMainBuyDiamond", "Button_Pack1");
         Assert.True(RunUntil(() => EngineHost.Dump().Contains("暂未开放")), EngineHost.Dump());
         Assert.Equal(0, Held(ClientRole, AssetItemsHelper.m_iYuFu));
 

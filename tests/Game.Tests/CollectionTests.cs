@@ -68,13 +68,13 @@ public class CollectionTests : IDisposable
     public void SkillDataTipAddsStageAndLevelToTheStarsAttributes()
     {
         // 1001 at star 2 reads attribute row 10012: external attack 86 + 17 a stage + 4 a level,
-        // HP 1620 + 324 a stage + 81 a level; it does no internal damage.
+        // HP 1620 + 324 a stage + 81 a level; it does no internal damage, so that row is hidden.
         GameObject kPar = new GameObject("Par");
         UIManager.Instance.CreateUI<UITipsSkillData>(UI_LAYOUT.UiModule, kPar, 1001, 2, 1, 3);
         string kDump = EngineHost.Dump();
         Assert.Contains("Text_ZhaoPu \"115\"", kDump);
         Assert.Contains("Text_QiLiang \"2187\"", kDump);
-        Assert.Contains("Text_NeiPu \"0\"", kDump);
+        Assert.DoesNotContain("Text_NeiPu", kDump);
         UnityEngine.Object.DestroyImmediate(kPar);
     }
 
