@@ -342,6 +342,20 @@ public class CollectionMainMenuTests : IDisposable
         Assert.Equal(2, LocalSave.Instance.m_kSaveData.m_kUserSetting.m_iDefaultOwnerSkillSort);
     }
 
+    [Fact]
+    public void TheOwnedSkillsAreFilteredByQuality()
+    {
+        EnterMain(NewRole(new long[0], 1001, 1002));
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Click("UIMainOwnerSkill", "Button_OpenPanel");
+        // 青风剑法's quality 11 is the fifth filter, from quality 15 down.
+        Click("UIMainOwnerSkill", "Toggle_Quality5");
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainOwnerSkill"), "Content_Skills");
+        Assert.True(RunUntil(() => Array.FindAll(kList.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.name == "Text_Name").Length == 1), EngineHost.Dump());
+        Assert.Equal(Config_Skill.Instance.Get(1002).kName, Find(kList, "Text_Name").GetComponent<UnityEngine.UI.Text>().text);
+    }
+
     /// <summary> In the owned skills' list, skill iFirst's card is laid out before skill iSecond's. </summary>
     static bool ShownBefore(int iFirst, int iSecond)
     {

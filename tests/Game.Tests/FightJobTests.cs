@@ -136,6 +136,8 @@ public class FightJobTests : IDisposable
     public void AScoreRaceIsFoughtWithABoughtAndPlacedCardToItsAccount()
     {
         MatchScoreRaceToReady("fight01");
+        // The top bar shows the round (with coin and time) while nobody watches.
+        Assert.Contains("Text_Round \"第一轮", EngineHost.Dump());
         int iCoin = Player.m_iCoin;
         int iPrice = Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice;
         ClickWhenReady("UIAuraField", "Button_PanelShop");

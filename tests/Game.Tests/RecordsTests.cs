@@ -268,11 +268,7 @@ public class RecordsTests : IDisposable
     {
         Assert.True(EngineHost.Click(PathOf("UIMainMenu", "Button_HeadFrame")), EngineHost.Dump());
         Assert.True(RunUntil(() => IsOpen("UIPlayerInformation")), EngineHost.Dump());
-        // The tab's toggle may come on from an earlier opening (no toggle group in the stand-in's
-        // layout turns it off): then it is clicked off and on again.
         Click("UIPlayerInformation", "Toggle_AllFightRecord");
-        if (!GameObject.Find(PathOf("UIPlayerInformation", "Toggle_AllFightRecord")).GetComponent<UnityEngine.UI.Toggle>().isOn)
-            Click("UIPlayerInformation", "Toggle_AllFightRecord");
         Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Button_Playback") != null), EngineHost.Dump());
         Click("UIPlayerInformation", "Button_Playback");
         Assert.True(RunUntil(() => IsOpen("UIFight_PlayBack")), EngineHost.Dump() + m_kGame.ServerLog);

@@ -437,6 +437,7 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "UISubPlayerInformation_AllFightRecord") != null), EngineHost.Dump());
         Press("UIPlayerInformation", "Toggle_AllAchievement");
         Assert.True(RunUntil(() => PathOf("UIPlayerInformation", "Text_AchievementPoints") != null), EngineHost.Dump());
+        Assert.Null(PathOf("UIPlayerInformation", "UISubPlayerInformation_AllFightRecord"));
         Assert.Equal(AchievementManager.Instance.m_iAchiPoint.ToString(), GameObject.Find(PathOf("UIPlayerInformation", "Text_AchievementPoints")).GetComponent<Text>().text);
     }
 
