@@ -79,17 +79,6 @@ public class CollectionMainMenuTests : IDisposable
         return iCount;
     }
 
-    /// <summary>
-    /// The owned skills' screen as its prefab lays it out: below a title and a select-all toggle,
-    /// one filter toggle a quality (15 down to 11), a way and a sect.
-    /// </summary>
-    static void LayOutOwnerSkillFilters()
-    {
-        Transform kPanel = ((GameObject)BundleManager.Instance.LoadAsset("uiprefab", "UIMainOwnerSkill")).transform.Find("Panel_SortAndScreen");
-        foreach (var (kSub, iCount) in new[] { ("SubPanel_Quality", 5), ("SubPanel_Ways", Config_Ways.Instance.m_kAllObject.Count), ("SubPanel_Sects", Config_Sects.Instance.m_kAllObject.Count) })
-            kPanel.Find(kSub).GetChild(1 + iCount);
-    }
-
     [Fact]
     public void BuyingASkinInTheStoreCostsItsPrice()
     {
@@ -190,7 +179,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillLevelsUpAndShowsItsLevel()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iSkillPieces, 100000 }, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_BK", Config_Skill.Instance.Get(1001).kName);
@@ -211,7 +199,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillIsResolvedIntoPieces()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001, 1002));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Click("UIMainOwnerSkill", "Button_AddSkillPieces");
@@ -286,7 +273,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ASkillsStageIsRaisedWithACopyOfIt()
     {
         EnterMain(NewRole(new long[0], 1001, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         string kName = Config_Skill.Instance.Get(1001).kName;
@@ -311,7 +297,6 @@ public class CollectionMainMenuTests : IDisposable
     public void ALockedSkillIsNotResolved()
     {
         EnterMain(NewRole(new long[] { AssetItemsHelper.m_iGold, 100000 }, 1001));
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         string kName = Config_Skill.Instance.Get(1001).kName;
@@ -359,7 +344,6 @@ public class CollectionMainMenuTests : IDisposable
         ST_ROLE_DETAILED_DATA kData = NewRole(new long[0], 1001, 1002);
         kData.SkillItemMap[2].Level = 2;
         EnterMain(kData);
-        LayOutOwnerSkillFilters();
         Click("UIMainMenu", "Button_OwnerSkill");
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Assert.True(ShownBefore(1001, 1002));
@@ -373,6 +357,20 @@ public class CollectionMainMenuTests : IDisposable
         Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
         Assert.True(ShownBefore(1002, 1001));
         Assert.Equal(2, LocalSave.Instance.m_kSaveData.m_kUserSetting.m_iDefaultOwnerSkillSort);
+    }
+
+    [Fact]
+    public void TheOwnedSkillsAreFilteredByQuality()
+    {
+        EnterMain(NewRole(new long[0], 1001, 1002));
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Click("UIMainOwnerSkill", "Button_OpenPanel");
+        // 青风剑法's quality 11 is the fifth filter, from quality 15 down.
+        Click("UIMainOwnerSkill", "Toggle_Quality5");
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainOwnerSkill"), "Content_Skills");
+        Assert.True(RunUntil(() => Array.FindAll(kList.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.name == "Text_Name").Length == 1), EngineHost.Dump());
+        Assert.Equal(Config_Skill.Instance.Get(1002).kName, Find(kList, "Text_Name").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     /// <summary> In the owned skills' list, skill iFirst's card is laid out before skill iSecond's. </summary>
@@ -397,7 +395,7 @@ public class CollectionMainMenuTests : IDisposable
         EnterMain(NewRole(new long[0]));
         Click("UIMainMenu", "Button_Buy");
         Assert.True(RunUntil(() => IsOpen("UIMainBuyDiamond")), EngineHost.Dump());
-        Click("UIMainBuyDiamond", "Root_Item");
+        Click("UIMainBuyDiamond", "Button_Pack1");
         Assert.True(RunUntil(() => EngineHost.Dump().Contains("暂未开放")), EngineHost.Dump());
         Assert.Equal(0, Held(ClientRole, AssetItemsHelper.m_iYuFu));
 
