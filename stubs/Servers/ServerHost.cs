@@ -44,6 +44,8 @@ namespace Servers
 
         public void Update()
         {
+            // The client's helpers that run here read the time from TimerManager, as the client sets it from the server's tick.
+            TimerManager.Instance.Tick = GameGateway.Tick;
             m_kResServer.Update();
             m_kGameGateway.Update();
             m_kLoginGateway.Update();

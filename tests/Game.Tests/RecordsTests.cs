@@ -272,13 +272,15 @@ public class RecordsTests : IDisposable
 
     /// <summary>
     /// A score race from the main menu fought to its end (the NPCs take the other places; the
-    /// server's states hurried on once the client is in the fight), kept by the server; after a
-    /// new login, from the role's records played back to the same ranks and HP, round for round.
+    /// server's states hurried on once the client is in the fight), kept by the server with its
+    /// time and counted for the achievement of playing fights; after a new login, from the role's
+    /// records played back to the same ranks and HP, round for round.
     /// </summary>
     [Fact]
     public void PlayBack()
     {
         EnterAsReturningPlayer("play1");
+        long iStart = GameGateway.Tick;
         ClickWhenReady("UIMainMenu", "Button_Start_Recreation");
         ClickWhenReady("UIMainGameMode", "Button_PVPMode");
         Assert.True(RunUntil(() => !IsOpen("UIMainGameMode")));
@@ -300,6 +302,8 @@ public class RecordsTests : IDisposable
         m_kGame.StopServers();
         m_kGame.EnterMain("play1", "pw123456");
         Assert.True(TapUntil(() => !IsOpen("UIDialogue")));
+        Assert.InRange(UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.RecreationRecordItemList[0].TickTime, iStart, GameGateway.Tick);
+        Assert.Equal(1, UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.RoleAchievementItemDict[3001].ReachCount);
         PlayFirstRecord();
         Assert.Equal(kResult, Result(FightManager.Instance.m_kFightInstance));
         Assert.Equal(iRounds, FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);
