@@ -184,6 +184,8 @@ public class UIJiangHuFight : UIBase
         // playback.
         End();
         JiangHuManager.Instance.EndPlayRecord();
+        // The reports' list, hidden while its fight was shown, comes back.
+        UIManager.Instance.GetSingleUI<UIJiangHuAccount>().Enable(true);
     }
 
     /// <summary>

@@ -473,21 +473,23 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("Button_Receive [button disabled]", kDump);
     }
 
+    /// <summary> Another role's attack on the player's seat, its reward not taken yet. </summary>
+    void Attacked(ST_ROLE_DETAILED_DATA kData)
+    {
+        Occupied(kData);
+        ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
+        ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
+        kAttack.FightCharItemList.Add(Hero(kData));
+        kDefense.FightCharItemList.Add(Hero(kData));
+        ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
+        kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
+        kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
+    }
+
     [Fact]
     public void AReportIsReadAndAccepted()
     {
-        // Another role's attack on the player's seat, its reward not taken yet.
-        EnterMain(kData =>
-        {
-            Occupied(kData);
-            ST_JIANGHU_ROLE_ITEM kAttack = new ST_JIANGHU_ROLE_ITEM { LogicID = 99, RoleName = "路人" };
-            ST_JIANGHU_ROLE_ITEM kDefense = new ST_JIANGHU_ROLE_ITEM { LogicID = m_iRoleID, RoleName = "无名少侠" };
-            kAttack.FightCharItemList.Add(Hero(kData));
-            kDefense.FightCharItemList.Add(Hero(kData));
-            ST_JIANGHU_REPORT_ITEM kReport = new ST_JIANGHU_REPORT_ITEM { PointID = 2, Title = "茶肆", AttackRoleItem = kAttack, DefenseRoleItem = kDefense, ReportType = JIANGHU_FIGHT_REPORT.JfrLord, TimeTick = GameGateway.Tick };
-            kReport.RewardItemMap[AssetItemsHelper.m_iGold] = 30;
-            kData.JiangHuInfo.JiangHuReportItemList.Add(kReport);
-        });
+        EnterMain(Attacked);
         EnterJiangHu();
         long iGold = Client.GetAssetItemCount(AssetItemsHelper.m_iGold);
         Click("UIJiangHuMain", "Button_FightReport");
@@ -507,6 +509,23 @@ public class JiangHuJobTests : IDisposable
         new AutoGen.Client2GameServer_ReqAcceptJiangHuReport_Sender { m_kMessage = { JiangHuReportIndex = 0 } }.Send(NetHelper.GetGameServerSession());
         GameSession.RunFrames(30);
         Assert.Equal(kServer.AssetItemMap[AssetItemsHelper.m_iGold], ServerRole.AssetItemMap[AssetItemsHelper.m_iGold]);
+    }
+
+    /// <summary> A report's row replays its fight, from round one; closed, the reports and then the map take input again. </summary>
+    [Fact]
+    public void AReportsRowOpensItsFight()
+    {
+        EnterMain(Attacked);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_FightReport");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
+        GameSession.Click("UIJiangHuAccount", "Child0(Clone)", "路人");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuFight"));
+        Assert.Contains("Text_Title \"第一轮\"", EngineHost.Dump());
+        Click("UIJiangHuFight", "Button_Close");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAccount"));
+        Click("UIJiangHuAccount", "Button_Return");
+        WaitFor(() => EngineHost.Dump().Contains("UIJiangHuMain\n"));
     }
 
     [Fact]
