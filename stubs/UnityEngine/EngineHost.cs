@@ -1,5 +1,5 @@
 // Not part of the engine's API: the small driver the host program and the other stand-ins use to run the engine
-// stand-in's frames and to act on its UI (dump the active tree, click, type).
+// stand-in's frames and to act on its UI (dump the active tree, click, touch, type, drag, slide).
 using System;
 using System.Globalization;
 using System.IO;
@@ -98,6 +98,37 @@ namespace UnityEngine
             Send(down, data, ExecuteEvents.pointerDownHandler);
             Send(down, data, ExecuteEvents.pointerUpHandler);
             Send(click, data, ExecuteEvents.pointerClickHandler);
+            return true;
+        }
+
+        /// <summary>Drags the active GameObject at path from onto the one at path to, as a finger would: pressed at from's
+        /// position, moved to to's and lifted there (world and screen points are the same); pointer down, drag and up go
+        /// to the nearest object at or above from that handles them. False if either is not found or not active, if no
+        /// pointer reaches from, or if nothing there handles a drag.</summary>
+        public static bool Drag(string from, string to)
+        {
+            GameObject go = SceneRunner.FindByRootPath(from);
+            GameObject target = SceneRunner.FindByRootPath(to);
+            if (go == null || target == null || !go.activeInHierarchy || !target.activeInHierarchy || !ReachesRaycast(go)) return false;
+            GameObject drag = ExecuteEvents.GetEventHandler<IDragHandler>(go);
+            if (drag == null) return false;
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.position = go.transform.position;
+            Send(ExecuteEvents.GetEventHandler<IPointerDownHandler>(go), data, ExecuteEvents.pointerDownHandler);
+            data.position = target.transform.position;
+            Send(drag, data, ExecuteEvents.dragHandler);
+            Send(ExecuteEvents.GetEventHandler<IPointerUpHandler>(go), data, ExecuteEvents.pointerUpHandler);
+            return true;
+        }
+
+        /// <summary>Sets the value of the Slider at path as a finger moving its handle would, firing its onValueChanged.
+        /// False if none is there, no pointer reaches it or it is not interactable.</summary>
+        public static bool Slide(string path, float value)
+        {
+            GameObject go = SceneRunner.FindByRootPath(path);
+            Slider s = go == null || !go.activeInHierarchy || !ReachesRaycast(go) ? null : go.FindComponent(typeof(Slider)) as Slider;
+            if (s == null || !s.isActiveAndEnabled || !s.IsInteractable()) return false;
+            using (EngineSynchronizationContext.Scope.Enter()) s.value = value;
             return true;
         }
 

@@ -86,27 +86,26 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>The GameObject at an exact path from a root ("A/B/C"), active ones only, with no placeholder made.</summary>
+        /// <summary>The GameObject at an exact path from a root ("A/B/C"), active ones only, with no placeholder made; a part
+        /// "B[2]" names the second of the active siblings named B (counted from 1).</summary>
         internal static GameObject FindByRootPath(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            string[] parts = path.Trim('/').Split('/');
-            foreach (GameObject root in s_kRoots.ToArray())
-            {
-                GameObject found = FindDown(root, parts, 0);
-                if (found != null) return found;
-            }
-            return null;
+            return FindDown(s_kRoots.ToArray(), path.Trim('/').Split('/'), 0);
         }
 
-        static GameObject FindDown(GameObject go, string[] parts, int i)
+        static GameObject FindDown(GameObject[] siblings, string[] parts, int i)
         {
-            if (go.m_bDestroyed || !go.m_bActiveSelf || go.name != parts[i]) return null;
-            if (i == parts.Length - 1) return go;
-            foreach (Transform c in go.transform.m_kChildren.ToArray())
+            string name = parts[i];
+            int bracket = name.EndsWith("]") ? name.LastIndexOf('[') : -1;
+            int nth = bracket > 0 ? int.Parse(name.Substring(bracket + 1, name.Length - bracket - 2)) : 0;
+            if (bracket > 0) name = name.Substring(0, bracket);
+            foreach (GameObject go in siblings)
             {
-                GameObject found = FindDown(c.m_kGameObject, parts, i + 1);
-                if (found != null) return found;
+                if (go.m_bDestroyed || !go.m_bActiveSelf || go.name != name || (nth > 0 && --nth > 0)) continue;
+                if (i == parts.Length - 1) return go;
+                GameObject found = FindDown(go.transform.m_kChildren.ConvertAll(c => c.m_kGameObject).ToArray(), parts, i + 1);
+                if (found != null || bracket > 0) return found;
             }
             return null;
         }
