@@ -102,23 +102,29 @@ namespace UnityEngine
         }
 
         /// <summary>Drags the active GameObject at path from onto the one at path to, as a finger would: pressed at from's
-        /// position, moved to to's and lifted there (world and screen points are the same); pointer down, drag and up go
-        /// to the nearest object at or above from that handles them. False if either is not found or not active, if no
-        /// pointer reaches from, or if nothing there handles a drag.</summary>
+        /// position, moved past the drag threshold (10 pixels to the right; what shows only while dragging shows then),
+        /// moved to to's position and lifted there (world and screen points are the same). Pointer down, drag and up go
+        /// to the nearest object at or above from that handles them. False if from is not there, no pointer reaches it
+        /// or nothing there handles a drag; also false, with the finger lifted where it is, if to is not there.</summary>
         public static bool Drag(string from, string to)
         {
             GameObject go = SceneRunner.FindByRootPath(from);
-            GameObject target = SceneRunner.FindByRootPath(to);
-            if (go == null || target == null || !go.activeInHierarchy || !target.activeInHierarchy || !ReachesRaycast(go)) return false;
+            if (go == null || !go.activeInHierarchy || !ReachesRaycast(go)) return false;
             GameObject drag = ExecuteEvents.GetEventHandler<IDragHandler>(go);
             if (drag == null) return false;
             PointerEventData data = new PointerEventData(EventSystem.current);
             data.position = go.transform.position;
             Send(ExecuteEvents.GetEventHandler<IPointerDownHandler>(go), data, ExecuteEvents.pointerDownHandler);
-            data.position = target.transform.position;
+            data.position += new Vector2(10, 0);
             Send(drag, data, ExecuteEvents.dragHandler);
+            GameObject target = SceneRunner.FindByRootPath(to);
+            if (target != null)
+            {
+                data.position = target.transform.position;
+                Send(drag, data, ExecuteEvents.dragHandler);
+            }
             Send(ExecuteEvents.GetEventHandler<IPointerUpHandler>(go), data, ExecuteEvents.pointerUpHandler);
-            return true;
+            return target != null;
         }
 
         /// <summary>Sets the value of the Slider at path as a finger moving its handle would, firing its onValueChanged.

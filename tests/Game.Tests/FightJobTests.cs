@@ -5,7 +5,6 @@ using Common;
 using Protocol;
 using Servers;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
@@ -113,29 +112,28 @@ public class FightJobTests : IDisposable
         ClickWhenReady("UIAuraFiald_Shop_SkillCard", "Button_BK");
     }
 
-    /// <summary> A pointer pressed on kChild of kUI, moved by kMove screen pixels and let go. </summary>
-    static void Drag(string kUI, string kChild, Vector2 kMove)
+    /// <summary>
+    /// Round 2's line-up screen, with its slots laid out apart as RecordsTests lays them out (the
+    /// stand-in's placeholders stand all at the origin, where a drag moves nothing): the screen
+    /// reads them when it opens again.
+    /// </summary>
+    void HurryToALaidOutLineUp()
     {
-        GameObject kObject = GameObject.Find(GameSession.PathOf(kUI, kChild));
-        PointerEventData kData = new PointerEventData(EventSystem.current) { position = Vector2.zero };
-        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerDownHandler);
-        kData.position = kMove;
-        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.dragHandler);
-        ExecuteEvents.Execute(kObject, kData, ExecuteEvents.pointerUpHandler);
+        RecordsTests.LayOutLineUp();
+        HurryTo(2, FIGHT_STATE.Readly);
     }
 
-    /// <summary>
-    /// With the placeholder layout every slot and the sell area stand at the origin: a card let go
-    /// 80 away lands on the nearest slot (within 110), the first of the line-up, and clear of the
-    /// sell area (within 50); let go 30 away it falls on the sell area.
-    /// </summary>
-    static readonly Vector2 kToLineUp = new Vector2(80, 0);
-    static readonly Vector2 kToSellArea = new Vector2(30, 0);
+    /// <summary> The bought card dragged onto kTarget of the line-up screen, as a finger drags it. </summary>
+    static void DragCardOnto(string kTarget)
+    {
+        Assert.True(EngineHost.Drag(GameSession.PathOf("UIAuraField", "UISubAuraKongFu"), GameSession.PathOf("Root_2", "UIAuraField") + "/" + kTarget), EngineHost.Dump());
+    }
 
     [Fact]
     public void AScoreRaceIsFoughtWithABoughtAndPlacedCardToItsAccount()
     {
         MatchScoreRaceToReady("fight01");
+        HurryToALaidOutLineUp();
         int iCoin = Player.m_iCoin;
         int iPrice = Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice;
         ClickWhenReady("UIAuraField", "Button_PanelShop");
@@ -145,7 +143,7 @@ public class FightJobTests : IDisposable
         Assert.NotNull(kBench);
 
         // The card is dragged from the bench onto the line-up.
-        Drag("UIAuraField", "UISubAuraKongFu", kToLineUp);
+        DragCardOnto("LightNode_Center/Image_L1");
         Assert.True(GameSession.RunUntil(() => Player.m_iCurrentLineUpCount == 1), EngineHost.Dump());
         Assert.Null(kBench.m_kSkillItem);
 
@@ -199,13 +197,14 @@ public class FightJobTests : IDisposable
     public void ACardDraggedOntoTheSellAreaIsSold()
     {
         MatchScoreRaceToReady("fight03");
+        HurryToALaidOutLineUp();
         ClickWhenReady("UIAuraField", "Button_PanelShop");
         int iCoin = Player.m_iCoin;
         ClickFirstShopCard();
         Assert.True(GameSession.RunUntil(() => Player.m_iCoin < iCoin && GameSession.IsOpen("UISubAuraKongFu")), EngineHost.Dump());
         FightRoleSkillItem kCard = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillItem != null).m_kSkillItem;
         int iBought = Player.m_iCoin;
-        Drag("UIAuraField", "UISubAuraKongFu", kToSellArea);
+        DragCardOnto("Image_Destory");
         Assert.True(GameSession.RunUntil(() => Player.m_iCoin == iBought + kCard.SkillSell), EngineHost.Dump());
         Assert.DoesNotContain(Player.m_kRoleSkillPointList, p => p.m_kSkillItem != null);
         Assert.False(GameSession.IsOpen("UISubAuraKongFu"));

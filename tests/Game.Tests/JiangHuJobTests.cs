@@ -287,8 +287,7 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => GameSession.IsOpen("UITips_Common_JiangHu_Recover"));
 
         // The slider dragged to the HP missing; one 机缘 a point.
-        SynchronizationContext.SetSynchronizationContext(null);
-        GameSession.Find(GameObject.Find("App/Canvas").transform, "Slider_JiTui").GetComponent<UnityEngine.UI.Slider>().value = iMaxHP - 4;
+        Assert.True(EngineHost.Slide(GameSession.PathOf("UITips_Common_JiangHu_Recover", "Slider_JiTui"), iMaxHP - 4));
         Click("UITips_Common_JiangHu_Recover", "Button_OK");
 
         WaitFor(() => JiangHuHelper.GetJiangHuHeroHP(Client, iCharacterID) == iMaxHP);

@@ -123,7 +123,7 @@ public class RecordsTests : IDisposable
     /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
     /// placeholders stand all at the origin): the screen reads them when it opens each round.
     /// </summary>
-    static void LayOutLineUp()
+    internal static void LayOutLineUp()
     {
         string kPath = PathOf("UIAuraField", "LightNode_Center");
         if (kPath == null)

@@ -450,8 +450,8 @@ public class SocialTests : IDisposable
             Press("UIMainMenu", "Button_Setting");
             Assert.True(RunUntil(() => IsOpen("UISetting")), EngineHost.Dump());
             // As the player drags the sliders.
-            GameObject.Find(PathOf("UISetting", "Slider_Sound")).GetComponent<Slider>().value = 40;
-            GameObject.Find(PathOf("UISetting", "Slider_Music")).GetComponent<Slider>().value = 30;
+            Assert.True(EngineHost.Slide(PathOf("UISetting", "Slider_Sound"), 40));
+            Assert.True(EngineHost.Slide(PathOf("UISetting", "Slider_Music"), 30));
             Press("UISetting", "Toggle_DanMu_Text");
             Press("UISetting", "Button_Return");
             Assert.True(RunUntil(() => !IsOpen("UISetting")));
