@@ -133,7 +133,6 @@ public class FightJobTests : IDisposable
     public void AScoreRaceIsFoughtWithABoughtAndPlacedCardToItsAccount()
     {
         MatchScoreRaceToReady("fight01");
-        HurryToALaidOutLineUp();
         int iCoin = Player.m_iCoin;
         int iPrice = Player.m_kShopSkillPointList.Find(p => p?.m_kSkillItem != null).m_kSkillItem.SkillPrice;
         ClickWhenReady("UIAuraField", "Button_PanelShop");
@@ -142,7 +141,8 @@ public class FightJobTests : IDisposable
         FightRoleSkillPoint kBench = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null);
         Assert.NotNull(kBench);
 
-        // The card is dragged from the bench onto the line-up.
+        // The card is dragged from the bench onto the line-up in round 2.
+        HurryToALaidOutLineUp();
         DragCardOnto("LightNode_Center/Image_L1");
         Assert.True(GameSession.RunUntil(() => Player.m_iCurrentLineUpCount == 1), EngineHost.Dump());
         Assert.Null(kBench.m_kSkillItem);
