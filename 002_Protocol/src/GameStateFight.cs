@@ -19,6 +19,8 @@ public class GameStateFight : GameStateBase
     {
         UIManager.Instance.TryClear();
         UIManager.Instance.CreateUI<UIFight>(UI_LAYOUT.Normal);
+        // The fight's floating messages lie over the fight's screens and end with them.
+        UIManager.Instance.CreateUI<UIFight_FloatChat>(UI_LAYOUT.Tip);
     }
 
     public override void Update(float deltaTime, float unscaledDeltaTime)

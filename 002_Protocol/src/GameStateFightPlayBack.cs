@@ -93,6 +93,8 @@ public class GameStateFightPlayBack : GameStateBase
     {
         UIManager.Instance.TryClear();
         m_kUIFight = UIManager.Instance.CreateUI<UIFight>(UI_LAYOUT.Normal);
+        // The fight's floating messages, under the playback's controls.
+        UIManager.Instance.CreateUI<UIFight_FloatChat>(UI_LAYOUT.Tip);
         m_kUIFight_PlayBack = UIManager.Instance.CreateUI<UIFight_PlayBack>(UI_LAYOUT.Tip);
         // One playback slot per recorded round.
         m_kUIFight_PlayBack.Init(FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList.Count);

@@ -3,7 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// Names the objects of a prefab that its script works with. Get returns the object registered
-/// under the key, and otherwise the child of that name.
+/// under the key, and otherwise the child of that name, which it registers: as with a prefab's
+/// references, the same object is found again after the script has moved it elsewhere (e.g. the
+/// fight screen's panels, which the line-up screen borrows).
 /// </summary>
 public class ReferenceCollector : MonoBehaviour
 {
@@ -23,6 +25,7 @@ public class ReferenceCollector : MonoBehaviour
         {
             return null;
         }
+        m_kReferenceDict[kKey] = kChild.gameObject;
         return kChild.gameObject as T;
     }
 

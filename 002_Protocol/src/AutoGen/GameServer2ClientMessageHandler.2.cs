@@ -218,8 +218,8 @@ namespace AutoGen
 namespace AutoGen
 {
     /// <summary>
-    /// Leaving matchmaking only resets the state to idle. The stored start tick is not cleared
-    /// here.
+    /// Leaving matchmaking resets the state to idle and clears the stored start tick, which the
+    /// main menu reads as a running search.
     /// </summary>
     [global::Common.MessageHandler(global::Common.AppType.AT_GameServer, global::Common.AppType.AT_Client, (int)global::AutoGen.MessageID.GameServer_2_Client_NotifyExitMatchingScoreRace)]
     public class GameServer2Client_NotifyExitMatchingScoreRace : IMessageHandler
@@ -229,6 +229,7 @@ namespace AutoGen
             await Task.CompletedTask;
 
             UserManager.Instance.RoomState = Protocol.ROOM_STATE.RsIdle;
+            UserManager.Instance._startMatchTick = 0;
             EventLib.Broadcast(GameManager_Event.NotifyExitMatchingScoreRace, m_kMessage.RoleID);
         }
 
