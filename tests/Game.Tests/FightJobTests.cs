@@ -248,23 +248,11 @@ public class FightJobTests : IDisposable
     public void ABigEmojiIsSentAndAQuizAnswered()
     {
         MatchScoreRaceToReady("fight06");
-        // No screen of the build shows the fight's floating chat: the relayed emoji is seen on the
-        // event its handler broadcasts.
-        MG_CG_NOTIFY_SEND_BIGEMOJI kEmoji = null;
-        Action<MG_CG_NOTIFY_SEND_BIGEMOJI> kListener = k => kEmoji = k;
-        Common.EventLib.AddListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
-        try
-        {
-            ClickWhenReady("UIAuraField", "Button_FightEmoji");
-            ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_BigEmoji");
-            Assert.True(GameSession.RunUntil(() => kEmoji != null), EngineHost.Dump());
-        }
-        finally
-        {
-            Common.EventLib.RemoveListener(FightEvent.NotifyExitFightSendBigEmoji, kListener);
-        }
-        Assert.Equal(UserManager.Instance.RoleLogicID, kEmoji.RoleID);
-        Assert.Contains(kEmoji.EmojiId, Config_ChatBigEmoji.Instance.m_kAllObject.Keys);
+        // The emoji the servers relay to the fight floats by with the sender's name.
+        ClickWhenReady("UIAuraField", "Button_FightEmoji");
+        ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_BigEmoji");
+        Assert.True(GameSession.RunUntil(() => GameSession.PathOf("UIFight_FloatChat", "Image_BigEmoji") != null), EngineHost.Dump());
+        Assert.Contains($"Text_ChatContent \"<color=#A14A1E>[战斗]</color>{UserManager.Instance.m_kUserAsset.m_kRoleName}：\"", EngineHost.Dump());
 
         ClickWhenReady("UIAuraField", "Button_OpenQuizSelect");
         ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_QuizSelect");
@@ -296,7 +284,8 @@ public class FightJobTests : IDisposable
         Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsMatching && GameSession.IsOpen("Button_Matching")), EngineHost.Dump());
         Assert.False(GameSession.IsOpen("Button_Start"));
         ClickWhenReady("UIMainMenu", "Button_Matching");
-        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsIdle), EngineHost.Dump());
+        Assert.True(GameSession.RunUntil(() => UserManager.Instance.RoomState == ROOM_STATE.RsIdle && GameSession.IsOpen("Button_Start")), EngineHost.Dump());
+        Assert.False(GameSession.IsOpen("Button_Matching"));
         // The matching's time goes by with no fight.
         DateTime kEnd = DateTime.Now.AddSeconds(4);
         Assert.True(GameSession.RunUntil(() => DateTime.Now > kEnd || GameManager.Instance.CurrentGameState != GAME_STATE.Main));
@@ -383,5 +372,65 @@ public class FightJobTests : IDisposable
             Assert.Equal(UserManager.Instance.RoleLogicID, kNotice.RoleID);
             Assert.Equal(kMate.RoleID, kNotice.RoomOwenerID);
         }
+    }
+
+    [Fact]
+    public void APlayerJoinsFromTheRecruitLinkIsKickedJoinsAgainAndBothFight()
+    {
+        EnterMainAsReturningPlayer("fight13", "mate13");
+        using (Mate kOwner = new Mate(m_kGame, "mate13"))
+        {
+            // The mate makes a room and recruits for it in the world chat, as its recruit screen does.
+            kOwner.Send(new Client2GameServer_ReqCreatorScoreRaceRoom_Sender { m_kMessage = { BattleMode = UIMainMenu.s_iCurrentMode } });
+            long iRoomID = kOwner.WaitFor(MessageID.GameServer_2_Client_RltCreatorScoreRaceRoom, MG_CG_RLT_CREATOR_SCORE_RACE_ROOM.Parser).RoomInfo.RoomID;
+            kOwner.Send(new Client2GameServer_ReqSendChatMessage_Sender { m_kMessage = { Channel = CHAT_CHANNEL.CcWorld, Content = $"[组队招募][人数1/4][${iRoomID}]", IsIgnoreMask = true } });
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kChatAsset.GetChatMessage(CHAT_CHANNEL.CcWorld).Count == 1));
+            for (int i = 0; i < 2; i++)
+            {
+                // The recruit's join link in the chat list opens the invitation, which joins the room.
+                ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
+                ClickWhenReady("UIMainChat", "Button_World");
+                Assert.Contains("<color=green>[点击加入]</color>", EngineHost.Dump());
+                ClickWhenReady("UIMainChat", "Text_Content");
+                ClickWhenReady("UISub_Common_AddMate", "Button_Enter");
+                Assert.True(kOwner.RunUntil(() => UserManager.Instance.m_kUserAsset.m_iRoomID == iRoomID && GameSession.IsOpen("Button_Ready")), EngineHost.Dump());
+                if (i == 0)
+                {
+                    kOwner.Send(new Client2GameServer_ReqKickScoreRaceRoom_Sender { m_kMessage = { RoloID = UserManager.Instance.RoleLogicID } });
+                    Assert.True(kOwner.RunUntil(() => UserManager.Instance.m_kUserAsset.m_iRoomID == 0), EngineHost.Dump());
+                }
+            }
+            ClickWhenReady("UIMainMenu", "Button_Ready");
+            Assert.True(kOwner.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList.All(r => r.IsReady)), EngineHost.Dump());
+            kOwner.Send(new Client2GameServer_ReqMatchingScoreRace_Sender());
+            Assert.True(kOwner.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && Fight != null && kOwner.Has(MessageID.GameServer_2_Client_NotifyFightStart)), EngineHost.Dump());
+            Assert.Contains(kOwner.RoleID, Fight.m_kRoleItemDict.Keys);
+        }
+    }
+
+    [Fact]
+    public void TheFightReportOpensInTheSessionsSecondFight()
+    {
+        MatchScoreRaceToReady("fight14");
+        // The first fight is left early (nothing on the line-up), its account closed.
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            m_kGame.ServerCommand("hurry");
+            if (GameSession.IsOpen("UIFight_RoleDead")) EngineHost.Click(GameSession.PathOf("UIFight_RoleDead", "Button_Confirm"));
+            return GameSession.IsOpen("UIPlayerFightAccount");
+        }), EngineHost.Dump());
+        ClickWhenReady("UIPlayerFightAccount", "Button_Close");
+        Assert.True(GameSession.RunUntil(() =>
+        {
+            if (GameSession.IsOpen("UIDialogue")) GameSession.Tap("UIDialogue", "Image_BK");
+            return GameSession.PathOf("UIMainMenu", "Button_Start") != null && EngineHost.Click(GameSession.PathOf("UIMainMenu", "Button_Start"));
+        }), EngineHost.Dump());
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && Fight != null && GameSession.IsOpen("UIAuraField")), EngineHost.Dump());
+        // In the second round's action the report of the first is opened from the fight screen.
+        HurryTo(2, FIGHT_STATE.Action);
+        ClickWhenReady("UIFight", "Button_FightReport");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIFightReport")), EngineHost.Dump());
+        // The round's animations end here with the fight, not in the next test's fight on scenes gone.
+        FightManager.Instance.End();
     }
 }

@@ -194,7 +194,8 @@ public class SocialTests : IDisposable
         Assert.True(RunUntil(() => !IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
         Assert.NotNull(UserManager.Instance.m_kScoreRaceRoomCache);
         Assert.True(RunUntil(() => TextsOf("UIMainChat").Contains("[组队招募]")), EngineHost.Dump());
-        Assert.Contains("[$" + UserManager.Instance.m_kScoreRaceRoomCache.RoomID + "]", TextsOf("UIMainChat"));
+        Assert.Contains("[$" + UserManager.Instance.m_kScoreRaceRoomCache.RoomID + "]", UserManager.Instance.m_kChatAsset.GetChatMessage(CHAT_CHANNEL.CcWorld)[0].Content);
+        Assert.Contains("<color=green>[点击加入]</color>", TextsOf("UIMainChat"));
     }
 
     [Fact]
