@@ -252,8 +252,9 @@ public class FightJobTests : IDisposable
         // The emoji the servers relay to the fight floats by with the sender's name.
         ClickWhenReady("UIAuraField", "Button_FightEmoji");
         ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_BigEmoji");
-        Assert.True(GameSession.RunUntil(() => GameSession.PathOf("UIFight_FloatChat", "Image_BigEmoji") != null), EngineHost.Dump());
-        Assert.Contains($"Text_ChatContent \"<color=#A14A1E>[战斗]</color>{UserManager.Instance.m_kUserAsset.m_kRoleName}：\"", EngineHost.Dump());
+        // (The robots' emojis float by too.)
+        string kOwn = $"Text_ChatContent \"<color=#A14A1E>[战斗]</color>{UserManager.Instance.m_kUserAsset.m_kRoleName}：\"";
+        Assert.True(GameSession.RunUntil(() => EngineHost.Dump().Contains(kOwn)), EngineHost.Dump());
 
         ClickWhenReady("UIAuraField", "Button_OpenQuizSelect");
         ClickWhenReady("UIAuraField", "UISub_FateAndPlayer_QuizSelect");
