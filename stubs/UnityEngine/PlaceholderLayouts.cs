@@ -1,7 +1,8 @@
 // Stand-in for the structure of the prefabs (their layout) that no file holds: a placeholder prefab is given the
-// children, components and toggle groups that Layouts.txt names for it, no art. Each line of the table is a node's
-// path from the prefab's root, then the types of its components; a part "Name*N" is N siblings Name1..NameN, and
-// "group=PATH" puts the node's Toggle in the ToggleGroup at PATH (also from the root).
+// children, components, toggle groups and positions that Layouts.txt names for it, no art. Each line of the table is a
+// node's path from the prefab's root, then the types of its components; a part "Name*N" is N siblings Name1..NameN,
+// "group=PATH" puts the node's Toggle in the ToggleGroup at PATH (also from the root) and "at=X,Y" sets its local
+// position.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,6 +48,8 @@ namespace UnityEngine
                     {
                         if (words[w].StartsWith("group="))
                             t.GetComponent<Toggle>().group = go.transform.Find(words[w].Substring(6).Substring(go.name.Length).TrimStart('/')).GetComponent<ToggleGroup>();
+                        else if (words[w].StartsWith("at="))
+                            t.localPosition = new Vector3(float.Parse(words[w].Substring(3).Split(',')[0]), float.Parse(words[w].Split(',')[1]), 0f);
                         else
                             t.m_kGameObject.AddComponent(Type.GetType("UnityEngine.UI." + words[w]) ?? Type.GetType("UnityEngine." + words[w], true));
                     }

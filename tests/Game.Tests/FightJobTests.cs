@@ -112,17 +112,6 @@ public class FightJobTests : IDisposable
         ClickWhenReady("UIAuraFiald_Shop_SkillCard", "Button_BK");
     }
 
-    /// <summary>
-    /// Round 2's line-up screen, with its slots laid out apart as RecordsTests lays them out (the
-    /// stand-in's placeholders stand all at the origin, where a drag moves nothing): the screen
-    /// reads them when it opens again.
-    /// </summary>
-    void HurryToALaidOutLineUp()
-    {
-        RecordsTests.LayOutLineUp();
-        HurryTo(2, FIGHT_STATE.Readly);
-    }
-
     /// <summary> The bought card dragged onto kTarget of the line-up screen, as a finger drags it. </summary>
     static void DragCardOnto(string kTarget)
     {
@@ -143,8 +132,7 @@ public class FightJobTests : IDisposable
         FightRoleSkillPoint kBench = Player.m_kRoleSkillPointList.Find(p => p.m_kSkillPos == FIGHT_SKILL_POS.Bench && p.m_kSkillItem != null);
         Assert.NotNull(kBench);
 
-        // The card is dragged from the bench onto the line-up in round 2.
-        HurryToALaidOutLineUp();
+        // The card is dragged from the bench onto the line-up.
         DragCardOnto("LightNode_Center/Image_L1");
         Assert.True(GameSession.RunUntil(() => Player.m_iCurrentLineUpCount == 1), EngineHost.Dump());
         Assert.Null(kBench.m_kSkillItem);
@@ -199,7 +187,6 @@ public class FightJobTests : IDisposable
     public void ACardDraggedOntoTheSellAreaIsSold()
     {
         MatchScoreRaceToReady("fight03");
-        HurryToALaidOutLineUp();
         ClickWhenReady("UIAuraField", "Button_PanelShop");
         int iCoin = Player.m_iCoin;
         ClickFirstShopCard();

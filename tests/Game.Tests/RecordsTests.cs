@@ -71,7 +71,6 @@ public class RecordsTests : IDisposable
                     return true;
                 if (++iFrame % 10 != 0)
                     return false;
-                LayOutLineUp();
                 foreach (UIBase kScreen in new UIBase[] { UIManager.Instance.GetSingleUI<UIAuraField>(), UIManager.Instance.GetSingleUI<UIFight>() })
                     if (kScreen != null) m_kGuidedScreens.Add(kScreen.m_kUIObject);
                 UIBase kStep = UIManager.Instance.UIDict.Values.FirstOrDefault(u => u is UIGuide_FightCommon && !u.m_bDestory);
@@ -81,9 +80,9 @@ public class RecordsTests : IDisposable
                     Tap("UIDialogue", "Image_BK");
                 else if (kStep != null && PathOf(kStep.GetType().Name, "Fx_ui_zhiyin") != null)
                 {
-                    Vector2? kMove = HandMove(kStep);
-                    if (kMove != null)
-                        Drag(kStep.GetType().Name, "Fx_ui_zhiyin", kMove.Value);
+                    string kTarget = HandTarget(kStep);
+                    if (kTarget != null)
+                        EngineHost.Drag(PathOf(kStep.GetType().Name, "Fx_ui_zhiyin"), kTarget);
                 }
                 else
                     m_kGame.ServerCommand("hurry");
@@ -133,58 +132,19 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
-    /// The line-up screen's slots laid out apart, as its layout has them (the stand-in's
-    /// placeholders stand all at the origin): the screen reads them when it opens each round.
+    /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) onto the
+    /// first free slot of the line-up; else the hand itself (its tap). Null while the hand is not
+    /// yet on the card it leads to next.
     /// </summary>
-    internal static void LayOutLineUp()
-    {
-        string kPath = PathOf("UIAuraField", "LightNode_Center");
-        if (kPath == null)
-            return;
-        Transform kCenter = GameObject.Find(kPath).transform;
-        for (int i = 1; i <= 21; i++)
-        {
-            Transform kNode = Find(kCenter, "Image_L" + i);
-            if (kNode != null)
-                ((RectTransform)kNode).anchoredPosition = new Vector2(i * 150, 0);
-        }
-    }
-
-    /// <summary>
-    /// Where a guide step's hand leads: a card it holds (its m_iCurrentSelectAuraindex) to the
-    /// first free slot of the line-up, as the slots stand on the screen; else a short move (with
-    /// the slots still at the origin, 80 away lands on the first, clear of the sell area). Null
-    /// while the hand is not yet on the card it leads to next.
-    /// </summary>
-    static Vector2? HandMove(UIBase kStep)
+    static string HandTarget(UIBase kStep)
     {
         var kField = kStep.GetType().GetField("m_iCurrentSelectAuraindex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         UIAuraField kAura = UIManager.Instance.GetSingleUI<UIAuraField>();
         if (kField == null || kAura == null)
-            return new Vector2(80, 0);
-        List<Vector2> kSlots = (List<Vector2>)typeof(UIAuraField).GetField("m_kPawnItemDefaultPosList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(kAura);
-        int iSource = (int)kField.GetValue(kStep);
-        if (!kAura.m_kAuraKongFuDic.ContainsKey(iSource))
+            return PathOf(kStep.GetType().Name, "Fx_ui_zhiyin");
+        if (!kAura.m_kAuraKongFuDic.ContainsKey((int)kField.GetValue(kStep)))
             return null;
-        int iTarget = Enumerable.Range(0, 9).FirstOrDefault(i => !kAura.m_kAuraKongFuDic.ContainsKey(i));
-        Vector2 kDelta = kSlots[iTarget] - kSlots[iSource];
-        if (kDelta.magnitude < 5)
-            return new Vector2(80, 0);
-        // Screen pixels to the screen's units.
-        Vector2 kUnit = UILib.ScreenToUiPoint(new Vector2(1000, 1000)) - UILib.ScreenToUiPoint(Vector2.zero);
-        return new Vector2(kDelta.x * 1000 / kUnit.x, kDelta.y * 1000 / kUnit.y);
-    }
-
-    /// <summary> A pointer pressed on kChild of kUI, moved by kMove and let go. </summary>
-    static void Drag(string kUI, string kChild, Vector2 kMove)
-    {
-        GameObject kObject = GameObject.Find(PathOf(kUI, kChild));
-        UnityEngine.EventSystems.PointerEventData kData = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = Vector2.zero };
-        System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
-        kData.position = kMove;
-        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(kObject, kData, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+        return PathOf("UIAuraField", "LightNode_Center") + "/Image_L" + (Enumerable.Range(0, 9).First(i => !kAura.m_kAuraKongFuDic.ContainsKey(i)) + 1);
     }
 
     /// <summary>
