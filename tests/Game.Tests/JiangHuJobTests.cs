@@ -668,8 +668,11 @@ public class JiangHuJobTests : IDisposable
         Click("UIJiangHuMain", "Button_AuraField");
         WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
 
-        // A skill of the shop bought into the hero's line-up, and the field left, which saves it.
+        // A skill of the shop bought into the hero's line-up, dragged on to its fifth place, and
+        // the field left, which saves it.
         BuyFirstShopSkill();
+        WaitFor(() => GameSession.IsOpen("UISubAuraKongFu"));
+        Assert.True(EngineHost.Drag(GameSession.PathOf("UIJiangHuAuraField", "UISubAuraKongFu"), GameSession.PathOf("UIJiangHuAuraField", "LightNode_Center") + "/Image_L5"), EngineHost.Dump());
         bool bSaved = false;
         Action<Google.Protobuf.Collections.RepeatedField<ST_JIANGHU_CHAR_ITEM>> kOnSaved = k => bSaved = true;
         Common.EventLib.AddListener(JiangHuHelper_Event.RltChangeFightAura, kOnSaved);
@@ -679,7 +682,7 @@ public class JiangHuJobTests : IDisposable
 
         var kLineUp = ServerRole.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap;
         Assert.Single(kLineUp);
-        Assert.Contains(kLineUp[0].ConfigID, new[] { 1002, 1003 });
-        Assert.Equal(kLineUp[0].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[0].ConfigID);
+        Assert.Contains(kLineUp[4].ConfigID, new[] { 1002, 1003 });
+        Assert.Equal(kLineUp[4].ConfigID, Client.m_kRoleDetailedData.JiangHuInfo.JiangHuCharItemList[0].SkillItemMap[4].ConfigID);
     }
 }

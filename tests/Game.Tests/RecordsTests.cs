@@ -25,7 +25,7 @@ public class RecordsTests : IDisposable
     public void Dispose()
     {
         m_kGame.Dispose();
-        // The fight screens the guide laid out and hid buttons of are not pooled for later tests.
+        // The fight screens the guide hid buttons of are not pooled for later tests.
         foreach (GameObject kObject in m_kGuidedScreens)
             if (kObject != null) UnityEngine.Object.DestroyImmediate(kObject);
     }
