@@ -165,6 +165,14 @@ public class JiangHuJobTests : IDisposable
         WaitFor(() => GameManager.Instance.CurrentGameState == GAME_STATE.Jianghu && GameSession.IsOpen("UIJiangHuMain"));
     }
 
+    /// <summary> From the main menu into JiangHu's aura field. </summary>
+    void EnterAuraField()
+    {
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_AuraField");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+    }
+
     /// <summary> The map's first marker, point 2, opens its menu. </summary>
     void OpenPointMenu()
     {
@@ -608,9 +616,7 @@ public class JiangHuJobTests : IDisposable
     public void SkillsAreComposedAndSoldInTheAuraField()
     {
         EnterMain(Started);
-        EnterJiangHu();
-        Click("UIJiangHuMain", "Button_AuraField");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        EnterAuraField();
         int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
 
         // Three of one skill, composed into one of two stars (the card tapped, then 合成).
@@ -643,9 +649,7 @@ public class JiangHuJobTests : IDisposable
     public void ASkillBeyondTheGouYuLeftIsRefusedWithItsTip()
     {
         EnterMain(Started);
-        EnterJiangHu();
-        Click("UIJiangHuMain", "Button_AuraField");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        EnterAuraField();
 
         // The first skill of the shop (3 or 4 勾玉) bought until the score tier's 勾玉 run short.
         int iGouYu = JiangHuHelper.GetCurrentJiangHuPointScoreObject(Client).iGouYu;
@@ -664,9 +668,7 @@ public class JiangHuJobTests : IDisposable
     public void TheAuraFieldsLineUpChanges()
     {
         EnterMain(Started);
-        EnterJiangHu();
-        Click("UIJiangHuMain", "Button_AuraField");
-        WaitFor(() => GameSession.IsOpen("UIJiangHuAuraField"));
+        EnterAuraField();
 
         // A skill of the shop bought into the hero's line-up, dragged on to its fifth place, and
         // the field left, which saves it.
