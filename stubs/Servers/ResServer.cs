@@ -1,5 +1,6 @@
-// Stand-in for the resource server: the script version text and the Hotfix.dll/.pdb downloads
-// that UpdateDllManager and UpdateVersionManager fetch, over HTTP on Common.Network.
+// Stand-in for the resource server: the script version text, the Hotfix.dll/.pdb downloads and the
+// asset bundles' list and downloads that UpdateDllManager, UpdateVersionManager and UpdateAssetManager
+// fetch, over HTTP on Common.Network.
 using System;
 using System.IO;
 using System.Net;
@@ -16,17 +17,20 @@ namespace Servers
         readonly string m_kResPath;
         readonly string m_kVersion;
         readonly string m_kHotfixDir;
+        readonly string m_kAssetBundlesDir;
 
         /// <summary>
         /// The version text is answered at kVersionUrl's path; under kResUrl's path, each platform
-        /// folder holds the Hotfix.dll and Hotfix.pdb of kHotfixDir.
+        /// folder holds the Hotfix.dll and Hotfix.pdb of kHotfixDir, and in its AssetBundles folder
+        /// the files of kAssetBundlesDir with their list, files.txt.
         /// </summary>
-        public ResServer(string kVersionUrl, string kResUrl, string kVersion, string kHotfixDir)
+        public ResServer(string kVersionUrl, string kResUrl, string kVersion, string kHotfixDir, string kAssetBundlesDir)
         {
             m_kVersionPath = new Uri(kVersionUrl).AbsolutePath;
             m_kResPath = new Uri(kResUrl).AbsolutePath.TrimEnd('/');
             m_kVersion = kVersion;
             m_kHotfixDir = kHotfixDir;
+            m_kAssetBundlesDir = kAssetBundlesDir;
         }
 
         public void Start(IPEndPoint kEndPoint)
@@ -80,6 +84,20 @@ namespace Servers
                 string kFile = Path.Combine(m_kHotfixDir, kSegments[1]);
                 if (File.Exists(kFile))
                     return File.ReadAllBytes(kFile);
+            }
+            // <res>/<platform>/AssetBundles/files.txt: "name size" a line; <res>/<platform>/AssetBundles/name
+            if (kSegments.Length == 3 && kSegments[1] == "AssetBundles")
+            {
+                if (kSegments[2] == "files.txt" && Directory.Exists(m_kAssetBundlesDir))
+                {
+                    StringBuilder kList = new StringBuilder();
+                    foreach (string kFile in Directory.GetFiles(m_kAssetBundlesDir))
+                        kList.Append(Path.GetFileName(kFile) + " " + new FileInfo(kFile).Length + "\n");
+                    return Encoding.UTF8.GetBytes(kList.ToString());
+                }
+                string kBundle = Path.Combine(m_kAssetBundlesDir, kSegments[2]);
+                if (File.Exists(kBundle))
+                    return File.ReadAllBytes(kBundle);
             }
             return null;
         }

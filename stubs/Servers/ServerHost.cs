@@ -31,7 +31,7 @@ namespace Servers
                 });
             }
             m_kLoginGateway = new LoginGateway(m_kStore, m_kGameGateway);
-            m_kResServer = new ResServer(NetWorkConfig.ServerVersionUrl, NetWorkConfig.PublishDataItem.ResServerUrl, kSettings.Version, kSettings.HotfixDir);
+            m_kResServer = new ResServer(NetWorkConfig.ServerVersionUrl, NetWorkConfig.PublishDataItem.ResServerUrl, kSettings.Version, kSettings.HotfixDir, kSettings.AssetBundlesDir);
         }
 
         public void Start()

@@ -1,6 +1,6 @@
 // Settings of the stand-in servers. The login gateway and the resource server take their
 // addresses from the client's own settings (NetWorkConfig); the game gateway, its areas, the
-// served script version and the data file come from Servers.json beside the program.
+// served version, its folders and the data file come from Servers.json beside the program.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,8 @@ namespace Servers
         public string Version { get; set; }
         /// <summary> Folder of Hotfix.dll and Hotfix.pdb, beside the program unless rooted. </summary>
         public string HotfixDir { get; set; }
+        /// <summary> Folder of the asset bundles of the served version's Build, beside the program unless rooted. </summary>
+        public string AssetBundlesDir { get; set; }
         /// <summary> The account store's file, beside the program unless rooted; null keeps it in memory only. </summary>
         public string DataFile { get; set; }
         /// <summary>
@@ -35,6 +37,7 @@ namespace Servers
             string kPath = Path.Combine(AppContext.BaseDirectory, "Servers.json");
             ServerSettings kSettings = JsonSerializer.Deserialize<ServerSettings>(File.ReadAllText(kPath));
             kSettings.HotfixDir = Path.Combine(AppContext.BaseDirectory, kSettings.HotfixDir);
+            kSettings.AssetBundlesDir = Path.Combine(AppContext.BaseDirectory, kSettings.AssetBundlesDir);
             if (kSettings.DataFile != null)
                 kSettings.DataFile = Path.Combine(AppContext.BaseDirectory, kSettings.DataFile);
             return kSettings;
