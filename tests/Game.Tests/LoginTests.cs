@@ -280,6 +280,21 @@ public class LoginTests : IDisposable
     }
 
     [Fact]
+    public void ARaisedBuildDownloadsTheServedBundlesBeforeTheLogin()
+    {
+        m_kSettings.Version = "1.0.1.0";
+        m_kSettings.AssetBundlesDir = Path.Combine(EngineHost.DataFolder, "served");
+        Directory.CreateDirectory(m_kSettings.AssetBundlesDir);
+        File.WriteAllText(Path.Combine(m_kSettings.AssetBundlesDir, "uiprefab"), "new ui");
+        m_kServers = new ServerHost(m_kSettings);
+        m_kRunner.Restart(m_kServers);
+
+        OpenLogin();
+        Assert.Equal("new ui", File.ReadAllText(BundleManager.GetBundlePath("uiprefab")));
+        Assert.Equal("1.0.1.0", UpdateVersionManager.ReadLocalVersion());
+    }
+
+    [Fact]
     public void AnotherAccountAndThenTheFirstAgainLogInOnTheSameServers()
     {
         // The servers run as their own process, all three logins long.
