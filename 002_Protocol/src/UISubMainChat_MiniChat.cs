@@ -26,7 +26,7 @@ public class UISubMainChat_MiniChat : UISubBase
     public override void End()
     {
         EventLib.RemoveListener<ST_CHAT_MESSAGE_ITEM>(ChatAsset_Event.NotifyChatMessage, onEventCallBack_NotifyChatMessage);
-        base.End();
+        m_kRcScript.Get("Button_Chat").GetComponent<Button>().onClick.RemoveAllListeners();
     }
 
     void onEventCallBack_NotifyChatMessage(ST_CHAT_MESSAGE_ITEM kMessage)
