@@ -401,11 +401,9 @@ public class FightJobTests : IDisposable
         }
     }
 
-    [Fact]
-    public void TheFightReportOpensInTheSessionsSecondFight()
+    /// <summary> The running fight left early (nothing on the line-up), its account closed, and the main menu's dialogue after a fight tapped through. </summary>
+    void LeaveFightToTheMainMenu()
     {
-        MatchScoreRaceToReady("fight14");
-        // The first fight is left early (nothing on the line-up), its account closed.
         Assert.True(GameSession.RunUntil(() =>
         {
             m_kGame.ServerCommand("hurry");
@@ -416,8 +414,31 @@ public class FightJobTests : IDisposable
         Assert.True(GameSession.RunUntil(() =>
         {
             if (GameSession.IsOpen("UIDialogue")) GameSession.Tap("UIDialogue", "Image_BK");
-            return GameSession.PathOf("UIMainMenu", "Button_Start") != null && EngineHost.Click(GameSession.PathOf("UIMainMenu", "Button_Start"));
+            return GameManager.Instance.CurrentGameState == GAME_STATE.Main && GameSession.IsOpen("UIMainMenu") && !GameSession.IsOpen("UIDialogue");
         }), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void AfterAFightTheMainMenusMiniChatRecruitsAndShowsTheLine()
+    {
+        MatchScoreRaceToReady("fight15");
+        LeaveFightToTheMainMenu();
+        // The mini chat opens the chat, whose team recruitment goes out to the world; its line shows in the mini chat.
+        ClickWhenReady("UISubMainChat_MiniChat", "Button_Chat");
+        ClickWhenReady("UIMainChat", "Button_TeamRecruit");
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Toggle_World");
+        ClickWhenReady("UISubMainChat_RecruitTeam", "Button_Send");
+        Assert.True(GameSession.RunUntil(() => !GameSession.IsOpen("UISubMainChat_RecruitTeam")), EngineHost.Dump());
+        ClickWhenReady("UIMainChat", "Button_ColseDetails");
+        Assert.True(GameSession.RunUntil(() => EngineHost.Dump().Contains($"Text_Chat \"{UserManager.Instance.m_kUserAsset.m_kRoleName}:[组队招募]")), EngineHost.Dump());
+    }
+
+    [Fact]
+    public void TheFightReportOpensInTheSessionsSecondFight()
+    {
+        MatchScoreRaceToReady("fight14");
+        LeaveFightToTheMainMenu();
+        ClickWhenReady("UIMainMenu", "Button_Start");
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.CurrentGameState == GAME_STATE.Fight && Fight != null && GameSession.IsOpen("UIAuraField")), EngineHost.Dump());
         // In the second round's action the report of the first is opened from the fight screen.
         HurryTo(2, FIGHT_STATE.Action);
