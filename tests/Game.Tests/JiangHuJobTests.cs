@@ -208,16 +208,21 @@ public class JiangHuJobTests : IDisposable
         EnterMain();
         EnterJiangHu();
 
+        // The last of the six birthplaces, 巴蜀 (point 63).
+        Click("UIJiangHuNoviceGuide", "Button_Birthplace6");
         Click("UIJiangHuNoviceGuide", "Button_Enter");
         WaitFor(() => GameSession.IsOpen("UICommon_MessageBox"));
-        Assert.Contains("西域", EngineHost.Dump());
+        Assert.Contains("巴蜀", EngineHost.Dump());
         Click("UICommon_MessageBox", "Button_Enter");
 
-        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID == 2);
+        WaitFor(() => Client.m_kRoleDetailedData.JiangHuInfo.JiangHuStartPointID == 63);
         Assert.False(GameSession.IsOpen("UIJiangHuNoviceGuide"));
-        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
-        Assert.Equal(2, ServerRole.JiangHuInfo.JiangHuStartPointID);
-        Assert.True(ServerRole.JiangHuInfo.JiangHuPointItemMap.ContainsKey(2));
+        Assert.True(Client.m_kRoleDetailedData.JiangHuInfo.JiangHuPointItemMap.ContainsKey(63));
+        Assert.Equal(63, ServerRole.JiangHuInfo.JiangHuStartPointID);
+        Assert.True(ServerRole.JiangHuInfo.JiangHuPointItemMap.ContainsKey(63));
+        // The map focuses on it: centred on its place, its menu open.
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Menu"));
+        Assert.Equal(new Vector2(-2050, -150), GameSession.Find(GameObject.Find("App/Canvas").transform, "Content_Map").GetComponent<RectTransform>().anchoredPosition);
     }
 
     [Fact]
