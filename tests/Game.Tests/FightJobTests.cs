@@ -347,6 +347,7 @@ public class FightJobTests : IDisposable
             ClickWhenReady("UITips_Common_MiniMenu", "Button_KickTeam");
             Assert.Equal(kMate.RoleID, kMate.WaitFor(MessageID.GameServer_2_Client_NotifyKickScoreRaceRoom, MG_CG_NOTIFY_KICK_SCORE_RACE_ROOM.Parser).RoleID);
             Assert.True(GameSession.RunUntil(() => UserManager.Instance.m_kScoreRaceRoomCache.RoleInfoList.Count == 1 && !GameSession.IsOpen("Panel_Role_1")), EngineHost.Dump());
+            Assert.DoesNotContain("Text_MateName \"mate11\"", EngineHost.Dump());
         }
     }
 
