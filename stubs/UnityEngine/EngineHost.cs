@@ -102,10 +102,12 @@ namespace UnityEngine
         }
 
         /// <summary>Drags the active GameObject at path from onto the one at path to, as a finger would: pressed at from's
-        /// position, moved past the drag threshold (10 pixels to the right; what shows only while dragging shows then),
-        /// moved to to's position and lifted there (world and screen points are the same). Pointer down, drag and up go
-        /// to the nearest object at or above from that handles them. False if from is not there, no pointer reaches it
-        /// or nothing there handles a drag; also false, with the finger lifted where it is, if to is not there.</summary>
+        /// position, moved past the drag threshold (10 pixels to the right, where the drag begins; what shows only while
+        /// dragging shows then), moved to to's position and lifted there, where the drag ends (world and screen points
+        /// are the same). Pointer down, begin drag, drag, up and end drag go to the nearest object at or above from that
+        /// handles them (begin and end drag to the one that handles the drag). False if from is not there, no pointer
+        /// reaches it or nothing there handles a drag; also false, with the finger lifted where it is, if to is not there.
+        /// </summary>
         public static bool Drag(string from, string to)
         {
             GameObject go = SceneRunner.FindByRootPath(from);
@@ -116,6 +118,7 @@ namespace UnityEngine
             data.position = go.transform.position;
             Send(ExecuteEvents.GetEventHandler<IPointerDownHandler>(go), data, ExecuteEvents.pointerDownHandler);
             data.position += new Vector2(10, 0);
+            Send(drag, data, ExecuteEvents.beginDragHandler);
             Send(drag, data, ExecuteEvents.dragHandler);
             GameObject target = SceneRunner.FindByRootPath(to);
             if (target != null)
@@ -124,6 +127,7 @@ namespace UnityEngine
                 Send(drag, data, ExecuteEvents.dragHandler);
             }
             Send(ExecuteEvents.GetEventHandler<IPointerUpHandler>(go), data, ExecuteEvents.pointerUpHandler);
+            Send(drag, data, ExecuteEvents.endDragHandler);
             return target != null;
         }
 

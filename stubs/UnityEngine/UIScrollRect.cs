@@ -1,20 +1,26 @@
 // Stand-in for UnityEngine.UI.ScrollRect: the content's place in the view as normalized positions, computed from the
-// rectangles as the engine does, and onValueChanged whenever the content moves. A placeholder scroll view's content is
-// its child "Viewport/Content", made blank on demand like any child of a placeholder. No dragging happens.
+// rectangles as the engine does, and onValueChanged whenever the content moves. A drag moves the content with the finger
+// along the axes the view scrolls, kept within its bounds (the content covers the view; one no longer than the view
+// stays), and it rests where the finger lifts (no inertia). A placeholder scroll view's content is the first child of
+// its child "Viewport" ("Content" if it has none), made blank on demand like any child of a placeholder.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class ScrollRect : UIBehaviour    {
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+    {
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
 
         [SerializeField] private RectTransform m_Content;
         [SerializeField] private RectTransform m_Viewport;
         [SerializeField] private bool m_Horizontal = true;
+        [SerializeField] private bool m_Vertical = true;
         [SerializeField] private ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
         Vector2 m_kPrevPosition;
+        Vector2 m_kPointerStartLocalCursor;
+        Vector3 m_kContentStartPosition;
 
         protected ScrollRect() { }
 
@@ -25,7 +31,7 @@ namespace UnityEngine.UI
                 if (m_Content == null && gameObject.m_bPlaceholder)
                 {
                     m_Viewport = (RectTransform)transform.Find("Viewport");
-                    m_Content = (RectTransform)m_Viewport.Find("Content");
+                    m_Content = (RectTransform)(m_Viewport.childCount > 0 ? m_Viewport.GetChild(0) : m_Viewport.Find("Content"));
                     m_kPrevPosition = m_Content.anchoredPosition;
                 }
                 return m_Content;
@@ -34,6 +40,7 @@ namespace UnityEngine.UI
         }
 
         public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
+        public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
         public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } }
 
         RectTransform viewRect { get { return m_Viewport != null ? m_Viewport : (RectTransform)transform; } }
@@ -103,6 +110,31 @@ namespace UnityEngine.UI
             if (m_Content == null || m_Content.anchoredPosition == m_kPrevPosition) return;
             m_kPrevPosition = m_Content.anchoredPosition;
             m_OnValueChanged.Invoke(normalizedPosition);
+        }
+
+        public virtual void OnBeginDrag(PointerEventData eventData)
+        {
+            if (content == null) return;
+            m_kPointerStartLocalCursor = viewRect.InverseTransformPoint(eventData.position);
+            m_kContentStartPosition = m_Content.localPosition;
+        }
+
+        /// <summary>The content follows the finger from where the drag began, as far as its bounds let it.</summary>
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (content == null) return;
+            m_Content.localPosition = m_kContentStartPosition;
+            Vector2 d = (Vector2)viewRect.InverseTransformPoint(eventData.position) - m_kPointerStartLocalCursor;
+            Vector2 cMin, cSize, vMin, vSize;
+            Bounds(out cMin, out cSize, out vMin, out vSize);
+            for (int axis = 0; axis < 2; axis++)
+            {
+                if (!(axis == 0 ? m_Horizontal : m_Vertical) || cSize[axis] <= vSize[axis]) d[axis] = 0f;
+                else d[axis] = Mathf.Clamp(d[axis], vMin[axis] + vSize[axis] - cMin[axis] - cSize[axis], vMin[axis] - cMin[axis]);
+            }
+            Vector3 world = viewRect.TransformVector(new Vector3(d.x, d.y, 0f));
+            m_Content.localPosition += m_Content.parent != null ? m_Content.parent.InverseTransformVector(world) : world;
+            FireIfMoved();
         }
 
         public virtual void OnEndDrag(PointerEventData eventData) { }
