@@ -1,11 +1,12 @@
 // Stand-in for the structure of the prefabs (their layout) that no file holds: a placeholder prefab is given the
 // children, components, toggle groups and positions that Layouts.txt names for it, no art. Each line of the table is a
-// node's path from the prefab's root, then the types of its components; a part "Name*N" is N siblings Name1..NameN,
-// "group=PATH" puts the node's Toggle in the ToggleGroup at PATH (also from the root) and "at=X,Y" sets its local
-// position.
+// node's path from the prefab's root (in double quotes if a name holds a space), then the types of its components; a
+// part "Name*N" is N siblings Name1..NameN, "group=PATH" puts the node's Toggle in the ToggleGroup at PATH (also from the
+// root), "at=X,Y" sets its local position and "size=W,H" its size.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -23,7 +24,9 @@ namespace UnityEngine
                 using (StreamReader r = new StreamReader(typeof(PlaceholderLayouts).Assembly.GetManifestResourceStream("Layouts.txt")))
                     for (string line = r.ReadLine(); line != null; line = r.ReadLine())
                     {
-                        string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        int quote = line.StartsWith("\"") ? line.IndexOf('"', 1) : -1;
+                        string[] words = line.Substring(quote + 1).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (quote > 0) words = new[] { line.Substring(1, quote - 1) }.Concat(words).ToArray();
                         if (words.Length == 0 || words[0].StartsWith("#")) continue;
                         string root = words[0].Split('/')[0];
                         if (!s_kLayouts.ContainsKey(root)) s_kLayouts[root] = new List<string[]>();
@@ -50,6 +53,8 @@ namespace UnityEngine
                             t.GetComponent<Toggle>().group = go.transform.Find(words[w].Substring(6).Substring(go.name.Length).TrimStart('/')).GetComponent<ToggleGroup>();
                         else if (words[w].StartsWith("at="))
                             t.localPosition = new Vector3(float.Parse(words[w].Substring(3).Split(',')[0]), float.Parse(words[w].Split(',')[1]), 0f);
+                        else if (words[w].StartsWith("size="))
+                            ((RectTransform)t).sizeDelta = new Vector2(float.Parse(words[w].Substring(5).Split(',')[0]), float.Parse(words[w].Split(',')[1]));
                         else
                             t.m_kGameObject.AddComponent(Type.GetType("UnityEngine.UI." + words[w]) ?? Type.GetType("UnityEngine." + words[w], true));
                     }
