@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Common;
 using Protocol;
 using Servers;
@@ -371,6 +373,57 @@ public class CollectionMainMenuTests : IDisposable
         Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainOwnerSkill"), "Content_Skills");
         Assert.True(RunUntil(() => Array.FindAll(kList.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.name == "Text_Name").Length == 1), EngineHost.Dump());
         Assert.Equal(Config_Skill.Instance.Get(1002).kName, Find(kList, "Text_Name").GetComponent<UnityEngine.UI.Text>().text);
+    }
+
+    [Fact]
+    public void EveryOwnedSkillIsReachedByScrollingAndChosen()
+    {
+        // Twelve different cards, in one line each of a view two lines high.
+        int[] kSkills = Config_Skill.Instance.m_kAllObject.Keys.Where(i => i < SkillItemsHelper.m_iWoodSkillConfigId).Take(12).ToArray();
+        EnterMain(NewRole(new long[0], kSkills));
+        Click("UIMainMenu", "Button_OwnerSkill");
+        Assert.True(RunUntil(() => IsOpen("UIMainOwnerSkill")), EngineHost.Dump());
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainOwnerSkill"), "Content_Skills");
+        var kSeen = new List<string>();
+        for (int iDrag = 0; iDrag < kSkills.Length; iDrag++)
+        {
+            // The cards shown, top first; a drag from the second onto the first moves the list a row up.
+            var kCards = new List<Transform>();
+            foreach (Transform kCard in kList)
+                if (kCard.gameObject.activeSelf) kCards.Add(kCard);
+            kCards.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+            foreach (Transform kCard in kCards)
+            {
+                string kName = Find(kCard, "Text_Name").GetComponent<UnityEngine.UI.Text>().text;
+                if (!kSeen.Contains(kName)) kSeen.Add(kName);
+            }
+            Assert.True(EngineHost.Drag(PathOf(kCards[1]), PathOf(kCards[0])), EngineHost.Dump());
+            RunFrames(1);
+        }
+        foreach (int iSkill in kSkills)
+            Assert.Contains(Config_Skill.Instance.Get(iSkill).kName, kSeen);
+
+        // The last card, chosen where the list ends.
+        string kLast = kSeen[kSeen.Count - 1];
+        Click("UIMainOwnerSkill", "Button_BK", kLast);
+        Assert.True(RunUntil(() => IsOpen("UISub_Common_DetailSkill")), EngineHost.Dump());
+        string kDump = EngineHost.Dump();
+        Assert.Contains("Text_Name \"" + kLast + "\"", kDump.Substring(kDump.IndexOf("UISub_Common_DetailSkill")));
+    }
+
+    /// <summary> The scene path of the object, each part the N-th active sibling of its name. </summary>
+    static string PathOf(Transform kObject)
+    {
+        string kPath = null;
+        for (Transform t = kObject; t != null; t = t.parent)
+        {
+            int iNth = 1;
+            if (t.parent != null)
+                for (int i = 0; i < t.GetSiblingIndex(); i++)
+                    if (t.parent.GetChild(i).name == t.name && t.parent.GetChild(i).gameObject.activeSelf) iNth++;
+            kPath = t.name + "[" + iNth + "]" + (kPath == null ? "" : "/" + kPath);
+        }
+        return kPath;
     }
 
     /// <summary> In the owned skills' list, skill iFirst's card is laid out before skill iSecond's. </summary>
