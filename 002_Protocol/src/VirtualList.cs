@@ -8,8 +8,9 @@ using UnityEngine.Events;
 /// the view holds. The item objects are copies of the content's first child, laid out in lines
 /// from the top (or the left), as many to a line as the view's width (height) takes. InitData sets
 /// the number of entries; whenever an item object comes to show an entry, m_kCurrentActiveIndex
-/// maps it to that entry's index and m_kActiveItem is called with both. Scrolling hands the objects
-/// that leave the view to the entries that come into it.
+/// maps it to that entry's index and m_kActiveItem is called with both. Each entry has an object of
+/// its own, made when it first comes into view: scrolling hides the objects whose entries leave the
+/// view, and an entry that comes back is shown on its own object again.
 /// </summary>
 public class VirtualList : MonoBehaviour
 {
@@ -24,12 +25,12 @@ public class VirtualList : MonoBehaviour
     public ActiveItemEvent m_kActiveItem = new ActiveItemEvent();
 
     /// <summary>
-    /// The entry index each item object in use shows.
+    /// The entry index each item object shows.
     /// </summary>
     public Dictionary<GameObject, int> m_kCurrentActiveIndex = new Dictionary<GameObject, int>();
 
     private GameObject m_kItemTemplate;
-    private List<GameObject> m_kFreeItemList = new List<GameObject>();
+    private Dictionary<int, GameObject> m_kItemOfIndex = new Dictionary<int, GameObject>();
     private int m_iDataCount;
     private int m_iFirstIndex = -1;
     private int m_iEndIndex = -1;
@@ -47,9 +48,7 @@ public class VirtualList : MonoBehaviour
         foreach (GameObject kItem in m_kCurrentActiveIndex.Keys)
         {
             kItem.SetActive(false);
-            m_kFreeItemList.Add(kItem);
         }
-        m_kCurrentActiveIndex.Clear();
 
         RectTransform kContent = (RectTransform)transform;
         int iPerLine = GetPerLine();
@@ -88,23 +87,17 @@ public class VirtualList : MonoBehaviour
         {
             return;
         }
+        int iShownFirst = m_iFirstIndex;
+        int iShownEnd = m_iEndIndex;
         m_iFirstIndex = iFirstIndex;
         m_iEndIndex = iEndIndex;
 
-        // Item objects whose entries left the view are freed first, so they can be handed on.
-        HashSet<int> kShown = new HashSet<int>();
-        foreach (GameObject kItem in new List<GameObject>(m_kCurrentActiveIndex.Keys))
+        // The objects of entries that left the view are hidden; each keeps its entry.
+        foreach (KeyValuePair<int, GameObject> kPair in m_kItemOfIndex)
         {
-            int iIndex = m_kCurrentActiveIndex[kItem];
-            if (iIndex < iFirstIndex || iIndex >= iEndIndex)
+            if (kPair.Key < iFirstIndex || kPair.Key >= iEndIndex)
             {
-                kItem.SetActive(false);
-                m_kCurrentActiveIndex.Remove(kItem);
-                m_kFreeItemList.Add(kItem);
-            }
-            else
-            {
-                kShown.Add(iIndex);
+                kPair.Value.SetActive(false);
             }
         }
 
@@ -112,19 +105,15 @@ public class VirtualList : MonoBehaviour
         Rect kContentRect = ((RectTransform)transform).rect;
         for (int iIndex = iFirstIndex; iIndex < iEndIndex; iIndex++)
         {
-            if (kShown.Contains(iIndex))
+            if (iIndex >= iShownFirst && iIndex < iShownEnd)
             {
                 continue;
             }
             GameObject kItem;
-            if (m_kFreeItemList.Count > 0)
-            {
-                kItem = m_kFreeItemList[m_kFreeItemList.Count - 1];
-                m_kFreeItemList.RemoveAt(m_kFreeItemList.Count - 1);
-            }
-            else
+            if (!m_kItemOfIndex.TryGetValue(iIndex, out kItem))
             {
                 kItem = Instantiate(m_kItemTemplate, transform);
+                m_kItemOfIndex.Add(iIndex, kItem);
             }
             int iLine = iIndex / iPerLine;
             int iPlace = iIndex % iPerLine;

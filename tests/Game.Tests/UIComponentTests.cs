@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -7,7 +8,7 @@ using Xunit;
 public class UIComponentTests
 {
     [Fact]
-    public void VirtualListFillsTheVisibleRangeAndHandsOnItemsAsItScrolls()
+    public void VirtualListFillsTheVisibleRangeAndShowsAnEntryOnItsOwnItemAsItScrolls()
     {
         // A view of 200x300 showing 100x100 items: two to a line, three lines in view and one more.
         GameObject kView = new GameObject("ScrollView");
@@ -19,25 +20,38 @@ public class UIComponentTests
         VirtualList kList = kContent.AddComponent<VirtualList>();
 
         List<int> kFilled = new List<int>();
+        Dictionary<int, GameObject> kItemOfIndex = new Dictionary<int, GameObject>();
         kList.m_kActiveItem.AddListener((go, index) =>
         {
             Assert.Equal(index, kList.m_kCurrentActiveIndex[go]);
             kFilled.Add(index);
+            kItemOfIndex.TryAdd(index, go);
+            Assert.Same(kItemOfIndex[index], go);
         });
         kList.InitData(new List<string>(new string[20]));
 
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7 }, kFilled);
         Assert.Equal(1000f, ((RectTransform)kContent.transform).sizeDelta.y);
 
-        // Scrolled down by two lines and a half: lines 2 to 5 are in view; the objects of lines 0
-        // and 1 show lines 4 and 5.
+        // Scrolled down by two lines and a half: lines 2 to 5 are in view; lines 4 and 5 get
+        // objects of their own, and those of lines 0 and 1 are hidden but keep their entries.
         kFilled.Clear();
         kContent.transform.localPosition += new Vector3(0f, 250f, 0f);
         EngineHost.Frame(0.02f);
 
         Assert.Equal(new[] { 8, 9, 10, 11 }, kFilled);
-        Assert.Equal(new[] { 4, 5, 6, 7, 8, 9, 10, 11 }, new SortedSet<int>(kList.m_kCurrentActiveIndex.Values));
-        Assert.Equal(9, kContent.transform.childCount);
+        Assert.Equal(Enumerable.Range(0, 12), new SortedSet<int>(kList.m_kCurrentActiveIndex.Values));
+        Assert.False(kItemOfIndex[0].activeSelf);
+        Assert.Equal(13, kContent.transform.childCount);
+
+        // Back at the top, lines 0 and 1 come back on their own objects.
+        kFilled.Clear();
+        kContent.transform.localPosition -= new Vector3(0f, 250f, 0f);
+        EngineHost.Frame(0.02f);
+
+        Assert.Equal(new[] { 0, 1, 2, 3 }, kFilled);
+        Assert.True(kItemOfIndex[0].activeSelf);
+        Assert.False(kItemOfIndex[8].activeSelf);
         Object.DestroyImmediate(kView);
     }
 
