@@ -201,6 +201,8 @@ public class ProgressTests : IDisposable
         GameSession.Click("UIMainMenu", "Button_Acc");
         Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIMainAchievement")));
         GameSession.Click("UIMainAchievement", "Toggle_NormalAchievement");
+        // The normal tab hides my achievements' showcase.
+        Assert.Null(GameSession.PathOf("UIMainAchievement", "Panel_AchieveGroup"));
         GameSession.Click("UIMainAchievement", "Button_BK", kAchievement.kName);
 
         Assert.True(GameSession.RunUntil(() => AchievementManager.Instance.m_kAchiItemDict[1001].IsAcceptReward), UnityEngine.EngineHost.Dump());
