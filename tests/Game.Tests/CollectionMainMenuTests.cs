@@ -411,6 +411,40 @@ public class CollectionMainMenuTests : IDisposable
         Assert.Contains("Text_Name \"" + kLast + "\"", kDump.Substring(kDump.IndexOf("UISub_Common_DetailSkill")));
     }
 
+    [Fact]
+    public void TheCatalogueShowsEachSkillInItsOwnRowAfterScrollingDownAndBack()
+    {
+        EnterMain(NewRole(new long[0]));
+        Click("UIMainMenu", "Button_KongFu");
+        Assert.True(RunUntil(() => IsOpen("UIMainSkill")), EngineHost.Dump());
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainSkill"), "Content_SkillList");
+        VirtualList kVirtualList = kList.GetComponent<VirtualList>();
+        // The skill each entry of the list showed when it first came into view.
+        var kSkillOf = new Dictionary<int, string>();
+        for (int iDrag = 0; iDrag <= 12; iDrag++)
+        {
+            // The rows shown, top first: each shows its entry's skill.
+            var kRows = new List<Transform>();
+            foreach (Transform kRow in kList)
+                if (kRow.gameObject.activeSelf) kRows.Add(kRow);
+            kRows.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+            foreach (Transform kRow in kRows)
+            {
+                string kName = Find(kRow, "Text_Name").GetComponent<UnityEngine.UI.Text>().text;
+                int iIndex = kVirtualList.m_kCurrentActiveIndex[kRow.gameObject];
+                kSkillOf.TryAdd(iIndex, kName);
+                Assert.Equal(kSkillOf[iIndex], kName);
+            }
+            // Six drags down by two rows, then six back up.
+            if (iDrag < 6)
+                Assert.True(EngineHost.Drag(PathOf(kRows[2]), PathOf(kRows[0])), EngineHost.Dump());
+            else if (iDrag < 12)
+                Assert.True(EngineHost.Drag(PathOf(kRows[0]), PathOf(kRows[2])), EngineHost.Dump());
+            RunFrames(1);
+        }
+        Assert.Equal(kSkillOf.Count, kSkillOf.Values.Distinct().Count());
+    }
+
     /// <summary> The scene path of the object, each part the N-th active sibling of its name. </summary>
     static string PathOf(Transform kObject)
     {
