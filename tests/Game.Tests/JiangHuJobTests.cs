@@ -226,6 +226,30 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
+    public void ABirthplacesDetailIsShown()
+    {
+        EnterMain();
+        EnterJiangHu();
+        // 巴蜀 (point 63), a birthplace without a difficult challenge.
+        Click("UIJiangHuNoviceGuide", "Button_Birthplace6");
+        Click("UIJiangHuNoviceGuide", "Button_Enter");
+        WaitFor(() => GameSession.IsOpen("UICommon_MessageBox"));
+        Click("UICommon_MessageBox", "Button_Enter");
+        WaitFor(() => GameSession.IsOpen("UISubJiangHu_Point_Menu"));
+
+        Click("UISubJiangHu_Point_Menu", "Button_Detail");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuDetailBox"));
+        // Its name, occupation rewards and lord rows (those last, after the difficult reward).
+        string kDump = EngineHost.Dump();
+        Assert.Contains("Text_PointName \"栈道\"", kDump);
+        Assert.Contains("\"首占:\"", kDump);
+        Assert.Contains("\"再战:\"", kDump);
+        Assert.DoesNotContain("\"精英:\"", kDump);
+        Assert.Contains("\"一级:\"", kDump);
+        Assert.Contains("\"二级:\"", kDump);
+    }
+
+    [Fact]
     public void APointIsOccupiedThroughAFight()
     {
         EnterMain(kData => { LineUp(kData); Started(kData); });
