@@ -2,7 +2,7 @@
 // children, components, toggle groups and positions that Layouts.txt names for it, no art. Each line of the table is a
 // node's path from the prefab's root (in double quotes if a name holds a space), then the types of its components; a
 // part "Name*N" is N siblings Name1..NameN, "group=PATH" puts the node's Toggle in the ToggleGroup at PATH (also from the
-// root), "at=X,Y" sets its local position and "size=W,H" its size.
+// root), "at=X,Y" sets its local position, "size=W,H" its size and "pivot=X,Y" its pivot.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +55,8 @@ namespace UnityEngine
                             t.localPosition = new Vector3(float.Parse(words[w].Substring(3).Split(',')[0]), float.Parse(words[w].Split(',')[1]), 0f);
                         else if (words[w].StartsWith("size="))
                             ((RectTransform)t).sizeDelta = new Vector2(float.Parse(words[w].Substring(5).Split(',')[0]), float.Parse(words[w].Split(',')[1]));
+                        else if (words[w].StartsWith("pivot="))
+                            ((RectTransform)t).pivot = new Vector2(float.Parse(words[w].Substring(6).Split(',')[0]), float.Parse(words[w].Split(',')[1]));
                         else
                             t.m_kGameObject.AddComponent(Type.GetType("UnityEngine.UI." + words[w]) ?? Type.GetType("UnityEngine." + words[w], true));
                     }
