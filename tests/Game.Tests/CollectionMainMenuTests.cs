@@ -388,10 +388,7 @@ public class CollectionMainMenuTests : IDisposable
         for (int iDrag = 0; iDrag < kSkills.Length; iDrag++)
         {
             // The cards shown, top first; a drag from the second onto the first moves the list a row up.
-            var kCards = new List<Transform>();
-            foreach (Transform kCard in kList)
-                if (kCard.gameObject.activeSelf) kCards.Add(kCard);
-            kCards.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+            List<Transform> kCards = ShownRowsTopFirst(kList);
             foreach (Transform kCard in kCards)
             {
                 string kName = Find(kCard, "Text_Name").GetComponent<UnityEngine.UI.Text>().text;
@@ -411,6 +408,16 @@ public class CollectionMainMenuTests : IDisposable
         Assert.Contains("Text_Name \"" + kLast + "\"", kDump.Substring(kDump.IndexOf("UISub_Common_DetailSkill")));
     }
 
+    // The active rows of a list's content, the top one first.
+    static List<Transform> ShownRowsTopFirst(Transform kList)
+    {
+        var kRows = new List<Transform>();
+        foreach (Transform kRow in kList)
+            if (kRow.gameObject.activeSelf) kRows.Add(kRow);
+        kRows.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+        return kRows;
+    }
+
     [Fact]
     public void TheCatalogueShowsEachSkillInItsOwnRowAfterScrollingDownAndBack()
     {
@@ -424,10 +431,7 @@ public class CollectionMainMenuTests : IDisposable
         for (int iDrag = 0; iDrag <= 12; iDrag++)
         {
             // The rows shown, top first: each shows its entry's skill.
-            var kRows = new List<Transform>();
-            foreach (Transform kRow in kList)
-                if (kRow.gameObject.activeSelf) kRows.Add(kRow);
-            kRows.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+            List<Transform> kRows = ShownRowsTopFirst(kList);
             foreach (Transform kRow in kRows)
             {
                 string kName = Find(kRow, "Text_Name").GetComponent<UnityEngine.UI.Text>().text;
