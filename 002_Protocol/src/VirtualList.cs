@@ -44,12 +44,6 @@ public class VirtualList : MonoBehaviour
         }
         m_iDataCount = kData.Count();
 
-        // Every entry is shown anew from the start of the list.
-        foreach (GameObject kItem in m_kCurrentActiveIndex.Keys)
-        {
-            kItem.SetActive(false);
-        }
-
         RectTransform kContent = (RectTransform)transform;
         int iPerLine = GetPerLine();
         int iLineCount = (m_iDataCount + iPerLine - 1) / iPerLine;
@@ -59,6 +53,7 @@ public class VirtualList : MonoBehaviour
         float fScrolled = GetScrolled();
         kContent.localPosition += m_bHorizontal ? new Vector3(fScrolled, 0f, 0f) : new Vector3(0f, -fScrolled, 0f);
 
+        // Every entry is shown anew from the start of the list; the objects of the others are hidden.
         m_iFirstIndex = -1;
         m_iEndIndex = -1;
         Refresh();
