@@ -94,7 +94,7 @@ public class UpdateDllManager
             UnityWebRequest req = UnityWebRequest.Get(path);
             req.SetRequestHeader("referer", NetWorkConfig.Referer);
             yield return req.SendWebRequest();
-            if (req.result == UnityWebRequest.Result.ConnectionError)
+            if (req.result == UnityWebRequest.Result.ProtocolError || req.result == UnityWebRequest.Result.ConnectionError)
             {
                 Debug.LogFormat("获取{0}失败：{1}", path, req.error);
                 ShowWarningUI("获取服务器信息失败，请检查网络连接！");
