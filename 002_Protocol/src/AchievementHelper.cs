@@ -133,6 +133,12 @@ public static class AchievementHelper
     {
         for (int i = 0; i < kAchieveList.Count; i++)
         {
+            Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
+            if (kObject == null)
+            {
+                Common.LoggerLib.Error(string.Format("配置缺失 Config_AchievementCondition:{0}", kAchieveList[i]));
+                return false;
+            }
             Protocol.ST_ROLE_ACHIEVEMENT_ITEM kAchievementItem;
             if (!TryGetAchievementItem(kUserAsset, kAchieveList[i], out kAchievementItem))
             {
@@ -142,12 +148,6 @@ public static class AchievementHelper
             if (kAchievementItem.IsAcceptReward)
             {
                 Common.LoggerLib.Error(string.Format("申请的成就已领取{0}", kAchieveList[i]));
-                return false;
-            }
-            Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
-            if (kObject == null)
-            {
-                Common.LoggerLib.Error(string.Format("配置缺失 Config_AchievementCondition:{0}", kAchieveList[i]));
                 return false;
             }
             // A claim is allowed only when progress has reached the configured target.
@@ -161,8 +161,8 @@ public static class AchievementHelper
     }
 
     /// <summary>
-    /// Expects CheckAcceptAchievement to have passed for the same list. It does not recheck the
-    /// claimed flag or progress itself.
+    /// Expects CheckAcceptAchievement to have passed for the same list. It rechecks the claimed
+    /// flag but not progress itself.
     /// </summary>
     public static bool ExcuteAcceptAchievement(UserAsset kUserAsset, Google.Protobuf.Collections.RepeatedField<int> kAchieveList)
     {
@@ -172,7 +172,7 @@ public static class AchievementHelper
             if (TryGetAchievementItem(kUserAsset, kAchieveList[i], out kAchievementItem))
             {
                 Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
-                if (kObject != null)
+                if (kObject != null && !kAchievementItem.IsAcceptReward)
                 {
                     List<int> kReachRewardList = kObject.kReachReward;
                     // The reward list is flat (item ID, count) pairs, e.g. [1001, 5, 1002, 2]
@@ -355,19 +355,24 @@ public static class AchievementHelper
         {
             return;
         }
-        // Expects LoginDateList newest first, with consecutive days differing by 1. The count is 1
-        // plus every adjacent pair one day apart: [10, 9, 8, 5] gives 3, and [10, 9, 5, 4] also
-        // gives 3.
+        // Expects LoginDateList newest first, with consecutive days differing by 1. The count is
+        // the longest run of days one apart: [10, 9, 8, 5] gives 3, and [10, 9, 5, 4] gives 2.
         int iMaxStreakDayCount = 0;
         if (kUserAsset.m_kRoleDetailedData.LoginDateList.Count > 0)
         {
             iMaxStreakDayCount = 1;
         }
+        int iCurStreakDayCount = iMaxStreakDayCount;
         for (int i = 1; i < kUserAsset.m_kRoleDetailedData.LoginDateList.Count; i++)
         {
             if (kUserAsset.m_kRoleDetailedData.LoginDateList[i - 1] - kUserAsset.m_kRoleDetailedData.LoginDateList[i] == 1)
             {
-                iMaxStreakDayCount++;
+                iCurStreakDayCount++;
+                iMaxStreakDayCount = Math.Max(iMaxStreakDayCount, iCurStreakDayCount);
+            }
+            else
+            {
+                iCurStreakDayCount = 1;
             }
         }
         for (int i = 0; i < kList.Count; i++)
