@@ -1,5 +1,7 @@
 using Protocol;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 public class ChatAsset
@@ -33,13 +35,13 @@ public class ChatAsset
     /// </summary>
     public void InitCacheLookRoleDict()
     {
-        // Runs off the calling thread: waits 2 seconds, then requests one uncached friend profile
+        // Runs on the calling thread's context: waits 2 seconds, then requests one uncached friend profile
         // per second.
-        Task.Run(async () =>
+        Task.Factory.StartNew(async () =>
         {
             await Task.Delay(2000);
             //请求数据
-            foreach (var item in m_kUserAsset.m_kRoleDetailedData.RelationShipItemMap)
+            foreach (var item in m_kUserAsset.m_kRoleDetailedData.RelationShipItemMap.ToList())
             {
                 if (!m_kCacheLookRoleDict.ContainsKey(item.Key) && 
                     item.Value.CurrentType == RELATIONSHIP_TYPE.RtFriend)
@@ -50,7 +52,7 @@ public class ChatAsset
                     await Task.Delay(1000);
                 }
             }
-        });
+        }, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     public void OnRltLookRole(ST_LOOK_ROLE_INFO kRoleInfo)
