@@ -12,9 +12,9 @@ namespace Common
         {
             try
             {
-                // FileMode.Open requires the file to exist. The default access is read/write, so a
-                // file that cannot be opened for writing also gives null.
-                FileStream file = new FileStream(fileName, System.IO.FileMode.Open);
+                // FileMode.Open requires the file to exist. The file is opened for reading only and
+                // shares read access with other readers.
+                FileStream file = new FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
                 file.Close();
