@@ -58,6 +58,20 @@ namespace Common
         private AService Service;
         private System.Func<Session, AppType, AppType, short, byte[], int, int,System.Threading.Tasks.Task> m_kOnReceive;
 
+        private void releaseService()
+        {
+            if (Service == null)
+            {
+                return;
+            }
+            foreach (long kSessionID in m_kAllSessions.Keys.ToArray())
+            {
+                Remove(kSessionID);
+            }
+            Service.Dispose();
+            Service = null;
+        }
+
         /// <summary>
         /// TryParse alone also accepts shortened or IPv6 forms, so exactly three dots are required
         /// first.
@@ -121,6 +135,7 @@ namespace Common
                 m_kOnReceive = OnReceive;
                 CurrentNetworkProtocol = protocol;
                 CurrentShortConnectionFlag = bShortConnectionFlag;
+                releaseService();
                 switch(protocol)
                 {
                     case NetworkProtocol.TCP:
@@ -179,6 +194,7 @@ namespace Common
                 // Arms the periodic check in checkAutoConnectSessionState, which reconnects once
                 // the session is gone or invalid.
                 m_kAutoConnector.IsNeedCheck = true;
+                releaseService();
                 switch(protocol)
                 {
                     case NetworkProtocol.TCP:
