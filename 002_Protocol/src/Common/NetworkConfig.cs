@@ -109,7 +109,7 @@ namespace Common
         [System.ComponentModel.Description("Content-Encoding")]
         ContentEncoding = 13, //实体编码方式
 
-        [System.ComponentModel.Description("Content-Langauge")]
+        [System.ComponentModel.Description("Content-Language")]
         ContentLanguage = 14, //实体语言
 
         [System.ComponentModel.Description("Content-Location")]
@@ -140,7 +140,7 @@ namespace Common
         [System.ComponentModel.Description("Accept-Encoding")]
         AcceptEncoding = 22, //可接受响应内容编码
 
-        [System.ComponentModel.Description("Accept-Langauge")]
+        [System.ComponentModel.Description("Accept-Language")]
         AcceptLanguage = 23, //可接受响应内容语言列表
 
         [System.ComponentModel.Description("Authorization")]
