@@ -65,10 +65,10 @@ namespace Common
                             }
                             else
                             {
-                                packetSize = System.BitConverter.ToInt16(packet.Bytes, 0);
+                                packetSize = System.BitConverter.ToUInt16(packet.Bytes, 0);
                             }
 
-                            if (packetSize > BaseDefine.NETWORK_MAX_PACKET_SIZE)
+                            if (packetSize < 0 || packetSize > BaseDefine.NETWORK_MAX_PACKET_SIZE)
                             {
                                 LoggerLib.Error(string.Format("isBigOne {0} packet too large, size: {1}",
                                                               isBigOne,
