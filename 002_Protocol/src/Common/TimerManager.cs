@@ -231,6 +231,10 @@ namespace Common
 				iSecondTimeDay = 7;
 			}
             int iFirstTimeDay = System.Convert.ToInt32(kFirstTime.DayOfWeek);
+			if (0 == iFirstTimeDay)
+			{
+				iFirstTimeDay = 7;
+			}
 			//如果时间跨度小于7天
 			//1、大的星期数大于小的星期数
 			//第一种情况：(1周日 (星期天是0)) (2周一 (star day>end day))
