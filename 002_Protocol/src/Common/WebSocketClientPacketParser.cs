@@ -18,6 +18,8 @@ namespace Common
 
         private byte[] masks = new byte[4];
 
+        private int opcode;
+
         public WebSocketClientPacketParser(Circularbuffer buffer)
         {
             this.buffer = buffer;
@@ -44,6 +46,7 @@ namespace Common
                             }
 
                             buffer.RecvFrom(packet.Bytes, 2);
+                            opcode = packet.Bytes[0] & 0x0f;
 
                             // 接收头部2位
                             // 全部数据传输完毕 
@@ -149,6 +152,13 @@ namespace Common
 
                             buffer.RecvFrom(packet.Bytes, payload_len);
                             packet.Length = payload_len;
+
+                            // 控制帧(ping/pong/close)不作为数据包返回
+                            if ((opcode & 0x08) == 0x08)
+                            {
+                                state = ParserState.PacketSize;
+                                break;
+                            }
 
                             isOK = true;
                             state = ParserState.PacketSize;
