@@ -1170,7 +1170,7 @@ public class Config_JiangHuPointScore
 		new Config_JiangHuPointScore_Object(new object[]
 		{
 			111,
-			1205,
+			1100,
 			120,
 			456
 		})
