@@ -117,7 +117,7 @@ public class Config_Shop
         m_kAllObject.Add (4001002, new Config_Shop_Object (4001002, "村口茶肆 春", 1001, "Scenes_Fight_cunkou01", new Dictionary<int, int> { { 102, 980 }, }, new Dictionary<int, int> { { 102, 780 }, }, 83, true, new List<string> { "1", "79折" }));
         m_kAllObject.Add (4001003, new Config_Shop_Object (4001003, "村口茶肆 冬", 1002, "Scenes_Fight_cunkou02", new Dictionary<int, int> { { 102, 980 }, }, new Dictionary<int, int> { { 102, 780 }, }, 84, true, new List<string> { "1", "79折" }));
         m_kAllObject.Add (5000001, new Config_Shop_Object (5000001, "默认客栈", 0, "Scenes_Main_default", null, null, 85, true, null));
-        m_kAllObject.Add (5000002, new Config_Shop_Object (5000002, "喜庆客栈", 1001, "Scenes_Main_xiqin", new Dictionary<int, int> { { 102, 980 }, }, new Dictionary<int, int> { { 102, 988 }, }, 86, true, new List<string> { "1", "79折" }));
+        m_kAllObject.Add (5000002, new Config_Shop_Object (5000002, "喜庆客栈", 1001, "Scenes_Main_xiqin", new Dictionary<int, int> { { 102, 980 }, }, new Dictionary<int, int> { { 102, 780 }, }, 86, true, new List<string> { "1", "79折" }));
     }
 
     /// <summary>
