@@ -139,10 +139,10 @@ public class Config_SkillEffect
         m_kAllObject.Add(140042, new Config_SkillEffect_Object(140042, @"防御降低", @"防御降低25持续2轮", 212, 101, null, 4, 10000, 2, 2, 2, 2, 4, 25, null, 0));
         m_kAllObject.Add(140043, new Config_SkillEffect_Object(140043, @"防御降低", @"防御降低45持续2轮", 212, 101, null, 4, 10000, 2, 2, 2, 2, 4, 45, null, 0));
         m_kAllObject.Add(140044, new Config_SkillEffect_Object(140044, @"防御提高", @"防御提高12持续2轮", 112, 101, null, 4, 10000, 2, 1, 2, 2, 4, 12, null, 0));
-        m_kAllObject.Add(140045, new Config_SkillEffect_Object(140045, @"防御提高", @"防御提高25持续2轮", 113, 101, null, 4, 10000, 2, 1, 2, 2, 4, 25, null, 0));
-        m_kAllObject.Add(140046, new Config_SkillEffect_Object(140046, @"防御提高", @"防御提高45持续2轮", 114, 101, null, 4, 10000, 2, 1, 2, 2, 4, 45, null, 0));
+        m_kAllObject.Add(140045, new Config_SkillEffect_Object(140045, @"防御提高", @"防御提高25持续2轮", 112, 101, null, 4, 10000, 2, 1, 2, 2, 4, 25, null, 0));
+        m_kAllObject.Add(140046, new Config_SkillEffect_Object(140046, @"防御提高", @"防御提高45持续2轮", 112, 101, null, 4, 10000, 2, 1, 2, 2, 4, 45, null, 0));
         m_kAllObject.Add(40051, new Config_SkillEffect_Object(40051, @"伤害降低", @"伤害降低10%", 221, 101, null, 4, 10000, 2, 2, 7, 2, 7, 1000, null, 0));
-        m_kAllObject.Add(40052, new Config_SkillEffect_Object(40052, @"伤害降低", @"伤害降低20%", 222, 101, null, 4, 10000, 2, 2, 7, 2, 7, 2000, null, 0));
+        m_kAllObject.Add(40052, new Config_SkillEffect_Object(40052, @"伤害降低", @"伤害降低20%", 221, 101, null, 4, 10000, 2, 2, 7, 2, 7, 2000, null, 0));
         m_kAllObject.Add(40053, new Config_SkillEffect_Object(40053, @"伤害降低", @"伤害降低40%", 221, 101, null, 4, 10000, 2, 2, 7, 2, 7, 4000, null, 0));
         m_kAllObject.Add(40054, new Config_SkillEffect_Object(40054, @"发动主动技能时受到伤害", @"发动主动技能时受到90点伤害，持续2回合", 209, 11, null, 4, 10000, 2, 2, 100, 1, 1, 90, null, 0));
         m_kAllObject.Add(40055, new Config_SkillEffect_Object(40055, @"发动主动技能时受到伤害", @"发动主动技能时受到185点伤害，持续2回合", 209, 11, null, 4, 10000, 2, 2, 100, 1, 1, 185, null, 0));
