@@ -64,7 +64,7 @@ public class Config_TaskSeason {
 		{1037, new Config_TaskSeason_Object( 1037 ,"UITask_pic_renwu_tubiao3" ,"精英历练" ,"累计50次初级门派精英挑战胜利" , 207 , 3 , 50 ,new List<int>{1}	, new Dictionary<int, int>(){ { 101, 20000 } }	, 1)}  ,
 		{1038, new Config_TaskSeason_Object( 1038 ,"UITask_pic_renwu_tubiao3" ,"职位总管" ,"职位铜钱产量达到2000每小时" , 212 , 3 , 2000 ,new List<int>{101}	, new Dictionary<int, int>(){ { 101, 22000 } }	, 1)}  ,
 		{1039, new Config_TaskSeason_Object( 1039 ,"UITask_pic_renwu_tubiao3" ,"购买体力II" ,"累计50次体力购买" , 214 , 3 , 50 , null	, new Dictionary<int, int>(){ { 102, 500 } }	, 1)}  ,
-		{1040, new Config_TaskSeason_Object( 1040 ,"UITask_pic_renwu_tubiao3" ,"江湖奇遇II" ,"累计完成20次江湖奇遇" , 215 , 3 , 50 , null	, new Dictionary<int, int>(){ { 101, 22000 } }	, 1)}  ,
+		{1040, new Config_TaskSeason_Object( 1040 ,"UITask_pic_renwu_tubiao3" ,"江湖奇遇II" ,"累计完成50次江湖奇遇" , 215 , 3 , 50 , null	, new Dictionary<int, int>(){ { 101, 22000 } }	, 1)}  ,
 		{1041, new Config_TaskSeason_Object( 1041 ,"UITask_pic_renwu_tubiao3" ,"江湖行程" ,"江湖评分达到600分" , 216 , 3 , 600 , null	, new Dictionary<int, int>(){ { 101, 30000 } }	, 1)}  ,
 		{1042, new Config_TaskSeason_Object( 1042 ,"UITask_pic_renwu_tubiao3" ,"使用北冥" ,"江湖阵容配置北冥功法" , 218 , 3 , 1 ,new List<int>{2001}	, new Dictionary<int, int>(){ { 101, 10000 } }	, 1)}  ,
 		{1043, new Config_TaskSeason_Object( 1043 ,"UITask_pic_renwu_tubiao3" ,"华山精英" ,"首次挑战华山精英" , 206 , 3 , 1 ,new List<int>{85}	, new Dictionary<int, int>(){ { 101, 40000 } }	, 1)}  
