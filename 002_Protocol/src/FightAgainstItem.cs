@@ -220,9 +220,9 @@ public class FightAgainstItem {
     }
 
     public void UpdatetCurrentFirsLineUpCount(int iCurrentFirsLineUpCount) {
-        m_kLeftRoleItem.m_iCurrentFirstFallSkillCount = Math.Max(m_kLeftRoleItem.m_iCurrentFirstFallSkillCount, iCurrentFirsLineUpCount - m_kLeftRoleItem.m_iCurrentFirstFallSkillCount);
+        m_kLeftRoleItem.m_iCurrentFirstFallSkillCount = Math.Max(m_kLeftRoleItem.m_iCurrentFirstFallSkillCount, iCurrentFirsLineUpCount - m_kLeftRoleItem.m_iCurrentLineUpCount);
 
-        m_kRightRoleItem.m_iCurrentFirstFallSkillCount = Math.Max(m_kRightRoleItem.m_iCurrentFirstFallSkillCount, iCurrentFirsLineUpCount - m_kRightRoleItem.m_iCurrentFirstFallSkillCount);
+        m_kRightRoleItem.m_iCurrentFirstFallSkillCount = Math.Max(m_kRightRoleItem.m_iCurrentFirstFallSkillCount, iCurrentFirsLineUpCount - m_kRightRoleItem.m_iCurrentLineUpCount);
     }
 
     /// <summary>
@@ -239,8 +239,8 @@ public class FightAgainstItem {
     }
 
     public void UpdateFirstFallSkillCount(int iMaxLineUpCount) {
-        m_kLeftRoleItem.m_iFinalFirstFallSkillCount = Math.Max(m_kLeftRoleItem.m_iFinalFirstFallSkillCount, iMaxLineUpCount - m_kLeftRoleItem.m_iFinalFirstFallSkillCount);
+        m_kLeftRoleItem.m_iFinalFirstFallSkillCount = Math.Max(m_kLeftRoleItem.m_iFinalFirstFallSkillCount, iMaxLineUpCount - m_kLeftRoleItem.m_iCurrentLineUpCount);
 
-        m_kRightRoleItem.m_iFinalFirstFallSkillCount = Math.Max(m_kRightRoleItem.m_iFinalFirstFallSkillCount, iMaxLineUpCount - m_kRightRoleItem.m_iFinalFirstFallSkillCount);
+        m_kRightRoleItem.m_iFinalFirstFallSkillCount = Math.Max(m_kRightRoleItem.m_iFinalFirstFallSkillCount, iMaxLineUpCount - m_kRightRoleItem.m_iCurrentLineUpCount);
     }
 }
