@@ -72,7 +72,7 @@ public class FightGuideRoleItem : FightRoleItem
                     if (pos >= FightConfig.SHOP_SKILL_COUNT)
                     {
                         // The shop is full, so any remaining cards for this round are ignored.
-                        return true;
+                        break;
                     }
 
                     // Values under 100 are read as the next round's marker and end this round's
