@@ -651,7 +651,7 @@ public class FightHelper
 		if (fBaseDamage == 0) return -1;
         int iInternalDamagePPM = Math.Max(1000, 10000 + kAttackRoleSkillItem.InternalDamagePPM - kDefenseRoleSkillItem.InternalDamageReductionPPM);
         iInternalDamagePPM = Math.Min(60000, iInternalDamagePPM);
-        int iSkillDamagePPM = kAttackRoleSkillItem.SkillDamagePPM - kDefenseRoleSkillItem.SkillDamageReductionPPM;
+        int iSkillDamagePPM = 10000 + kAttackRoleSkillItem.SkillDamagePPM - kDefenseRoleSkillItem.SkillDamageReductionPPM;
         // Whatever the bonus difference, the skill factor stays within 0.1x..6x.
         iSkillDamagePPM = Math.Max(1000, iSkillDamagePPM);
         iSkillDamagePPM = Math.Min(60000, iSkillDamagePPM);
