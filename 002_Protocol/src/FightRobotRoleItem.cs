@@ -124,7 +124,10 @@ public class FightRobotRoleItem : FightRoleItem
             this.ExecuteEnhanceExp(this.m_iRoundAddExp, 0);
         }
 
-        this.m_bLockRefresh = false;
+        if (this.m_iPreOpearRound >= iRound)
+        {
+            this.m_bLockRefresh = false;
+        }
         this.m_bMatchDataDirty = true;
 
         this.m_iAgainstRoleID = iAgainstRoleID;
