@@ -13,7 +13,7 @@ public class GameStateFightLoading : GameStateBase
     /// <summary>
     /// Messages still to replay, oldest first; index 0 is always the next one processed.
     /// </summary>
-    private List<ST_FIGHT_MESSAGE_ITEM> m_kFightMessageList;
+    private List<ST_FIGHT_MESSAGE_ITEM> m_kFightMessageList = new List<ST_FIGHT_MESSAGE_ITEM>();
     public UIFightLoading m_kUIFightLoading;
     /// <summary>
     /// Total used for the progress bar; grows with AddFightMessage so live messages arriving during
@@ -58,7 +58,7 @@ public class GameStateFightLoading : GameStateBase
     {
         m_kUIFightLoading = UIManager.Instance.CreateUI<UIFightLoading>(UI_LAYOUT.Normal);
         // An empty list or a wrong first message only logs and returns, leaving
-        // m_kFightMessageList null, so Update ends the state on the next frame.
+        // m_kFightMessageList empty, so Update ends the state on the next frame.
         if (kMessage.FightMessageList.Count < 1)
         {
             LoggerLib.Error("协议错误 战斗消息不应该小于1条");
@@ -70,6 +70,7 @@ public class GameStateFightLoading : GameStateBase
         if (kFightMsg.MessageType != FIGHT_MESSAGE_TYPE.FmtFightStart)
         {
             LoggerLib.Error("协议错误 战斗消息第一条应该是开始");
+            m_kFightMessageList.Clear();
             return;
         }
 
@@ -102,6 +103,7 @@ public class GameStateFightLoading : GameStateBase
             if (m_kFightMessageList.Count < iCount)
             {
                 LoggerLib.Error("服务器战斗消息小于本地战斗消息数目");
+                m_kFightMessageList.Clear();
                 return;
             }
 
@@ -136,6 +138,7 @@ public class GameStateFightLoading : GameStateBase
         if (kFightMsg.MessageType != FIGHT_MESSAGE_TYPE.FmtFightStart)
         {
             LoggerLib.Error("协议错误 战斗消息第一条应该是开始");
+            m_kFightMessageList.Clear();
             return;
         }
 
@@ -151,6 +154,7 @@ public class GameStateFightLoading : GameStateBase
             if (m_kFightMessageList.Count < iCount)
             {
                 LoggerLib.Error("服务器战斗消息小于本地战斗消息数目");
+                m_kFightMessageList.Clear();
                 return;
             }
 
