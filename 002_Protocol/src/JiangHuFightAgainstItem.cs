@@ -28,12 +28,17 @@ public class JiangHuFightAgainstItem : FightAgainstItem
         this.m_kLeftRoleItem.AgainstEnd();
         this.m_kRightRoleItem.AgainstEnd();
 
-        // Only a left-side loss sets a result; when the right side reaches zero, no result state
-        // is set here.
+        // The side whose HP reaches zero loses and the other side wins; a left-side loss is
+        // checked first.
         if (this.m_kLeftRoleItem.m_iCurrentHP == 0)
         {
             this.m_kLeftRoleItem.m_kResultState = FIGHT_RESULT_STATE.Lose;
             this.m_kRightRoleItem.m_kResultState = FIGHT_RESULT_STATE.Win;
+        }
+        else if (this.m_kRightRoleItem.m_iCurrentHP == 0)
+        {
+            this.m_kLeftRoleItem.m_kResultState = FIGHT_RESULT_STATE.Win;
+            this.m_kRightRoleItem.m_kResultState = FIGHT_RESULT_STATE.Lose;
         }
 
         EventLib.Broadcast(FightEvent.FightRecord_ActionEnd, new object[] { m_kLeftRoleItem });
