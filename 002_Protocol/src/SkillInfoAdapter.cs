@@ -80,9 +80,11 @@ public class SkillInfoAdapter
         {
             return false;
         }
-        // Only the item list is cleared; the way and sect dictionaries keep entries from earlier
+        // The item list and the way and sect dictionaries are cleared, so no entries remain from earlier
         // Init calls.
         m_kLineUpSkillItemList.Clear();
+        m_kWayFateTakeEffectDict.Clear();
+        m_kSectFateTakeEffectDict.Clear();
 
         //注：SkillRecordInfoList 里不存在的技能不会返回
         foreach (var item in SkillRecordInfoList)
@@ -105,6 +107,8 @@ public class SkillInfoAdapter
             return false;
         }
         m_kLineUpSkillItemList.Clear();
+        m_kWayFateTakeEffectDict.Clear();
+        m_kSectFateTakeEffectDict.Clear();
 
         //注：SkillRecordInfoList 里不存在的技能不会返回
         foreach (var item in skillItemMap.Values)
@@ -124,6 +128,8 @@ public class SkillInfoAdapter
             return false;
         }
         m_kLineUpSkillItemList.Clear();
+        m_kWayFateTakeEffectDict.Clear();
+        m_kSectFateTakeEffectDict.Clear();
 
         //注：SkillRecordInfoList 里不存在的技能不会返回
         foreach (var item in SkillRecordInfoList)
@@ -143,6 +149,8 @@ public class SkillInfoAdapter
             return false;
         }
         m_kLineUpSkillItemList.Clear();
+        m_kWayFateTakeEffectDict.Clear();
+        m_kSectFateTakeEffectDict.Clear();
 
         //注：SkillRecordInfoList 里不存在的技能不会返回
         foreach (var item in SkillRecordInfoList)
