@@ -77,7 +77,7 @@ public static class SkillItemsHelper
         for (int i = 0; i < kGroup.Count; i++)
         {
             // True only when every other skill in the group is already owned.
-            if (kGroup[i] != iSkillID && !kUserAsset.m_kRoleDetailedData.SkillItemMap.ContainsKey(kGroup[i]))
+            if (kGroup[i] != iSkillID && !kUserAsset.m_kRoleDetailedData.SkillItemMap.Values.Any(x => x.ConfigID == kGroup[i]))
             {
                 return false;
             }
@@ -282,7 +282,7 @@ public static class SkillItemsHelper
         {
             return false;
         }
-        if (kSkillItem.Level <= 1 && kSkillItem.Exp <= 0 && kSkillItem.Stage <= 1)
+        if (kSkillItem.Level <= 0 && kSkillItem.Exp <= 0 && kSkillItem.Stage <= 0)
         {
             return false;
         }
