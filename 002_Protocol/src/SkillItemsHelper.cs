@@ -111,7 +111,7 @@ public static class SkillItemsHelper
         kUserAsset.m_kRoleDetailedData.SkillItemMap.Add(kUserAsset.m_kRoleDetailedData.SkillLogicIDGenerater, kSkillItem);
         if (CSVHelper.IsValuableSkillCard(Config_Skill.Instance.Get(iConfigID)))
         {
-            TaskHelper.ExecuteTask(kUserAsset, TaskType.SkillCardGet, iConfigID);
+            TaskHelper.ExecuteTask(kUserAsset, TaskType.SkillCardGet, kSkillItem);
             TaskHelper.ExecuteTask(kUserAsset, TaskType.SkillCardUnlockGet);
             TaskHelper.ExecuteTask(kUserAsset, TaskType.SkillCardListUnlockGet);
         }

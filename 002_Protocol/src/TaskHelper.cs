@@ -175,6 +175,10 @@ public static class TaskHelper
                     if (kCsvParams[0] > cfgJiangHuPoint.iPointLevel)
                         return false;
                     break;
+                case TaskType.SkillCardGet:
+                case TaskType.SkillCardResolveGet:
+                case TaskType.SkillCardResolve:
+                case TaskType.SkillCardUpdate:
                 case TaskType.JianghuLordRewardGetSpeed:
                     break;
                 case TaskType.None:
