@@ -92,7 +92,7 @@ public class UIAuraField_EndAnim : UIBase
                 // -posOffx and +posOffx sum to zero, but different eases bow the path mid-flight.
                 // For example, posOffx 200 bends it by up to about 200 units before it lands
                 // exactly on the target.
-                kGameObject.transform.DOBlendableMoveBy(tar - kGameObject.transform.localPosition, dur).SetEase(Ease.InQuint);
+                kGameObject.transform.DOBlendableLocalMoveBy(tar - kGameObject.transform.localPosition, dur).SetEase(Ease.InQuint);
                 int posOffx = Random.Range(-500, 500);
                 kGameObject.transform.DOBlendableLocalMoveBy(new Vector3(0, -posOffx, 0), dur);
                 kGameObject.transform.DOBlendableLocalMoveBy(new Vector3(0, posOffx, 0), dur).SetEase(Ease.OutQuart);
@@ -105,6 +105,8 @@ public class UIAuraField_EndAnim : UIBase
         // closes the UI, and only then tells listeners to equip the skills.
         mySequence.AppendCallback(() =>
         {
+            if(m_bDestory)
+                return;
             EffectManager.Instance.ClearEffect("Fx_ui_equip_tuowei");
             GameObject kEffect = EffectManager.Instance.SpawnEffectHere("Fx_ui_equip_end",m_kLineNode.transform.parent,0.5f);
             kEffect.transform.localPosition = tar;
