@@ -95,7 +95,7 @@ public class UIBase
         }
 
         // Events from screens under a different parent never affect this screen's input.
-        if (kParentTrans != m_kParentTrans)
+        if (kParentTrans != m_kParentTrans || m_kParentTrans == null)
         {
             return;
         }
@@ -188,7 +188,7 @@ public class UIBase
         // Input stays off until the delayed check re-enables it, and then only if this screen is
         // still on top.
         m_kGraphicRaycaster.enabled = false;
-        UtilsLib.InvokeDelay(() => { CheckEnableGraphicRaycaster(m_kParentTrans, UI_LAYOUT.Normal); }, new UnityEngine.WaitForSeconds(kTime));
+        UtilsLib.InvokeDelay(() => { if (m_kUIObject != null) CheckEnableGraphicRaycaster(m_kParentTrans, UI_LAYOUT.Normal); }, new UnityEngine.WaitForSeconds(kTime));
     }
 
     protected string m_kOpenAudioName = "Yinxiao_ui02";
