@@ -94,7 +94,7 @@ public class UICommon_AllSeverMessage : UIBase
             length *= rectTransform.localScale.x;
             // Moves to x = -(width + 500) in 7 s linearly; for a 300-wide Text at scale 1 the
             // target is -800.
-            kText.transform.DOMoveX((length + 500) * -1, 7).SetEase(Ease.Linear).onComplete = () =>
+            kText.transform.DOLocalMoveX((length + 500) * -1, 7).SetEase(Ease.Linear).onComplete = () =>
             {
                 kText.text = "";
                 kText.transform.localPosition = new Vector3(500, 0, 0);
