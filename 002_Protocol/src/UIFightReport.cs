@@ -307,6 +307,10 @@ public class UIFightReport : UIBase
 
     private void RefreshReportInfo()
     {
+        if (m_kCurrentRecords == null || m_kSelectedInfo == null)
+        {
+            return;
+        }
         // The scale has to be computed before DispInfo, because every bar divides by m_iMaxValue.
         if (m_iCurrentSelectedType == 5)
         {
@@ -554,7 +558,7 @@ public class UIFightReport : UIBase
         {
             iMaxValue = 10;
         }
-        else if (iMaxValue < 100)
+        else if (m_iCurrentSelectedType != 3 && iMaxValue < 100)
         {
             iMaxValue = 100;
         }
