@@ -90,6 +90,10 @@ public class UIFight_Scene : UISubBase
 	/// </summary>
 	private void onEventCallbackChangeScene(long playerLogicId, bool bChangeSelect, bool bAutoSelectFight)
 	{
+		if (m_kFightAnimation_Instance == null) {
+			return;
+		}
+
 		if (bChangeSelect) {
 			m_bSelecting = playerLogicId == m_kFightAnimation_Instance.m_iMainRoleLogicId;
 		}
@@ -252,7 +256,11 @@ public class UIFight_Scene : UISubBase
 	public void PlayAnim_ActionPlayBackFight(FightRecordRoundItem kFightRecordRoundItem)
 	{
 		m_kFightAnimation_Instance = FightManager.Instance.m_kFightAnimation.RefreshAnim_Instance(kFightRecordRoundItem, m_iRoleLogicId);
-		// No null check here, unlike PlayAnim_ActionFight; a null instance throws.
+		// As in PlayAnim_ActionFight, nothing plays when there is no instance.
+		if (m_kFightAnimation_Instance == null)
+		{
+			return;
+		}
 		m_kFightAnimation_Instance.StartPlayFight();
         m_kFightAnimation_Instance.StartPlayEntrance();
     }
