@@ -102,12 +102,20 @@ public class UIGuide_Fight_12_LineUpSkil : UIGuide_FightCommon
     /// </summary>
     protected override void onDraging(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+        {
+            return;
+        }
         SetHandPos((Vector3)m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].GetPostion(), true);
         m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].onDragCallback(pos);
     }
 
     protected override void onDragUp(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+        {
+            return;
+        }
         var sub = m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex];
         SetHandPos((Vector3)sub.GetPostion(), true);
         // Dropping the skill can remove it from its slot key. In that case the hand is left for

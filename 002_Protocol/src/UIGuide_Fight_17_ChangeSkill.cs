@@ -132,11 +132,15 @@ public class UIGuide_Fight_17_ChangeSkill : UIGuide_FightCommon
 
     protected override void onDraging(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+            return;
         SetHandPos(m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].GetPostion());
         m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].onDragCallback(pos);
     }
     protected override void onDragUp(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+            return;
         var ui = m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex];
         SetHandPos(ui.GetPostion());
         ui.onDragUpCallback(pos);

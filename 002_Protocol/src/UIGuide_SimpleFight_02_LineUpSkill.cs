@@ -108,12 +108,20 @@ public class UIGuide_SimpleFight_02_LineUpSkill : UIGuide_FightCommon
 
     protected override void onDraging(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+        {
+            return;
+        }
         SetHandPos(m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].GetPostion(), true);
         m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].onDragCallback(pos);
     }
 
     protected override void onDragUp(Vector2 pos)
     {
+        if (!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+        {
+            return;
+        }
         UISubAuraKongFu kAuraKongFu = m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex];
         SetHandPos(kAuraKongFu.GetPostion(), true);
         kAuraKongFu.onDragUpCallback(pos);

@@ -103,12 +103,16 @@ public class UIGuide_SimpleFight_06_LineUp : UIGuide_FightCommon
     /// </summary>
     protected override void onDraging(Vector2 pos)
     {
+        if(!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+            return;
         SetHandPos((UnityEngine.Vector3)m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].GetPostion(), true);
         m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].onDragCallback(pos);
     }
     
     protected override void onDragUp(Vector2 pos)
     {
+        if(!m_kUIAuraField.m_kAuraKongFuDic.ContainsKey(m_iCurrentSelectAuraindex))
+            return;
         UISubAuraKongFu kSubAuraKongFu = m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex];
         SetHandPos(kSubAuraKongFu.GetPostion(), true);
         kSubAuraKongFu.onDragUpCallback(pos);
