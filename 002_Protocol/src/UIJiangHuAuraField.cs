@@ -697,6 +697,9 @@ public class UIJiangHuAuraField : UIBase
 
             if (canSwap)
             {
+                // Fate loss is computed before the map changes, while the card still counts in the
+                // lineup.
+                CalDisActiveFate(sourcePos, targetaPos);
                 foreach (var skillUi in m_kJiangHuAuraFieldDic.Values)
                 {
                     // If the target slot holds a live card, that card moves to the source slot and
@@ -716,9 +719,7 @@ public class UIJiangHuAuraField : UIBase
 
             if (canSwap)
             {
-                // Fate loss is computed before the map changes, while the card still counts in the
-                // lineup. Fate gain is computed after the card sits at its new slot.
-                CalDisActiveFate(sourcePos, targetaPos);
+                // Fate gain is computed after the card sits at its new slot.
                 if (!bDump)
                 {
                     m_kJiangHuAuraFieldDic.Remove(eventCard.m_iPosIndex);
@@ -728,6 +729,10 @@ public class UIJiangHuAuraField : UIBase
                 eventCard.RefreshParent(false);
                 m_kJiangHuAuraFieldDic[eventCard.m_iPosIndex] = eventCard;
                 CalActiveNewFate(sourcePos, targetaPos);
+                if (bDump)
+                {
+                    CalActiveNewFate(targetaPos, sourcePos);
+                }
 
                 // The data is swapped only after the UI map, so both describe the same layout.
                 JiangHuHelper.ExSkillItem(m_kCurrentSelectHeroUI.m_iIndex, sourcePos, targetaPos, m_kJiangHuCharItemList);
