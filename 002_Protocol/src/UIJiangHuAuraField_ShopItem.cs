@@ -162,7 +162,7 @@ public class UIJiangHuAuraField_ShopItem : UISubBase
         }
         // Only the card whose slot is currently active gets shaded. The dictionary must hold this
         // card's UI object, or the indexer throws.
-        if (m_kCurrentActiveIndex[this.m_kUIObject] != m_iGoIndex)
+        if (m_kCurrentActiveIndex == null || m_kCurrentActiveIndex[this.m_kUIObject] != m_iGoIndex)
         {
             return;
         }
@@ -192,7 +192,7 @@ public class UIJiangHuAuraField_ShopItem : UISubBase
 
     private void onEventCallback_UseSkillCountDirty(int iConfigId, int iDelta)
     {
-        if (m_iConfigID != iConfigId)
+        if (m_iConfigID != iConfigId || m_kCurrentActiveIndex == null)
             return;
 
         // Refreshes only when some active index equals this card's slot index, so hidden slots
