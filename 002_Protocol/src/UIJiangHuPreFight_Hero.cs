@@ -225,7 +225,7 @@ public class UIJiangHuPreFight_Hero : UISubBase
         // the name sent with the item.
         if (m_bIsLeft)
         {
-            m_kText_RoleName.text = kPlayerCharacterSkin_Object.kName;
+            m_kText_RoleName.text = kPlayerCharacterSkin_Object != null ? kPlayerCharacterSkin_Object.kName : m_kCharItem.Name;
         }
         else
         {
