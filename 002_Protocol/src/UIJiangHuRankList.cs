@@ -173,7 +173,10 @@ public class UIJiangHuRankList : UIBase
         m_kLordScoreRankList = kLordScoreRankList;
         // Lord score is the default tab, so its reply selects tab 1 and reveals the list,
         // character and self rank button one call later.
-        onToggleValueChange_Menu(1);
+        if (m_iRankType == 1)
+            Refresh(1);
+        else
+            onToggleValueChange_Menu(1);
         UtilsLib.InvokeDelay(() =>
         {
             m_kRcScript.Get<GameObject>("Spine_Charator").SetActive(true);
