@@ -46,12 +46,15 @@ public class UIJiangHuWorldTrend : UIBase
             // 680) / 310; e.g. height 1920 gives 4 steps, and v.y = 0.5 maps to index 2. The 0.001
             // guards against float truncation dropping an index.
             int iIndex = (int)(0.001f + (1f - v.y) / (1f / (((m_kRoot_BigThingRect.sizeDelta.y - 680f) / 310f))));
+            if (m_kUISubJiangHuWorldTrend_PointItemList.Count == 0)
+                return;
+            iIndex = Mathf.Clamp(iIndex, 0, m_kUISubJiangHuWorldTrend_PointItemList.Count - 1);
 
             if (iIndex != m_iIndex)
             {
                 m_iIndex = iIndex;
-                // The list is filled only after the server reply, so scrolling before then would
-                // index an empty list.
+                // The list is filled only after the server reply, so scrolling before then is
+                // ignored above.
                 m_kUISubJiangHuWorldTrend_PointItemList[m_iIndex].SetSelectBG();
             }
         }
