@@ -29,6 +29,7 @@ public class UIJIangHuMain_Map : UISubBase
 
     // cloud数据
     private float _cloudCutDown;
+    private bool m_bBroadcastingMapMove;
     public Vector2 CenterFocuse
     {
         get
@@ -96,6 +97,10 @@ public class UIJIangHuMain_Map : UISubBase
     }
     void onEventCallBack_MoveFocuse(Vector2 pos)
     {
+        if (m_bBroadcastingMapMove)
+        {
+            return;
+        }
         CenterFocuse = pos;
     }
 
@@ -233,7 +238,15 @@ public class UIJIangHuMain_Map : UISubBase
         float iCenterY = postion.y * (UIJIangHuMain_MiniMap.MapSize - CameraAdaper.RealHeight) + CameraAdaper.RealHeight / 2;
         // The minimap listens for this broadcast to move its focus marker, so the marker follows
         // manual dragging as well as scripted moves.
-        Common.EventLib.Broadcast(UIJIangHuMain_Map_Event.MoveFocuse, new object[] { new Vector2(iCenterX, iCenterY) });
+        m_bBroadcastingMapMove = true;
+        try
+        {
+            Common.EventLib.Broadcast(UIJIangHuMain_Map_Event.MoveFocuse, new object[] { new Vector2(iCenterX, iCenterY) });
+        }
+        finally
+        {
+            m_bBroadcastingMapMove = false;
+        }
     }
     public void FocusPoint(int iPoint = 0)
     {
