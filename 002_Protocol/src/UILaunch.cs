@@ -95,11 +95,16 @@ public class UILaunch
     }
 
     /// <summary>
-    /// Playback needs two things: the player has finished preparing, and the logo animation has
+    /// Unless the video was skipped, playback needs two things: the player has finished preparing, and the logo animation has
     /// ended. Both callbacks call this method, so whichever arrives second starts the video.
     /// </summary>
     void CheckPlayVideo()
     {
+        if (m_bVideoEnd)
+        {
+            return;
+        }
+
         if (!bVideoPreReady)
         {
             return;
