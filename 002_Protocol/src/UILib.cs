@@ -231,9 +231,10 @@ public static class UILib
         foreach (Match match1 in regex)
         {
             desc.Append(kContent.Substring(start, match1.Index - start));
-            // An empty "[#]" leaves an empty key, and int.Parse then throws.
+            // A key that is empty or does not parse as an int is left as it is.
             string key = match1.Value.Substring(2, match1.Length - 3);
-            var kEmojiObj = Config_ChatEmoji.Instance.Get(int.Parse(key));
+            int iEmojiId;
+            var kEmojiObj = int.TryParse(key, out iEmojiId) ? Config_ChatEmoji.Instance.Get(iEmojiId) : null;
             if (null == kEmojiObj)
             {
                 desc.Append(match1);
