@@ -191,7 +191,7 @@ public class UIMainHero : UIBase
             return;
         }
         UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.CharacterItemMap.TryGetValue(m_iSelectedPlayer, out var kCharItem);
-        if (kCharItem.IsUnLock == false)
+        if (kCharItem == null || kCharItem.IsUnLock == false)
         {
             var kShopInfo = CSVHelper.GetShop_Object(Config_PlayerCharacter.Instance, m_iSelectedPlayer);
             UIManager.Instance.CreateUI<UISubMainStore_EnterBuy>(UI_LAYOUT.Normal, kShopInfo.iID);
@@ -517,7 +517,7 @@ public class UIMainHero : UIBase
         UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.CharacterItemMap.TryGetValue(m_iSelectedPlayer, out var kCharItem);
         var useSkinID = UserManager.Instance.GetCharacterCharSkinID(m_iSelectedPlayer);
         //需要解锁
-        m_kButton_BuyHero.gameObject.SetActive(kCharItem.IsUnLock == false && m_iSelectedPlayer == kObject.iID);
+        m_kButton_BuyHero.gameObject.SetActive((kCharItem == null || kCharItem.IsUnLock == false) && m_iSelectedPlayer == kObject.iID);
         //使用按钮
         m_kButton_UseSkin.interactable = !(useSkinID == kObject.iID);
         //使用
@@ -679,21 +679,21 @@ public class UIMainHero : UIBase
                 }
                 if (kShopItem.bCanUnLock == false)
                 {
-                    if (kCharItem.SkinList.Contains(info.kSkinList[i]) == false)
+                    if (kCharItem == null || kCharItem.SkinList.Contains(info.kSkinList[i]) == false)
                     {
                         continue;
                     }
                 }
             }
 
-            // iIndex is the position in kSkinList, not the position among the skins actually
-            // created. It stays 0 when the skin in use is not found.
+            // iIndex is the position among the skins actually created, not the position in
+            // kSkinList. It stays 0 when the skin in use is not found.
             if (iUseSkinID == info.kSkinList[i])
             {
-                iIndex = i;
+                iIndex = m_kUISubMainHeroSkinList.Count;
             }
             
-            var skin = new UISubMainHero_Skin(Config_PlayerCharacterSkin.Instance.Get(info.kSkinList[i]), i,
+            var skin = new UISubMainHero_Skin(Config_PlayerCharacterSkin.Instance.Get(info.kSkinList[i]), m_kUISubMainHeroSkinList.Count,
                                               m_kCustomScrollRect.SetFocusItem);
             skin.Creator("UISubMainHero_Skin");
             skin.Start(m_kRcScript.Get("Content_Skin"));
