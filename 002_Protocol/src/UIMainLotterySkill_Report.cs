@@ -208,6 +208,7 @@ public class UIMainLotterySkill_Report : UIBase
     /// </summary>
     public void PlayAnim_Resolve()
     {
+        m_bShowSkill = false;
         for (int i =0; i< m_kResolveSkillCacheList.Count; ++i)
         {
             var iLogicId = m_kResolveSkillCacheList[i];
