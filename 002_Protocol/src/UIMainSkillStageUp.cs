@@ -351,7 +351,7 @@ public class UIMainSkillStageUp : UIBase
         }
 
         //如果选择的数量超过最大值 并且选的武学还不是选中状态 则不判定点击
-        if (m_kStageSkillDic.Count >= MaxCount && !card.m_bSelected)
+        if (!card.m_bSelected && m_kStageSkillDic.Count + m_kStageSkillDic.Keys.Sum(k => m_kAllSkillList[k].Stage) + 1 + kSkillItemInfo.Stage > MaxCount)
         {
             return;
         }
