@@ -205,9 +205,10 @@ public class UISubJiangHuHaoXia_BuyExp : UIBase
 
         List<Config_TaskSeasonPassPermitReward_Object> kBackList = new List<Config_TaskSeasonPassPermitReward_Object>();
 
-        foreach (var item in Config_TaskSeasonPassPermitReward.Instance.m_kAllObject)
+        int iKeyOffset = m_iJiangHuSeasonIndex <= 1 ? 0 : m_iJiangHuSeasonIndex * 10000;
+        foreach (var item in m_kConfig_Rewarddic)
         {
-            if (item.Key > m_iCurrentLevel && item.Key <= (m_iCurrentLevel + iUpLevel))
+            if (item.Key > iKeyOffset + m_iCurrentLevel && item.Key <= (iKeyOffset + m_iCurrentLevel + iUpLevel))
             {
                 kBackList.Add(item.Value);
             }
