@@ -65,7 +65,7 @@ class UISubJiangHuHaoXia_Task : UISubBase
         m_kImage_XiaYiNum_Ten.sprite = UIManager.Instance.GetImageSprite("pic_tongxingzheng_renwu_" + iShi, "DynUI_Common");
         m_kImage_XiaYiNum_Hundred.sprite = UIManager.Instance.GetImageSprite("pic_tongxingzheng_renwu_" + iBai, "DynUI_Common");
 
-        m_kImage_XiaYiNum_Ten.gameObject.SetActive(iShi > 0);
+        m_kImage_XiaYiNum_Ten.gameObject.SetActive(iShi > 0 || iBai > 0);
         m_kImage_XiaYiNum_Hundred.gameObject.SetActive(iBai > 0);
     }
 
