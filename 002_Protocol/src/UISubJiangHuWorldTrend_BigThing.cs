@@ -198,7 +198,7 @@ public class UISubJiangHuWorldTrend_BigThing : UISubBase
             iCurruntProgress = m_kSeverData.Value;
             // kPrams[0] is both the shown target and the progress total for types 5 and default.
             iTotalProgress = m_kConfigObject.kPrams[0];
-            bDone = iCurruntProgress == iTotalProgress;
+            bDone = iCurruntProgress >= iTotalProgress;
         }
         else
         {
@@ -223,7 +223,7 @@ public class UISubJiangHuWorldTrend_BigThing : UISubBase
             m_kText_Condition.text = "[目标]" + kStringBuilder.ToString();
             iCurruntProgress = m_kSeverData.Value;
             iTotalProgress = m_kConfigObject.kPrams[0];
-            bDone = iCurruntProgress == iTotalProgress;
+            bDone = iCurruntProgress >= iTotalProgress;
         }
 
         // The three condition markers show only once the server reports completion, then pick done
