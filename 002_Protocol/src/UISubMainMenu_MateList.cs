@@ -40,7 +40,7 @@ public class UISubMainMenu_MateList : UISubBase
     /// </summary>
     private bool bFriendListReady = false;
     /// <summary>
-    /// Seconds left until Update next checks the dirty and ready flags.
+    /// Milliseconds left until Update next checks the dirty and ready flags.
     /// </summary>
     private float m_bDirtyCutDown;
 
@@ -152,13 +152,13 @@ public class UISubMainMenu_MateList : UISubBase
             long order = friendInfo.LastLoginTime;
             if (friendInfo.IsOnline)
             {
-                int fightBit = (order * 10 + friendInfo.FightLogicID != 0 ? 0 : 1);
-                order = fightBit;
+                int fightBit = (friendInfo.FightLogicID != 0 ? 0 : 1);
+                order = order * 10 + fightBit;
             }
             // Subtracts the rank computed from the friend's score-race rank score, so within the
             // same status a higher rank sorts differently.
             order = order * 100 - ScoreRaceHelper.CalScoreRaceRank(friendInfo.DetailInfo.ScoreRaceRankScore);
-            return -order;
+            return order;
         }).ToDictionary(k => k.Key, v => v.Value);
 
         bFriendListReady = true;
@@ -201,8 +201,7 @@ public class UISubMainMenu_MateList : UISubBase
         m_bDirtyCutDown -= dt;
         if (m_bDirtyCutDown <= 0.0f)
         {
-            // After the first tick the next check comes 500 seconds later, so pending look-role
-            // replies wait that long before they are shown.
+            // dt is in milliseconds, so the next check comes half a second later.
             m_bDirtyCutDown = 500f;
 
             if (bFriendListDirty)
