@@ -154,6 +154,7 @@ public class UISub_Common_DetailSkill : UISubBase
         m_iGoIndex = iIndex;
         m_kButton_Last.SetActive(m_iGoIndex > 0);
         m_kButton_Next.SetActive(m_iGoIndex < m_kConfigIdList.Count - 1);
+        m_kSkillInfo = null;
         SetBaseInfo(m_kConfigIdList[iIndex]);
         // Config previews never have owned-card data, so level and stage controls are hidden.
         DisplaySkillDetail_LevelStage(false);
@@ -320,6 +321,10 @@ public class UISub_Common_DetailSkill : UISubBase
     //等级提升回调
     private void onEventCallBack_SkillLevelUp(Int64 iSkillLogicId, Int32 iLevel, Int32 iExp)
     {
+        if (m_kSkillInfo == null || !m_bEnable)
+        {
+            return;
+        }
         AudioManager.Instance.PlayAudioEffect("Yinxiao_xiaoyueju1");
         //特效
         EffectManager.Instance.SpawnChildEffect("fx_ui_KapaiLevelUp", m_kKongFuItemRc.Get("Spine_KongFu").transform, 2);
@@ -332,6 +337,10 @@ public class UISub_Common_DetailSkill : UISubBase
 
     private void onEventCallBack_SkillStageUp(Int64 iLogicID, Int32 iStage) 
     {
+        if (m_kSkillInfo == null || !m_bEnable)
+        {
+            return;
+        }
         DisplaySkillDetail_LevelStage(true);
         RefershValues();
     }
