@@ -193,6 +193,7 @@ public class UISub_Common_SkillCard : UISubBase
             LoggerLib.Error("UISub_Common_SkillCard RefreshShopItem is m_bDestroy");
             return;
         }
+        if (m_kShopSkillPoint == null) return;
 
         // 显示基础组件
         m_kPlane_ShopKongFu.SetActive(true);
