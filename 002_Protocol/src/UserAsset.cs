@@ -172,9 +172,9 @@ public class UserAsset
         ResetTodayAccumulateLoginTime();
         ResetDailyTask();
 
-        // A weekday that does not advance past the last one (Monday as 1 up to Sunday as 7), or a
-        // gap of seven days or more, means a week boundary was crossed.
-        if (DayOfWeekToInt(currentDateTime.DayOfWeek) <= DayOfWeekToInt(lastDataTime.DayOfWeek) - 1 || timeSpan.TotalDays>=7)
+        // A weekday before the boundary's own (Monday as 1 up to Sunday as 7), a boundary on a
+        // Monday, or a gap of seven days or more, means a week boundary was crossed.
+        if (DayOfWeekToInt(currentDateTime.DayOfWeek) <= (DayOfWeekToInt(lastDataTime.DayOfWeek) + 5) % 7 + 1 || timeSpan.TotalDays>=7)
         {
             ResetWeekTask();
         }
