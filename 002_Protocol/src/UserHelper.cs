@@ -276,7 +276,7 @@ public static class UserHelper
     }
 
     /// <summary>
-    /// Charges the price, marks the character unlocked, and grants skins. The default skin, at
+    /// Charges the price if still locked, marks the character unlocked, and grants skins. The default skin, at
     /// index 0, is always granted; the other skins are granted only when they are free or can be
     /// paid with asset 0.
     /// </summary>
@@ -295,13 +295,13 @@ public static class UserHelper
             return false;
         }
         //扣除资源
-        if (pCharShopConfig.kDiscount != null)
+        if (!stCharacter.IsUnLock && pCharShopConfig.kDiscount != null)
         {
             // When the price does not list iAssetID, nothing is charged and the unlock goes ahead
             // anyway, so the matching Check method must pass first.
             ExecuteCostUnLockAssetPrice(kUserAsset, pCharShopConfig.kDiscount, iAssetID);
         }
-        else if (pCharShopConfig.kUnLockPrice != null)
+        else if (!stCharacter.IsUnLock && pCharShopConfig.kUnLockPrice != null)
         {
             ExecuteCostUnLockAssetPrice(kUserAsset, pCharShopConfig.kUnLockPrice, iAssetID);
         }
