@@ -102,6 +102,17 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void AHotfixTheServerLacksKeepsTheLocalVersionAndSaysSo()
+    {
+        m_kHotfix = null;
+        StartServer("1.0.0.7");
+        StartApp();
+
+        Assert.True(RunUntil(() => EngineHost.Dump().Contains("获取服务器信息失败，请检查网络连接！")));
+        Assert.Equal("1.0.0.0", UpdateVersionManager.ReadLocalVersion());
+    }
+
+    [Fact]
     public void WithoutTheServerTheMessageBoxSaysSoAndRetryChecksAgain()
     {
         StartApp();
