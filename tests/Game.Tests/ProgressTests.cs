@@ -49,7 +49,7 @@ public class ProgressTests : IDisposable
     /// servers down, the role is given the first-run guides as done (and kSeed's data), the client
     /// remembers its greeting as seen, and the role logs in again.
     /// </summary>
-    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false)
+    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false, int iDaysAway = 0)
     {
         m_kGame.EnterMain(NAME, PASSWORD);
         Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Count > 0));
@@ -61,7 +61,8 @@ public class ProgressTests : IDisposable
         AccountStore kStore = m_kGame.Store;
         Role kRole = kStore.GetRole(kStore.GetAccount(NAME).RoleID);
         if (bLastSeenYesterday)
-            kRole.LastLoginTime -= Common.TimerManager.DAYTICK;
+            iDaysAway = 1;
+        kRole.LastLoginTime -= iDaysAway * Common.TimerManager.DAYTICK;
         ST_ROLE_DETAILED_DATA kData = kRole.DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
@@ -188,6 +189,16 @@ public class ProgressTests : IDisposable
         Assert.Equal(2, ServerRole.SeasonTaskInfo.TotalScore);
         Assert.Equal(iGold + 2000, Count(ServerRole, 101));
         Assert.True(GameSession.RunUntil(() => UnityEngine.EngineHost.Dump().Contains("\"已领取\"")));
+    }
+
+    [Fact]
+    public void AWeekTaskBegunBeforeThisWeeksMondayIsReset()
+    {
+        // Last seen on the Sunday before this week's Monday, two of 排位赛's (1002) three games played.
+        EnterMainPastTheGuides(d => d.SeasonPassPermitInfo.WeekTaskMap[1002] = new ST_SEASON_TASK_ITEM { Count = 2 },
+            iDaysAway: ((int)DateTime.UtcNow.DayOfWeek + 6) % 7 + 1);
+        Assert.False(ClientRole.SeasonPassPermitInfo.WeekTaskMap.ContainsKey(1002));
+        Assert.False(ServerRole.SeasonPassPermitInfo.WeekTaskMap.ContainsKey(1002));
     }
 
     [Fact]
