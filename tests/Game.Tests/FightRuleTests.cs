@@ -135,6 +135,18 @@ public class FightRuleTests
         Assert.Equal(0, kMe.m_iCurrentLineUpCount);
     }
 
+    /// <summary> Each player's lag in line-up count behind the fullest line-up, kept for the achievements. </summary>
+    [Fact]
+    public void TheLineUpLagIsCountedBehindTheFullestLineUp()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        kFight.ExecutePaySkillItem(new MG_CG_NOTIFY_PAY_SKILL_ITEM { RoleID = ME, TargetPos = 0 });
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 9, TargetPos = 0 });
+        NextState(kFight, 1);
+        Assert.Equal(0, kMe.m_iCurrentFirstFallSkillCount);
+        Assert.Equal(1, kFight.m_kRoleItemDict[OTHER].m_iCurrentFirstFallSkillCount);
+    }
+
     [Fact]
     public void MovingOntoAFullLineUpIsRefusedAndInTheActionPhaseOnlyTheBenchMoves()
     {
