@@ -422,6 +422,16 @@ public class JiangHuJobTests : IDisposable
     }
 
     [Fact]
+    public void TheLordListTappedBeforeItsReplyIsShown()
+    {
+        EnterMain(Started);
+        EnterJiangHu();
+        Click("UIJiangHuMain", "Button_RankList");
+        Click("UIJiangHuRankList", "Button_LordScoreList");
+        WaitFor(() => EngineHost.Dump().Contains("我的排名："));
+    }
+
+    [Fact]
     public void AnAdventureIsTriggeredAndExecutedAtAPoint()
     {
         EnterMain(kData => { LineUp(kData); Occupied(kData); });
