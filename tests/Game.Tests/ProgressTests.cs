@@ -296,6 +296,19 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void TheTasksShowTheSeasonPassLevel100WithItsTens()
+    {
+        // The last level's score: level 100, whose tens digit is a zero.
+        EnterMainPastTheGuides(d => d.SeasonPassPermitInfo.TotalScore = 100000);
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "UISub_Button_Option", "任务");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("Image_XiaYiNum2")));
+        Assert.True(GameSession.IsOpen("Image_XiaYiNum1"));
+    }
+
+    [Fact]
     public void TheSeasonPassIsBoughtWithYuFu()
     {
         // The running season's pass costs 388 玉符.
