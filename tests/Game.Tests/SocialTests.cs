@@ -199,6 +199,17 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void AnEmptyEmojiTagIsShownAsTyped()
+    {
+        EnterMain("未八");
+        Press("UIMainMenu", "Button_Chat");
+        Press("UIMainChat", "Button_World");
+        Enter("UIMainChat", "InputField_ChatContent", "大家好[#]");
+        Press("UIMainChat", "Button_SendMessage");
+        Assert.True(RunUntil(() => TextsOf("UIMainChat").Contains("大家好[#]")), EngineHost.Dump());
+    }
+
+    [Fact]
     public void ATeamRecruitGoesToTheWorldChatWithItsRoom()
     {
         EnterMain("寅三");
