@@ -49,7 +49,7 @@ public class ProgressTests : IDisposable
     /// servers down, the role is given the first-run guides as done (and kSeed's data), the client
     /// remembers its greeting as seen, and the role logs in again.
     /// </summary>
-    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false)
+    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false, int iDaysAway = 0)
     {
         m_kGame.EnterMain(NAME, PASSWORD);
         Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Count > 0));
@@ -61,7 +61,8 @@ public class ProgressTests : IDisposable
         AccountStore kStore = m_kGame.Store;
         Role kRole = kStore.GetRole(kStore.GetAccount(NAME).RoleID);
         if (bLastSeenYesterday)
-            kRole.LastLoginTime -= Common.TimerManager.DAYTICK;
+            iDaysAway = 1;
+        kRole.LastLoginTime -= iDaysAway * Common.TimerManager.DAYTICK;
         ST_ROLE_DETAILED_DATA kData = kRole.DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
             kData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kType, IsComplete = true });
@@ -191,6 +192,16 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void AWeekTaskBegunBeforeThisWeeksMondayIsReset()
+    {
+        // Last seen on the Sunday before this week's Monday, two of 排位赛's (1002) three games played.
+        EnterMainPastTheGuides(d => d.SeasonPassPermitInfo.WeekTaskMap[1002] = new ST_SEASON_TASK_ITEM { Count = 2 },
+            iDaysAway: ((int)DateTime.UtcNow.DayOfWeek + 6) % 7 + 1);
+        Assert.False(ClientRole.SeasonPassPermitInfo.WeekTaskMap.ContainsKey(1002));
+        Assert.False(ServerRole.SeasonPassPermitInfo.WeekTaskMap.ContainsKey(1002));
+    }
+
+    [Fact]
     public void AReachedAchievementsRewardIsAccepted()
     {
         EnterMainPastTheGuides();
@@ -282,6 +293,19 @@ public class ProgressTests : IDisposable
         Assert.Equal(40, Count(ClientRole, 1));
         Assert.Equal(1000, ServerRole.SeasonPassPermitInfo.TotalScore);
         Assert.Equal(40, Count(ServerRole, 1));
+    }
+
+    [Fact]
+    public void TheTasksShowTheSeasonPassLevel100WithItsTens()
+    {
+        // The last level's score: level 100, whose tens digit is a zero.
+        EnterMainPastTheGuides(d => d.SeasonPassPermitInfo.TotalScore = 100000);
+        CloseTheSignIn();
+        GameSession.Click("UIMainMenu", "Button_JiangHuHaoXia");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("UIJiangHuHaoXia")));
+        GameSession.Click("UIJiangHuHaoXia", "UISub_Button_Option", "任务");
+        Assert.True(GameSession.RunUntil(() => GameSession.IsOpen("Image_XiaYiNum2")));
+        Assert.True(GameSession.IsOpen("Image_XiaYiNum1"));
     }
 
     [Fact]
