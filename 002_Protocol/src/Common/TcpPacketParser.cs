@@ -28,8 +28,8 @@ namespace Common
                 return true;
             }
 
-            var drone = false;
-            while (!drone)
+            var finished = false;
+            while (!finished)
             {
                 switch (state)
                 {
@@ -37,7 +37,7 @@ namespace Common
                         {
                             if (buffer.Count < 1)
                             {
-                                drone = true;
+                                finished = true;
                                 break;
                             }
 
@@ -53,7 +53,7 @@ namespace Common
                             int nSizeType = isBigOne ? 4 : 2;
                             if (buffer.Count < nSizeType)
                             {
-                                drone = true;
+                                finished = true;
                                 break;
                             }
 
@@ -84,7 +84,7 @@ namespace Common
                         {
                             if (buffer.Count < packetSize)
                             {
-                                drone = true;
+                                finished = true;
                                 break;
                             }
 
@@ -98,7 +98,7 @@ namespace Common
 
                             isOK = true;
                             state = ParserState.PacketSize;
-                            drone = true;
+                            finished = true;
                             break;
                         }
                 }
