@@ -113,9 +113,9 @@ public static class UserHelper
         }
         char[] chars = str.ToCharArray();
         int iLen = 0;
-        for (int law = 0; law < chars.Length; law++)
+        for (int i = 0; i < chars.Length; i++)
         {
-            char c = chars[law];
+            char c = chars[i];
             // This check runs before the current character is added, so the total is tested again
             // after the loop.
             if (iLen > iMaxLen)
