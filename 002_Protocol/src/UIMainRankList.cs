@@ -86,9 +86,9 @@ public class UIMainRankList : UIBase
         m_kToggle_ChampionList = m_kRcScript.Get("Toggle_ChampionList");
         m_kToggle_WinningList = m_kRcScript.Get("Toggle_WinningList");
 
-        m_kToggle_RankScoreList.GetComponent<Toggle>().onValueChanged.AddListener((bison) => onToggleValueChange_Menu(bison,1));
-        m_kToggle_ChampionList.GetComponent<Toggle>().onValueChanged.AddListener((bison) => onToggleValueChange_Menu(bison,2));
-        m_kToggle_WinningList.GetComponent<Toggle>().onValueChanged.AddListener((bison) => onToggleValueChange_Menu(bison, 3));
+        m_kToggle_RankScoreList.GetComponent<Toggle>().onValueChanged.AddListener((bIsOn) => onToggleValueChange_Menu(bIsOn,1));
+        m_kToggle_ChampionList.GetComponent<Toggle>().onValueChanged.AddListener((bIsOn) => onToggleValueChange_Menu(bIsOn,2));
+        m_kToggle_WinningList.GetComponent<Toggle>().onValueChanged.AddListener((bIsOn) => onToggleValueChange_Menu(bIsOn, 3));
 
         // When the ladder toggle is already on, no change event fires, so the type is set by hand;
         // otherwise turning it on raises the event, which refreshes once before the explicit
