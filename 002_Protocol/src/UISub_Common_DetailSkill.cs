@@ -211,11 +211,11 @@ public class UISub_Common_DetailSkill : UISubBase
         //武学类型信息
         m_kKongFuItemRc.Get("Button_SkillType").GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite("pic_skilltype_" + m_kSelectSkillInfo.kSkillType.ToString(), "DynUI_Utility");
         //武学五行信息
-        var fooTran = m_kRcScript.Get("Panel_WuXing").transform;
-        for (Int32 i = 0; i < fooTran.childCount; i++)
+        var kWuXingTrans = m_kRcScript.Get("Panel_WuXing").transform;
+        for (Int32 i = 0; i < kWuXingTrans.childCount; i++)
         {
-            fooTran.GetChild(i).GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite("pic_WuXing_Small" + i.ToString(), "DynUI_Utility");
-            fooTran.GetChild(i).GetChild(0).GetComponent<Image>().sprite = UILib.GetWuXingMarkSprite(iConfigId, (i + 1));
+            kWuXingTrans.GetChild(i).GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite("pic_WuXing_Small" + i.ToString(), "DynUI_Utility");
+            kWuXingTrans.GetChild(i).GetChild(0).GetComponent<Image>().sprite = UILib.GetWuXingMarkSprite(iConfigId, (i + 1));
         }
         // Must run after m_kSelectSkillInfo is set, because onClickLevel reads it.
         onClickLevel(m_iLevel);
