@@ -54,7 +54,7 @@ public class UIFightReport : UIBase
         m_kPanel_PlayerInfo_RightRc = rightPanel.GetComponent<ReferenceCollector>();
         m_kButtonClose = m_kRcScript.Get("Button_Close");
         m_kButtonClose.GetComponent<Button>().onClick.AddListener(onClickButtonClose);
-        m_kButton_ReturnAura = m_kRcScript.Get("Button_ReturnAura") as GameObject;
+        m_kButton_ReturnAura = m_kRcScript.Get("Button_ReturnAura");
 
         m_kButtonTypeList.Add(m_kRcScript.Get("Button_Attack"));
         m_kButtonTypeList.Add(m_kRcScript.Get("Button_Defense"));
@@ -219,7 +219,7 @@ public class UIFightReport : UIBase
             foreach (FightRecordRoleItem item in m_kCurrentRecords.m_kRoleItemDic.Values)
             {
                 index++;
-                FightRecordRoleItem kLeftInfo = item as FightRecordRoleItem;
+                FightRecordRoleItem kLeftInfo = item;
                 if (kSelectedInfo == null)
                 {
                     kSelectedInfo = kLeftInfo;

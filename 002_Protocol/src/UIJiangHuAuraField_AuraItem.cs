@@ -82,7 +82,7 @@ public class UIJiangHuAuraField_AuraItem : UISubBase
         CurrentRC.Get("Image_Select").SetActive(false);
 
         // 图标
-        UILib.SetSmallSkillIcon(CurrentRC.Get<GameObject>("Image_SmallKongfu").GetComponent<Image>(), (int)m_iConfigID, (int)m_iStarLevel);
+        UILib.SetSmallSkillIcon(CurrentRC.Get<GameObject>("Image_SmallKongfu").GetComponent<Image>(), m_iConfigID, m_iStarLevel);
         // 品质
         var qualityBgName = $"pic_qichang_{(isInBattle ? "battle" : "ready")}_{m_kObject.iQuality - 10}";
         CurrentRC.Get<GameObject>("Image_Quality").GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite(qualityBgName, "DynUI_Utility");
@@ -164,7 +164,7 @@ public class UIJiangHuAuraField_AuraItem : UISubBase
     /// </summary>
     public void RefreshParent(bool bMove = false)
     {
-        var cacheParent = bMove ? m_kPanelAuraKongFuList[3].transform : m_kPanelAuraKongFuList[GetLayer((int)m_iPosIndex)].transform;
+        var cacheParent = bMove ? m_kPanelAuraKongFuList[3].transform : m_kPanelAuraKongFuList[GetLayer(m_iPosIndex)].transform;
         m_kUIObject.transform.SetParent(cacheParent, false);
     }
     public void PlayAnimSpawn(bool bFirst, bool bPlayAnim = true)
@@ -178,7 +178,7 @@ public class UIJiangHuAuraField_AuraItem : UISubBase
     }
     public void PlayAnimMove()
     {
-        var _object = Config_Skill.Instance.Get((int)m_iConfigID);
+        var _object = Config_Skill.Instance.Get(m_iConfigID);
     }
 
     /// <summary>

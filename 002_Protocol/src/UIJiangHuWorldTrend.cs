@@ -62,7 +62,7 @@ public class UIJiangHuWorldTrend : UIBase
         EventLib.AddListener<MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND>>(JiangHuHelper_Event.WorldTrendDataDirty, onEventCallback_RltWorldTrend);
         // Request the world state; the reply arrives as a WorldTrendDataDirty event, and the
         // outage overlay blocks input meanwhile.
-        new Client2GameServer_ReqJiangHuWorldInfo_Sender() { m_kMessage = { IsNeedWordTrend = true } }.Send((Func<ASession>)NetHelper.GetGameServerSession);
+        new Client2GameServer_ReqJiangHuWorldInfo_Sender() { m_kMessage = { IsNeedWordTrend = true } }.Send(NetHelper.GetGameServerSession);
         NetManager.Instance._UINetworkOutage.Enable(true);//等待
     }
     private void onEventCallback_RltWorldTrend(MapField<int, ST_GAME_SERVER_JIANGHU_WORLD_TREND> worldTrendData)
