@@ -237,7 +237,7 @@ public static class TaskHelper
                 foreach (var kLordItemCache in kUserAsset.m_kRoleDetailedData.JiangHuInfo.JianghuLordItemCacheList)
                 {
                     // Previews one hour of lord reward per cached lord entry.
-                    var LordRewardDict = JiangHuHelper.PreviewLordReward(3600000L,
+                    var LordRewardDict = JiangHuHelper.PreviewLordReward(TimerManager.HOURTICK,
                         kLordItemCache.PointID, kLordItemCache.LordLayer, kLordItemCache.LordIndex);
                     if (LordRewardDict.TryGetValue(iTaskValue, out var iPreviewValue))
                     {

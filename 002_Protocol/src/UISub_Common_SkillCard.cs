@@ -323,7 +323,7 @@ public class UISub_Common_SkillCard : UISubBase
         {
             if (skillPoint == null) continue;
             // Skill points whose position casts to 0 are left out of the set counts.
-            if ((int)skillPoint.m_kSkillPos == 0) continue;
+            if (skillPoint.m_kSkillPos == FIGHT_SKILL_POS.None) continue;
             if (skillPoint.m_kSkillItem == null) continue;
             int sect = bSect ? skillPoint.m_kSkillItem.SkillSect : skillPoint.m_kSkillItem.SkillWay;
 
