@@ -230,6 +230,10 @@ public class UIFight_Scene : UISubBase
 
     public void PlayAnim_Summary()
     {
+        if (m_kFightAnimation_Instance == null)
+        {
+            return;
+        }
         Sequence kSequence = this.m_kFightAnimation_Instance.GetSpineAnim_Summary(0);
         if (kSequence == null)
         {
