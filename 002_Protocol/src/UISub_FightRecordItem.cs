@@ -48,8 +48,7 @@ public class UISub_FightRecordItem : UISubBase
 
     private void onEventCallBack_SelectRound(int index)
     {
-        var pppp = m_kRcScript.Get("Image_Select");
-        pppp.SetActive(index == m_index);
+        m_kRcScript.Get("Image_Select").SetActive(index == m_index);
     }
 
     private void Refresh()
