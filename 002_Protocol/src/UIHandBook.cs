@@ -99,10 +99,10 @@ public class UIHandBook : UIBase
         if (m_kDropdownSect.options.Count == 1)
             foreach (var v in Config_Sects.Instance.m_kAllObject)
             {
-                var socc = new Dropdown.OptionData();
-                socc.image = sectSprite;
-                socc.text = v.Value.kName;
-                m_kDropdownSect.options.Add(socc);
+                var kSectOption = new Dropdown.OptionData();
+                kSectOption.image = sectSprite;
+                kSectOption.text = v.Value.kName;
+                m_kDropdownSect.options.Add(kSectOption);
             }
 
         // Child 2 is taken as the option list; its height is 60 per option, so 1 default plus 5
@@ -119,10 +119,10 @@ public class UIHandBook : UIBase
         if (m_kDropdownSkillType.options.Count == 1)
             foreach (var v in Config_Ways.Instance.m_kAllObject)
             {
-                var skdd = new Dropdown.OptionData();
-                skdd.image = skillTypeSprite;
-                skdd.text = v.Value.kName;
-                m_kDropdownSkillType.options.Add(skdd);
+                var kSkillTypeOption = new Dropdown.OptionData();
+                kSkillTypeOption.image = skillTypeSprite;
+                kSkillTypeOption.text = v.Value.kName;
+                m_kDropdownSkillType.options.Add(kSkillTypeOption);
             }
         m_kDropdownSkillType.transform.GetChild(2).GetComponent<RectTransform>().sizeDelta = new Vector2(0, 60 * m_kDropdownSkillType.options.Count);
         m_kDropdownSkillType.GetComponent<Dropdown>().onValueChanged.AddListener(delegate (int v)
@@ -216,14 +216,14 @@ public class UIHandBook : UIBase
         }
         m_kHeroSectList.Clear();
 
-        foreach (var kVars in m_kSectList)
+        foreach (var kSect in m_kSectList)
         {
             GameObject go = ObjectPool.Instance.Fetch("UISubSectIconDis", "uiprefab");
             go.transform.SetParent(m_kPanel_HeroSect.transform, false);
             ReferenceCollector rc = go.transform.GetComponent<ReferenceCollector>();
-            rc.Get("Text_Name").GetComponent<Text>().text = kVars.kName;
-            rc.Get("Button_Icon").GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite(kVars.kFateIcon, "DynUI_Utility");
-            rc.Get("Button_Icon").GetComponent<Button>().onClick.AddListener(() => { this.OnClickSectMenu(kVars.iID); });
+            rc.Get("Text_Name").GetComponent<Text>().text = kSect.kName;
+            rc.Get("Button_Icon").GetComponent<Image>().sprite = UIManager.Instance.GetImageSprite(kSect.kFateIcon, "DynUI_Utility");
+            rc.Get("Button_Icon").GetComponent<Button>().onClick.AddListener(() => { this.OnClickSectMenu(kSect.iID); });
             m_kHeroSectList.Add(go);
         }
         OnClickSectMenu(m_kSectList[0].iID);
