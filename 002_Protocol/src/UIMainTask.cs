@@ -89,16 +89,16 @@ public class UIMainTask : UIBase
 
     private void CreateLeftOption(string strname, Action onClickButton_Option)
     {
-        var uiut = new UISub_Button_Option(strname, (onClickCurrent) =>
+        var kOptionButton = new UISub_Button_Option(strname, (onClickCurrent) =>
         {
             m_kCurrentSelectButton?.SetSelect(false);
             m_kCurrentSelectButton = onClickCurrent;
             m_kCurrentSelectButton.SetSelect(true);
             onClickButton_Option();
         });
-        uiut.Creator("UISub_Button_Option");
-        uiut.Start(m_kRcScript.Get("Root_option").transform);
-        m_kUILeftOptionList.Add(uiut);
+        kOptionButton.Creator("UISub_Button_Option");
+        kOptionButton.Start(m_kRcScript.Get("Root_option").transform);
+        m_kUILeftOptionList.Add(kOptionButton);
     }
 
 
@@ -134,27 +134,27 @@ public class UIMainTask : UIBase
 		for (int i = 0; i < 5; i++)
 		{
             var btnTrans = this.m_kRcScript.Get("Content_Button").transform.GetChild(i).GetChild(0);
-            Button btnu = btnTrans.GetComponent<Button>();
+            Button kScoreButton = btnTrans.GetComponent<Button>();
 
             Config_TaskSeasonReward_Object csvObject = Config_TaskSeasonReward.Instance.Get(i+1);
 
             // Drop the previous tab's handler first. Otherwise each refresh would stack another
             // click handler on the same button.
-            btnu.onClick.RemoveAllListeners();
-            btnu.onClick.AddListener(() => onClickButton_SeasonScore(csvObject.iID));
+            kScoreButton.onClick.RemoveAllListeners();
+            kScoreButton.onClick.AddListener(() => onClickButton_SeasonScore(csvObject.iID));
             // A milestone already in the accepted list stays disabled. Only enabled ones can
             // pulse.
-            btnu.interactable = !_SeasonTaskInfo.AccpetRewardList.Contains(csvObject.iID);
+            kScoreButton.interactable = !_SeasonTaskInfo.AccpetRewardList.Contains(csvObject.iID);
 
-            if (btnu.interactable && SeasonTaskHelper.CheckAcceptSeasonTaskScoreReward(UserManager.Instance.m_kUserAsset, csvObject.iID, false))
+            if (kScoreButton.interactable && SeasonTaskHelper.CheckAcceptSeasonTaskScoreReward(UserManager.Instance.m_kUserAsset, csvObject.iID, false))
             {
-                var anim = btnu.transform.parent.GetComponent<Animation>();
+                var anim = kScoreButton.transform.parent.GetComponent<Animation>();
                 anim.wrapMode = WrapMode.Loop;
                 anim.Play("UIAnim_UIMainTask_RewardItem");
             }
 
             // Add throws if two configs share an iID. Later callbacks look up buttons by this id.
-            _ScoreButtonDic.Add(csvObject.iID, btnu);
+            _ScoreButtonDic.Add(csvObject.iID, kScoreButton);
         }
 	}
 
@@ -209,22 +209,22 @@ public class UIMainTask : UIBase
         {
             var btnTrans = this.m_kRcScript.Get("Content_Button").transform.GetChild(i).GetChild(0);
 
-            Button btnu = btnTrans.GetComponent<Button>();
+            Button kScoreButton = btnTrans.GetComponent<Button>();
 
             Config_TaskDailyReward_Object csvObject = Config_TaskDailyReward.Instance.Get(i + 1);
 
-            btnu.onClick.RemoveAllListeners();
-            btnu.onClick.AddListener(()=>onClickButton_DailyScore(csvObject.iID));
-            btnu.interactable = !_DailyTaskInfo.AccpetRewardList.Contains(csvObject.iID);
+            kScoreButton.onClick.RemoveAllListeners();
+            kScoreButton.onClick.AddListener(()=>onClickButton_DailyScore(csvObject.iID));
+            kScoreButton.interactable = !_DailyTaskInfo.AccpetRewardList.Contains(csvObject.iID);
 
-            if (btnu.interactable && DailyTaskHelper.CheckAcceptDailyTaskScoreReward(UserManager.Instance.m_kUserAsset, csvObject.iID, false))
+            if (kScoreButton.interactable && DailyTaskHelper.CheckAcceptDailyTaskScoreReward(UserManager.Instance.m_kUserAsset, csvObject.iID, false))
             {
-                var anim = btnu.transform.parent.GetComponent<Animation>();
+                var anim = kScoreButton.transform.parent.GetComponent<Animation>();
                 anim.wrapMode = WrapMode.Loop;
                 anim.Play("UIAnim_UIMainTask_RewardItem");
             }
 
-            _ScoreButtonDic.Add(csvObject.iID, btnu);
+            _ScoreButtonDic.Add(csvObject.iID, kScoreButton);
         }
     }
 
@@ -302,10 +302,10 @@ public class UIMainTask : UIBase
 
         foreach (Config_TaskSeason_Object config in taskDictionary.Values)
         {
-            UISubMainSeasonTask_Item uiut = new UISubMainSeasonTask_Item(config, m_kRcScript.Get("Content"));
-            uiut.Creator("UISubMainTask_Item");
-            uiut.Start();
-            _UISubMainTask_ItemList.Add(uiut);
+            UISubMainSeasonTask_Item kTaskItem = new UISubMainSeasonTask_Item(config, m_kRcScript.Get("Content"));
+            kTaskItem.Creator("UISubMainTask_Item");
+            kTaskItem.Start();
+            _UISubMainTask_ItemList.Add(kTaskItem);
         }
 
         // Ordering runs only after every item exists, because RefreshOrder moves items to first or
@@ -327,10 +327,10 @@ public class UIMainTask : UIBase
 
         foreach (Config_TaskDaily_Object config in taskDictionary.Values)
         {
-            UISubMainDailyTask_Item uiut = new UISubMainDailyTask_Item(config, m_kRcScript.Get("Content"));
-            uiut.Creator("UISubMainTask_Item");
-            uiut.Start();
-            _UISubMainTask_ItemList.Add(uiut);
+            UISubMainDailyTask_Item kTaskItem = new UISubMainDailyTask_Item(config, m_kRcScript.Get("Content"));
+            kTaskItem.Creator("UISubMainTask_Item");
+            kTaskItem.Start();
+            _UISubMainTask_ItemList.Add(kTaskItem);
         }
 
         foreach (var kObject in _UISubMainTask_ItemList)
