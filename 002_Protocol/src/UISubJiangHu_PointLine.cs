@@ -31,18 +31,18 @@ public class UISubJiangHu_PointLine : UISubBase
 		m_kUIObject.transform.SetParent(_par.transform, false);
 
 		float fDistance = Vector2.Distance(_uISubJiangHu_Point1.GetLocalPosition(), _uISubJiangHu_Point2.GetLocalPosition());
-		var ccr = m_kUIObject.GetComponent<CustomLineRender>();
-		ccr.Reset = false;
+		var kLineRender = m_kUIObject.GetComponent<CustomLineRender>();
+		kLineRender.Reset = false;
 		// Lines longer than 500 get a smaller Offset2: 0.5 minus 0.2 for every 500 units, with a
 		// floor of 0.1. For example, 1000 gives 0.1 and 750 gives 0.2.
 		if (fDistance > 500)
 		{
-			ccr.Offset2 = 0.5f - fDistance / 500f * 0.2f;
-			ccr.Offset2 = Math.Max(ccr.Offset2, 0.1f);
+			kLineRender.Offset2 = 0.5f - fDistance / 500f * 0.2f;
+			kLineRender.Offset2 = Math.Max(kLineRender.Offset2, 0.1f);
 		}
 		else
 		{
-			ccr.Offset2 = 0.5f;
+			kLineRender.Offset2 = 0.5f;
 		}
 		_lineRenderer = m_kUIObject.GetComponent<LineRenderer>();
 		Vector2 v1 = _uISubJiangHu_Point1.GetObject().GetComponent<RectTransform>().anchoredPosition;
