@@ -1095,9 +1095,9 @@ public class UIAuraField : UIBase
             kReferenceCollector.Get("Text_Increment").SetActive(iLastValue != iValue);
 
             int iDeltaValue = iValue - iLastValue;
-            var guangzhouTextIncrement = iDeltaValue > 0 ? UILib.HexToColor("0DDB4F") : UILib.HexToColor("CB5B28");
+            var kDeltaColor = iDeltaValue > 0 ? UILib.HexToColor("0DDB4F") : UILib.HexToColor("CB5B28");
             kReferenceCollector.Get("Text_Quality").GetComponent<Text>().text = iValue.ToString() + "%";
-            kReferenceCollector.Get("Text_Quality").GetComponent<Text>().color = (iDeltaValue == 0 || !bNext) ? Color.white : guangzhouTextIncrement;
+            kReferenceCollector.Get("Text_Quality").GetComponent<Text>().color = (iDeltaValue == 0 || !bNext) ? Color.white : kDeltaColor;
             kReferenceCollector.Get("Text_Increment").SetActive(false);
         }
     }
