@@ -32,11 +32,11 @@ namespace Common
                     }
                     File.Copy(file, DestFile, true);
                 }
-                var directors = Directory.GetDirectories(sourceDirPath);
-                foreach (var director in directors)
+                var kSubDirs = Directory.GetDirectories(sourceDirPath);
+                foreach (var kSubDir in kSubDirs)
                 {
-                    string filePath = SaveDirPath + "\\" + Path.GetFileName(director);
-                    CopyDirectory(director, filePath);
+                    string filePath = SaveDirPath + "\\" + Path.GetFileName(kSubDir);
+                    CopyDirectory(kSubDir, filePath);
                 }
             }
             catch (Exception e)
