@@ -27,7 +27,7 @@ public class UIMainSkill_SkillItem : UISubBase
     /// <summary>
     /// 背景
     /// </summary>
-    private UIMainSkill m_kParui;
+    private UIMainSkill m_kParentUI;
 
     /// <summary>
     /// 项位置
@@ -69,7 +69,7 @@ public class UIMainSkill_SkillItem : UISubBase
         End();
         // End runs first so that a repeated Start removes old listeners and empties the level
         // button list before they are added again, so clicks never fire twice.
-        m_kRcScript.Get("Button_KongFuIcon").GetComponent<Button>().onClick.AddListener(() => { m_kParui.DisplayOneSkill(m_kSkillInfo.iID, m_iLevel); });
+        m_kRcScript.Get("Button_KongFuIcon").GetComponent<Button>().onClick.AddListener(() => { m_kParentUI.DisplayOneSkill(m_kSkillInfo.iID, m_iLevel); });
         m_kButtonSect = m_kRcScript.Get("Button_Sect");
         // The child of each sect, path and type button is hidden at start.
         m_kButtonSect.transform.GetChild(0).gameObject.SetActive(false);
@@ -112,7 +112,7 @@ public class UIMainSkill_SkillItem : UISubBase
         // order, or the casts throw.
         m_kPar = (GameObject)p[0];
         m_kSkillInfo = (Config_Skill_Object)p[1];
-        m_kParui = (UIMainSkill)p[2];  
+        m_kParentUI = (UIMainSkill)p[2];  
 
         m_kUIObject.transform.SetParent(m_kPar.transform, false);
         m_kRcScript.Get("Text_Name").GetComponent<Text>().text = m_kSkillInfo.kName;
