@@ -2,7 +2,7 @@ using System;
 using Protocol;
 using Common;
 
-public static class RechargeHelperHelper
+public static class RechargeHelper
 {
     /// <summary>
     /// 检测充值

@@ -549,7 +549,7 @@ public class GameServer2Client_RltBuyDiamond : IMessageHandler
         // stay paired around it.
         AssetItemManager.Instance.StartNotify();
         // TickTime from the reply is passed through unchanged, along with the item count.
-        RechargeHelperHelper.ExecuteRecharge(UserManager.Instance.m_kUserAsset, this.m_kMessage.ItemCount, m_kMessage.TickTime);
+        RechargeHelper.ExecuteRecharge(UserManager.Instance.m_kUserAsset, this.m_kMessage.ItemCount, m_kMessage.TickTime);
         AssetItemManager.Instance.EndNotify("充值成功");
     }
 
