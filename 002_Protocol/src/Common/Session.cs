@@ -214,7 +214,7 @@ namespace Common
 			}
 
 			//特殊协议处理
-			if(NetworkProtocol.WEBSOCKET == this.channel.CurrentNetworkProtocol && 59651 == (int)opcode)
+			if(NetworkProtocol.WEBSOCKET == this.channel.CurrentNetworkProtocol && 59651 == opcode)
 			{
 				//websocket发送心跳返回
 				return;
@@ -239,13 +239,13 @@ namespace Common
 		{
 			// Every frame begins with the opcode as 2 bytes; the parts after it are appended in
 			// argument order.
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			this.m_kOneTempByteses[0]  = opcode;
 			this.channel.Send(this.m_kOneTempByteses);
 		}
 		public override void SendMessage(UInt16 kOpCode, byte[] kMessageData)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			this.m_kTwoTempByteses[0] = opcode;
 			this.m_kTwoTempByteses[1] = kMessageData;
 			this.channel.Send(this.m_kTwoTempByteses);
@@ -253,14 +253,14 @@ namespace Common
 		public override void SendMessage(UInt16 kOpCode, IMessage kMessage)
 		{
 			byte[] message = kMessage.ToByteArray();
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			this.m_kTwoTempByteses[0] = opcode;
 			this.m_kTwoTempByteses[1] = message;
 			this.channel.Send(this.m_kTwoTempByteses);
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, IMessage kMessage)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			// Each Int64 parameter adds 8 bytes, so the frame is 2 + 8 + message length.
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] message = kMessage.ToByteArray();
@@ -271,7 +271,7 @@ namespace Common
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, byte[] kMessageData)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			this.m_kThreeTempByteses[0] = opcode;
 			this.m_kThreeTempByteses[1] = param1;
@@ -280,7 +280,7 @@ namespace Common
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, Int64 iParam2, IMessage kMessage)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] param2 = BitConverter.GetBytes(iParam2);
 			byte[] message = kMessage.ToByteArray();
@@ -296,7 +296,7 @@ namespace Common
 		/// </summary>
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, Int64 iParam2, Int16 iParam3, Int16 iParam4, Int16 iParam5, Int16 iParam6, IMessage kMessage)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] param2 = BitConverter.GetBytes(iParam2);
 			byte[] param3 = BitConverter.GetBytes(iParam3);
@@ -316,7 +316,7 @@ namespace Common
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, Int64 iParam2, byte[] kMessageData)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] param2 = BitConverter.GetBytes(iParam2);
 			this.m_kFourTempByteses[0] = opcode;
@@ -327,7 +327,7 @@ namespace Common
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, Int64 iParam2, Int16 iParam3, Int16 iParam4, Int16 iParam5, Int16 iParam6, byte[] kMessageData)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] param2 = BitConverter.GetBytes(iParam2);
 			byte[] param3 = BitConverter.GetBytes(iParam3);
@@ -346,7 +346,7 @@ namespace Common
 		}
 		public override void SendMessage(UInt16 kOpCode, Int64 iParam1, Int64 iParam2)
 		{
-			byte[] opcode = BitConverter.GetBytes((ushort)kOpCode);
+			byte[] opcode = BitConverter.GetBytes(kOpCode);
 			byte[] param1 = BitConverter.GetBytes(iParam1);
 			byte[] param2 = BitConverter.GetBytes(iParam2);
 			this.m_kThreeTempByteses[0] = opcode;
