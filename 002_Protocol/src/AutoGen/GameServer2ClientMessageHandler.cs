@@ -111,7 +111,7 @@ namespace AutoGen {
             NetManager.Instance.NetWorkDelay = m_kMessage.Tick;
 
             // 记录心跳包回来时间
-            UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime = (long)m_kMessage.Tick;
+            UserManager.Instance.m_kUserAsset.m_iLastHeartRltBeatTime = m_kMessage.Tick;
         }
 
         private MG_CG_RLT_HEART_BEAT m_kMessage = new MG_CG_RLT_HEART_BEAT();
