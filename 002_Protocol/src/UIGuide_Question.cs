@@ -190,7 +190,7 @@ public class UIGuide_Question : UIBase
             // 服务器数据保存
             Client2GameServer_ReqCompleteGuide_Sender kSender = new Client2GameServer_ReqCompleteGuide_Sender();
             kSender.m_kMessage.GuideType = USER_GUIDE_TYPE.UgtFirstEnterMainmenu;
-            kSender.Send(NetHelper.GetGameServerSession() as Common.ASession);
+            kSender.Send(NetHelper.GetGameServerSession());
         }
 
         // The fight guide returns early, so UgtFirstFight is not reported here and the fight
@@ -235,7 +235,7 @@ public class UIGuide_Question : UIBase
         // the player never played it.
         Client2GameServer_ReqCompleteGuide_Sender kSender2 = new Client2GameServer_ReqCompleteGuide_Sender();
         kSender2.m_kMessage.GuideType = USER_GUIDE_TYPE.UgtFirstFight;
-        kSender2.Send(NetHelper.GetGameServerSession() as Common.ASession);
+        kSender2.Send(NetHelper.GetGameServerSession());
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ public class UIGuide_SellSkill : UIBase
         // 服务器保存
         if(m_kToggle.isOn == true)
         {
-            new Client2GameServer_ReqCompleteGuide_Sender().Send(NetHelper.GetGameServerSession() as Common.ASession);
+            new Client2GameServer_ReqCompleteGuide_Sender().Send(NetHelper.GetGameServerSession());
         }
 
         m_kButtonExit.GetComponent<Button>().onClick.RemoveListener(onClickButtonExit);
