@@ -173,7 +173,7 @@ public class UIAuraFiald_Shop_SkillCard : UISubBase {
         // held, the hint reads 4 plus the sect name. When several thresholds match, the last one
         // wins.
         if (GetAllSectFateTakeEffectDict(true).TryGetValue(skillSect, out list) 
-            && !list.Contains((int)m_kShopSkillPoint.m_kSkillItem.m_iConfigID)) {
+            && !list.Contains(m_kShopSkillPoint.m_kSkillItem.m_iConfigID)) {
             foreach (var required in Config_Sects.Instance.Get(skillSect).kRequired) {
                 if (list.Count == (required - 1)){
                     bSectHintActive = true;
@@ -186,7 +186,7 @@ public class UIAuraFiald_Shop_SkillCard : UISubBase {
         // This is the same completion test as the sect hint, keyed by way. It reuses the list
         // variable, which the TryGetValue above overwrites.
         if (GetAllSectFateTakeEffectDict(false).TryGetValue(skillWay, out list) 
-            && !list.Contains((int)m_kShopSkillPoint.m_kSkillItem.m_iConfigID)) {
+            && !list.Contains(m_kShopSkillPoint.m_kSkillItem.m_iConfigID)) {
             foreach (var required in Config_Ways.Instance.Get(skillWay).kRequired) {
                 if (list.Count == (required - 1)) {
                     bWayHintActive = true;

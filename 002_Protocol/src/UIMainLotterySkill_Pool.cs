@@ -105,7 +105,7 @@ public class UIMainLotterySkill_Pool : UISubBase
             {
                 // The dirty mark on the tile reports how many free draws this pool has, or 0 if
                 // the pool is not listed.
-                if (AssetDirtyManager.Instance.m_iHaveFreeLotteryDict.TryGetValue((int)m_kCsvObject.iID, out int iCount))
+                if (AssetDirtyManager.Instance.m_iHaveFreeLotteryDict.TryGetValue(m_kCsvObject.iID, out int iCount))
                     return (false, iCount);
                 else
                     return (false, 0);
@@ -310,7 +310,7 @@ public class UIMainLotterySkill_Pool : UISubBase
         // The current discount count is sent with the request, presumably so the server can match
         // the price the client showed. The local check runs first, so the request is sent only if
         // it passes.
-        if (!LotterySkillPool.CheckLotteyDraw(UserManager.Instance.m_kUserAsset, (int)m_kCsvObject.iID, 5, m_kSkillItem.DiscountCount))
+        if (!LotterySkillPool.CheckLotteyDraw(UserManager.Instance.m_kUserAsset, m_kCsvObject.iID, 5, m_kSkillItem.DiscountCount))
             return;
 
         Client2GameServer_ReqLotteryDrawSkill_Sender kSender   = new Client2GameServer_ReqLotteryDrawSkill_Sender();
@@ -322,7 +322,7 @@ public class UIMainLotterySkill_Pool : UISubBase
 
     void onClick_Button_LotterySkill_One()
     {
-        if (!LotterySkillPool.CheckLotteyDraw(UserManager.Instance.m_kUserAsset, (int)m_kCsvObject.iID, 1, m_kSkillItem.DiscountCount))
+        if (!LotterySkillPool.CheckLotteyDraw(UserManager.Instance.m_kUserAsset, m_kCsvObject.iID, 1, m_kSkillItem.DiscountCount))
             return;
 
         Client2GameServer_ReqLotteryDrawSkill_Sender kSender   = new Client2GameServer_ReqLotteryDrawSkill_Sender();

@@ -402,7 +402,7 @@ namespace Common
                     int sendSize = this.sendBuffer.ChunkSize - this.sendBuffer.FirstIndex;
                     if (sendSize > this.sendBuffer.Count)
                     {
-                        sendSize = (int)this.sendBuffer.Count;
+                        sendSize = this.sendBuffer.Count;
                     }
 
                     await this.tcpClient.GetStream().WriteAsync(this.sendBuffer.First, this.sendBuffer.FirstIndex, sendSize);
