@@ -1156,7 +1156,7 @@ public class FightAnimation_Instance
         var kSkillInfo = info.m_kFightRecordBaseItem;
         Sequence kSequence = FetchOneSequence();
         kSequence.Pause();
-        AddSpineAnim_AutoMove(kSequence, (FIGHT_SKILL_POS)kSkillInfo.m_kSkillPosType, attackSpine, delay);
+        AddSpineAnim_AutoMove(kSequence, kSkillInfo.m_kSkillPosType, attackSpine, delay);
         kSequence.AppendInterval(delay);
         kSequence.AppendCallback(() =>
         {
