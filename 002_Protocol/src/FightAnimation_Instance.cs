@@ -546,8 +546,7 @@ public class FightAnimation_Instance
         kLeftList.AddRange(GetTargetAnimList(RightRecordRoleItem, kAnimType, bExcludeZero));
         kLeftList.Sort((left, right) =>
         {
-            float leftcompare = left.PlayAnimSequenceSpeed;
-            return right.PlayAnimSequenceSpeed.CompareTo(leftcompare);
+            return right.PlayAnimSequenceSpeed.CompareTo(left.PlayAnimSequenceSpeed);
         });
         return kLeftList;
     }
