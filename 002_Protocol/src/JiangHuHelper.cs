@@ -1078,7 +1078,7 @@ public static class JiangHuHelper
         foreach (var kPair in kBenchItem.SkillItemMap)
         {
             Config_Skill_Object kObject = Config_Skill.Instance.Get(kPair.Value.ConfigID);
-            long iValue = (long)kPair.Value.StarLevel * 100000000L + (kObject?.iQuality ?? 0) * 10000000L + kPair.Value.ConfigID;
+            long iValue = kPair.Value.StarLevel * 100000000L + (kObject?.iQuality ?? 0) * 10000000L + kPair.Value.ConfigID;
             if (iValue > iBestValue)
             {
                 iBestValue = iValue;
