@@ -8,7 +8,7 @@ using UnityEngine;
 public class GuideFightManager
 {
     private static GuideFightManager _instance;
-    private int m_kBattleFieldID = 10001;
+    private int m_kBattleFieldID = GuideFightConfig.DiffGuide;
 
     public static GuideFightManager Instance
     {
@@ -79,11 +79,11 @@ public class GuideFightManager
                         kSender.Send(NetHelper.GetGameServerSession());
                         
                         // fight 1
-                        if ( m_kBattleFieldID == 10001)
+                        if ( m_kBattleFieldID == GuideFightConfig.DiffGuide)
                         {
                             UIManager.Instance.CreateUI<UIGuide_Fight_01_PaySkill>();
                         }
-                        else if ( m_kBattleFieldID == 10002)
+                        else if ( m_kBattleFieldID == GuideFightConfig.SimpleGuide)
                         {
                             UIManager.Instance.CreateUI<UIGuide_SimpleFight_01_Welcome>();
                         }

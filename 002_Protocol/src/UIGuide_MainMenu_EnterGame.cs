@@ -51,7 +51,7 @@ public class UIGuide_MainMenu_EnterGame : UIGuide_FightCommon
             {
                 iStep = 2;
                 Client2GameServer_ReqStartSingleFight_Sender sender = new Client2GameServer_ReqStartSingleFight_Sender();
-                sender.m_kMessage.BattleID = 10002;
+                sender.m_kMessage.BattleID = GuideFightConfig.SimpleGuide;
                 sender.Send(NetHelper.GetGameServerSession());
             }
         }
