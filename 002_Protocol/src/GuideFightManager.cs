@@ -39,7 +39,7 @@ public class GuideFightManager
             return false;
         }
         // Only type 3 counts as a tutorial; a missing config row is logged and treated as not one.
-        if (kBattleData.iType == 3)
+        if (kBattleData.iType == (int)FIGHT_TYPE.Guide)
         {
             return true;
         }
