@@ -135,7 +135,7 @@ public static class LotterySkillPool
 			m_kJiangHuUnLockSkillPool.TryGetValue(kObject.iID, out tTempOverTime);
 			// iDuringTime is in minutes. Example: 30 minutes gives 1,800,000 ms added to the
 			// unlock tick.
-			long lTime = Math.Max(0, tTempOverTime + kObject.iDuringTime * 60000L - TimerManager.Instance.Tick);
+			long lTime = Math.Max(0, tTempOverTime + kObject.iDuringTime * TimerManager.MINUTETICK - TimerManager.Instance.Tick);
 			if (lTime <= 0)
 			{
 				return false;
@@ -208,7 +208,7 @@ public static class LotterySkillPool
 				return false;
 			}
 
-			if (kObject.iDuringTime * 60000L + lOutAssetValue < TimerManager.Instance.Tick)
+			if (kObject.iDuringTime * TimerManager.MINUTETICK + lOutAssetValue < TimerManager.Instance.Tick)
 			{
 				LoggerLib.Error(string.Format("卡池已过期 {0}", iPoolID));
 				return false;

@@ -267,7 +267,7 @@ public class UIMainLotterySkill_Pool : UISubBase
         // iDuringTime is in minutes and is measured from the start time given to the constructor.
         // For example, 30 minutes gives 30 * 60000 = 1800000 ticks. The cast to long keeps the
         // product from overflowing int.
-        elapsedTime             = Math.Max(0L, this._startTime + (long)m_kCsvObject.iDuringTime * 60000L - Common.TimerManager.Instance.Tick);
+        elapsedTime             = Math.Max(0L, this._startTime + (long)m_kCsvObject.iDuringTime * Common.TimerManager.MINUTETICK - Common.TimerManager.Instance.Tick);
         m_kText_ValidTime.text          = elapsedTime > 0 ? TimerManager.TickToTime(elapsedTime) + "后结束" : "已经结束";
         m_kButton_LotterySkill_One.interactable     = (elapsedTime > 0);
         m_kButton_LotterySkill_Multin.interactable  = (elapsedTime >0);
