@@ -207,7 +207,7 @@ public class UIJiangHuLord : UIBase
 			// With no items the maximum stays 0, so the button shows a full hour left.
 			num = Math.Max(num, uIJiangHuLord_Item.RewardDetltaTime);
 		}
-		if (num > 3600000)
+		if (num > TimerManager.HOURTICK)
 		{
 			m_kButton_AutoReceiveRewards.interactable = true;
 			m_kText_AutoReceiveRewards.text = "领取资源";
@@ -216,7 +216,7 @@ public class UIJiangHuLord : UIBase
 		m_kButton_AutoReceiveRewards.interactable = false;
 		// Milliseconds are multiplied by 10000 to get TimeSpan ticks, e.g. 1500000 ms left gives
 		// 25:0. Hours are not shown, so a full hour left shows 0:0.
-		TimeSpan timeSpan = new TimeSpan((3600000 - num) * 10000);
+		TimeSpan timeSpan = new TimeSpan((TimerManager.HOURTICK - num) * 10000);
 		m_kText_AutoReceiveRewards.text = $"{timeSpan.Minutes}:{timeSpan.Seconds}";
 	}
 
