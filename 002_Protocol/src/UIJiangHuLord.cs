@@ -129,8 +129,8 @@ public class UIJiangHuLord : UIBase
 		// Only the asset texts for IDs 101 and 104 are reset here; any other asset ID keeps its
 		// old text, which must still parse as an integer.
 		List<int> list = new List<int>();
-		list.Add(101);
-		list.Add(104);
+		list.Add(AssetItemsHelper.m_iGold);
+		list.Add(AssetItemsHelper.m_iJiTui);
 		foreach (int item in list)
 		{
 			GameObject gameObject = m_kRcScript.Get($"Text_Asset{item}");
