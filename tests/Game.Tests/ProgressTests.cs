@@ -226,6 +226,20 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void TheLoginStreakIsTheLongestRunOfDays()
+    {
+        // Two runs of two days, the newer ended two days ago: 日日不辍 (1003, three days in a row) stays unreached.
+        int iToday = Common.TimerManager.Instance.TimeGetDay;
+        EnterMainPastTheGuides(d =>
+        {
+            d.LoginDateList.Clear();
+            d.LoginDateList.Add(new[] { iToday - 2, iToday - 3, iToday - 5, iToday - 6 });
+        }, bLastSeenYesterday: true);
+        Assert.Equal(2, ServerRole.RoleAchievementItemDict[1003].ReachCount);
+        Assert.Equal(2, ClientRole.RoleAchievementItemDict[1003].ReachCount);
+    }
+
+    [Fact]
     public void AnAchievementIsChosenForTheFirstShownPlace()
     {
         EnterMainPastTheGuides();
