@@ -47,9 +47,9 @@ public class ProgressTests : IDisposable
     /// <summary>
     /// The first login makes the role and sends what the client asks for on entering; then, with the
     /// servers down, the role is given the first-run guides as done (and kSeed's data), the client
-    /// remembers its greeting as seen, and the role logs in again.
+    /// remembers its greeting as seen, and the role logs in again, last seen iDaysAway days before.
     /// </summary>
-    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, bool bLastSeenYesterday = false, int iDaysAway = 0)
+    void EnterMainPastTheGuides(Action<ST_ROLE_DETAILED_DATA> kSeed = null, int iDaysAway = 0)
     {
         m_kGame.EnterMain(NAME, PASSWORD);
         Assert.True(GameSession.RunUntil(() => ClientRole.UnLockBiographiesList.Count > 0));
@@ -60,8 +60,6 @@ public class ProgressTests : IDisposable
 
         AccountStore kStore = m_kGame.Store;
         Role kRole = kStore.GetRole(kStore.GetAccount(NAME).RoleID);
-        if (bLastSeenYesterday)
-            iDaysAway = 1;
         kRole.LastLoginTime -= iDaysAway * Common.TimerManager.DAYTICK;
         ST_ROLE_DETAILED_DATA kData = kRole.DetailedData;
         foreach (USER_GUIDE_TYPE kType in new[] { USER_GUIDE_TYPE.UgtFirstEnterMainmenu, USER_GUIDE_TYPE.UgtFirstFight, USER_GUIDE_TYPE.UgtFirstChangename })
@@ -234,7 +232,7 @@ public class ProgressTests : IDisposable
         {
             d.LoginDateList.Clear();
             d.LoginDateList.Add(new[] { iToday - 2, iToday - 3, iToday - 5, iToday - 6 });
-        }, bLastSeenYesterday: true);
+        }, iDaysAway: 1);
         Assert.Equal(2, ServerRole.RoleAchievementItemDict[1003].ReachCount);
         Assert.Equal(2, ClientRole.RoleAchievementItemDict[1003].ReachCount);
     }
@@ -374,7 +372,7 @@ public class ProgressTests : IDisposable
             d.JiangHuSeasonIndex = 1;
             d.SeasonPassPermitInfo.TotalScore = 1000;
             d.JiangHuInfo.RoleJiangHuInfo.SignInDayList.Add(new[] { true, true, true, true, true, true });
-        }, true);
+        }, iDaysAway: 1);
         CloseTheSignIn();
 
         int iSeason = ServerSettings.Load().Season;
