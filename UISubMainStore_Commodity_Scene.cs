@@ -54,17 +54,18 @@ public class UISubMainStore_Commodity_Scene : UISubBase
 
         m_kRcScript.Get("Image_SelectBG");
 
-        EventLib.AddListener<int,int>(UIMainStore_Event.RltUnLockCharacterSkin, onEventCallBack_RltUnLockCharacterSkin);
+        EventLib.AddListener<int,int>(UIMainStore_Event.RltUnLockBattleFieldSkin, onEventCallBack_RltUnLockCharacterSkin);
+        EventLib.AddListener<int,int>(UIMainStore_Event.RltUnLockMainSceneSkin, onEventCallBack_RltUnLockCharacterSkin);
 
         Refresh();
     }
 
     /// <summary>
-    /// Compares the event's skin ID with the shop ID, not with the row's iSkinId.
+    /// Compares the event's skin ID with the row's iSkinId.
     /// </summary>
     void onEventCallBack_RltUnLockCharacterSkin(int iSkinID, int iAssetID)
     {
-        if (iSkinID == m_iConfigShopId)
+        if (iSkinID == CsvShopInfo.iSkinId)
         {
             Refresh();
         }
@@ -140,7 +141,8 @@ public class UISubMainStore_Commodity_Scene : UISubBase
     {
         m_kUIObject.GetComponent<Button>().onClick.RemoveListener(onClickButton_CallBack);
         m_kAction = null;
-        EventLib.RemoveListener<int, int>(UIMainStore_Event.RltUnLockCharacterSkin, onEventCallBack_RltUnLockCharacterSkin);
+        EventLib.RemoveListener<int, int>(UIMainStore_Event.RltUnLockBattleFieldSkin, onEventCallBack_RltUnLockCharacterSkin);
+        EventLib.RemoveListener<int, int>(UIMainStore_Event.RltUnLockMainSceneSkin, onEventCallBack_RltUnLockCharacterSkin);
         base.End();
     }
 

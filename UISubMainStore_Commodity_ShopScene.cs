@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Purchasable scene-skin tile. Tapping the tile invokes the owner's callback, while the buy button
-/// opens purchase. Unlike the selection tile, it reacts to both scene unlock events.
+/// opens purchase. Like the selection tile, it reacts to both scene unlock events.
 /// </summary>
 public class UISubMainStore_Commodity_ShopScene : UISubBase
 {

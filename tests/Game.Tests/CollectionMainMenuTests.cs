@@ -258,6 +258,26 @@ public class CollectionMainMenuTests : IDisposable
     }
 
     [Fact]
+    public void ABattleFieldSkinBoughtInItsPreviewLosesItsLockThoughAnotherIsPickedMeanwhile()
+    {
+        EnterMain(NewRole(new long[] { AssetItemsHelper.m_iDiamond, 1000 }));
+        Click("UIMainMenu", "Button_FightScene");
+        Assert.True(RunUntil(() => IsOpen("UIMainStorePreview")), EngineHost.Dump());
+        Config_Shop_Object kShop = Config_Shop.Instance.Get(4001002);
+        Transform kList = Find(Find(GameObject.Find("App/Canvas").transform, "UIMainStorePreview"), "Content_Scene");
+        Transform kTile = Array.Find(kList.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == kShop.kName).transform.parent;
+        Assert.NotNull(Find(kTile, "Image_Lock"));
+        Click("UIMainStorePreview", "UISubMainStore_Commodity_Scene", kShop.kName);
+        Click("UIMainStorePreview", "Button_Enter");
+        // Before the reply the player picks the default field, so no change of field follows.
+        Click("UIMainStorePreview", "UISubMainStore_Commodity_Scene", Config_Shop.Instance.Get(4000001).kName);
+
+        Assert.True(RunUntil(() => ClientRole.BattleFieldSkinList.Contains(kShop.iSkinId)), EngineHost.Dump() + m_kGame.ServerLog);
+        Assert.Contains(kShop.iSkinId, ServerRole.BattleFieldSkinList);
+        Assert.Null(Find(kTile, "Image_Lock"));
+    }
+
+    [Fact]
     public void AutoResolveIsToggledForTheDraws()
     {
         EnterMain(NewRole(new long[0]));
