@@ -14,11 +14,11 @@ public class UIMainSignIn : UIBase
 
         m_kButtonReturn = m_kRcScript.Get("Button_Close").GetComponent<Button>();
         m_kButtonReturn.onClick.AddListener(onClickButtonReturn);
+        //事件相关
+        Common.EventLib.AddListener(JiangHuHelper_Event.RltSignInDay,onEventCallBack_RltSignInDay);
         // Draws from cached data at once; the response to the request below redraws it.
         Refresh();
         new Client2GameServer_ReqSignInDay_Sender().Send(NetHelper.GetGameServerSession);
-        //事件相关
-        Common.EventLib.AddListener(JiangHuHelper_Event.RltSignInDay,onEventCallBack_RltSignInDay);
     }
 
     private void onEventCallBack_RltSignInDay()
