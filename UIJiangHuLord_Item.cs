@@ -41,6 +41,8 @@ public class UIJiangHuLord_Item : UISubBase
 
 	private Text m_kText_Receive;
 
+	private bool m_bAddedToTotal;
+
 	/// <summary>
 	/// Time passed since the last reward, using the same clock as RewardTime; 0 until point data
 	/// has loaded.
@@ -180,10 +182,11 @@ public class UIJiangHuLord_Item : UISubBase
 				// set up.
 				return;
 			}
-			else
+			else if (!m_bAddedToTotal)
 			{
-				// This adds to the parent totals on every refresh; they are only cleared again by
-				// Refresh_Panel_Total.
+				// Added to the parent totals once: they are only cleared by Refresh_Panel_Total, when
+				// the screen opens, and later updates of the point refresh this row again.
+				m_bAddedToTotal = true;
 				_onCallBack_Refresh_Panel_Total_AddItem?.Invoke(dictionary, _CsvObject.iPointLevel);
 			}
 		}

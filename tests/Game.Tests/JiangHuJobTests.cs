@@ -522,6 +522,33 @@ public class JiangHuJobTests : IDisposable
         Assert.Contains("Button_Receive [button disabled]", kDump);
     }
 
+    [Fact]
+    public void TheLordTotalsStayTheSameWhenTheHeldPointIsSentAgain()
+    {
+        EnterMain(kData => { LineUp(kData); Occupied(kData); });
+        EnterJiangHu();
+        AttackTheFirstSeat();
+        Click("UIJiangHuAwradWindow", "Button_Close");
+        Click("UIJiangHuMain", "Button_Lord");
+        WaitFor(() => GameSession.IsOpen("UIJiangHuLord") && EngineHost.Dump().Contains("茶肆  一级职位"));
+        string kLord = "Text_Lord" + Config_JiangHuPoint.Instance.Get(2).iPointLevel;
+        Assert.Equal("1", TotalText(kLord));
+        Assert.Equal("90", TotalText("Text_Asset" + AssetItemsHelper.m_iGold));
+
+        // The point's world info asked again, as after a seat is given up: its seat is counted once.
+        ST_GAME_SERVER_JIANGHU_POINT kPoint = UserManager.Instance.m_kPointDict[2];
+        new AutoGen.Client2GameServer_ReqJiangHuWorldInfo_Sender { m_kMessage = { PointInfoList = { 2 } } }.Send(NetHelper.GetGameServerSession());
+        WaitFor(() => UserManager.Instance.m_kPointDict[2] != kPoint);
+        Assert.Equal("1", TotalText(kLord));
+        Assert.Equal("90", TotalText("Text_Asset" + AssetItemsHelper.m_iGold));
+    }
+
+    /// <summary> The number a counter of the lord screen's totals shows. </summary>
+    static string TotalText(string kCounter)
+    {
+        return GameObject.Find(GameSession.PathOf("UIJiangHuLord", kCounter)).transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
     /// <summary> Another role's attack on the player's seat, its reward not taken yet. </summary>
     void Attacked(ST_ROLE_DETAILED_DATA kData)
     {
