@@ -353,7 +353,7 @@ public class UIMainChat : UIBase
             return;
         }
 
-        if (!ChatHelper.CheckSendChatContent(UserManager.Instance.m_kUserAsset, (CHAT_CHANNEL)((int)_SelectChannel + 2), strContent))
+        if (!ChatHelper.CheckSendChatContent(UserManager.Instance.m_kUserAsset, _SelectChannel, strContent))
         {
             return;
         }

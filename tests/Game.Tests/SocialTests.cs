@@ -199,6 +199,31 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void AWorldChatMessageBelowTheWorldChatsLevelIsNotSent()
+    {
+        EnterMain("乙二");
+        int iLimitLevel = ChatHelper.m_iWorldLimitLevel;
+        // The world chat opened from one level above the role's.
+        ChatHelper.m_iWorldLimitLevel = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.Level + 1;
+        try
+        {
+            Press("UIMainMenu", "Button_Chat");
+            Assert.True(RunUntil(() => IsOpen("UIMainChat")), EngineHost.Dump());
+            Press("UIMainChat", "Button_World");
+            Enter("UIMainChat", "InputField_ChatContent", "你好");
+            Press("UIMainChat", "Button_SendMessage");
+            RunFrames(30);
+
+            Assert.Empty(UserManager.Instance.m_kChatAsset.GetChatMessage(CHAT_CHANNEL.CcWorld));
+            Assert.Equal("你好", GameObject.Find(PathOf("UIMainChat", "InputField_ChatContent")).GetComponent<InputField>().text);
+        }
+        finally
+        {
+            ChatHelper.m_iWorldLimitLevel = iLimitLevel;
+        }
+    }
+
+    [Fact]
     public void AnEmptyEmojiTagIsShownAsTyped()
     {
         EnterMain("未八");
