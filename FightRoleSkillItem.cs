@@ -414,7 +414,7 @@ public class FightRoleSkillItem : FightShopSkillItem
             int iPPM = GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.IncreaseExternalAttackPPM) - GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.DecreaseExternalAttackPPM);
             iPPM += GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.IncreaseAttackPPM) - GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.DecreaseAttackPPM);
 
-            int iAbsolute = GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.IncreaseAttackAbsolute) - GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.DecreaseAttackAbsolute);
+            int iAbsolute = GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.IncreaseExternalAttackAbsolute) - GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.DecreaseExternalAttackAbsolute);
             iAbsolute += GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.IncreaseAttackAbsolute) - GetValueFormSkillEffectType(SKILL_EFFECT_TYPE.DecreaseAttackAbsolute);
 
             // The PPM total is out of 10000. For example, base 200 with iPPM 2500 gives 200 * 1.25

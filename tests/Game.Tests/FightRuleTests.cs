@@ -444,4 +444,17 @@ public class FightRuleTests
         EndTick(kSkill);
         Assert.Equal(iAttack, kSkill.ExternalAttack, 3);
     }
+
+    [Fact]
+    public void AnExternalAttackAbsoluteAndAnAttackAbsoluteEachAddOnceToTheExternalAttack()
+    {
+        FightRoleSkillItem kSkill = Skill();
+        double iAttack = kSkill.ExternalAttack;
+        Apply(kSkill, SKILL_EFFECT_TYPE.IncreaseExternalAttackAbsolute, 350);
+        double iGain = kSkill.ExternalAttack - iAttack;
+        Assert.True(iGain > 0);
+
+        Apply(kSkill, SKILL_EFFECT_TYPE.IncreaseAttackAbsolute, 350);
+        Assert.Equal(iAttack + 2 * iGain, kSkill.ExternalAttack, 3);
+    }
 }
