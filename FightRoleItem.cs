@@ -1150,12 +1150,12 @@ public class FightRoleItem
         } else if( kSourceSkillPoint.m_kSkillPos != FIGHT_SKILL_POS.Bench && kTargetSkillPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench ) {
             // 下阵
 
+            CalculationLineDownSkill( kSourceSkillPoint.m_kSkillItem.m_kSkillObject );
             if( kTargetSkillPoint.m_kSkillItem == null ) {
                 m_iCurrentLineUpCount -= 1;
             } else {
                 CalculationLineUpSkill( kTargetSkillPoint.m_kSkillItem.m_kSkillObject );
             }
-            CalculationLineDownSkill( kSourceSkillPoint.m_kSkillItem.m_kSkillObject );
         }
         FightRoleSkillItem kFightRoleSkillItem = kSourceSkillPoint.m_kSkillItem;
         kSourceSkillPoint.m_kSkillItem = kTargetSkillPoint.m_kSkillItem;

@@ -199,6 +199,37 @@ public class FightRuleTests
     }
 
     [Fact]
+    public void SwappingALinedUpCardWithABenchCopyOfItKeepsItsSectFate()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        // A sect whose first fate asks for two different cards, and two of its cards.
+        Config_Sects_Object kSect = null;
+        List<Config_Skill_Object> kCards = null;
+        foreach (Config_Sects_Object kObject in Config_Sects.Instance.m_kAllObject.Values)
+        {
+            kCards = new List<Config_Skill_Object>(Config_Skill.Instance.m_kAllObject.Values).FindAll(k => k.iSect == kObject.iID);
+            if (kObject.kRequired.Count > 0 && kObject.kRequired[0] == 2 && kCards.Count >= 2)
+            {
+                kSect = kObject;
+                break;
+            }
+        }
+        Assert.NotNull(kSect);
+        kMe.m_kRoleSkillPointList[9].GenerateSkillItem(901, kCards[0].iID, 0, 0, 1);
+        kMe.m_kRoleSkillPointList[10].GenerateSkillItem(902, kCards[1].iID, 0, 0, 1);
+        kMe.m_kRoleSkillPointList[11].GenerateSkillItem(903, kCards[0].iID, 0, 0, 2);
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 9, TargetPos = 0 });
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 10, TargetPos = 1 });
+        Assert.Contains(kSect.iFates[0], kMe.TakeEffectFateList);
+
+        // The one-star copy goes to the bench and the two-star copy takes its place, and back.
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 0, TargetPos = 11 });
+        Assert.Contains(kSect.iFates[0], kMe.TakeEffectFateList);
+        kFight.ExecuteUpdateSkillPos(new MG_CG_NOTIFY_UPDATE_SKILL_POS { RoleID = ME, SourcePos = 11, TargetPos = 0 });
+        Assert.Contains(kSect.iFates[0], kMe.TakeEffectFateList);
+    }
+
+    [Fact]
     public void BuyingWithTheBenchAndTheLineUpFullIsRefusedWithItsTip()
     {
         FightInstance kFight = ReadyFight(out FightRoleItem kMe);
