@@ -78,7 +78,9 @@ namespace Common
 		{
 			get
 			{
-				return TickToDataTime(TimerManager.Instance.Tick).Day;
+				// Tick is already local time (DateTime.Now at Start, the server's own local clock
+				// after), so it is read as it is, without a second shift to the local zone.
+				return new DateTime(TimerManager.Instance.Tick * 10000).Day;
 			}
 		}
 
@@ -86,7 +88,7 @@ namespace Common
 		{
 			get
 			{
-				return TickToDataTime(TimerManager.Instance.Tick).DayOfWeek;
+				return new DateTime(TimerManager.Instance.Tick * 10000).DayOfWeek;
 			}
 		}
 
@@ -255,8 +257,8 @@ namespace Common
 			if (0 == millisecond1 || 0 == millisecond2)
 				return false;
 
-			DateTime kTIme1 = TickToDataTime(millisecond1);
-			DateTime kTime2 = TickToDataTime(millisecond2);
+			DateTime kTIme1 = new DateTime(millisecond1 * 10000);
+			DateTime kTime2 = new DateTime(millisecond2 * 10000);
 			if (kTIme1.Day != kTime2.Day)
 				return false;
 			if (kTIme1.Month != kTime2.Month)

@@ -200,6 +200,33 @@ public class ProgressTests : IDisposable
     }
 
     [Fact]
+    public void TheDayAndWeekdayOfALocalTickAreItsOwnEastOfUtc()
+    {
+        // A device in China (UTC+8) at 23:30 on Monday 1 January 2024 by its own clock, as Start takes it.
+        string kOldZone = Environment.GetEnvironmentVariable("TZ");
+        long iOldTick = Common.TimerManager.Instance.Tick;
+        Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            Assert.Equal(TimeSpan.FromHours(8), TimeZoneInfo.Local.BaseUtcOffset);
+            long iTick = new DateTime(2024, 1, 1, 23, 30, 0).Ticks / 10000;
+            Common.TimerManager.Instance.Tick = iTick;
+            Assert.Equal(1, Common.TimerManager.Instance.Day);
+            Assert.Equal(DayOfWeek.Monday, Common.TimerManager.Instance.Week);
+            // The lottery's daily count: 00:30 is the next day, 01:00 is the same day as 23:00.
+            Assert.False(Common.TimerManager.Instance.IsSameDay(iTick, iTick + Common.TimerManager.HOURTICK));
+            Assert.True(Common.TimerManager.Instance.IsSameDay(iTick - 22 * Common.TimerManager.HOURTICK - 30 * Common.TimerManager.MINUTETICK, iTick - 30 * Common.TimerManager.MINUTETICK));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", kOldZone);
+            TimeZoneInfo.ClearCachedData();
+            Common.TimerManager.Instance.Tick = iOldTick;
+        }
+    }
+
+    [Fact]
     public void AReachedAchievementsRewardIsAccepted()
     {
         EnterMainPastTheGuides();
