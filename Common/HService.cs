@@ -30,14 +30,14 @@ namespace Common
 
         public override void Dispose()
         {
-            if (acceptor == null)
-            {
-                return;
-            }
-
             foreach (long id in idChannels.Keys.ToArray())
             {
                 idChannels[id].Dispose();
+            }
+
+            if (acceptor == null)
+            {
+                return;
             }
 
             this.acceptor.Stop();

@@ -205,6 +205,34 @@ public class NetworkTests
     }
 
     [Fact]
+    public void AnHttpClientServiceClosesItsConnectionsWhenDisposed()
+    {
+        OnOneThread(kContext =>
+        {
+            TcpListener kListener = new TcpListener(IPAddress.Loopback, 0);
+            kListener.Start();
+            try
+            {
+                HService kService = new HService();
+                Task<AChannel> kChannel = kService.ConnectChannel(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)kListener.LocalEndpoint).Port));
+                using (TcpClient kPeer = kListener.AcceptTcpClient())
+                {
+                    Pump(kContext, () => kChannel.IsCompleted);
+                    Assert.NotNull(kChannel.Result);
+                    kService.Dispose();
+                    // The peer reads the end of the stream, not a timeout.
+                    kPeer.ReceiveTimeout = 5000;
+                    Assert.Equal(0, kPeer.GetStream().Read(new byte[1], 0, 1));
+                }
+            }
+            finally
+            {
+                kListener.Stop();
+            }
+        });
+    }
+
+    [Fact]
     public void NetWorkConfigPointsAtTheLocalServersFromTheShippedSettings()
     {
         Assert.Equal("127.0.0.1", NetWorkConfig.PublishDataItem.LoginGatewayIP);
