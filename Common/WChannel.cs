@@ -583,6 +583,14 @@ namespace Common
 
             this.isFinishFirstShakeHand = true;
 
+            // Frames the server sent right behind its reply may come in the same read; they go to
+            // the receive buffer, as the bytes of any later read do.
+            int iReplyLength = kRecvMessage.IndexOf("\r\n\r\n") + 4;
+            if (iReplyLength >= 4)
+            {
+                this.recvBuffer.SendTo(kMsg.Skip(iReplyLength).Take(iShakeHandMsgSize - iReplyLength).ToArray());
+            }
+
             if (this.CurrentSession == null)
             {
                 LoggerLib.Error("Logic Error!");
@@ -590,6 +598,14 @@ namespace Common
             }
 
             base.OnConnect(this.CurrentSession);
+
+            // A Recv already waiting gets the first of those frames, as it would after a read.
+            if (this.recvTcs != null && this.parser.Parse())
+            {
+                TaskCompletionSource<Packet> t = this.recvTcs;
+                this.recvTcs = null;
+                t.SetResult(this.parser.GetPacket());
+            }
 
             return;
         }

@@ -156,6 +156,63 @@ public class NetworkTests
         ListenAndExchangeTwice(NetworkProtocol.WEBSOCKET, 300);
     }
 
+    /// <summary> The reply of a WebSocket server to the key every WChannel sends. </summary>
+    static readonly byte[] UpgradeReply = System.Text.Encoding.ASCII.GetBytes(
+        "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: tAsr1vlKhIQGZ37CVuLBbuaIxXw=\r\n\r\n");
+
+    /// <summary>
+    /// The server's side of a WebSocket connection on a plain listener: a client connects to it as
+    /// NetManager does, and its upgrade request is read to the blank line; the reply is the caller's.
+    /// </summary>
+    static TcpClient ConnectWebSocketClient(OneThreadSynchronizationContext kContext, TcpListener kListener, Common.Network kClient, Side kClientSide)
+    {
+        kClient.AutoConnect(AppType.AT_Client, AppType.AT_LoginGateway, NetworkProtocol.WEBSOCKET, NetworkHelper.ToIPEndPoint("127.0.0.1", ((IPEndPoint)kListener.LocalEndpoint).Port),
+            kClientSide.OnReceive, s => kClientSide.Connected = s, s => kClientSide.Closed = s, () => kClientSide.Error = true);
+        Task<TcpClient> kAccept = kListener.AcceptTcpClientAsync();
+        Pump(kContext, () => kAccept.IsCompleted, kClient);
+        TcpClient kPeer = kAccept.Result;
+        string kRequest = "";
+        while (!kRequest.EndsWith("\r\n\r\n"))
+        {
+            byte[] kBytes = new byte[1024];
+            Task<int> kRead = kPeer.GetStream().ReadAsync(kBytes, 0, kBytes.Length);
+            Pump(kContext, () => kRead.IsCompleted, kClient);
+            Assert.True(kRead.Result > 0);
+            kRequest += System.Text.Encoding.ASCII.GetString(kBytes, 0, kRead.Result);
+        }
+        return kPeer;
+    }
+
+    [Fact]
+    public void AWebSocketClientTakesTheMessageThatCameInTheReadOfTheUpgradeReply()
+    {
+        OnOneThread(kContext =>
+        {
+            TcpListener kListener = new TcpListener(IPAddress.Loopback, 0);
+            kListener.Start();
+            Side kClientSide = new Side();
+            Common.Network kClient = new Common.Network();
+            try
+            {
+                using (TcpClient kPeer = ConnectWebSocketClient(kContext, kListener, kClient, kClientSide))
+                {
+                    // The reply and the frame of message 1126 with bytes 4, 5, 6 in one write, as from
+                    // a server that sends on connecting.
+                    kPeer.GetStream().Write(UpgradeReply.Concat(new byte[] { 0x82, 5, 0x66, 0x04, 4, 5, 6 }).ToArray());
+                    Pump(kContext, () => kClientSide.Received.Count == 1, kClient);
+                    Assert.NotNull(kClientSide.Connected);
+                    Assert.Equal(1126, kClientSide.Received[0].id);
+                    Assert.Equal(new byte[] { 4, 5, 6 }, kClientSide.Received[0].bytes);
+                }
+            }
+            finally
+            {
+                kClient.Dispose();
+                kListener.Stop();
+            }
+        });
+    }
+
     [Fact]
     public void ConnectingWhereNobodyListensCallsTheErrorCallback()
     {
