@@ -527,6 +527,7 @@ namespace Common
             }
             catch (System.IO.IOException)
             {
+                this.OnError(this, SocketError.ConnectionReset);
             }
             catch (Exception e)
             {

@@ -214,6 +214,36 @@ public class NetworkTests
     }
 
     [Fact]
+    public void AWebSocketClientIsClosedWhenTheServerResetsTheConnection()
+    {
+        OnOneThread(kContext =>
+        {
+            TcpListener kListener = new TcpListener(IPAddress.Loopback, 0);
+            kListener.Start();
+            Side kClientSide = new Side();
+            Common.Network kClient = new Common.Network();
+            try
+            {
+                using (TcpClient kPeer = ConnectWebSocketClient(kContext, kListener, kClient, kClientSide))
+                {
+                    kPeer.GetStream().Write(UpgradeReply);
+                    Pump(kContext, () => kClientSide.Connected != null, kClient);
+                    // The socket closed with no linger time: the client's read ends with a reset.
+                    kPeer.Client.Close(0);
+                    Pump(kContext, () => kClientSide.Closed != null, kClient);
+                    Assert.Same(kClientSide.Connected, kClientSide.Closed);
+                    Pump(kContext, () => kClient.GetAllSession().Count == 0, kClient);
+                }
+            }
+            finally
+            {
+                kClient.Dispose();
+                kListener.Stop();
+            }
+        });
+    }
+
+    [Fact]
     public void ConnectingWhereNobodyListensCallsTheErrorCallback()
     {
         OnOneThread(kContext =>
