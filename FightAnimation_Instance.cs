@@ -78,7 +78,7 @@ public class FightAnimation_Instance
     /// </summary>
     public void GeneratePlayFightAnimation(FightRecordRoundItem kRecordRoundItem)
     {
-        m_iType = GameManager.Instance.m_kGameState is GameStateFight ? FightAnimation_Instance_Enum.Fight : FightAnimation_Instance_Enum.JiangHu;
+        m_iType = GameManager.Instance.m_kGameState is GameStateFight || GameManager.Instance.m_kGameState is GameStateFightPlayBack ? FightAnimation_Instance_Enum.Fight : FightAnimation_Instance_Enum.JiangHu;
         if (!m_bEnable)
         {
             return;

@@ -331,6 +331,28 @@ public class RecordsTests : IDisposable
     }
 
     /// <summary>
+    /// A played-back round where the watched role fights away: as in the fight itself, its scene
+    /// gives way after the entrance to its opponent's, the home field, where the two fight.
+    /// </summary>
+    [Fact]
+    public void PlayBackAnAwayRound()
+    {
+        EnterWithRecord("away1");
+        PlayFirstRecord();
+        long iWatched = UIFight.m_iSelectedRolelogicID;
+        List<FightRecordRoundItem> kRounds = FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList;
+        int iAway = kRounds.FindIndex(r => r.m_kRoleItemDic.TryGetValue(iWatched, out FightRecordRoleItem kItem) && !kItem.m_bHomeFiled);
+        Assert.True(iAway >= 0);
+        long iOpponent = kRounds[iAway].m_kRoleItemDic[iWatched].m_kAgainstRoleID;
+        for (int i = 0; i < iAway; i++)
+            Click("UIFight_PlayBack", "Button_Add");
+        var kField = typeof(UIFight).GetField("m_kUIFight_SceneList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        var kScenes = (List<UIFight_Scene>)kField.GetValue(UIManager.Instance.GetSingleUI<UIFight>());
+        Assert.True(kScenes.Single(s => s.m_iRoleLogicId == iWatched).BActiving);
+        Assert.True(RunUntil(() => kScenes.Single(s => s.m_iRoleLogicId == iOpponent).BActiving && !kScenes.Single(s => s.m_iRoleLogicId == iWatched).BActiving), EngineHost.Dump());
+    }
+
+    /// <summary>
     /// The data analysis of a skill of the role's line-up, asked from its tips in the playback of
     /// the role's fight: the server counts the skill's places in the kept fights' final
     /// line-ups (here the one fight's).
