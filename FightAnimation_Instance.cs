@@ -1059,7 +1059,7 @@ public class FightAnimation_Instance
             SubSkillInfoAction(1, kSkillInfo, isLeft, fixedDurterm);
             if (anim != null)
             {
-                time += attackSpine.SetAnim(anim).AnimationEnd;
+                time = attackSpine.SetAnim(anim).AnimationEnd;
             }
 
             if (fixedDurterm != 0)
@@ -1088,11 +1088,15 @@ public class FightAnimation_Instance
                 }
             }
         });
-        // The interval is fixed when the sequence is built; with no fixed duration it is 0, since
-        // the clip length is read only inside the callback.
+        // The interval is fixed when the sequence is built: the fixed duration, else the clip's
+        // length.
         if (fixedDurterm != 0)
         {
             time = fixedDurterm;
+        }
+        else if (anim != null)
+        {
+            time = attackSpine.SkeletonData.FindAnimation(anim).Duration;
         }
         kSequence.AppendInterval(time);
         return kSequence;
