@@ -169,23 +169,25 @@ public class FightRuleTests
         Assert.True(kFight.CheckUpdateSkillPos(ME, 11, 12));
     }
 
-    [Fact]
-    public void DifferentCardsOfASectOnTheLineUpActivateItsFateUntilOneLeaves()
+    /// <summary> A sect whose first fate asks for two different cards, and its cards. </summary>
+    static Config_Sects_Object TwoCardSect(out List<Config_Skill_Object> kCards)
     {
-        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
-        // A sect whose first fate asks for two different cards, and two of its cards.
-        Config_Sects_Object kSect = null;
-        List<Config_Skill_Object> kCards = null;
+        kCards = null;
         foreach (Config_Sects_Object kObject in Config_Sects.Instance.m_kAllObject.Values)
         {
             kCards = new List<Config_Skill_Object>(Config_Skill.Instance.m_kAllObject.Values).FindAll(k => k.iSect == kObject.iID);
             if (kObject.kRequired.Count > 0 && kObject.kRequired[0] == 2 && kCards.Count >= 2)
-            {
-                kSect = kObject;
-                break;
-            }
+                return kObject;
         }
-        Assert.NotNull(kSect);
+        Assert.Fail("no sect whose first fate asks for two different cards");
+        return null;
+    }
+
+    [Fact]
+    public void DifferentCardsOfASectOnTheLineUpActivateItsFateUntilOneLeaves()
+    {
+        FightInstance kFight = ReadyFight(out FightRoleItem kMe);
+        Config_Sects_Object kSect = TwoCardSect(out List<Config_Skill_Object> kCards);
         kMe.m_kRoleSkillPointList[9].GenerateSkillItem(901, kCards[0].iID, 0, 0, 1);
         kMe.m_kRoleSkillPointList[10].GenerateSkillItem(902, kCards[1].iID, 0, 0, 1);
 
@@ -202,19 +204,7 @@ public class FightRuleTests
     public void SwappingALinedUpCardWithABenchCopyOfItKeepsItsSectFate()
     {
         FightInstance kFight = ReadyFight(out FightRoleItem kMe);
-        // A sect whose first fate asks for two different cards, and two of its cards.
-        Config_Sects_Object kSect = null;
-        List<Config_Skill_Object> kCards = null;
-        foreach (Config_Sects_Object kObject in Config_Sects.Instance.m_kAllObject.Values)
-        {
-            kCards = new List<Config_Skill_Object>(Config_Skill.Instance.m_kAllObject.Values).FindAll(k => k.iSect == kObject.iID);
-            if (kObject.kRequired.Count > 0 && kObject.kRequired[0] == 2 && kCards.Count >= 2)
-            {
-                kSect = kObject;
-                break;
-            }
-        }
-        Assert.NotNull(kSect);
+        Config_Sects_Object kSect = TwoCardSect(out List<Config_Skill_Object> kCards);
         kMe.m_kRoleSkillPointList[9].GenerateSkillItem(901, kCards[0].iID, 0, 0, 1);
         kMe.m_kRoleSkillPointList[10].GenerateSkillItem(902, kCards[1].iID, 0, 0, 1);
         kMe.m_kRoleSkillPointList[11].GenerateSkillItem(903, kCards[0].iID, 0, 0, 2);
